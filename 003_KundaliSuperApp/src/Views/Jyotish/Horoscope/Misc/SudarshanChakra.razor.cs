@@ -1,0 +1,94 @@
+using Microsoft.AspNetCore.Components;
+using KundaliSuperApp.Classes;
+using HoroCalc202x2;
+using static HoroCalc202x2.HoroCalc;
+using KundaliSuperApp.Models.Settings;
+using KundaliSuperApp.Models.Tips;
+using KundaliSuperApp.Views.Components;
+using Newtonsoft.Json;
+using System.Collections.Generic;
+using System;
+
+namespace KundaliSuperApp.Views.Jyotish.Horoscope.Misc
+{
+    [Route("/horoscope/sudarshan")]
+    public partial class SudarshanChakra : BaseComponent
+    {
+        public int SunSign;
+        public int MoonSign;
+        public int LagnaSign;
+
+        protected override void OnParametersSet()
+        {
+            try
+            {
+                // Any exception from the null check or from building the rings sends the user to
+                // the welcome page instead of rendering.
+                TestNull();
+                CreateKundlis();
+            }
+            catch
+            {
+                this.Navigation.NavigateTo("/welcome/index", false);
+            }
+        }
+
+        
+
+        public int Expunge(int num)
+        {
+            return (int)Functions.Expunger12(num);
+        }
+
+
+        public Dictionary<int, string> SunKundli = new();
+        public Dictionary<int, string> MoonKundli = new();
+        public Dictionary<int, string> LagnaKundli = new();
+        void CreateKundlis()
+        {
+            // All twelve keys must exist before the loop below indexes them.
+            for (int i = 1; i <= 12; i++)
+            {
+                SunKundli.Add(i, string.Empty);
+                MoonKundli.Add(i, string.Empty);
+                LagnaKundli.Add(i, string.Empty);
+            }
+            SunSign = (int)APer.Planets.Sign(PlanetEnu.Sun);
+            MoonSign = (int)APer.Planets.Sign(PlanetEnu.Moon);
+            LagnaSign = (int)APer.Planets.Sign(PlanetEnu.Ascendant);
+
+            // This walks the enum values from Ascendant up to 12. Planets numbered above 12 are
+            // not placed.
+            for (PlanetEnu pl = PlanetEnu.Ascendant; (int)pl <= 12; pl++)
+            {
+                int pSgn = (int)APer.Planets.Sign(pl);
+                int pHsn = (int)APer.Planets.House(pl);
+                // The markup counts the Sun and Moon rings backwards, so key 3 sits beside SunSign
+                // - 2. For example, with SunSign 5, a planet in sign 3 gets key 5 - 3 + 1 = 3.
+                int nSunSgn = (int)Functions.Expunger12(SunSign - pSgn + 1);
+                int nMonSgn = (int)Functions.Expunger12(MoonSign - pSgn + 1);
+
+                // The Lagna ring is keyed by house, not by sign.
+                string lgsgn = LagnaKundli[pHsn];
+                string smsgn = SunKundli[nSunSgn];
+                string mnsgn = MoonKundli[nMonSgn];
+                string plap = PlaImg(pl);
+                if (pl == PlanetEnu.Ascendant)
+                {
+                    // "A" matches the first entry of the legend table.
+                    plap = "A";
+                }
+                // Trim drops the leading space when the cell was empty, so several planets in one
+                // cell end up separated by single spaces.
+                lgsgn = $"{lgsgn} {plap}".Trim();
+                smsgn = $"{smsgn} {plap}".Trim();
+                mnsgn = $"{mnsgn} {plap}".Trim();
+
+                LagnaKundli[pHsn] = lgsgn;
+                SunKundli[nSunSgn] = smsgn;
+                MoonKundli[nMonSgn] = mnsgn;
+            }
+        }
+
+    }
+}

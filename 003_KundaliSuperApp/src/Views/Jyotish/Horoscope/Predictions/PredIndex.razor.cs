@@ -1,0 +1,2012 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net.Http;
+using HoroCalc202x2;
+using Microsoft.AspNetCore.Components;
+using Microsoft.AspNetCore.Components.Rendering;
+using Microsoft.JSInterop;
+
+namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
+{
+    [Route("/horoscope/predictions")]
+    public class PredIndex : BaseComponent
+    {
+        [Inject]
+        private KundaliSuperApp.Classes.Encrypto Encrypter { get; set; }
+        [Inject]
+        private KundaliSuperApp.Classes.Globals Global { get; set; }
+        [Inject]
+        private KundaliSuperApp.Models.NavManager Nav { get; set; }
+        [Inject]
+        private KundaliSuperApp.Models.Database Db { get; set; }
+        [Inject]
+        private IJSRuntime JSRunTime { get; set; }
+        [Inject]
+        private HttpClient HttpClient { get; set; }
+        [Inject]
+        private NavigationManager Navigation { get; set; }
+
+        public List<PrediBlock> Prediction { get; set; } = new List<PrediBlock>();
+        public class PrediBlock
+        {
+            public TextClass TextClass;
+            public string Text;
+            public string? Image;
+        }
+        public enum TextClass { Heading = 1, Body = 2 }
+
+        /// <summary>
+        /// The page is built by hand instead of from markup. The sequence numbers 0–15 are fixed
+        /// per source position, not per item, which is what the diffing renderer expects inside a
+        /// loop; they must stay unique and constant if elements are added.
+        /// </summary>
+        protected override void BuildRenderTree(RenderTreeBuilder builder)
+        {
+            builder.OpenElement(0, "div");
+            builder.AddAttribute(1, "class", "con-detail-container con-text mt-3");
+            foreach (PrediBlock block in Prediction)
+            {
+                string image = block.Image;
+                builder.OpenElement(2, "div");
+                builder.AddAttribute(3, "class", "pre-item mb-4");
+                // Headings and bodies are separate blocks in the list, so the page relies on
+                // Calculate adding each heading immediately before its body. Only heading blocks
+                // use Image; for a body block it is ignored.
+                if (block.TextClass == TextClass.Heading)
+                {
+                    builder.OpenElement(4, "div");
+                    builder.AddAttribute(5, "class", "pre-item-title d-flex align-items-center");
+                    builder.OpenElement(6, "img");
+                    builder.AddAttribute(7, "src", image);
+                    builder.AddAttribute(8, "width", "16");
+                    builder.AddAttribute(9, "class", "me-1");
+                    builder.CloseElement();
+                    builder.AddMarkupContent(10, " ");
+                    builder.AddContent(11, block.Text);
+                    builder.CloseElement();
+                }
+                else
+                {
+                    builder.OpenElement(12, "div");
+                    builder.AddAttribute(13, "class", "pre-item-detail");
+                    builder.OpenElement(14, "p");
+                    // Body text is emitted as raw markup, so any HTML in the localized string is
+                    // rendered as-is; only newlines are converted, to <br /> so paragraph breaks
+                    // built with Functions.GetEnter survive rendering.
+                    builder.AddContent(15, (MarkupString)block.Text.Replace("\n", "<br />"));
+                    builder.CloseElement();
+                    builder.CloseElement();
+                }
+                builder.CloseElement();
+            }
+            builder.CloseElement();
+        }
+
+        /// <summary>
+        /// Any exception from the null test or from the calculation sends the user to the welcome
+        /// page instead of showing a partial error. TestNull is expected to throw when there is no
+        /// usable chart.
+        /// </summary>
+        protected override void OnParametersSet()
+        {
+            try
+            {
+                TestNull();
+                // Calculate appends to Prediction without clearing it, so each time parameters are
+                // set again, the whole set of sections is added a second time.
+                Calculate();
+            }
+            catch
+            {
+                Navigation.NavigateTo("/welcome/index");
+            }
+        }
+        /// <summary>
+        /// Builds the prediction list in display order: character, mind and looks come straight
+        /// from the sun-sign text table, and the remaining sections are composed by the helper
+        /// methods below. A failure midway leaves the blocks added so far in the list, then
+        /// navigates away.
+        /// </summary>
+        private void Calculate()
+        {
+            try
+            {
+                // The sign enum name is used as part of the text key, for example "SIGN" plus the
+                // sign name, so renaming enum members would break the lookups.
+                string sunsignName = APer.BaseAstro.Sign.ToString();
+
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Heading, Text = Gen("PrediText", "Spechar"), Image = "/img/special.png" });
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Body, Text = Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "SIGN" + sunsignName, "SPEC") });
+
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Heading, Text = Gen("PrediText", "MentQua"), Image = "/img/mental.png" });
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Body, Text = Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "SIGN" + sunsignName, "MIND") });
+
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Heading, Text = Gen("PrediText", "PhysAttr"), Image = "/img/physical.png" });
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Body, Text = Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "SIGN" + sunsignName, "LOOKS") });
+
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Heading, Text = Gen("PrediText", "GenHealth"), Image = "/img/health.png" });
+                string hText = GetHealth();
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Body, Text = hText });
+
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Heading, Text = Gen("PrediText", "EduProf"), Image = "/img/education.png" });
+                hText = GetEduProf();
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Body, Text = hText });
+
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Heading, Text = Gen("PrediText", "Wealth"), Image = "/img/money.png" });
+                hText = GetWealth();
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Body, Text = hText });
+
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Heading, Text = Gen("PrediText", "MarText"), Image = "/img/marriage.png" });
+                hText = GetMarriage();
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Body, Text = hText });
+
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Heading, Text = Gen("PrediText", "TravelText"), Image = "/img/travel.png" });
+                hText = GetTravel();
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Body, Text = hText });
+
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Heading, Text = Gen("PrediText", "GemStones"), Image = "/img/stone.png" });
+                hText = GetGemStone();
+                Prediction.Add(new PrediBlock() { TextClass = TextClass.Body, Text = hText });
+            }
+            catch { Navigation.NavigateTo("/welcome/index"); }
+
+        }
+        /// <summary>
+        /// Gemstone text is keyed by the enum name of the first-house lord, followed by a
+        /// blank-line break and a shared closing paragraph.
+        /// </summary>
+        private string GetGemStone()
+        {
+            string s = "";
+            var praLord = APer.BaseAstro.GetHouseLord(HoroCalc.House.First).ToString();
+            s = (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "GEMSTONES", praLord)) + Functions.GetEnter(2);
+            s += (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "GEMSTONES", "PS"));
+            return s;
+        }
+        /// <summary>
+        /// Counts the planets from Sun through Pluto by house type and by sign motion. count holds
+        /// angular, cadent and succeedent totals in that order. Spta[0] counts Movable or Moving,
+        /// Spta[1] counts Fixed or Succeeding, and Spta[2] counts Succeeding or Moving, so a Moving
+        /// or Succeeding planet is counted in two buckets.
+        /// </summary>
+        private string GetTravel()
+        {
+            var s = "";
+
+            int[] count = new int[3], Spta = new int[3];
+            // The loop relies on the enum being contiguous from Sun to Pluto; any member placed
+            // between them in HoroCalc.PlanetEnu would also be counted.
+            for (HoroCalc.PlanetEnu p = HoroCalc.PlanetEnu.Sun; p <= HoroCalc.PlanetEnu.Pluto; p++)
+            {
+                HoroCalc.HouseTypes hType = APer.BaseAstro.GetHouseType(APer.BaseAstro.GetPlanetHouse(p));
+                if (hType == HoroCalc.HouseTypes.Angular) count[0]++; else if (hType == HoroCalc.HouseTypes.Cadent) count[1]++; else if (hType == HoroCalc.HouseTypes.Succeedent) count[2]++;
+
+                if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Movable || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Moving) Spta[0]++;
+                else if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Fixed || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Succeeding) Spta[1]++;
+
+                if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Succeeding || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Moving) Spta[2]++;
+            }
+            // A tie between movable and fixed counts falls to the fixed text.
+            if (Spta[0] > Spta[1]) s += (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "Moveable"));
+            else s += (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "Fixed"));
+            // At most one extra paragraph is added. The checks run in order, so when several
+            // combinations pass the threshold of five or more, the angular one wins. For example,
+            // six angular and five movable gives "Ang+Move" even if the succeedent condition also
+            // holds.
+            if (count[0] > 4 && Spta[0] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "Ang+Move"));
+            else if (count[2] > 4 && Spta[2] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "SUCC+FIXED"));
+            else if (count[1] > 4 && Spta[2] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "CAD+COM"));
+
+
+
+            return s;
+        }
+
+        /// <summary>
+        /// Scores the marriage outlook from sign positions. The local names do not match the
+        /// planets they hold: rPosSun holds Jupiter, rPosMoon Venus, rPosMars Ketu, rPosMercury
+        /// Saturn, rPosJupiter the ascendant and rPosVenus the Moon. Each test below checks whether
+        /// a planet falls in the reference sign or in any sign an even number of signs away from
+        /// it.
+        /// </summary>
+        private string GetMarriage()
+        {
+            var bAstro = APer.BaseAstro;
+            var rPosSun = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
+            var rPosMoon = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+            var rPosMars = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ketu);
+            var rPosMercury = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+            var rPosJupiter = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+            var rPosVenus = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+
+            var malMars = false;
+            var malMercury = false;
+            var malJupiter = false;
+            var malVenus = false;
+            var malMoon_marriage = false;
+            var ascScore = 0;
+
+            // Each of these long tests is true when the two signs have the same parity, that is,
+            // when their distance is 0, 2, 4, 6, 8 or 10. This assumes Expunger12 wraps values
+            // back into 1..12.
+            if (rPosSun == rPosJupiter || rPosSun == Functions.Expunger12(rPosJupiter + 2) || rPosSun == Functions.Expunger12(rPosJupiter + 4) || rPosSun == Functions.Expunger12(rPosJupiter + 6) || rPosSun == Functions.Expunger12(rPosJupiter + 8) || rPosSun == Functions.Expunger12(rPosJupiter + 10))
+            {
+                ascScore += 2;
+            }
+            if (rPosMoon == rPosJupiter || rPosMoon == Functions.Expunger12(rPosJupiter + 2) || rPosMoon == Functions.Expunger12(rPosJupiter + 4) || rPosMoon == Functions.Expunger12(rPosJupiter + 6) || rPosMoon == Functions.Expunger12(rPosJupiter + 8) || rPosMoon == Functions.Expunger12(rPosJupiter + 10))
+            {
+                // A second hit on the ascendant doubles the reward: 2 alone, 2 + 4 = 6 when both
+                // the first and second tests match.
+                if (ascScore == 2) ascScore += 4;
+                else ascScore += 2;
+            }
+            if (rPosMercury == rPosJupiter || rPosMercury == Functions.Expunger12(rPosJupiter + 2) || rPosMercury == Functions.Expunger12(rPosJupiter + 4) || rPosMercury == Functions.Expunger12(rPosJupiter + 6) || rPosMercury == Functions.Expunger12(rPosJupiter + 8) || rPosMercury == Functions.Expunger12(rPosJupiter + 10))
+            {
+                ascScore -= 2;
+                malMars = true;
+            }
+            if (rPosMars == rPosJupiter || rPosMars == Functions.Expunger12(rPosJupiter + 2) || rPosMars == Functions.Expunger12(rPosJupiter + 4) || rPosMars == Functions.Expunger12(rPosJupiter + 6) || rPosMars == Functions.Expunger12(rPosJupiter + 8) || rPosMars == Functions.Expunger12(rPosJupiter + 10))
+            {
+                ascScore -= 2;
+                malMercury = true;
+            }
+            // When both penalising tests against the ascendant match, an extra −2 is added, for a
+            // total of −6.
+            if (malMars && malMercury) ascScore -= 2;
+
+            if (rPosSun == rPosVenus || rPosSun == Functions.Expunger12(rPosVenus + 2) || rPosSun == Functions.Expunger12(rPosVenus + 4) || rPosSun == Functions.Expunger12(rPosVenus + 6) || rPosSun == Functions.Expunger12(rPosVenus + 8) || rPosSun == Functions.Expunger12(rPosVenus + 10))
+            {
+                ascScore++;
+                malVenus = true;
+            }
+            if (rPosMoon == rPosVenus || rPosMoon == Functions.Expunger12(rPosVenus + 2) || rPosMoon == Functions.Expunger12(rPosVenus + 4) || rPosMoon == Functions.Expunger12(rPosVenus + 6) || rPosMoon == Functions.Expunger12(rPosVenus + 8) || rPosMoon == Functions.Expunger12(rPosVenus + 10))
+            {
+                ascScore++;
+                malMoon_marriage = true;
+            }
+            if (malVenus && malMoon_marriage) ascScore++;
+            // The flags are reset so the comparison against rPosVenus starts fresh. malMercury and
+            // malMoon_marriage are not reset, but they are not read again.
+            malMars = false;
+            malVenus = false;
+
+            if (rPosMars == rPosVenus || rPosMars == Functions.Expunger12(rPosVenus + 2) || rPosMars == Functions.Expunger12(rPosVenus + 4) || rPosMars == Functions.Expunger12(rPosVenus + 6) || rPosMars == Functions.Expunger12(rPosVenus + 8) || rPosMars == Functions.Expunger12(rPosVenus + 10))
+            {
+                ascScore--;
+                malMars = true;
+            }
+
+            if (rPosMercury == rPosVenus || rPosMercury == Functions.Expunger12(rPosVenus + 2) || rPosMercury == Functions.Expunger12(rPosVenus + 4) || rPosMercury == Functions.Expunger12(rPosVenus + 6) || rPosMercury == Functions.Expunger12(rPosVenus + 8) || rPosMercury == Functions.Expunger12(rPosVenus + 10))
+            {
+                ascScore--;
+                malJupiter = true;
+            }
+            if (malMars && malJupiter) ascScore--;
+
+
+
+            string hsG5 = "";
+
+            string antString = "";
+
+
+            string marP = "";
+
+            // Maps the score to a text key. The bands do not cover every value: exactly 4 and
+            // exactly −1 match none of them and leave hsG5 empty, and anything below −6 does too.
+            // Among the scores this method can produce, 4 is reachable, for example 6 − 2.
+            if (ascScore > 4) hsG5 = "4";
+            else if (ascScore >= 2 && ascScore < 4) hsG5 = "2";
+            else if (ascScore >= 0 && ascScore < 2) hsG5 = "-1";
+            else if (ascScore < -1 && ascScore >= -3) hsG5 = "-3";
+            else if (ascScore < -3 && ascScore >= -6) hsG5 = "-6";
+
+            marP += (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", hsG5));
+
+
+            var lord1 = bAstro.GetHouseLord(HoroCalc.House.First);
+            var lord7 = bAstro.GetHouseLord(HoroCalc.House.Seventh);
+
+            // The aspect between the first-house and seventh-house lords. For the two named aspect
+            // kinds, the text depends on whether each lord is benefic: both benefic gives "B",
+            // mixed gives "N", and neither gives "M". Any other known aspect uses its own string
+            // key.
+            var result = bAstro.GetPlanetAspectDegree(bAstro.GetHouseLord(HoroCalc.House.First), bAstro.GetHouseLord(HoroCalc.House.Seventh));
+            string marPart = "";
+            if (result == HoroCalc.AspectDegree.Sadashtak || result == HoroCalc.AspectDegree.Shasthtak)
+            {
+                if (bAstro.IsPlanetBenefic(lord1) && bAstro.IsPlanetBenefic(lord7))
+                {
+                    marPart = "B";
+                }
+                else if (bAstro.IsPlanetBenefic(lord1) != bAstro.IsPlanetBenefic(lord7))
+                {
+                    marPart = "N";
+                }
+                else if (!bAstro.IsPlanetBenefic(lord1) && !bAstro.IsPlanetBenefic(lord7))
+                {
+                    marPart = "M";
+                }
+                marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", marPart));
+            }
+            else
+            {
+                if (result != HoroCalc.AspectDegree.Unknown)
+                {
+                    antString = bAstro.GetStringForAspectDegree(result);
+                    marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", antString));
+                }
+            }
+            // The Moon-based fallback runs only when the lord-based step produced no aspect
+            // string. This happens when that aspect was one of the two named kinds or was Unknown.
+            // Both paths can then add a paragraph.
+            if (string.IsNullOrEmpty(antString))
+            {
+                var lord1Speacial = bAstro.GetSignLord(bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon));
+                // This is the lord of the sign that is seventh when counted from the Moon, paired
+                // with the lord of the Moon's sign.
+                var lordCountingPositionSpeaical = bAstro.GetSignLord(bAstro.GetSignCountingHouseFromPlanet(HoroCalc.PlanetEnu.Moon, (int)HoroCalc.House.Seventh));
+                var resultSpecial = bAstro.GetPlanetAspectDegree(lord1Speacial, lordCountingPositionSpeaical);
+                if (bAstro.IsPlanetBenefic(lord1Speacial) != bAstro.IsPlanetBenefic(lordCountingPositionSpeaical))
+                {
+                    if (resultSpecial == HoroCalc.AspectDegree.Sadashtak || resultSpecial == HoroCalc.AspectDegree.Shasthtak)
+                    {
+                        antString = bAstro.GetStringForAspectDegree(resultSpecial) + "N";
+                    }
+                    else
+                    {
+                        antString = bAstro.GetStringForAspectDegree(resultSpecial);
+                    }
+                }
+                else if (bAstro.IsPlanetBenefic(lord1Speacial) && bAstro.IsPlanetBenefic(lord1Speacial))
+                {
+                    if (resultSpecial == HoroCalc.AspectDegree.Sadashtak || resultSpecial == HoroCalc.AspectDegree.Shasthtak)
+                    {
+                        antString = bAstro.GetStringForAspectDegree(resultSpecial) + "B";
+                    }
+                    else
+                    {
+                        antString = bAstro.GetStringForAspectDegree(resultSpecial);
+                    }
+                }
+                else if (!bAstro.IsPlanetBenefic(lord1Speacial) && !bAstro.IsPlanetBenefic(lordCountingPositionSpeaical))
+                {
+                    if (resultSpecial == HoroCalc.AspectDegree.Sadashtak || resultSpecial == HoroCalc.AspectDegree.Shasthtak)
+                    {
+                        antString = bAstro.GetStringForAspectDegree(resultSpecial) + "M";
+                    }
+                    else
+                    {
+                        antString = bAstro.GetStringForAspectDegree(resultSpecial);
+                    }
+                }
+
+                // If GetStringForAspectDegree returns an empty string, the remaining branches pick
+                // a fallback. An Unknown aspect ends in the neutral "N" paragraph.
+                if (!string.IsNullOrEmpty(antString))
+                {
+                    marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", antString));
+                }
+                else if (resultSpecial != HoroCalc.AspectDegree.Unknown)
+                {
+                    marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", bAstro.GetStringForAspectDegree(resultSpecial)));
+                }
+                else if (resultSpecial == HoroCalc.AspectDegree.Unknown)
+                {
+                    marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", "N"));
+                }
+            }
+            return marP;
+        }
+        /// <summary>
+        /// Wealth text is three paragraphs, each keyed by the house that a lord occupies, counted
+        /// from the ascendant sign. For example, ascendant sign 10 with the second lord in sign 3
+        /// gives Expunger12(3 − 10 + 1) = Expunger12(−6), which is house 6 if the function wraps
+        /// negatives into 1..12.
+        /// </summary>
+        private string GetWealth()
+        {
+            var s = "";
+            var bAstro = APer.BaseAstro;
+            var rPos = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+            var poss = Functions.Expunger12(((int)bAstro.GetPlanetSign(bAstro.GetHouseLord(HoroCalc.House.Second))) - rPos + 1);
+            s = "" + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "FWLord2", "H" + poss.ToString());
+            poss = Functions.Expunger12(((int)bAstro.GetPlanetSign(bAstro.GetHouseLord(HoroCalc.House.Eleventh))) - rPos + 1);
+            string tmpCode = s + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "EWLord11", "H" + poss.ToString());
+            poss = Functions.Expunger12(((int)bAstro.GetPlanetSign(bAstro.GetHouseLord(HoroCalc.House.Eighth))) - rPos + 1);
+            return (tmpCode + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "IWLord8", "H" + poss.ToString()));
+        }
+        /// <summary>
+        /// The education score adds twelve table checks of 0 or 5 each, plus two position checks of
+        /// 0 or 5 each, so it ranges from 0 to 70. The bands from 80 upward cannot be reached with
+        /// these contributors.
+        /// </summary>
+        private string GetEduProf()
+        {
+            int score = 0;
+            string s = "";
+            // Despite the name, this holds the ascendant's sign. It is the key that every per-sign
+            // table below uses.
+            var rPosLord1 = APer.BaseAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+            var bAstro = APer.BaseAstro;
+
+            score += (GetAscLordScore(rPosLord1));
+            score += (GetAscLord2Score(rPosLord1));
+            score += (GetAscLord4Score(rPosLord1));
+            score += (GetAscLord5Score(rPosLord1));
+            score += (GetAscLord9Score(rPosLord1));
+            score += (GetAscLord10Score(rPosLord1));
+            score += (GetAscLord11Score(rPosLord1));
+            score += (GetMercuryScore(rPosLord1));
+            score += (GetJupiterScore(rPosLord1));
+            score += (GetVenusScore(rPosLord1));
+            score += (GetMoonScore(rPosLord1));
+            score += (GetNakLordScore(rPosLord1));
+
+
+            var rPosLord2 = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+            int carmesha, pos;
+
+            // Both branches compute the same carmesha value from the ascendant degree within its
+            // sign, split into 1.25-degree parts. Only the offset differs: +4 for odd signs, +3
+            // for even. Example: 17.5° gives 17.5 / 1.25 = 14, and 14 + 1 = 15 wraps to 3, so an
+            // odd sign yields 7.
+            if ((int)rPosLord1 % 2 == 1)
+            {
+                carmesha = (int)Functions.Expunger12((int)((Functions.Expunger(bAstro.GetPlanetPos(HoroCalc.PlanetEnu.Ascendant), 30)) / (1.25)) + 1);
+                pos = (int)Functions.Expunger12(carmesha + 4);
+                // The sign number is reused as a sign index to find that sign's lord, and the
+                // lord's enum value is then cast back to a planet for GetPlanetPos. This relies on
+                // the planet and sign enums sharing numbering.
+                pos = (int)bAstro.GetSignLord((HoroCalc.Sign)pos);
+            }
+            else
+            {
+                carmesha = (int)Functions.Expunger12((int)((Functions.Expunger(bAstro.GetPlanetPos(HoroCalc.PlanetEnu.Ascendant), 30)) / (1.25)) + 1);
+                pos = (int)Functions.Expunger12(carmesha + 3);
+                pos = (int)bAstro.GetSignLord((HoroCalc.Sign)pos);
+            }
+
+            score += (GetCVLPosScore(carmesha, bAstro.GetPlanetPos((HoroCalc.PlanetEnu)pos)));
+
+
+            // Parity is taken from Mercury's sign here, but the computation still uses carmesha.
+            // saama is computed and then discarded, so both branches only change the offset.
+            if ((int)rPosLord2 % 2 == 1)
+            {
+                var saama = (int)Functions.Expunger12((int)Functions.Expunger(bAstro.GetPlanetPos(HoroCalc.PlanetEnu.Ascendant) / 1.25, 30) + 1);
+                pos = (int)Functions.Expunger12(carmesha + 4);
+                pos = (int)bAstro.GetSignLord((HoroCalc.Sign)pos);
+            }
+            else
+            {
+                var saama = (int)Functions.Expunger12((int)Functions.Expunger(bAstro.GetPlanetPos(HoroCalc.PlanetEnu.Ascendant) / 1.25, 30) + 1);
+                pos = (int)Functions.Expunger12(carmesha + 3);
+                pos = (int)bAstro.GetSignLord((HoroCalc.Sign)pos);
+            }
+
+            score += (GetCVLPosScore(carmesha, bAstro.GetPlanetPos((HoroCalc.PlanetEnu)pos)));
+
+
+
+            // Boundaries use >= on the lower edge, so exactly 40 maps to SCORE40 and exactly 39
+            // maps to SCORE30.
+            if (score >= 90)
+            {
+                s = (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "EDUCATION", "SCORE90"));
+            }
+            else if (score >= 80 && score < 90)
+            {
+                s = (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "EDUCATION", "SCORE80"));
+            }
+            else if (score >= 70 && score < 80)
+            {
+                s = (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "EDUCATION", "SCORE70"));
+            }
+            else if (score >= 60 && score < 70)
+            {
+                s = (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "EDUCATION", "SCORE60"));
+            }
+            else if (score >= 50 && score < 60)
+            {
+                s = (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "EDUCATION", "SCORE50"));
+            }
+            else if (score >= 40 && score < 50)
+            {
+                s = (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "EDUCATION", "SCORE40"));
+            }
+            else if (score < 40)
+            {
+                s = (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "EDUCATION", "SCORE30"));
+            }
+            // The yoga paragraphs use the key group "Education", while the score texts use
+            // "EDUCATION". The two spellings are separate keys in the text table.
+            if (VidyaYoga())
+            {
+                s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Education", "VidYPre"));
+            }
+            var budhAdityaScore = BudhAdityaYoga();
+            if (budhAdityaScore > 0)
+            {
+                // The key suffix is the number returned, 3, 5 or 6, so text entries must exist for
+                // each of those values.
+                s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Education", "BudhAdiYoga" + budhAdityaScore.ToString()));
+            }
+            s += (GetEduLine());
+            s += (GetProfession());
+            return s;
+        }
+        /// <summary>
+        /// Collects marker letters. "S" comes from placements in houses 4–6 from the ascendant, and
+        /// from the nakshatra count of three or fewer. "B" comes from a nakshatra count above four,
+        /// and from the two range checks. Both letters together choose the "SB" text; no letter at
+        /// all adds no profession paragraph.
+        /// </summary>
+        private string GetProfession()
+        {
+
+
+            var bAstro = APer.BaseAstro;
+            var rPos1 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+            var rPos4 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+            var rPos7 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+            var rPos8 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Rahu);
+
+            var rPosLagna = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+
+            var hsG13 = 0;
+            var gName1 = "";
+            var gName3 = "";
+            var gName4 = "";
+
+            if (rPos1 == Functions.Expunger12(rPosLagna + 3) || rPos1 == Functions.Expunger12(rPosLagna + 4) || rPos1 == Functions.Expunger12(rPosLagna + 5))
+            {
+                hsG13 = hsG13 + 2;
+            }
+            if (rPos7 == Functions.Expunger12(rPosLagna + 3) || rPos7 == Functions.Expunger12(rPosLagna + 4) || rPos7 == Functions.Expunger12(rPosLagna + 5))
+            {
+                hsG13 = hsG13 + 1;
+            }
+            if (rPos4 == Functions.Expunger12(rPosLagna + 3) || rPos4 == Functions.Expunger12(rPosLagna + 4) || rPos4 == Functions.Expunger12(rPosLagna + 5))
+            {
+                hsG13 = hsG13 + 1;
+            }
+            if (rPos8 == Functions.Expunger12(rPosLagna + 3) || rPos8 == Functions.Expunger12(rPosLagna + 4) || rPos8 == Functions.Expunger12(rPosLagna + 5))
+            {
+                hsG13 = hsG13 + 1;
+            }
+
+            if (hsG13 >= 2) gName1 = "S";
+
+            hsG13 = 0;
+
+            // A pipe-separated list of nakshatra numbers. A match is tested as the number followed
+            // by "|", so the last entry, 24, never matches. The "|" suffix does stop "2" from
+            // matching inside "12" or "22", because those entries contain "2|" only at their end.
+            String hs2 = new string("3|12|21|4|13|22|5|14|23|6|15|24");
+
+            var pCountNak7 = 0;
+            for (HoroCalc.PlanetEnu p = HoroCalc.PlanetEnu.Sun; p <= HoroCalc.PlanetEnu.Pluto; p++)
+            {
+                string hs3 = ((int)bAstro.GetPlanetNakshatra(p)).ToString();
+                if (hs2.Contains(hs3 + "|")) pCountNak7++;
+            }
+            if (pCountNak7 <= 3) gName3 = "S";
+            if (pCountNak7 == 4) gName3 = "SB";
+            if (pCountNak7 > 4) gName3 = "B";
+
+            // The range compares raw sign numbers after wrapping, so when the range crosses Pisces
+            // back to Aries, the lower bound is larger than the upper and no sign passes.
+            if ((rPos1 >= Functions.Expunger12(rPosLagna + 6)) && (rPos1 <= Functions.Expunger12(rPosLagna + 11))) hsG13++;
+            if ((rPos7 >= Functions.Expunger12(rPosLagna + 6)) && (rPos7 <= Functions.Expunger12(rPosLagna + 11))) hsG13++;
+            if ((rPos4 >= Functions.Expunger12(rPosLagna + 6)) && (rPos4 <= Functions.Expunger12(rPosLagna + 11))) hsG13++;
+            if ((rPos8 >= Functions.Expunger12(rPosLagna + 6)) && (rPos8 <= Functions.Expunger12(rPosLagna + 11))) hsG13++;
+            if (hsG13 > 2) gName4 = "B";
+
+            hsG13 = 0;
+            // Lagna + 9 wraps above Lagna + 2 for every ascendant except 1 to 3 (for example, 11
+            // gives 8 and 1). In those cases the condition can never hold.
+            if ((rPos1 >= Functions.Expunger12(rPosLagna + 9)) && (rPos1 <= Functions.Expunger12(rPosLagna + 2))) hsG13++;
+            if ((rPos7 >= Functions.Expunger12(rPosLagna + 9)) && (rPos7 <= Functions.Expunger12(rPosLagna + 2))) hsG13++;
+            if ((rPos4 >= Functions.Expunger12(rPosLagna + 9)) && (rPos4 <= Functions.Expunger12(rPosLagna + 2))) hsG13++;
+            if ((rPos8 >= Functions.Expunger12(rPosLagna + 9)) && (rPos8 <= Functions.Expunger12(rPosLagna + 2))) hsG13++;
+            if (hsG13 >= 2) gName4 = "B";
+            string hsG14 = gName1 + gName3 + gName4;
+            string s = "";
+            if (hsG14.Contains("S") && hsG14.Contains("B")) s = Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Prof", "SB"));
+            else if (hsG14.Contains("B")) s = Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Prof", "B"));
+            else if (hsG14.Contains("S")) s = Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Prof", "S"));
+
+            return s;
+        }
+        /// <summary>
+        /// Builds a pipe-joined list of subject tags, then looks each one up under "Education".
+        /// Because hs begins with "|", element 0 of the split is always empty and is skipped by
+        /// starting at 1. A tag can appear twice, as "Arts-Lit" and "Med" can be added from
+        /// different branches, and then its paragraph is repeated.
+        /// </summary>
+        private string GetEduLine()
+        {
+            var bAstro = APer.BaseAstro;
+            var rPos1 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+            var rPos4 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+            var rPos6 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+            var rPos7 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+            var rPos3 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+            var rPos8 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Rahu);
+            var rPos9 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ketu);
+
+            var hs = "";
+            var hsG14 = "";
+
+            var L4 = (int)bAstro.GetPlanetSign(bAstro.GetHouseLord(HoroCalc.House.Fourth));
+            var L5 = (int)bAstro.GetPlanetSign(bAstro.GetHouseLord(HoroCalc.House.Fifth));
+
+            var rPosLagna = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+
+            if (L4 == Functions.Expunger12(rPosLagna + 1) || L4 == Functions.Expunger12(rPosLagna + 3) || L4 == Functions.Expunger12(rPosLagna + 4))
+            {
+                // Both Mercury and Jupiter have to share the fourth lord's sign.
+                if (L4 == (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury) && L4 == (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter))
+                {
+                    hs = hs + ("|Acc");
+                }
+            }
+
+            // The literal 7 is compared as a raw sign number, not as a house counted from the
+            // ascendant.
+            if (L4 == Functions.Expunger12(rPosLagna + 6) || L4 == 7 || L5 == Functions.Expunger12(rPosLagna + 6) || L5 == 7)
+            {
+                hs = hs + ("|Law");
+            }
+
+            if (rPos1 == 1 || rPos1 == 5)
+            {
+                if (rPos1 == rPosLagna || rPos1 == (int)Functions.Expunger12(rPosLagna + 9) || rPos1 == Functions.Expunger12(rPosLagna + 4))
+                {
+                    hs = hs + ("|Mar");
+                }
+            }
+
+            if (L4 == Functions.Expunger12(rPosLagna + 4) || L5 == Functions.Expunger12(rPosLagna + 3) || L4 == L5)
+            {
+                hs = hs + ("|App");
+            }
+
+
+            if (bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars) == bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn))
+            {
+                hs = hs + ("|Eng-Tech");
+            }
+            if ((int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn) == (int)Functions.Expunger12(rPos4 + 3) || (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn) == (int)Functions.Expunger12(rPos4 + 6) || (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn) == (int)Functions.Expunger12(rPos4 + 7))
+            {
+                hs = hs + ("|Engg");
+            }
+            if (rPos4 == Functions.Expunger12(rPos6 + 2) || rPos4 == Functions.Expunger12(rPos6 + 6) || rPos4 == Functions.Expunger12(rPos6 + 9))
+            {
+                hs = hs + ("|Tech");
+            }
+
+            if ((rPos7 == 4 || rPos7 == 2) && (rPos7 == Functions.Expunger12(rPosLagna + 3) || rPos7 == Functions.Expunger12(rPosLagna + 4)))
+            {
+                hs = hs + ("|Arts-Lit");
+            }
+            else if (rPos3 == 2 || rPos3 == 7 || rPos3 == 12)
+            {
+                if (rPos3 == Functions.Expunger12(rPosLagna + 3) || rPos3 == Functions.Expunger12(rPosLagna + 4))
+                {
+                    hs = hs + ("|Arts-Lit");
+                }
+            }
+            if (rPos7 == Functions.Expunger12(rPosLagna + 3) || rPos7 == Functions.Expunger12(rPosLagna + 4) || rPos7 == Functions.Expunger12(rPosLagna + 8))
+            {
+                if (rPos1 == 1 || rPos1 == 5 || rPos4 == 1 || rPos4 == 8 || rPos4 == 10 || rPos6 == 10 || rPos6 == 11 || rPos6 == 7 || rPos8 == 2 || rPos8 == 11)
+                {
+                    hs = hs + ("|Med");
+                }
+                else if (rPos1 == rPos8 || rPos1 == rPos9 || rPos4 == rPos8 || rPos4 == rPos9 || rPos1 == Functions.Expunger12(rPos8 + 4) || rPos1 == Functions.Expunger12(rPos8 + 8) || rPos1 == Functions.Expunger12(rPos9 + 4) || rPos1 == Functions.Expunger12(rPos9 + 8) || rPos4 == Functions.Expunger12(rPos8 + 4) || rPos4 == Functions.Expunger12(rPos8 + 8) || rPos4 == Functions.Expunger12(rPos9 + 4) || rPos4 == Functions.Expunger12(rPos9 + 8) || rPos6 == Functions.Expunger12(rPos8 + 4) || rPos6 == Functions.Expunger12(rPos8 + 8))
+                {
+                    hs = hs + ("|Med");
+                }
+            }
+            // An empty hs still splits into one empty element, so the guard is always true. The
+            // loop then runs zero times and an empty string is returned.
+            string[] hA17 = hs.Split('|');
+
+            if (Enumerable.Count<string>(hA17) > 0)
+            {
+                for (int i = 1; i <= Enumerable.Count<string>(hA17) - 1; i++)
+                {
+                    hsG14 = hsG14 + (Functions.GetEnter(2)) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Education", hA17[i].Trim()));
+                }
+            }
+            return hsG14;
+        }
+
+        /// <summary>
+        /// True as soon as any of the three lord pairs is conjunct, or the second lord is seventh
+        /// counted from the first. The checks run in order and stop at the first match.
+        /// </summary>
+        private bool VidyaYoga()
+        {
+            var lord1 = APer.BaseAstro.GetHouseLord(HoroCalc.House.First);
+            var lord2 = APer.BaseAstro.GetHouseLord(HoroCalc.House.Second);
+            var lord4 = APer.BaseAstro.GetHouseLord(HoroCalc.House.Fourth);
+            var lord5 = APer.BaseAstro.GetHouseLord(HoroCalc.House.Fifth);
+            var bAstro = APer.BaseAstro;
+            if (bAstro.IsPlanetInConjunction(lord4, lord5) || bAstro.IsPlanetInHouseCountingFromPlanet(lord4, lord5, (int)HoroCalc.House.Seventh))
+            {
+                return true;
+            }
+
+            if (bAstro.IsPlanetInConjunction(lord1, lord5) || bAstro.IsPlanetInHouseCountingFromPlanet(lord1, lord5, (int)HoroCalc.House.Seventh))
+            {
+                return true;
+            }
+
+            if (bAstro.IsPlanetInConjunction(lord2, lord4) || bAstro.IsPlanetInHouseCountingFromPlanet(lord2, lord4, (int)HoroCalc.House.Seventh))
+            {
+                return true;
+            }
+
+            return false;
+        }
+        /// <summary>
+        /// A close Sun–Mercury conjunction, 10 degrees or less apart in the same sign, returns 0
+        /// and so suppresses the paragraph. Otherwise Mercury in Gemini, Leo or Virgo returns the
+        /// code used as a text-key suffix.
+        /// </summary>
+        private int BudhAdityaYoga()
+        {
+            var bAstro = APer.BaseAstro;
+            if (bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun) == bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury) && Math.Abs(bAstro.GetPlanetPos(HoroCalc.PlanetEnu.Sun) - bAstro.GetPlanetPos(HoroCalc.PlanetEnu.Mercury)) <= 10)
+            {
+                return 0;
+            }
+            else if (bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury) == HoroCalc.Sign.Gemini)
+            {
+                return 3;
+            }
+            else if (bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury) == HoroCalc.Sign.Leo)
+            {
+                return 5;
+            }
+            else if (bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury) == HoroCalc.Sign.Virgo)
+            {
+                return 6;
+            }
+            return 0;
+
+        }
+        /// <summary>
+        /// Gives 5 unless the planet's derived part falls at offset 2, 5 or 11 from cvl. Note that
+        /// GetCVP adds its offset after wrapping, so its result can reach 16 and then never matches
+        /// a wrapped value.
+        /// </summary>
+        public int GetCVLPosScore(int cvl, double pPos)
+        {
+            var s = GetCVP(pPos);
+            if (s == Functions.Expunger12(cvl + 2) || s == Functions.Expunger12(cvl + 5) || s == Functions.Expunger12(cvl + 11))
+            {
+                return 0;
+            }
+            else return 5;
+
+        }
+        /// <summary>
+        /// Divides the degree by 1.25, wraps it within 30, adds one and wraps to 1..12, then adds 4
+        /// for odd signs or 3 for even ones, with no final wrap. The range is therefore 4..16.
+        /// </summary>
+        private int GetCVP(double pPos)
+        {
+            int s;
+            if ((int)APer.BaseAstro.GetSign(pPos) % 2 == 1)
+            {
+                s = (int)Functions.Expunger12((int)(Functions.Expunger(pPos / 1.25, 30)) + 1);
+                s += 4;
+            }
+            else
+            {
+                s = (int)Functions.Expunger12((int)(Functions.Expunger(pPos / 1.25, 30)) + 1);
+                s += 3;
+            }
+            return s;
+
+        }
+        /// <summary>
+        /// Each per-sign table below gives 5 when the relevant planet sits in one of the listed
+        /// signs for that ascendant, and 0 otherwise, including when the ascendant matches no
+        /// branch.
+        /// </summary>
+        private int GetAscLordScore(HoroCalc.Sign rashi)
+        {
+            var res = 0;
+            var bAstro = APer.BaseAstro;
+            var lord = bAstro.GetPlanetSign(bAstro.GetSignLord(rashi));
+            if (rashi == HoroCalc.Sign.Aries)
+            {
+                if (lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Taurus)
+            {
+                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Gemini)
+            {
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Cancer)
+            {
+                if (lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Leo)
+            {
+                if (lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Virgo)
+            {
+                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Libra)
+            {
+                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Scorpio)
+            {
+                if (lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Sagittarius)
+            {
+                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Capricorn)
+            {
+                if (lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Virgo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Aquarius)
+            {
+                if (lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Pisces)
+            {
+                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Capricorn)
+                {
+                    res += 5;
+                }
+            }
+            return res;
+        }
+        /// <summary>
+        /// Each branch names its planet directly, so the table pairs a specific planet with each
+        /// ascendant instead of looking the lord up.
+        /// </summary>
+        private int GetAscLord2Score(HoroCalc.Sign rashi)
+        {
+            var res = 0;
+            var bAstro = APer.BaseAstro;
+            if (rashi == HoroCalc.Sign.Aries)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Taurus)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Gemini)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+                if (lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Cancer)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+                if (lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Leo)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Virgo)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Libra)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+                if (lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Leo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Scorpio)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
+                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Sagittarius)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+                if (lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Capricorn)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+                if (lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Aquarius)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
+                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Pisces)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+                if (lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn)
+                {
+                    res += 5;
+                }
+            }
+            return res;
+        }
+        private int GetAscLord4Score(HoroCalc.Sign rashi)
+        {
+            var res = 0;
+            var bAstro = APer.BaseAstro;
+            if (rashi == HoroCalc.Sign.Aries)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Taurus)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Gemini)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Cancer)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Leo)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+                if (lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Virgo)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
+                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Libra)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Scorpio)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Sagittarius)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
+                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Capricorn)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+                if (lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Scorpio)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Aquarius)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Pisces)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius)
+                {
+                    res += 5;
+                }
+            }
+            return res;
+        }
+        private int GetAscLord5Score(HoroCalc.Sign rashi)
+        {
+            var res = 0;
+            var bAstro = APer.BaseAstro;
+            if (rashi == HoroCalc.Sign.Aries)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+                if (lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Taurus)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Gemini)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Cancer)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+                if (lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Leo)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+                if (lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Virgo)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Libra)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Scorpio)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
+                if (lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Sagittarius)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Capricorn)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+                if (lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Aquarius)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+                if (lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Pisces)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius)
+                {
+                    res += 5;
+                }
+            }
+            return res;
+
+        }
+        private int GetAscLord9Score(HoroCalc.Sign rashi)
+        {
+            var res = 0;
+            var bAstro = APer.BaseAstro;
+            if (rashi == HoroCalc.Sign.Aries)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
+                if (lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Taurus)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Gemini)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Aries)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Cancer)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
+                if (lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Leo)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+                if (lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Virgo)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Libra)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Leo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Scorpio)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+                if (lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Sagittarius)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Capricorn)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+                if (lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Aquarius)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+                if (lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Pisces)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn)
+                {
+                    res += 5;
+                }
+            }
+            return res;
+
+        }
+        private int GetAscLord10Score(HoroCalc.Sign rashi)
+        {
+            var res = 0;
+            var bAstro = APer.BaseAstro;
+            if (rashi == HoroCalc.Sign.Aries)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+                if (lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Taurus)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Gemini)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Cancer)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+                if (lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Leo)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+                if (lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Virgo)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Libra)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Scorpio)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+                if (lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Sagittarius)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Capricorn)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+                if (lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Aquarius)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+                if (lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Pisces)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
+                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn)
+                {
+                    res += 5;
+                }
+            }
+            return res;
+
+        }
+        private int GetAscLord11Score(HoroCalc.Sign rashi)
+        {
+            var res = 0;
+            var bAstro = APer.BaseAstro;
+            if (rashi == HoroCalc.Sign.Aries)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+                if (lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Taurus)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Gemini)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+                if (lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Cancer)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+                if (lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Leo)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+                if (lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Virgo)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Libra)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Scorpio)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Sagittarius)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Capricorn)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+                if (lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Aquarius)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
+                if (lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Pisces)
+            {
+                var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn)
+                {
+                    res += 5;
+                }
+            }
+            return res;
+        }
+        /// <summary>
+        /// The rashi parameter is unused. The score comes from the sign of Mercury's nakshatra
+        /// lord: 0 when it is 6th, 8th or 12th from the ascendant, otherwise 5.
+        /// </summary>
+        private int GetNakLordScore(HoroCalc.Sign rashi)
+        {
+            var res = 0;
+            var bAstro = APer.BaseAstro;
+            var lord = bAstro.GetNakshatraLord(bAstro.GetPlanetNakshatra(HoroCalc.PlanetEnu.Mercury));
+            int rPos1 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+            int rPos2 = (int)bAstro.GetPlanetSign(lord);
+            if (rPos2 == Functions.Expunger12(rPos1 + 5) || rPos2 == Functions.Expunger12(rPos1 + 7) || rPos2 == Functions.Expunger12(rPos1 + 11))
+            {
+                res = 0;
+            }
+            else
+            {
+                res = 5;
+
+            }
+            return res;
+        }
+
+        private int GetMoonScore(HoroCalc.Sign rashi)
+        {
+            var res = 0;
+            var bAstro = APer.BaseAstro;
+            var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+            if (rashi == HoroCalc.Sign.Aries)
+            {
+                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aries)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Taurus)
+            {
+                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Gemini)
+            {
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Cancer)
+            {
+                if (lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Leo)
+            {
+                if (lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Virgo)
+            {
+                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Libra)
+            {
+                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Scorpio)
+            {
+                if (lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Sagittarius)
+            {
+                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Capricorn)
+            {
+                if (lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Aquarius)
+            {
+                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Pisces)
+            {
+                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius)
+                {
+                    res += 5;
+                }
+            }
+            return res;
+        }
+        private int GetVenusScore(HoroCalc.Sign rashi)
+        {
+            var res = 0;
+            var bAstro = APer.BaseAstro;
+            var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+            if (rashi == HoroCalc.Sign.Aries)
+            {
+                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Taurus)
+            {
+                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Gemini)
+            {
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Cancer)
+            {
+                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Leo)
+            {
+                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Virgo)
+            {
+                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Libra)
+            {
+                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Scorpio)
+            {
+                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Sagittarius)
+            {
+                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Virgo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Capricorn)
+            {
+                if (lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Aquarius)
+            {
+                if (lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Pisces)
+            {
+                // Pisces is listed twice; the duplicate has no effect.
+                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            return res;
+
+        }
+        private int GetJupiterScore(HoroCalc.Sign rashi)
+        {
+            var res = 0;
+            var bAstro = APer.BaseAstro;
+            var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
+            if (rashi == HoroCalc.Sign.Aries)
+            {
+                if (lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Taurus)
+            {
+                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Gemini)
+            {
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Cancer)
+            {
+                if (lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Leo)
+            {
+                if (lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Virgo)
+            {
+                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Libra)
+            {
+                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Scorpio)
+            {
+                if (lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Sagittarius)
+            {
+                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Capricorn)
+            {
+                if (lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Aquarius)
+            {
+                if (lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Pisces)
+            {
+                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            return res;
+        }
+        private int GetMercuryScore(HoroCalc.Sign rashi)
+        {
+            var res = 0;
+            var bAstro = APer.BaseAstro;
+            var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+            if (rashi == HoroCalc.Sign.Aries)
+            {
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Cancer)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Taurus)
+            {
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Gemini)
+            {
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Cancer)
+            {
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Leo)
+            {
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Scorpio)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Virgo)
+            {
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Pisces)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Libra)
+            {
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Scorpio)
+            {
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Sagittarius)
+            {
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Aries)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Capricorn)
+            {
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Libra)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Aquarius)
+            {
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Libra)
+                {
+                    res += 5;
+                }
+            }
+            else if (rashi == HoroCalc.Sign.Pisces)
+            {
+                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn)
+                {
+                    res += 5;
+                }
+            }
+            return res;
+        }
+        /// <summary>
+        /// The opening text comes from topic value 6 under the "SUNSIGNBASED" group, keyed by the
+        /// Sun's sign name. The variable named ASC holds the Sun's sign, not the ascendant.
+        /// </summary>
+        private string GetHealth()
+        {
+            int pl = 6;
+            string s = "SUNSIGNBASED";
+            string hsRes;
+
+            var ASC = APer.BaseAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+            hsRes = Val((KundaliSuperApp.Langs.Preds.AstroTopic)pl, s, ASC.ToString());
+
+            List<int> hA11 = new List<int>();
+            List<int> hA12 = new List<int>();
+            List<int> hA13 = new List<int>();
+            // This loop runs Sun through Ketu, so it includes the Ascendant only if the enum
+            // places it in that range; the inequality guards skip self-comparisons. Each of the
+            // three lists records the planets in one of the three named aspects to the ascendant,
+            // the Moon and the Sun.
+            for (HoroCalc.PlanetEnu p = HoroCalc.PlanetEnu.Sun; p <= HoroCalc.PlanetEnu.Ketu; p++)
+            {
+                if (p != HoroCalc.PlanetEnu.Ascendant)
+                {
+                    var ast = APer.BaseAstro.GetPlanetAspectDegree(HoroCalc.PlanetEnu.Ascendant, p);
+                    if (ast == HoroCalc.AspectDegree.Trinsa || ast == HoroCalc.AspectDegree.Shasthtak || ast == HoroCalc.AspectDegree.Sadashtak)
+                    {
+                        hA11.Add((int)p);
+                    }
+                }
+                if (p != HoroCalc.PlanetEnu.Moon)
+                {
+                    var ast = APer.BaseAstro.GetPlanetAspectDegree(HoroCalc.PlanetEnu.Moon, p);
+                    if (ast == HoroCalc.AspectDegree.Trinsa || ast == HoroCalc.AspectDegree.Shasthtak || ast == HoroCalc.AspectDegree.Sadashtak)
+                    {
+                        hA12.Add((int)p);
+                    }
+                }
+                if (p != HoroCalc.PlanetEnu.Sun)
+                {
+                    var ast = APer.BaseAstro.GetPlanetAspectDegree(HoroCalc.PlanetEnu.Sun, p);
+                    if (ast == HoroCalc.AspectDegree.Trinsa || ast == HoroCalc.AspectDegree.Shasthtak || ast == HoroCalc.AspectDegree.Sadashtak)
+                    {
+                        hA13.Add((int)p);
+                    }
+                }
+            }
+
+            // "NA" is added only when all three lists are empty. Otherwise one paragraph is added
+            // per listed planet, keyed by its enum number.
+            if (hA11.Count == 0 && hA12.Count == 0 && hA13.Count == 0)
+            {
+                hsRes = hsRes + (Functions.GetEnter(2)) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "NA"));
+            }
+
+            if (hA11.Count > 0)
+            {
+                foreach (int p in hA11)
+                {
+                    hsRes = hsRes + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "ASC" + p.ToString());
+                }
+            }
+            if (hA12.Count > 0)
+            {
+                foreach (int p in hA12)
+                {
+                    hsRes = hsRes + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "MOON" + p.ToString());
+                }
+            }
+            if (hA13.Count > 0)
+            {
+                foreach (int p in hA13)
+                {
+                    hsRes = hsRes + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "SUN" + p.ToString());
+                }
+            }
+
+            // Adds a paragraph for every sign aspected by both Mars and Saturn, keyed by the
+            // sign's enum number.
+            for (HoroCalc.Sign p = HoroCalc.Sign.Aries; p <= HoroCalc.Sign.Pisces; p++)
+            {
+                if (APer.BaseAstro.IsPlanetAspecting(HoroCalc.PlanetEnu.Mars, p) && APer.BaseAstro.IsPlanetAspecting(HoroCalc.PlanetEnu.Saturn, p))
+                {
+                    hsRes = hsRes + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "SIGN" + ((int)p).ToString());
+                }
+            }
+
+            return hsRes;
+        }
+
+    }
+}

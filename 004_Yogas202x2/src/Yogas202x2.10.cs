@@ -1,0 +1,895 @@
+using System.Collections.Generic;
+using HoroCalc202x2;
+
+namespace Yogas202x2
+{
+    public partial class Yogas202x2
+    {
+public Yoga Kailash()
+{
+    bool yogaFound = false;
+
+    // The first branch needs Mercury in the Sun's sign, and also either Mercury in mool-trikona or
+    // Mercury in Gemini; both must hold.
+    if (this.ygSignMercury == this.Basics.GetPlanetSign(HoroCalc.PlanetEnu.SUN) &&
+        (this.Basics.IsPlanetMoolTrikona(HoroCalc.PlanetEnu.MERCURY) || this.ygSignMercury == HoroCalc.Sign.GEMINI))
+    {
+        yogaFound = true;
+    }
+    else if (
+        this.ygMercHouse == HoroCalc.House.FOURTH &&
+        this.ygSunHouse == HoroCalc.House.FOURTH &&
+        this.ygSatHouse == HoroCalc.House.TENTH &&
+        this.ygMoonHouse == HoroCalc.House.TENTH &&
+        this.ygMarsHouse == HoroCalc.House.FIRST
+    )
+    {
+        yogaFound = true;
+    }
+
+    return new Yoga()
+    {
+        Condition = "Merc is with Sun in Gemini or a mool-trikona sign || Merc-Sun in the 4th house, Sat-Moon in 10th house and ascendant is mars",
+        Found = yogaFound,
+        Identifier = "Kailash"
+    };
+}
+
+public Yoga Arvind()
+{
+    bool yogaFound = false;
+    // The ascendant lord drives the first three branches; the fourth does not use it.
+    var aSclord = this.yglord1;
+
+    // A strength above zero counts as strong; zero and below do not.
+    if (this.Basics.GetPlanetStrength(aSclord) > 0 &&
+        this.Basics.IsPlanetInKendra(aSclord) &&
+        this.Basics.IsPlanetAspectedByFriend(aSclord))
+    {
+        yogaFound = true;
+    }
+    else if (this.Basics.IsPlanetExalted(aSclord) &&
+        this.Basics.IsPlanetAspecting(aSclord, HoroCalc.PlanetEnu.MOON))
+    {
+        yogaFound = true;
+    }
+    else if (this.Basics.IsPlanetInKendra(aSclord) &&
+        this.ygPlKendraMoon &&
+        this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.JUPITER, HoroCalc.PlanetEnu.MOON) &&
+        this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.VENUS, HoroCalc.PlanetEnu.MOON)
+    )
+    {
+        yogaFound = true;
+    }
+    else if (
+        this.Basics.GetPlanetSign(HoroCalc.PlanetEnu.SUN) == HoroCalc.Sign.SAGITTARIUS &&
+        this.Basics.GetPlanetStrength(HoroCalc.PlanetEnu.SUN) > 0 &&
+        this.ygMoonHouse == HoroCalc.House.TENTH &&
+        this.ygMarsHouse == HoroCalc.House.TENTH
+    )
+    {
+        // Reached only with the Sun strong in Sagittarius and Moon and Mars both in the 10th;
+        // Venus in the 11th or 12th completes it.
+        if (this.ygVenHouse == HoroCalc.House.ELEVENTH || this.ygVenHouse == HoroCalc.House.TWELFTH)
+        {
+            yogaFound = true;
+        }
+    }
+
+    return new Yoga()
+    {
+        Condition = "Asc-lord is strong and in kendra, aspected by friendly planet || exalted asclord is aspecting Moon || Asclord and moon are in kendra, moon is aspected by Jup-Ven Sagittarius has strong Sun, 10th house has Moon and Mars, 11th/12th has Venus",
+        Found = yogaFound,
+        Identifier = "Arvind"
+    };
+}
+
+
+
+        public Yoga Brahmand()
+        {
+            bool yogaFound = false;
+            var malefics = this.Basics.GetMalefics();
+            // Starts true so the loop below can only clear it; with no malefics returned the first
+            // rule passes on that step alone.
+            yogaFound = true;
+
+            foreach (var planet in malefics)
+            {
+                switch (this.Basics.GetPlanetHouse(planet))
+                {
+                    case HoroCalc.House.THIRD:
+                    case HoroCalc.House.SIXTH:
+                    case HoroCalc.House.ELEVENTH:
+                        // In a switch inside a foreach, continue moves to the next planet, and the
+                        // default's break only leaves the switch. A planet outside these houses
+                        // clears the flag for good; the loop never stops early.
+                        continue;
+                    default:
+                        yogaFound = false;
+                        break;
+                }
+            }
+
+            var asCLord = this.yglord1;
+
+            // Only runs when every malefic sat in the 3rd, 6th or 11th; it then makes the result
+            // hang on the benefic aspect to the ascendant lord.
+            if (yogaFound)
+            {
+                if (this.Basics.IsPlanetAspectedByBenefic(asCLord))
+                {
+                    yogaFound = true;
+                }
+                else
+                {
+                    yogaFound = false;
+                }
+            }
+
+            // The rules below can set the flag but never clear it, so any one of them turns the
+            // result true whatever the first rule found.
+            if (this.ygSignMars == HoroCalc.Sign.CAPRICORN && this.Basics.GetPlanetStrength(HoroCalc.PlanetEnu.MARS) > 0)
+            {
+                if (this.ygSatHouse == HoroCalc.House.NINTH || this.ygSatHouse == HoroCalc.House.TWELFTH)
+                {
+                    if (this.ygMoonHouse == HoroCalc.House.SEVENTH && this.ygSunHouse == HoroCalc.House.SEVENTH)
+                    {
+                        yogaFound = true;
+                    }
+                }
+            }
+
+            // && binds tighter than ||, so the unbracketed first pair groups the same way as the
+            // bracketed ones: Saturn and Moon share the 11th, 4th or 10th.
+            if (this.ygSatHouse == HoroCalc.House.ELEVENTH && this.ygMoonHouse == HoroCalc.House.ELEVENTH ||
+                (this.ygSatHouse == HoroCalc.House.FOURTH && this.ygMoonHouse == HoroCalc.House.FOURTH) ||
+                (this.ygSatHouse == HoroCalc.House.TENTH && this.ygMoonHouse == HoroCalc.House.TENTH))
+            {
+                yogaFound = true;
+            }
+            else if (
+                this.ygSignMoon == HoroCalc.Sign.TAURUS &&
+                this.ygSignJupiter == HoroCalc.Sign.TAURUS &&
+                this.Basics.GetPlanetStrength(asCLord) > 0 &&
+                this.Basics.IsPlanetInTrikona(asCLord) &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.SATURN, asCLord) &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.MARS, asCLord)
+            )
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "All malefics are in 3rd, 6th or 11th and asclord is aspected by benefic || Mars is strong in Capricorn, Saturn in 9/12, Moon and sun in 7th || Sat and Moon in 11th, 4th or 10th",
+                Found = yogaFound,
+                Identifier = "Brahmand"
+            };
+        }
+
+        public Yoga Rajbhang()
+        {
+            bool yogaFound = false;
+
+            if (this.Basics.GetPlanetSign(HoroCalc.PlanetEnu.SUN) == HoroCalc.Sign.LIBRA && this.ygSignMars == HoroCalc.Sign.LIBRA)
+            {
+                yogaFound = true;
+            }
+            else if (
+                this.ygMoonHouse == HoroCalc.House.SIXTH &&
+                this.ygSunHouse == HoroCalc.House.SIXTH &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.SATURN, HoroCalc.House.SIXTH)
+            )
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "Sun is in libra with Mars || Moon and sun are in 6th house and saturn is aspecting",
+                Found = yogaFound,
+                Identifier = "Rajbhang"
+            };
+        }
+
+        public Yoga Reka()
+        {
+            bool yogaFound = false;
+
+            // The names differ from the lords they hold: p5 holds the 4th lord and p7 holds the
+            // 6th lord. The second branch tests whether the 6th lord aspects the 4th lord.
+            var p8 = this.yglord8;
+            var p1 = this.yglord1;
+            var p5 = this.yglord4;
+            var p7 = this.yglord6;
+
+            // A strength below zero counts as weak, so a strength of exactly zero fails this
+            // branch.
+            if (this.Basics.GetPlanetStrength(p1) < 0 &&
+                this.Basics.IsPlanetAspecting(p8, p1) &&
+                this.Basics.IsPlanetCombust(HoroCalc.PlanetEnu.JUPITER))
+            {
+                yogaFound = true;
+            }
+            else if (this.yglord4hs == this.yglord8hs &&
+                     this.Basics.IsPlanetAspecting(p7, p5))
+            {
+                yogaFound = true;
+            }
+            else if (this.yglord10hs == HoroCalc.House.FIFTH &&
+                     this.Basics.IsPlanetDebilitated(p1))
+            {
+                yogaFound = true;
+            }
+            else if (this.Basics.IsPlanetWithMalefic(p1, real: true) &&
+                     this.Basics.IsPlanetCombust(HoroCalc.PlanetEnu.JUPITER) &&
+                     this.Basics.IsPlanetCombust(HoroCalc.PlanetEnu.VENUS))
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "8th lord is aspecting weak asclord and Jupiter is combust || 4th-lord is with 8th lord being aspected by 6th lord || 10th lord is in 5th house and asclord is debilitated || asclord is with malefic, jup-ven are combust",
+                Found = yogaFound,
+                Identifier = "Reka"
+            };
+        }
+
+        public Yoga Preshya()
+        {
+            bool yogaFound = false;
+
+            // Takes the sign motion of the Sun's sign, not of the ascendant's sign as the
+            // Condition text puts it.
+            if (
+                this.Basics.GetSignMotion(this.ygSignSun) == HoroCalc.SignMotion.STATIC &&
+                this.ygVenHouse == HoroCalc.House.NINTH)
+            {
+                if (this.ygMoonHouse == HoroCalc.House.FOURTH ||
+                    this.ygMoonHouse == HoroCalc.House.EIGHTH)
+                {
+                    // && binds tighter than ||, so Jupiter in the 1st passes alone; only Jupiter
+                    // in the 2nd also needs the own-house test.
+                    if (this.ygJupHouse == HoroCalc.House.FIRST ||
+                        this.ygJupHouse == HoroCalc.House.SECOND &&
+                        this.Basics.IsPlanetInOwnHouse(HoroCalc.PlanetEnu.JUPITER))
+                    {
+                        yogaFound = true;
+                    }
+                }
+            }
+
+            // A separate if, not else: it can set the flag after the first rule fails, but never
+            // clears it.
+            if (this.ygSignJupiter == HoroCalc.Sign.CAPRICORN)
+            {
+                if (this.ygJupHouse == HoroCalc.House.EIGHTH ||
+                    this.ygJupHouse == HoroCalc.House.TWELFTH)
+                {
+                    if (this.ygMoonHouse == HoroCalc.House.FOURTH)
+                    {
+                        yogaFound = true;
+                    }
+                }
+            }
+
+            return new Yoga()
+            {
+                Condition = "The ascendant is of static (sthira sign), venus in 9th, Moon in 4th, 8th, and Jupiter in asc or 2nd in in own sign || Jup is in capricorn in 8th or 12th house, Moon is in 4th",
+                Found = yogaFound,
+                Identifier = "Preshya"
+            };
+        }
+
+        public Yoga Daridra()
+        {
+            bool yogaFound = false;
+
+            var p12 = this.yglord12;
+            var p1 = this.yglord1;
+            var p7 = this.yglord7;
+
+            // Strength below zero counts as weak for the 11th lord; zero does not.
+            if (this.ygMoonHouse == HoroCalc.House.FIRST &&
+                this.ygPlKendraMoon == false &&
+                this.Basics.IsPlanetCombust(HoroCalc.PlanetEnu.MOON) &&
+                this.Basics.GetPlanetStrength(yglord11) < 0)
+            {
+                yogaFound = true;
+            }
+            else if (
+                this.ygSatHouse == HoroCalc.House.NINTH &&
+                this.Basics.IsPlanetAspectedByMalefic(HoroCalc.PlanetEnu.SATURN, true) &&
+                this.ygMercHouse == this.ygSunHouse &&
+                this.ygSunHouse == HoroCalc.House.FIRST &&
+                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.MERCURY)
+            )
+            {
+                yogaFound = true;
+            }
+            else if (
+                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.JUPITER) &&
+                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.MARS) &&
+                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.SATURN) &&
+                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.MERCURY)
+            )
+            {
+                // Each of the four debilitated planets only has to be in one of these houses; they
+                // need not share one.
+                var houses = new List<HoroCalc.House>
+                {
+                    HoroCalc.House.ELEVENTH,
+                    HoroCalc.House.SIXTH,
+                    HoroCalc.House.TWELFTH,
+                    HoroCalc.House.EIGHTH,
+                    HoroCalc.House.FIFTH
+                };
+
+                if (
+                    houses.Contains(this.ygJupHouse) &&
+                    houses.Contains(this.ygMarsHouse) &&
+                    houses.Contains(this.ygSatHouse) &&
+                    houses.Contains(this.ygMercHouse)
+                )
+                {
+                    yogaFound = true;
+                }
+            }
+            else if (
+                this.yglord12hs == HoroCalc.House.FIRST &&
+                this.Basics.GetPlanetHouse(p1) == HoroCalc.House.TWELFTH)
+            {
+                // Either 7th-lord test sets the flag; the two branches differ only in which lord
+                // the 7th lord joins or aspects.
+                if (this.Basics.IsPlanetConjunctOrAspects(p7, p12))
+                {
+                    yogaFound = true;
+                }
+                else if (this.Basics.IsPlanetConjunctOrAspects(p7, p1))
+                {
+                    yogaFound = true;
+                }
+            }
+
+            return new Yoga()
+            {
+                Condition = "Moon is ascendant and not in kendra, moon is combust and 11th lord is weak || Saturn is in 9th and aspected by malefic, Mercury is with Sun in ascendant, Mercury is debilitated || Jup, Mars, Sat and Merc are debilitated and placed in 11th, 6th, 12th, 8th, 5th house || 12th house lord is in asc and asclord is in 12th house 7thlord is with 12thlord or 1st lord or aspecting one",
+                Found = yogaFound,
+                Identifier = "Daridra"
+            };
+        }
+
+        public Yoga Bhikchuk()
+        {
+            bool yogaFound = false;
+
+            if (this.ygVenHouse == HoroCalc.House.FIRST &&
+                this.ygJupHouse == HoroCalc.House.FIFTH &&
+                this.ygMarsHouse == HoroCalc.House.ELEVENTH &&
+                this.ygMoonHouse == HoroCalc.House.THIRD &&
+                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.MOON))
+            {
+                yogaFound = true;
+            }
+            else if ((this.ygJupHouse == HoroCalc.House.SIXTH ||
+                     this.ygJupHouse == HoroCalc.House.TWELFTH) &&
+                     this.Basics.IsPlanetInOwnSign(HoroCalc.PlanetEnu.JUPITER) == false)
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "Venus in ascendant, Jupiter in 5th, Mars in 11th, Moon in 3rd and debilitated || Jupiter in 6th or 12th, but not in its own sign || Malefic planets are placed with 2nd lord or 8th lord",
+                Found = yogaFound,
+                Identifier = "Bhikchuk"
+            };
+        }
+
+        public Yoga Angheen()
+        {
+            bool yogaFound = false;
+
+            // Only Saturn and Rahu are tested; the Mars named in the Condition text is not.
+            if (this.ygSatHouse == HoroCalc.House.SEVENTH && this.ygRahuHouse == HoroCalc.House.NINTH)
+            {
+                yogaFound = true;
+            }
+            else if (
+                this.ygMoonHouse == HoroCalc.House.TENTH &&
+                this.ygMarsHouse == HoroCalc.House.SEVENTH &&
+                this.ygSunHouse == HoroCalc.House.SECOND
+            )
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "Saturn in 7th and Mars & Rahu in 9th house || Moon is in the 10th, Mars in 7th, and Sun is in the 2nd",
+                Found = yogaFound,
+                Identifier = "Angheen"
+            };
+        }
+
+        public Yoga Koobad()
+        {
+            bool yogaFound = false;
+
+            if (
+                this.Basics.IsPlanetInHouse(HoroCalc.PlanetEnu.MOON, HoroCalc.House.FIRST) &&
+                this.ygSignMoon == HoroCalc.Sign.CANCER &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.SATURN, HoroCalc.PlanetEnu.MOON) &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.MARS, HoroCalc.PlanetEnu.MOON)
+            )
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "Moon is in Cancer ascendant and aspected by Saturn and Mars",
+                Found = yogaFound,
+                Identifier = "Koobad"
+            };
+        }
+
+        public Yoga Ekpaad()
+        {
+            bool yogaFound = false;
+
+            if (
+                this.Basics.GetHouseSign(HoroCalc.House.FIRST) == HoroCalc.Sign.PISCES &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.SATURN, HoroCalc.House.FIRST) &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.MOON, HoroCalc.House.FIRST) &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.MARS, HoroCalc.House.FIRST)
+            )
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "Pisces in ascendant and aspected by Saturn, Moon and Mars",
+                Found = yogaFound,
+                Identifier = "Ekpaad"
+            };
+        }
+
+        public Yoga Jada()
+        {
+            bool yogaFound = false;
+            var asP = this.yglord1;
+
+            if (this.ygMoonHouse == HoroCalc.House.FOURTH &&
+                this.Basics.IsHouseHavingMalefics(HoroCalc.House.FOURTH) &&
+                this.Basics.GetPlanetHouse(asP) == HoroCalc.House.SIXTH)
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "Moon and malefics are in 4th and asclord is in 6th",
+                Found = yogaFound,
+                Identifier = "Jada"
+            };
+        }
+
+        public Yoga Netranash()
+        {
+            bool yogaFound = false;
+
+            if (this.yglord6hs == HoroCalc.House.FIRST &&
+                this.yglord10hs == HoroCalc.House.FIRST &&
+                this.yglord2hs == HoroCalc.House.FIRST)
+            {
+                yogaFound = true;
+            }
+            else if (this.ygMoonHouse == HoroCalc.House.TWELFTH)
+            {
+                yogaFound = true;
+            }
+            else if (this.ygSunHouse == HoroCalc.House.TWELFTH)
+            {
+                yogaFound = true;
+            }
+            else if (this.Basics.GetPlanetSign(HoroCalc.PlanetEnu.SUN) == HoroCalc.Sign.LEO &&
+                     this.ygSignSun == HoroCalc.Sign.LEO)
+            {
+                yogaFound = true;
+            }
+            else
+            {
+                if (this.ygSunHouse == this.ygRahuHouse)
+                {
+                    if (this.ygRahuHouse == this.ygMarsHouse)
+                    {
+                        // Sun, Rahu and Mars in one house count only when that house is the 1st or
+                        // the 7th.
+                        if (this.ygRahuHouse == HoroCalc.House.FIRST || this.ygRahuHouse == HoroCalc.House.SEVENTH)
+                        {
+                            yogaFound = true;
+                        }
+                    }
+                }
+
+                // Needs the 2nd lord, Venus and the Moon all in the 1st house.
+                if (this.yglord2hs == this.ygVenHouse)
+                {
+                    if (this.ygMoonHouse == this.ygVenHouse && this.ygVenHouse == HoroCalc.House.FIRST)
+                    {
+                        yogaFound = true;
+                    }
+                }
+            }
+
+            return new Yoga()
+            {
+                Condition = "6th lord, 10th lord and 2nd lord are in ascendant || Moon in 12th || Sun in 12th || In leo asc if sun is in ascendant || Sun, Rahu and Mars in 1st or 7th || Sun/Moon in 12th, 6th or 8th 2ndlord is with Venus and Moon in the ascendant",
+                Found = yogaFound,
+                Identifier = "Netranash"
+            };
+        }
+
+        public Yoga Andh()
+        {
+            bool yogaFound = false;
+            var aSpnet = this.yglord1;
+
+            if (this.ygMercHouse == HoroCalc.House.SECOND &&
+                this.ygMoonHouse == HoroCalc.House.SECOND)
+            {
+                yogaFound = true;
+            }
+            else if (
+                this.Basics.GetPlanetHouse(aSpnet) == this.yglord2hs &&
+                this.yglord2hs == this.ygSunHouse &&
+                this.ygSunHouse == HoroCalc.House.SECOND)
+            {
+                yogaFound = true;
+            }
+            else if (
+                this.Basics.GetHouseSign(HoroCalc.House.FIRST) == HoroCalc.Sign.LEO &&
+                this.ygMoonHouse == HoroCalc.House.FIRST &&
+                this.ygSunHouse == HoroCalc.House.FIRST &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.MARS, HoroCalc.House.FIRST) &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.SATURN, HoroCalc.House.FIRST))
+            {
+                yogaFound = true;
+            }
+            else if (this.ygMarsHouse == this.ygSatHouse)
+            {
+                if (this.ygMoonHouse == HoroCalc.House.SIXTH ||
+                    this.ygMoonHouse == HoroCalc.House.EIGHTH ||
+                    this.ygMoonHouse == HoroCalc.House.TWELFTH)
+                {
+                    yogaFound = true;
+                }
+            }
+
+            return new Yoga()
+            {
+                Condition = "Mercury and Moon are in 2nd || asclord and 2ndlord are with Sun in the 2nd house || Moon and Sun are in leo ascendant and aspected by Mars and Saturn || Mars and Saturn are together and Moon is in 6/8/12",
+                Found = yogaFound,
+                Identifier = "Andh"
+            };
+        }
+
+        public Yoga Grahan()
+        {
+            bool yogaFound = false;
+
+            // Sharing a house counts even where the aspect test is false.
+            if (this.ygMoonHouse == this.ygRahuHouse ||
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.RAHU, HoroCalc.PlanetEnu.MOON))
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "Moon and Rahu are together or Rahu aspects Moon",
+                Found = yogaFound,
+                Identifier = "Grahan"
+            };
+        }
+
+        public Yoga Chandal()
+        {
+            bool yogaFound = false;
+
+            // Either node is enough, joined or aspecting.
+            if (this.Basics.IsPlanetConjunctOrAspects(HoroCalc.PlanetEnu.RAHU, HoroCalc.PlanetEnu.JUPITER) ||
+                this.Basics.IsPlanetConjunctOrAspects(HoroCalc.PlanetEnu.KETU, HoroCalc.PlanetEnu.JUPITER))
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "Jup with Rahu/Ketu or aspected by Rahu/Ketu",
+                Found = yogaFound,
+                Identifier = "Chandal"
+            };
+        }
+
+        public Yoga Gal()
+        {
+            bool yogaFound = false;
+
+            if (this.yglord3hs == this.ygMercHouse &&
+                this.ygMercHouse == HoroCalc.House.FIRST)
+            {
+                yogaFound = true;
+            }
+            else if (
+                this.Basics.IsHouseHavingMalefics(HoroCalc.House.THIRD) &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.MARS, HoroCalc.House.THIRD))
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "3rd-lord is with merc in ascendant || Malefic in third aspected by Mars",
+                Found = yogaFound,
+                Identifier = "Gal"
+            };
+        }
+
+        public Yoga Vran()
+        {
+            bool yogaFound = false;
+
+            // real: true is passed to the malefic-aspect test on Mars; its effect lies in Basics.
+            if (
+                this.ygMarsHouse == HoroCalc.House.EIGHTH &&
+                this.Basics.IsPlanetAspectedByMalefic(HoroCalc.PlanetEnu.MARS, real: true))
+            {
+                if (this.ygKetuHouse == HoroCalc.House.SECOND ||
+                    this.ygKetuHouse == HoroCalc.House.EIGHTH)
+                {
+                    yogaFound = true;
+                }
+            }
+
+            return new Yoga()
+            {
+                Condition = "Mars is in 8th aspected by a malefic Ketu is in 2nd house or 8th",
+                Found = yogaFound,
+                Identifier = "Vran"
+            };
+        }
+
+        public Yoga Chhap()
+        {
+            bool yogaFound = false;
+
+            var l1 = this.yglord1;
+
+            if (this.Basics.GetPlanetHouse(l1) == HoroCalc.House.FIRST &&
+                this.yglord10hs == HoroCalc.House.FOURTH &&
+                this.yglord4hs == HoroCalc.House.TENTH)
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "Asclord is in ascendant, 10th lord is in 4th and 4th lord is in 10th",
+                Found = yogaFound,
+                Identifier = "Chhap"
+            };
+        }
+
+        public Yoga Shubhakartari()
+        {
+            bool yogaFound = false;
+
+            // Walks the House values in enum order from FIRST to TWELFTH. Stops at the first house
+            // hemmed on both sides, so the result says only that some house qualifies, not which.
+            for (var h = HoroCalc.House.FIRST; h <= HoroCalc.House.TWELFTH; h++)
+            {
+                // For example, counting 2 from the 12th should wrap to the 1st, and 12 from the
+                // 1st gives the 12th, if GetHouseCountingFromHouse counts around the circle.
+                var H2 = this.Basics.GetHouseCountingFromHouse(h, 2);
+                var H12 = this.Basics.GetHouseCountingFromHouse(h, 12);
+
+                if (this.Basics.IsHouseHavingBenefics(H2) &&
+                    this.Basics.IsHouseHavingBenefics(H12))
+                {
+                    yogaFound = true;
+                    break;
+                }
+            }
+
+            return new Yoga()
+            {
+                Condition = "There's a benefic in the 2nd and the 12th house from the house",
+                Found = yogaFound,
+                Identifier = "Shubhakartari"
+            };
+        }
+
+        public Yoga Papakartari()
+        {
+            bool yogaFound = false;
+
+            // Same walk as Shubhakartari with malefics in place of benefics; the first match ends
+            // the loop.
+            for (var h = HoroCalc.House.FIRST; h <= HoroCalc.House.TWELFTH; h++)
+            {
+                var H2 = this.Basics.GetHouseCountingFromHouse(h, 2);
+                var H12 = this.Basics.GetHouseCountingFromHouse(h, 12);
+
+                if (this.Basics.IsHouseHavingMalefics(H2) &&
+                    this.Basics.IsHouseHavingMalefics(H12))
+                {
+                    yogaFound = true;
+                    break;
+                }
+            }
+
+            return new Yoga()
+            {
+                Condition = "There's a malefic in the 2nd and the 12th house from the house",
+                Found = yogaFound,
+                Identifier = "Papakartari"
+            };
+        }
+
+        public Yoga Shubh()
+        {
+            bool yogaFound = false;
+
+            if (this.Basics.IsHouseHavingBenefics(HoroCalc.House.FIRST))
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "There's a benefic in the ascendant",
+                Found = yogaFound,
+                Identifier = "Shubh"
+            };
+        }
+
+        public Yoga Ashubh()
+        {
+            bool yogaFound = false;
+
+            if (this.Basics.IsHouseHavingMalefics(HoroCalc.House.FIRST))
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "There's a malefic in the ascendant",
+                Found = yogaFound,
+                Identifier = "Ashubh"
+            };
+        }
+
+        public Yoga Durdhrash()
+        {
+            bool yogaFound = false;
+
+            // The Condition text given below repeats Ashubh's and does not match this test.
+            if (
+                this.ygRahuHouse == HoroCalc.House.SIXTH &&
+                this.ygMarsHouse == HoroCalc.House.EIGHTH &&
+                this.ygSunHouse == HoroCalc.House.TWELFTH &&
+                this.Basics.IsHouseHavingMalefics(HoroCalc.House.FOURTH)
+            )
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "There's a malefic in the ascendant",
+                Found = yogaFound,
+                Identifier = "Durdhrash"
+            };
+        }
+
+        public Yoga Vidyut()
+        {
+            bool yogaFound = false;
+            // Despite the name, this holds the 11th lord, not Venus.
+            var elVenus = this.yglord11;
+
+            // The 11th lord counts as placed with Venus when the two share a house number; Venus
+            // must also be in a kendra.
+            if (this.Basics.IsPlanetExalted(elVenus) &&
+                this.ygPlKendraVenus &&
+                this.ygVenHouse == this.yglord11hs
+            )
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "11th lord is exalted and is placed with Venus in a kendra",
+                Found = yogaFound,
+                Identifier = "Vidyut"
+            };
+        }
+
+        public Yoga Budha()
+        {
+            bool yogaFound = false;
+            // Jupiter's house, used as the base for the counts below.
+            var asRishi = this.ygJupHouse;
+
+            if (asRishi == HoroCalc.House.FIRST)
+            {
+                // Counts of 1, 4, 7 and 10 from Jupiter's house give the kendras from Jupiter;
+                // with Jupiter in the 1st these are houses 1, 4, 7 and 10.
+                if (this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.MOON, 1) ||
+                    this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.MOON, 4) ||
+                    this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.MOON, 7) ||
+                    this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.MOON, 10)
+                )
+                {
+                    // Rahu is taken as 2 from the Moon, then Sun and Mars as 3 from Rahu; all
+                    // three must hold.
+                    if (
+                        this.Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.MOON, HoroCalc.PlanetEnu.RAHU, 2) &&
+                        this.Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.RAHU, HoroCalc.PlanetEnu.SUN, 3) &&
+                        this.Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.RAHU, HoroCalc.PlanetEnu.MARS, 3)
+                    )
+                    {
+                        yogaFound = true;
+                    }
+                }
+            }
+
+            return new Yoga()
+            {
+                Condition = "Ascendant has Jupiter, Moon is in a kendra (1,4,7,10) from Jupiter, Rahu is in the second house from Moon, and Sun-Mars are in the third house from Rahu",
+                Found = yogaFound,
+                Identifier = "Budha"
+            };
+        }
+
+        public Yoga Kotish()
+        {
+            bool yogaFound = false;
+            var l2 = this.yglord2;
+            var l5 = this.yglord5;
+
+            // The 5th lord and Jupiter must each join or aspect the 2nd lord; one of them alone is
+            // not enough.
+            if (this.Basics.IsPlanetConjunctOrAspects(l5, l2) && this.Basics.IsPlanetConjunctOrAspects(HoroCalc.PlanetEnu.JUPITER, l2))
+            {
+                yogaFound = true;
+            }
+
+            return new Yoga()
+            {
+                Condition = "2nd-lord is with or aspected by 5th-lord and Jupiter",
+                Found = yogaFound,
+                Identifier = "Kotish"
+            };
+        }
+
+        /// <summary>
+        /// The result of one check: whether it was found, its name, and the rule's text. As a
+        /// struct it is copied on return.
+        /// </summary>
+        public struct Yoga
+        {
+            public string Condition;
+            public bool Found;
+            public string Identifier;
+        }
+
+    }
+}

@@ -1,0 +1,833 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.CompilerServices;
+using static Yogas202x2.Basics;
+using static HoroCalc202x2.HoroCalc;
+
+namespace Yogas202x2
+{
+    public partial class Yogas202x2
+    {
+        public Yoga Patnityag()
+        {
+            bool Found = false;
+            // All three conditions must hold: Rahu in H7, Saturn aspecting Rahu, and the lord held
+            // in yglord12 sitting in H12.
+            if (ygRahuHouse == House.H7 && IsPlanetAspecting(PlanetEnu.Saturn, PlanetEnu.Rahu) && GetPlanetHouse(yglord12) == House.H12) Found = true;
+            Yoga y = new Yoga()
+            {
+                Condition = "Rahu is in 7th house and aspected by Saturn, 7th-lord is in 12th house",
+                Found = Found,
+                Identifier = nameof(Patnityag)
+            };
+            return y;
+        }
+        public Yoga PatniMrityu()
+        {
+            bool Found = false;
+            // Jupiter's aspect is tested on the 2nd house, and Mars's aspect is tested on the
+            // 2nd-lord.
+            if (IsPlanetAspecting(PlanetEnu.Jupiter, House.H2) && IsPlanetAspecting(PlanetEnu.Mars, yglord2))
+                Found = true;
+            Yoga y = new Yoga()
+            {
+                Condition = "2nd house and 2nd-lord are aspected by Jupiter and Mars",
+                Found = Found,
+                Identifier = nameof(PatniMrityu)
+            };
+            return y;
+        }
+        public Yoga Gou()
+        {
+            bool Found = false;
+            // Jupiter must share a house with the 2nd-lord. Jupiter's own sign position is checked
+            // separately for mooltrikona.
+            if (IsPlanetMoolTrikona(PlanetEnu.Jupiter) && ygJupHouse == GetPlanetHouse(yglord2) && IsPlanetExalted(yglord1)) Found = true;
+            Yoga y = new Yoga()
+            {
+                Condition = "Jupiter is in Mooltrikona, placed with second lord and the asc-lord is exalted",
+                Found = Found,
+                Identifier = nameof(Gou)
+            };
+            return y;
+        }
+        public Yoga Kulvardhan()
+        {
+            // Starts true and is cleared by the first listed planet outside all three 5th-house
+            // sets. All seven listed planets must pass, and the Sun and Moon are not tested
+            // themselves.
+            bool Found = true;
+            List<PlanetEnu> plans = new List<PlanetEnu>();
+            plans.Add(PlanetEnu.Mercury);
+            plans.Add(PlanetEnu.Venus);
+            plans.Add(PlanetEnu.Mars);
+            plans.Add(PlanetEnu.Jupiter);
+            plans.Add(PlanetEnu.Saturn);
+            plans.Add(PlanetEnu.Rahu);
+            plans.Add(PlanetEnu.Ketu);
+            // Each list holds the planets in the 5th house counted from the reference point, with
+            // the reference itself as 1. From H1 that is H5.
+            List<PlanetEnu> plans90 = GetPlanetsInHouseCountingFromHouse(House.H1, 5);
+            List<PlanetEnu> plans93 = GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Sun, 5);
+            List<PlanetEnu> plans399 = GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Moon, 5);
+            foreach (PlanetEnu p33 in plans)
+            {
+                House h = GetPlanetHouse(p33);
+                // A planet passes if it lies in any one of the three reference frames. It does not
+                // need to be in all three.
+                if (!plans90.Contains(p33) && !plans93.Contains(p33) && !plans399.Contains(p33))
+                {
+                    Found = false;
+                    break;
+                }
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "All the planets are in 5th house from asc, sun or moon",
+                Found = Found,
+                Identifier = nameof(Kulvardhan)
+            };
+            return y;
+        }
+        public Yoga Putrabhav()
+        {
+            bool Found = false;
+            PlanetEnu p33 = yglord5;
+            PlanetEnu p83 = yglord9;
+            House h78 = yglord5hs;
+            House h90 = yglord9hs;
+            // Placement of the three planets is checked first. The stored houses of the 5th-lord
+            // and 9th-lord are then each tested against 6, 8 and 12.
+            if (ygMarsHouse == House.H2 && ygSatHouse == House.H3 && ygJupHouse == House.H9)
+                if ((h78 == House.H6 || h78 == House.H8 || h78 == House.H12) && (h90 == House.H6 || h90 == House.H8 || h90 == House.H12))
+                    Found = true;
+            Yoga y = new Yoga()
+            {
+                Condition = "Mars in 2nd, Saturn in 3rd, Jupiter in 9th, 6th-lord and 8th lord are in 6, 8 or 12",
+                Found = Found,
+                Identifier = nameof(Putrabhav)
+            };
+            return y;
+        }
+        public Yoga Mook()
+        {
+            bool Found = false;
+            // Mercury must be in H2, and Saturn, Mars and Rahu must all aspect that house.
+            if (ygMercHouse == House.H2 && IsPlanetAspecting(PlanetEnu.Saturn, House.H2) && IsPlanetAspecting(PlanetEnu.Mars, House.H2) && IsPlanetAspecting(PlanetEnu.Rahu, House.H2))
+                Found = true;
+            Yoga y = new Yoga()
+            {
+                Condition = "Mercury is in 2nd house being aspected by Saturn, Mars and Rahu",
+                Found = Found,
+                Identifier = nameof(Mook)
+            };
+            return y;
+        }
+        public Yoga Vayu()
+        {
+            bool Found = false;
+            // Both branches require a positive strength for the asc-lord. If the Sun aspect test
+            // succeeds, the placement tests are not consulted.
+            if (GetPlanetStrength(yglord1) > 0)
+            {
+                PlanetEnu p33 = yglord1;
+                House h39= GetPlanetHouse(p33);
+                // 12 counted from the asc-lord's house is the house before it, and 2 counted from
+                // it (below) is the house after it. These are the two adjoining houses tested for
+                // benefics.
+                House h88 = GetHouseCountingFromHouse(h39, 12);
+                if (IsPlanetAspecting(PlanetEnu.Sun, h88))
+                    Found = true;
+                else if (IsPlanetInKendraOrTrikona(p33) || IsPlanetInFriendSign(p33) || IsPlanetExalted(p33))
+                {
+                    House h48 = GetHouseCountingFromHouse(h39, 2);
+                    if (IsHouseHavingBenefics(h88) && IsHouseHavingBenefics(h48))
+                        Found = true;
+                }
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "Sun is aspecting the 12th house from the house of the asc-lord, asc-lord is strong || The 12th house lord from lagna is in kendra/trikona, and benefics are placed in adjoining houses",
+                Found = Found,
+                Identifier = nameof(Vayu)
+            };
+            return y;
+        }
+        public Yoga Vayu2()
+        {
+            bool Found = false;
+            List<House> hs471 = GetHousesAspectedByPlanet(PlanetEnu.Jupiter);
+            List<House> hs472 = GetHousesAspectedByPlanet(PlanetEnu.Moon);
+            List<House> hs13 = GetHousesAspectedByPlanet(PlanetEnu.Venus);
+            // Each of the three planets needs to aspect only one of H2 or H6, not both.
+            if ((hs471.Contains(House.H2) || hs471.Contains(House.H6)))
+                if ((hs472.Contains(House.H2) || hs472.Contains(House.H6)))
+                    if ((hs13.Contains(House.H2) || hs13.Contains(House.H6)))
+                        Found = true;
+            Yoga y = new Yoga()
+            {
+                Condition = "2nd and 6th houses are being aspected by Jupiter, Moon and Venus",
+                Found = Found,
+                Identifier = nameof(Vayu2)
+            };
+            return y;
+        }
+        public Yoga Vayu3()
+        {
+            bool Found = false;
+            // Both the Sun's sign and the asc-lord's sign must be increasing before any aspecting
+            // planet is examined. One increasing aspecting planet is then enough.
+            if (GetSignMotion(ygSignSun) == SignMotion.Increasing && GetSignMotion(GetPlanetSign(yglord1)) == SignMotion.Increasing)
+            {
+                List<PlanetEnu> plans274 = GetPlanetsAspectingPlanet(yglord1, false);
+                foreach (PlanetEnu p33 in plans274)
+                {
+                    if (GetPlanetSignMotion(p33) == SignMotion.Increasing)
+                    {
+                        Found = true;
+                        break;
+                    }
+                }
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "2nd and 6th houses are being aspected by Jupiter, Moon and Venus",
+                Found = Found,
+                Identifier = nameof(Vayu2)
+            };
+            return y;
+        }
+        public Yoga Rashtrapati()
+        {
+            bool Found = false;
+            if (ygSunHouse == House.H9 && ygJupHouse == House.H9 && ygMarsHouse == House.H10 && ygMercHouse == House.H10)
+            {
+                Found = true;
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "Sun and Jupiter are in the 9th house and Mars and Mercury are in 10th house",
+                Found = Found,
+                Identifier = nameof(Rashtrapati)
+            };
+            return y;
+        }
+        public Yoga Navesh()
+        {
+            bool Found = false;
+            PlanetEnu p33 = yglord9;
+            // Every part of the test must hold. The malefic-aspect check is called with true.
+            if (GetPlanetStrength(p33) < 0 && IsPlanetInKendra(p33) && IsPlanetAspectedByBenefic(p33) && !IsPlanetAspectedByMalefic(p33, true))
+                Found = true;
+            Yoga y = new Yoga()
+            {
+                Condition = "9th-lord is strong, in a kendra, aspected by a benefic and not aspected by malefic",
+                Found = Found,
+                Identifier = nameof(Navesh)
+            };
+            return y;
+        }
+        public Yoga Abhinaya()
+        {
+            bool Found = false;
+            PlanetEnu p33 = yglord2;
+            PlanetEnu p83 = yglord5;
+            // Venus in its own house and sharing a house with the 5th-lord, with the 2nd-lord
+            // aspecting Venus.
+            if (IsPlanetInOwnHouse(PlanetEnu.Venus) && ygVenHouse == GetPlanetHouse(yglord5) && IsPlanetAspecting(p33, PlanetEnu.Venus))
+                Found = true;
+            Yoga y = new Yoga()
+            {
+                Condition = "Venus is in own sign, placed with 5th lord, aspected by 2nd lord",
+                Found = Found,
+                Identifier = nameof(Abhinaya)
+            };
+            return y;
+        }
+        public Yoga Kavya()
+        {
+            bool Found = false;
+            // The Moon's sign must be Cancer. It must then either sit in H1 or aspect H1, and
+            // Jupiter must aspect H1 as well.
+            if (ygSignMoon == Sign.Cancer)
+            {
+                if (ygMoonHouse == House.H1 || IsPlanetAspecting(PlanetEnu.Moon, House.H1))
+                {
+                    if (IsPlanetAspecting(PlanetEnu.Jupiter, House.H1))
+                    {
+                        Found = true;
+                    }
+                }
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "Ascendant has Moon and Cancer sign/Cancer moon is aspected by Ascendant, and ascendant is aspected by Jupiter",
+                Found = Found,
+                Identifier = nameof(Kavya)
+            };
+            return y;
+        }
+        public Yoga Bhagwati()
+        {
+            bool Found = false;
+            PlanetEnu p33 = yglord9;
+            // The Moon shares the 9th-lord's house, the 9th-lord aspects H9, and Venus sits in H9.
+            if (ygMoonHouse == yglord9hs && IsPlanetAspecting(p33, House.H9) && ygVenHouse == House.H9)
+            {
+                Found = true;
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "Venus is in the 9th house, 9th-lord is aspecting 9th house and Moon is with 9th-lord",
+                Found = Found,
+                Identifier = nameof(Bhagwati)
+            };
+            return y;
+        }
+        public Yoga Mukut()
+        {
+            bool Found = false;
+            PlanetEnu p33 = yglord9;
+            House h78 = yglord9hs;
+            if (ygSatHouse == House.H10)
+            {
+                // Jupiter must be in the 9th house counted from the house of the 9th-lord. That
+                // house is taken as 1, so a 9th-lord in H1 means Jupiter must be in H9.
+                if (GetPlanetsInHouseCountingFromHouse(h78, 9).Contains(PlanetEnu.Jupiter))
+                {
+                    // A single benefic in the 9th from Jupiter is enough, and the loop stops at
+                    // the first one.
+                    List<PlanetEnu> plans111 = GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Jupiter, 9);
+                    foreach (PlanetEnu p83 in plans111)
+                    {
+                        if (IsPlanetBenefic(p83))
+                        {
+                            Found = true;
+                            break;
+                        }
+                    }
+                }
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "Saturn is in 10th house, Jupiter is in 9th house from 9th-lord, There is a benefic planet in the 9th-house from Jupiter",
+                Found = Found,
+                Identifier = nameof(Mukut)
+            };
+            return y;
+        }
+        public Yoga Rinn()
+        {
+            bool Found = false;
+            PlanetEnu p33 = yglord6;
+            PlanetEnu p83 = yglord11;
+            PlanetEnu p78 = yglord2;
+            House h90 = yglord6hs;
+            House h111 = yglord11hs;
+            House h51 = yglord2hs;
+            // && binds tighter than ||, so this is true when the 6th and 11th lords occupy each
+            // other's signs, or the 6th, 11th and 2nd lords share one house, or the 2nd lord is in
+            // 6 with the 6th lord in 11 and the 11th lord in 2.
+            if (IsPlanetInSignOfAnotherPlanet(p33, p83) && IsPlanetInSignOfAnotherPlanet(p83, p33) || (h90 == h111 && h90 == h51 || (h51 == House.H6 && h90 == House.H11 && h111 == House.H2)))
+                Found = true;
+            Yoga y = new Yoga()
+            {
+                Condition = "Sign exchange between 6 and 11 house | 6th-lord and 11th lord and 2nd-lord placed together | 2nd-lord in 6, 6th lord in 11 and 11th-lord in 2",
+                Found = Found,
+                Identifier = nameof(Rinn)
+            };
+            return y;
+        }
+        public Yoga Karak()
+        {
+            bool Found = false;
+            List<PlanetEnu> plans352 = GetPlanetsInKendras(false);
+            // A pair needs at least two kendra planets. With fewer, the mutual-kendra scan cannot
+            // succeed, so it is skipped.
+            if (plans352.Count >= 2)
+            {
+                List<PlanetEnu> planlist = new List<PlanetEnu>();
+                foreach (PlanetEnu p33 in plans352)
+                {
+                    if (IsPlanetInOwnSign(p33) || IsPlanetExalted(p33))
+                    {
+                        planlist.Add(p33);
+                    }
+                }
+                // The same two-planet minimum is checked again after filtering down to planets in
+                // own sign or exalted.
+                if (planlist.Count >= 2)
+                {
+                    foreach (PlanetEnu p33 in planlist)
+                    {
+                        foreach (PlanetEnu p83 in planlist)
+                        {
+                            // Only ordered pairs of distinct planets are tested. The break leaves
+                            // only the inner loop, so the outer loop keeps going, but Found stays
+                            // true once set.
+                            if (p33 != p83 && IsPlanetInKendraFromHouse(GetPlanetHouse(p33), p83))
+                            {
+                                Found = true;
+                                break;
+                            }
+                        }
+                    }
+                }
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "When 2 or more planets are in ownsign or exalted, and placed in kendras, and also in mutual kendras",
+                Found = Found,
+                Identifier = nameof(Karak)
+            };
+            return y;
+        }
+        public Yoga Marutveg()
+        {
+            bool Found = false;
+            PlanetEnu p33 = yglord1;
+            // Counting 12 from the asc-lord's house gives the house just behind it. If the
+            // asc-lord is in H1, this gives H12.
+            House h88 = GetHouseCountingFromHouse(GetPlanetHouse(p33), 12);
+            List<PlanetEnu> plans136 = GetPlanetsInAHouse(h88);
+            if (plans136.Count > 0)
+            {
+                foreach (PlanetEnu p83 in plans136)
+                {
+                    if (IsPlanetExalted(p83) || IsPlanetInOwnSign(p83))
+                    {
+                        Found = true;
+                        break;
+                    }
+                }
+            }
+            // The three tests are tried in order, and each later one runs only if the earlier ones
+            // failed. The first success decides the result.
+            if (!Found)
+            {
+                List<PlanetEnu> plans139 = GetPlanetsAspectingPlanet(p33, false);
+                if (plans139.Count > 0)
+                {
+                    foreach (PlanetEnu p83 in plans139)
+                    {
+                        if (IsPlanetExalted(p83))
+                        {
+                            Found = true;
+                            break;
+                        }
+                    }
+                }
+            }
+            if (!Found)
+            {
+                // This checks whether any natural friend of the asc-lord sits in a sign the
+                // asc-lord owns. The break leaves only the inner loop.
+                List<Sign> signs12 = GetPlanetOwnedSigns(p33);
+                List<PlanetEnu> plans145 = GetPlanetNaturalFriends(p33);
+                foreach (PlanetEnu p83 in plans145)
+                {
+                    foreach (Sign s111 in signs12)
+                    {
+                        if (GetPlanetSign(p83) == s111)
+                        {
+                            Found = true;
+                            break;
+                        }
+                    }
+                }
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "The planet in the 12th house from asclord is exalted or in own sign | asclord is aspected by exalted planet, asclord's friend is in asclord's sign",
+                Found = Found,
+                Identifier = nameof(Marutveg)
+            };
+            return y;
+        }
+        public Yoga Dheergayu2()
+        {
+            bool Found = false;
+            PlanetEnu p33 = yglord1;
+            House h78 = GetPlanetHouse(p33);
+            List<House> hs83 = GetTrikonas();
+            // The loop returns on its first pass whenever the trikona list is non-empty. The
+            // comparison is between the asc-lord's house and itself, so the lord taken for each
+            // trikona does not change the outcome.
+            foreach (House h51 in hs83)
+            {
+                PlanetEnu p83 = GetHouseLord(h51);
+                if (GetPlanetHouse(p33) == h78)
+                {
+                    Found = true;
+                    break;
+                }
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "The ascendant lord is placed with a lord of a trikona house",
+                Found = Found,
+                Identifier = nameof(Dheergayu2)
+            };
+            return y;
+        }
+        public Yoga Alpayu()
+        {
+            bool Found = false;
+            PlanetEnu p33 = yglord8;
+            PlanetEnu p83 = yglord1;
+            // This compares the asc-lord's house with the stored house of the 8th-lord, meaning
+            // the two lords share a house.
+            if (GetPlanetHouse(p83) == yglord8hs)
+            {
+                Found = true;
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "Asc-lord and 8th-lord are in the same house",
+                Found = Found,
+                Identifier = nameof(Alpayu)
+            };
+            return y;
+        }
+        public Yoga Alpayu2()
+        {
+            bool Found = false;
+            // Only the listed houses reach the malefic test. The Moon in any other house leaves
+            // Found false.
+            switch (ygMoonHouse)
+            {
+                case House.H5:
+                case House.H7:
+                case House.H8:
+                case House.H9:
+                case House.H12:
+                    if (IsPlanetWithMalefic(PlanetEnu.Moon, true))
+                    {
+                        Found = true;
+                    }
+                    break;
+
+                default:
+                    break;
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "Moon is placed with a malefic in 5th, 7th, 8th, 9th or 12th",
+                Found = Found,
+                Identifier = nameof(Alpayu2)
+            };
+            return y;
+        }
+        public Yoga Pret()
+        {
+            bool Found = false;
+            House h33 = ygRahuHouse;
+            House h78 = GetPlanetHouse(yglord1);
+            House h13 = ygMoonHouse;
+            // Rahu must be in the ascendant first. Comparing against h33 then means the Moon or
+            // the asc-lord is also in H1.
+            if (h33 == House.H1)
+            {
+                if (h33 == h13 || h33 == h78)
+                {
+                    Found = true;
+                }
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "Ascendant has rahu placed with moon or with asc-lord",
+                Found = Found,
+                Identifier = nameof(Pret)
+            };
+            return y;
+        }
+        public Yoga Pret2()
+        {
+            bool Found = false;
+            PlanetEnu p33 = yglord10;
+            House h78 = yglord10hs;
+            // The lord of the house the 10th-lord occupies, so the lord of H8 or H11, must aspect
+            // the 10th-lord.
+            if (h78 == House.H8 || h78 == House.H11)
+            {
+                PlanetEnu p83 = GetHouseLord(h78);
+                if (IsPlanetAspecting(p83, p33))
+                {
+                    Found = true;
+                }
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "10th-lord is in 8th house or 11th house and is aspected by that house's lord",
+                Found = Found,
+                Identifier = nameof(Pret2)
+            };
+            return y;
+        }
+        public Yoga AkhandSobhagyaShali()
+        {
+            bool Found = false;
+            // An empty 8th house is required for both placements of the 7th-lord.
+            if (IsHouseEmpty(House.H8))
+            {
+                PlanetEnu p83 = yglord7;
+                House h78 = yglord7hs;
+                if (h78 == House.H7 || h78 == House.H9)
+                {
+                    Found = true;
+                }
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "Lord of 7th house is in 7th, or 7th lord is in 9th and the 8th house is empty",
+                Found = Found,
+                Identifier = nameof(AkhandSobhagyaShali)
+            };
+            return y;
+        }
+        public Yoga Bhagyawaan()
+        {
+            bool Found = false;
+            PlanetEnu p33 = yglord4;
+            House h78 = yglord4hs;
+            PlanetEnu p83 = yglord5;
+            PlanetEnu p90 = yglord9;
+            // The 4th-lord must be in a kendra, and the 5th and 9th lords must be in that same
+            // house.
+            if (IsPlanetInKendra(p33) && h78 == yglord5hs && h78 == yglord9hs)
+            {
+                Found = true;
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "4th-lord is placed in kendra with 9th and 5th lord",
+                Found = Found,
+                Identifier = nameof(Bhagyawaan)
+            };
+            return y;
+        }
+        public Yoga Vyaghrahanta()
+        {
+            bool Found = false;
+            // Mars must be in H5 and in Libra, and its own strength must be positive.
+            if (ygMarsHouse == House.H5 && ygSignMars == Sign.Libra && GetPlanetStrength(PlanetEnu.Mars) > 0)
+            {
+                Found = true;
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "Mars is in the 5th house in Libra sign and ascendant is strong",
+                Found = Found,
+                Identifier = nameof(Vyaghrahanta)
+            };
+            return y;
+        }
+        public Yoga Lakshmiprapti()
+        {
+            bool Found = false;
+            PlanetEnu p33 = yglord5;
+            PlanetEnu p78 = yglord9;
+            // Both lords must be in their own houses and must aspect each other in both
+            // directions.
+            if (yglord5hs == House.H5 && yglord9hs == House.H9 && IsPlanetAspecting(p33, p78) && IsPlanetAspecting(p78, p33))
+            {
+                Found = true;
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "5th-lord in 5th, 9th-lord in 9th and aspecting each other",
+                Found = Found,
+                Identifier = nameof(Lakshmiprapti)
+            };
+            return y;
+        }
+        public Yoga Parschsagar()
+        {
+            bool Found = false;
+            PlanetEnu p33 = yglord5;
+            PlanetEnu p83 = yglord9;
+            // Only the 5th-lord and 9th-lord sharing a house decides the result. The friend check
+            // stores its value, but that value is never used.
+            if (yglord5hs == yglord9hs)
+            {
+                bool b273 = IsPlanetWithFriend(p33);
+                Found = true;
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "5th-lord with 9th-lord, a friend of 5th-lord/9th-lord in the house",
+                Found = Found,
+                Identifier = nameof(Parschsagar)
+            };
+            return y;
+        }
+        public Yoga Gandharv()
+        {
+            bool Found = false;
+            // Passes when the Sun's sign is one of the signs Venus owns.
+            if (GetPlanetOwnedSigns(PlanetEnu.Venus).Contains(ygSignSun))
+            {
+                List<PlanetEnu> plans77 = GetPlanetsInKendras(false);
+                if (plans77.Contains(PlanetEnu.Venus) && plans77.Contains(PlanetEnu.Jupiter))
+                {
+                    Found = true;
+                }
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "Ascendant has the sign of Venus and kendras have Venus and Jupiter",
+                Found = Found,
+                Identifier = nameof(Gandharv)
+            };
+            return y;
+        }
+        public Yoga Kleeb()
+        {
+            bool Found = false;
+            // The branches are alternatives, and the first one that holds sets Found. The first
+            // and third require aspects in both directions, while the others need only one-way
+            // aspects from Mars or Mercury.
+            if (IsPlanetAspecting(PlanetEnu.Sun, PlanetEnu.Moon) && IsPlanetAspecting(PlanetEnu.Moon, PlanetEnu.Sun))
+            {
+                Found = true;
+            }
+            else if (IsPlanetAspecting(PlanetEnu.Mercury, PlanetEnu.Saturn))
+            {
+                Found = true;
+            }
+            else if (IsPlanetInEvenSign(PlanetEnu.Sun) && IsPlanetInOddSign(PlanetEnu.Mars) && IsPlanetAspecting(PlanetEnu.Sun, PlanetEnu.Mars) && IsPlanetAspecting(PlanetEnu.Mars, PlanetEnu.Sun))
+            {
+                Found = true;
+            }
+            else if (IsPlanetInOddSign(PlanetEnu.Moon) && IsPlanetInOddSign(PlanetEnu.Asc) && IsPlanetAspecting(PlanetEnu.Mars, PlanetEnu.Moon) && IsPlanetAspecting(PlanetEnu.Mars, House.H1))
+            {
+                Found = true;
+            }
+            else if (IsPlanetInOddSign(PlanetEnu.Mercury) && IsPlanetInEvenSign(PlanetEnu.Moon) && IsPlanetAspecting(PlanetEnu.Mars, PlanetEnu.Mercury) && IsPlanetAspecting(PlanetEnu.Mars, PlanetEnu.Moon))
+            {
+                Found = true;
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "1. Sun and moon aspect each other. 2. Mercury is aspected by Saturn, 3. Mars in odd sign, Sun in even sign aspecting each other, 4. Moon and Asc in odd sign and aspected by Mars, 5. Moon in even sign, Mercury in odd sign aspected by Mars",
+                Found = Found,
+                Identifier = nameof(Kleeb)
+            };
+            return y;
+        }
+        public Yoga DattakPutra()
+        {
+            bool Found = false;
+            // Both planets must have no aspecting planets at all. The aspect lists come from
+            // GetPlanetsAspectingPlanet called with false.
+            if (ygSatHouse == House.H5 && ygMarsHouse == House.H7 && GetPlanetsAspectingPlanet(PlanetEnu.Saturn, false).Count == 0 && GetPlanetsAspectingPlanet(PlanetEnu.Mars, false).Count == 0)
+            {
+                Found = true;
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "Saturn and Mars are in 5th and 7th houses and there's no aspect of other planets on them",
+                Found = Found,
+                Identifier = nameof(DattakPutra)
+            };
+            return y;
+        }
+        public Yoga Amitayu()
+        {
+            bool Found = false;
+            // The sign tested here is the Sun's sign, and the planets required in kendras are
+            // Mercury and Venus.
+            if (ygSignSun == Sign.Cancer)
+            {
+                List<PlanetEnu> plans942 = GetPlanetsInKendras(false);
+                if (plans942.Contains(PlanetEnu.Mercury) && plans942.Contains(PlanetEnu.Venus))
+                {
+                    // Set before the scan and cleared by any planet outside H3, H6 or H11. The
+                    // loop walks the enum from Sun to Ketu, so it depends on that enum order.
+                    Found = true;
+                    // Mercury and Venus are exempt, as they were already required to be in kendras
+                    // above.
+                    for (PlanetEnu p33 = PlanetEnu.Sun; p33 <= PlanetEnu.Ketu; p33++)
+                    {
+                        if (p33 != PlanetEnu.Mercury && p33 != PlanetEnu.Venus)
+                        {
+                            switch (GetPlanetHouse(p33))
+                            {
+                                case House.H3:
+                                case House.H6:
+                                case House.H11:
+                                    // This continue skips the reset below, so a planet in 3, 6 or
+                                    // 11 leaves Found unchanged.
+                                    continue;
+
+                                default:
+                                    // This break only leaves the switch. Execution then reaches
+                                    // the reset below, and the for loop keeps running.
+                                    break;
+                            }
+                            // Once cleared, Found stays false for the rest of the loop, because
+                            // the loop never sets it to true.
+                            Found = false;
+                        }
+                    }
+                }
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "Ascendant is Cancer, Moon-Jupiter are in asc, all other planets are in 3rd, 6th or 11th",
+                Found = Found,
+                Identifier = nameof(Amitayu)
+            };
+            return y;
+        }
+        public Yoga Muni()
+        {
+            bool Found = false;
+            // Both house placements are required. The positions must also be within 3 of each
+            // other, and since Math.Abs is used, the order of the two planets does not matter.
+            if (IsPlanetInHouse(PlanetEnu.Jupiter, House.H9) && IsPlanetInHouse(PlanetEnu.Saturn, House.H10)
+                && Math.Abs(GetPlanetPos(PlanetEnu.Jupiter) - GetPlanetPos(PlanetEnu.Saturn)) <= 3)
+            {
+                Found = true;
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "Jupiter is conjunct with Saturn in the 9th or 10th house",
+                Found = Found,
+                Identifier = nameof(Muni)
+            };
+            return y;
+        }
+        public Yoga Kshaya()
+        {
+            bool Found = false;
+            // The branches are tried in order, and the first match sets Found. The Venus branch
+            // has no sign-element condition.
+            if (GetPlanetSignElement(PlanetEnu.Jupiter) == Element.Water && ygJupHouse == House.H8 && IsPlanetAspectedByMalefic(PlanetEnu.Jupiter, true))
+            {
+                Found = true;
+            }
+            else if (GetPlanetSignElement(PlanetEnu.Moon) == Element.Water && ygMoonHouse == House.H8 && IsPlanetAspectedByMalefic(PlanetEnu.Moon, true))
+            {
+                Found = true;
+            }
+            else if (ygVenHouse == House.H8 && IsPlanetAspectedByMalefic(PlanetEnu.Venus, true))
+            {
+                Found = true;
+            }
+            else if (ygRahuHouse == House.H6 && ygPlKendraSaturn && IsPlanetInHouse(yglord6, House.H8))
+            {
+                Found = true;
+            }
+            Yoga y = new Yoga()
+            {
+                Condition = "Moon or Jupiter in watery sign in the 8th house and aspected by a malefic planet",
+                Found = Found,
+                Identifier = nameof(Kshaya)
+            };
+            return y;
+        }
+
+    }
+}
