@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
-using Calculator;
+using HoroCalc202x2.Calculator;
 
 namespace HoroCalc202x2;
 

@@ -1,5 +1,5 @@
 using System;
-using HoroCalc;
+using static HoroCalc202x2.HoroCalc;
 
 namespace HoroCalc202x2
 {

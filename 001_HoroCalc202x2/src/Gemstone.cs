@@ -1,4 +1,4 @@
-using HoroCalc;
+using static HoroCalc202x2.HoroCalc;
 
 namespace HoroCalc202x2
 {

@@ -1,9 +1,6 @@
 using System.Collections.Generic;
 using HoroCalc202x2;
-using static HoroCalc202x2.SupFunctions;
-using static HoroCalc202x2.Lists;
 using static HoroCalc202x2.Functions;
-using static HoroCalc202x2.SimpleLogger;
 
 namespace HoroCalc202x2
 {

@@ -1,7 +1,5 @@
-using PlRocks202x2;
 using System;
 using System.Collections.Generic;
-using HoroFunctions202x2;
 using static HoroCalc202x2.HoroCalc;
 using System.Globalization;
 
@@ -13,18 +11,6 @@ namespace HoroCalc202x2
 
         public partial class BasicAstroFactors
         {
-            public Calculator.Calculation CalcBase;
-            public Calculator.Calculation.BirthDetailsStru BirthDetails;
-            public Planets Planets { get; set; }
-            public Sign Sign { get; set; }
-            public Nakshatras Nakshatra { get; set; }
-            public Tara Tara
-            {
-                get
-                {
-                    return GetNavTara(Nakshatra);
-                }
-            }
             /// <summary>
             /// Each condition adds or subtracts independently, so opposing conditions can cancel;
             /// the total is unbounded by any single term.

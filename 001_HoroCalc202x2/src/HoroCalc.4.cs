@@ -3,8 +3,6 @@ using System.Timers;
 using System.Linq;
 
 
-using PlRocks202x2;
-using HoroFunctions202x2;
 
 namespace HoroCalc202x2
 {

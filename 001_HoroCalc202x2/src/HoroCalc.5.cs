@@ -1,4 +1,4 @@
-using Calculator;
+using HoroCalc202x2.Calculator;
 using HoroCalc202x2;
 using System;
 using System.Linq;

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Calculator;
+using HoroCalc202x2.Calculator;
 
 namespace HoroCalc202x2
 {

@@ -1,10 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Calculator;
-using HoroFunctions;
+using HoroCalc202x2.Calculator;
 using static System.Math;
-using P = PlRocks.ExtentionAndFunctions.Plr;
 
 namespace HoroCalc202x2
 {

@@ -1,9 +1,7 @@
-using PlRocks202x2;
 using System;
 using System.Collections.Generic;
 using static HoroCalc202x2.HoroCalc;
-using Calculations = Calculator.Calculation;
-using static Functions;
+using static HoroCalc202x2.Functions;
 
 namespace HoroCalc202x2
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using HoroCalc;
+using static HoroCalc202x2.HoroCalc;
 
 
 // --------------------------------------------------------------------
@@ -134,13 +134,13 @@ namespace HoroCalc202x2
             }
         }
 
-        private Manglik _ManglikBoy;
-        private Manglik _ManglikGirl;
-        public Manglik ManglikBoy
+        private HoroCalc.Manglik _ManglikBoy;
+        private HoroCalc.Manglik _ManglikGirl;
+        public HoroCalc.Manglik ManglikBoy
         {
             get {  return _ManglikBoy; }
         }
-        public Manglik ManglikGirl
+        public HoroCalc.Manglik ManglikGirl
         {
             get { return _ManglikGirl; }
         }

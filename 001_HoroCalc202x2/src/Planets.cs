@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using HoroCalc;
+using static HoroCalc202x2.HoroCalc;
 
 namespace HoroCalc202x2
 {

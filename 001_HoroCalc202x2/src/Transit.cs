@@ -1,4 +1,4 @@
-using HoroCalc;
+using static HoroCalc202x2.HoroCalc;
 using System;
 
 namespace HoroCalc202x2

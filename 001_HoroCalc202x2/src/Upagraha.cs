@@ -1,5 +1,5 @@
 using System;
-using Calculator;
+using HoroCalc202x2.Calculator;
 
 namespace HoroCalc202x2;
 

@@ -1,9 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Functions;
-using Calculator;
-using HoroCalc;
+using HoroCalc202x2.Calculator;
+using static HoroCalc202x2.HoroCalc;
 using HoroCalc202x2.Dashas;
 
 namespace HoroCalc202x2

@@ -1,5 +1,4 @@
-using HoroCalc;
-using HoroFunctions;
+using static HoroCalc202x2.HoroCalc;
 
 
 namespace HoroCalc202x2.Dashas {

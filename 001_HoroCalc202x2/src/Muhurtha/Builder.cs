@@ -1,4 +1,4 @@
-using HoroCalc;
+using static HoroCalc202x2.HoroCalc;
 
 using System;
 using System.Collections.Generic;

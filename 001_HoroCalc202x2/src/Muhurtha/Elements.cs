@@ -1,5 +1,5 @@
-using HoroCalc;
-using HoroCalc.Varga;
+using static HoroCalc202x2.HoroCalc;
+using HoroCalc202x2.Muhurtha.Score;
 
 namespace HoroCalc202x2.Muhurtha;
 

@@ -1,6 +1,7 @@
 using System.Collections.Generic;
 using System.Linq;
-using HoroCalc;
+using static HoroCalc202x2.HoroCalc;
+using HoroCalc202x2.Muhurtha.Score;
 
 namespace HoroCalc202x2.Muhurtha
 {

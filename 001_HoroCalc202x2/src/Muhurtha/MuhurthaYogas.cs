@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection.Metadata.Ecma335;
-using HoroCalc;
+using static HoroCalc202x2.HoroCalc;
 
 namespace HoroCalc202x2.Muhurtha
 {
