@@ -45,6 +45,8 @@ namespace KundaliSuperApp.Tests.Library
                 LongDeg = 43, LongMT = 10.2, LongEW = LongitudeEastWest.West };
             Assert.Equal(-22.91, bd.Latitude, 6);
             Assert.Equal(-43.17, bd.Longitude, 6);
+            // Within a degree west of Greenwich, hemisphere set before the minutes (Builder's order).
+            Assert.Equal(-0.12, new Calculation.BirthDetailsStru { LongDeg = 0, LongEW = LongitudeEastWest.West, LongMT = 7.2 }.Longitude, 6);
 
             var b = Chart(lat: bd.Latitude, lon: bd.Longitude, gmt: -3, local: new DateTime(2000, 1, 1, 9, 0, 0)).BaseAstro;
             // Southern summer: a day longer than 13 hours, sunrise near 5:10 local time.

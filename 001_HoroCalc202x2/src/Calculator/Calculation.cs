@@ -46,31 +46,31 @@ namespace HoroCalc202x2.Calculator
             public int LatDeg
             {
                 get { return (int)Math.Abs(Latitude); }
-                set { Latitude = (value < 0 || Latitude < 0 ? -1 : 1) * (Math.Abs(value) + LatMT / 60.0); }
+                set { Latitude = (value < 0 || double.IsNegative(Latitude) ? -1 : 1) * (Math.Abs(value) + LatMT / 60.0); }
             }
             public double LatMT
             {
                 get { return (Math.Abs(Latitude) - LatDeg) * 60.0; }
-                set { Latitude = (Latitude < 0 ? -1 : 1) * (LatDeg + value / 60.0); }
+                set { Latitude = (double.IsNegative(Latitude) ? -1 : 1) * (LatDeg + value / 60.0); }
             }
             public LatitudeNorthSouth LatNS
             {
-                get { return Latitude < 0 ? LatitudeNorthSouth.South : LatitudeNorthSouth.North; }
+                get { return double.IsNegative(Latitude) ? LatitudeNorthSouth.South : LatitudeNorthSouth.North; }
                 set { Latitude = (value == LatitudeNorthSouth.South ? -1 : 1) * Math.Abs(Latitude); }
             }
             public int LongDeg
             {
                 get { return (int)Math.Abs(Longitude); }
-                set { Longitude = (value < 0 || Longitude < 0 ? -1 : 1) * (Math.Abs(value) + LongMT / 60.0); }
+                set { Longitude = (value < 0 || double.IsNegative(Longitude) ? -1 : 1) * (Math.Abs(value) + LongMT / 60.0); }
             }
             public double LongMT
             {
                 get { return (Math.Abs(Longitude) - LongDeg) * 60.0; }
-                set { Longitude = (Longitude < 0 ? -1 : 1) * (LongDeg + value / 60.0); }
+                set { Longitude = (double.IsNegative(Longitude) ? -1 : 1) * (LongDeg + value / 60.0); }
             }
             public LongitudeEastWest LongEW
             {
-                get { return Longitude < 0 ? LongitudeEastWest.West : LongitudeEastWest.East; }
+                get { return double.IsNegative(Longitude) ? LongitudeEastWest.West : LongitudeEastWest.East; }
                 set { Longitude = (value == LongitudeEastWest.West ? -1 : 1) * Math.Abs(Longitude); }
             }
 
