@@ -40,5 +40,90 @@ namespace HoroCalc202x2.Dashas
             }
             return PlanetEnu.None;
         }
+
+        public enum YearOpt { Year365 = 1, Year360 = 2, Custom = 0 }
+        /// <summary>
+        /// Sub-periods split a parent in proportion to their yogini's years over this total.
+        /// </summary>
+        public const double FULLSPAN = 36.0;
+
+        public class Element
+        {
+            public DateTime Start { get; set; }
+            public DateTime End { get; set; }
+            /// <summary>In years.</summary>
+            public double Duration { get; set; }
+            public int Depth { get; set; }
+            public PlanetEnu Lord { get; set; }
+            public YoginiChakra Name { get; set; }
+        }
+
+        public YearOpt YearMode { get; set; }
+        public double DaysInYear { get; set; }
+        public BasicAstroFactors Basics { get; set; }
+
+        /// <summary>
+        /// As in ShatTrimsha, Custom leaves DaysInYear at 0 until it is set afterwards.
+        /// </summary>
+        public Yogini(BasicAstroFactors basics, YearOpt yearMode)
+        {
+            YearMode = yearMode;
+            Basics = basics;
+
+            if (yearMode == YearOpt.Year360)
+            {
+                DaysInYear = 360.0;
+            }
+            else if (yearMode == YearOpt.Year365)
+            {
+                DaysInYear = 365.2564;
+            }
+        }
+
+        /// <summary>
+        /// Three cycles of eight major periods, 108 years. The first yogini is the Moon's nakshatra
+        /// number plus 3, expunged by 8 (Ardra, 6, gives Mangala); only its balance runs after
+        /// birth, so its start is back-dated by the part already run.
+        /// </summary>
+        public List<Element> Compute()
+        {
+            var moon = Basics.GetPlanetPos(PlanetEnu.Moon);
+            var nak = BasicAstroFactors.GetNakshatra(moon);
+            var yogini = (int)Functions.Expunger((int)nak + 3, 8);
+            double span = 360.0 / 27.0;
+            var balance = Periods[yogini] / span * ((int)nak * span - moon);
+            var end = Basics.CalcBase.BirthDetails.GetBirthDate().AddDays(balance * DaysInYear);
+            var elements = new List<Element>();
+            var start = end.AddDays(-Periods[yogini] * DaysInYear);
+            for (int i = 0; i < 24; i++)
+            {
+                var n = (int)Functions.Expunger(yogini + i, 8);
+                end = start.AddDays(Periods[n] * DaysInYear);
+                elements.Add(new Element { Depth = 0, Duration = Periods[n], Start = start, End = end,
+                    Lord = GetYoginiLord((YoginiChakra)n), Name = (YoginiChakra)n });
+                start = end;
+            }
+            return elements;
+        }
+
+        /// <summary>
+        /// The eight sub-periods of parent laid end to end from its start, beginning with its own
+        /// yogini.
+        /// </summary>
+        public List<Element> CalcDasha(Element parent, int depth)
+        {
+            var elements = new List<Element>();
+            var start = parent.Start;
+            for (int i = 0; i < 8; i++)
+            {
+                var n = (int)Functions.Expunger((int)parent.Name + i, 8);
+                var dur = parent.Duration * Periods[n] / FULLSPAN;
+                var end = start.AddDays(dur * DaysInYear);
+                elements.Add(new Element { Depth = depth, Duration = dur, Start = start, End = end,
+                    Lord = GetYoginiLord((YoginiChakra)n), Name = (YoginiChakra)n });
+                start = end;
+            }
+            return elements;
+        }
     }
 }
