@@ -42,10 +42,10 @@ namespace HoroCalc202x2
         public static string GetDegreesText(double degree, bool expungeSign = true)
         {
             // The fraction is read from the number's text, so values that format in exponent form
-            // or with a non-dot decimal separator give a fraction of 0.
-            var val1 = STRFract(degree.ToString());
+            // give a fraction of 0.
+            var val1 = STRFract(degree.ToString(System.Globalization.CultureInfo.InvariantCulture));
             val1 *= 60;
-            var val2 = STRFract(val1.ToString());
+            var val2 = STRFract(val1.ToString(System.Globalization.CultureInfo.InvariantCulture));
             // Seconds are rounded here, so a value such as 59.6 becomes 60 and no carry into the
             // minutes happens.
             val2 = Convert.ToInt32(val2 * 60);
@@ -81,9 +81,9 @@ namespace HoroCalc202x2
         {
             // The count runs from nak1 to nak2 inclusive, so equal stars give 1 (Janma).
             var tara = (int)nak2 - (int)nak1 + 1;
-            // C# remainder keeps the sign, so when nak2 precedes nak1 the count can be negative
-            // and lands outside 1 to 9; for 3 and 1 the count is -1 and the remainder stays -1.
-            tara = tara % 9;
+            // Adding 27 keeps the count positive when nak2 precedes nak1; for 3 and 1 it is 26,
+            // which gives 8.
+            tara = (tara + 27) % 9;
             if (tara == 0)
                 tara = 9;
 
@@ -103,10 +103,9 @@ namespace HoroCalc202x2
 
         public static Tara GetTara(Nakshatras nak1, Nakshatras nak2)
         {
-            // Same inclusive count as IsTaraCompatible; the results match only while that
-            // remainder is positive.
+            // Same inclusive count as IsTaraCompatible.
             var nak = (int)nak2 - (int)nak1 + 1;
-            nak = nak % 9;
+            nak = (nak + 27) % 9;
             if (nak == 0)
                 nak = 9;
             return (Tara)nak;
@@ -248,9 +247,9 @@ namespace HoroCalc202x2
         }
         public static string DecToDeg(double ConvertMe)
         {
-            var VAL1 = STRFract(ConvertMe.ToString());
+            var VAL1 = STRFract(ConvertMe.ToString(System.Globalization.CultureInfo.InvariantCulture));
             VAL1 *= 60;
-            double VAL2 = STRFract(VAL1.ToString());
+            double VAL2 = STRFract(VAL1.ToString(System.Globalization.CultureInfo.InvariantCulture));
             // Seconds are cut, not rounded as in GetDegreesText, so the two give different text
             // for the same value.
             VAL2 = (int)(VAL2 * 60);

@@ -386,15 +386,13 @@ namespace HoroCalc202x2
             }
             return PlanetEnu.Sun;
         }
-        /// <summary>
-        /// Moon has no case here and falls to the default Diamond rather than Pearl.
-        /// </summary>
         public static Gem GetGemstoneForPlanet(PlanetEnu planet)
         {
             switch (planet)
             {
                 case PlanetEnu.Mars: return Gem.Coral;
                 case PlanetEnu.Sun: return Gem.Ruby;
+                case PlanetEnu.Moon: return Gem.Pearl;
                 case PlanetEnu.Mercury: return Gem.Emerald;
                 case PlanetEnu.Jupiter: return Gem.YellowSapphire;
                 case PlanetEnu.Venus: return Gem.Diamond;

@@ -402,11 +402,9 @@ namespace HoroCalc202x2
             }
             public Daily.Rudrakshas GetRudrakshaForNakshatra(Nakshatras nak)
             {
-                // Mansions numbered 1 to 27; each bead repeats every nine mansions, with 10 and 19
-                // sharing one.
+                // Mansions numbered 1 to 27; each bead repeats every nine mansions.
                 switch ((int)nak)
                 {
-                    case 1:
                     case 4:
                     case 13:
                     case 22: return Daily.Rudrakshas.Mukhi2;
@@ -431,6 +429,7 @@ namespace HoroCalc202x2
                     case 9:
                     case 18:
                     case 27: return Daily.Rudrakshas.Mukhi4;
+                    case 1:
                     case 10:
                     case 19: return Daily.Rudrakshas.Mukhi9;
                 }

@@ -63,11 +63,14 @@ namespace HoroCalc202x2
                 }
                 else
                 {
+                    // The night is counted from its sunset with the night index; a birth before
+                    // sunrise belongs to the night of the previous weekday.
+                    wdDiff = Convert.ToDouble(nightBirthStart);
+                    if (_calc.BirthDetails.GetBirthDate() < dawnBirth) { dtStart = (DayOfWeek)(((int)dtStart + 6) % 7); dawnBirth = dawnBirth.AddSeconds(-nightBirthSec); }
+                    else dawnBirth = dawnBirth.AddSeconds(dayBirthSec);
                     switch (dtStart)
                     {
                         case DayOfWeek.Sunday:
-                            // This branch scales by the night length, but the offset is still
-                            // added to the sunrise time.
                             gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (wdDiff / 8))));
                             break;
                         case DayOfWeek.Monday:
@@ -105,9 +108,6 @@ namespace HoroCalc202x2
                 return calc.GetPlanetPos(PlanetEnu.Ascendant);
             }
 
-            /// <summary>
-            /// Upagrahas members without a case here, from Paridhi through Pranapada, return 0.
-            /// </summary>
             public double GetLongi(Upagrahas upagraha)
             {
                 switch (upagraha)
@@ -132,6 +132,22 @@ namespace HoroCalc202x2
                         return Dhwaja;
                     case Upagrahas.KalaBela:
                         return Kalabela;
+                    case Upagrahas.Paridhi:
+                        return Paridhi;
+                    case Upagrahas.Mrityu:
+                        return Mrityu;
+                    case Upagrahas.ArdhaPrahara:
+                        return ArdhaPrahara;
+                    case Upagrahas.YamaKantaka:
+                        return YamaKantaka;
+                    case Upagrahas.Kodanda:
+                        return Kodanda;
+                    case Upagrahas.Gulika:
+                        return Gulika;
+                    case Upagrahas.Mandi:
+                        return Mandi;
+                    case Upagrahas.Pranapada:
+                        return Pranapada;
                     default:
                         return 0D;
                 }

@@ -364,9 +364,9 @@ namespace HoroCalc202x2
             /// </summary>
             public string GetDegreesText(double degree, bool expungeSign = true)
             {
-                double Mins = Functions.STRFract(degree.ToString());
+                double Mins = Functions.STRFract(degree.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 Mins *= 60;
-                double Secs = Functions.STRFract(Mins.ToString());
+                double Secs = Functions.STRFract(Mins.ToString(System.Globalization.CultureInfo.InvariantCulture));
                 Secs = Convert.ToInt32(Secs * 60);
                 if (expungeSign) degree = Functions.ExpungeCustom(degree, 30);
                 return ((int)degree).ToString("00") + ":" + ((int)Mins).ToString("00") + ":" + Secs.ToString("00");

@@ -60,7 +60,7 @@ namespace HoroCalc202x2
                     PlanetEnu.Venus => new List<Sign>() { Sign.Taurus, Sign.Libra },
                     PlanetEnu.Mars => new List<Sign>() { Sign.Aries, Sign.Scorpio },
                     PlanetEnu.Jupiter => new List<Sign>() { Sign.Sagittarius, Sign.Pisces },
-                    PlanetEnu.Moon => new List<Sign>() { Sign.Sagittarius, Sign.Cancer },
+                    PlanetEnu.Moon => new List<Sign>() { Sign.Cancer },
                     PlanetEnu.Saturn => new List<Sign>() { Sign.Capricorn, Sign.Aquarius },
                     PlanetEnu.Rahu => new List<Sign>() { Sign.Aquarius },
                     PlanetEnu.Ketu => new List<Sign>() { Sign.Scorpio },
@@ -193,7 +193,7 @@ namespace HoroCalc202x2
                 // or sunset values themselves.
                 if (CalcBase.BirthDetails.GetBirthDate().Hour < 12)
                 {
-                    return Abs(Functions.DegToDec(SunriseTime.Hour + (SunriseTime.Minute / 100.0)) + 24 - Functions.DegToDec(SunriseTime.Hour + (SunriseTime.Minute / 100.0)));
+                    return Abs(Functions.DegToDec(SunriseTime.Hour + (SunriseTime.Minute / 100.0)) + 24 - Functions.DegToDec(SunsetTime.Hour + (SunsetTime.Minute / 100.0)));
                 }
                 else
                 {

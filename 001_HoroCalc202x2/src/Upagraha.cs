@@ -232,7 +232,8 @@ public partial class HoroCalc
 
                 DayOfWeek dow = _calc.BirthDetails.GetBirthDate().DayOfWeek;
 
-                // Night births use the night duration with the same weekday fractions.
+                // Night births use the night duration with the same weekday fractions, counted from
+                // sunset; a birth before sunrise belongs to the night of the previous weekday.
                 if (_calc.DayBirth())
                 {
                     switch (dow)
@@ -264,6 +265,8 @@ public partial class HoroCalc
                 }
                 else
                 {
+                    if (_calc.BirthDetails.GetBirthDate() < sunrise) { dow = (DayOfWeek)(((int)dow + 6) % 7); sunrise = sunrise.AddSeconds(-nightdur); }
+                    else sunrise = sunrise.AddSeconds(daydur);
                     switch (dow)
                     {
                         case DayOfWeek.Sunday:

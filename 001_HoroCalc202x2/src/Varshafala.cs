@@ -264,17 +264,15 @@ namespace HoroCalc202x2
             {
                 var_day_of_week ++;
             }
-            // Brings the value back into the 0..6 weekday range by subtracting 6 at a time, not 7.
-            // Example: 8 becomes 2.
+            // Brings the value back into the 0..6 weekday range. Example: 8 becomes 1.
             while(var_day_of_week > 6)
             {
-                var_day_of_week -= 6;
+                var_day_of_week -= 7;
             }
 
-            // Same month and day in the target year, at the wrapped time of day. If the birth date
-            // is 29 February and the target year is not a leap year, this DateTime constructor
-            // throws.
-            var_bd.SetBirthDate( new DateTime(var_dt.Year + years, var_bd.Month,var_bd.Day, var_ts.Hours, var_ts.Minutes, var_ts.Seconds));
+            // Same month and day in the target year, at the wrapped time of day; a 29 February
+            // birth falls on 28 February in a year that is not a leap year.
+            var_bd.SetBirthDate(var_dt.Date.AddYears(years).Add(new TimeSpan(var_ts.Hours, var_ts.Minutes, var_ts.Seconds)));
             var day_of_week = (int)var_bd.GetBirthDate().DayOfWeek;
             
             // Shifts the date by the difference between the computed weekday and the calendar

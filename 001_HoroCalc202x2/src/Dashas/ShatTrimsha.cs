@@ -241,10 +241,6 @@ namespace HoroCalc202x2.Dashas {
             return (ShatTrimshaChakra)((int)((int)shat - 1).Expunger(8));
         }
 
-        /// <summary>
-        /// Nakshatras 2, 10 and 18 are not listed and yield None, whose period is 0. The map never
-        /// returns Rahu.
-        /// </summary>
         public static ShatTrimshaChakra GetShatTrimshaForDegree(double degree, BasicAstroFactors basics) {
             var nakshatra = (int)BasicAstroFactors.GetNakshatra(degree);
             var Adhipati = 0;
@@ -287,6 +283,11 @@ namespace HoroCalc202x2.Dashas {
                 case 9:
                 case 17:
                     Adhipati = (int)ShatTrimshaChakra.Venus;
+                    break;
+                case 2:
+                case 10:
+                case 18:
+                    Adhipati = (int)ShatTrimshaChakra.Rahu;
                     break;
                 default:
                     Adhipati = 0;
