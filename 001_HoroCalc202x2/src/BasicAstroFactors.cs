@@ -330,10 +330,8 @@ public partial class HoroCalc
             Daily hcd = new Daily(this);
             double rahukaal_start = hcd.GetRahuKaalStart();
             DateTime birth = CalcBase.BirthDetails.GetBirthDate();
-            // InvariantCulture keeps the dot as the decimal separator on any machine locale, so
-            // the joined hour and minute parse the same everywhere.
-            double bth = double.Parse(birth.Hour + "." + birth.Minute, NumberStyles.Number,
-                CultureInfo.InvariantCulture);
+            // Decimal hours, the scale of Daily's start: 9:30 is 9.5.
+            double bth = birth.Hour + birth.Minute / 60.0;
             double rahukaal_end = rahukaal_start +
                                   hcd.GetRahuKaalSpan(Functions.TimeToDec(SunriseTime), Functions.TimeToDec(SunsetTime));
             if (bth >= rahukaal_start && bth <= rahukaal_end)

@@ -251,10 +251,8 @@ namespace HoroCalc202x2
 
                 DateTime birthDate = CalcBase.BirthDetails.GetBirthDate();
 
-                // Hour and minute are joined as text, so 9:05 reads as 9.5 and 9:30 as 9.30;
-                // minutes are not a fraction of an hour, and start values from Daily are compared
-                // on this same scale.
-                double bHr = double.Parse(birthDate.Hour.ToString() + "." + birthDate.Minute.ToString(), System.Globalization.NumberStyles.Number, CultureInfo.InvariantCulture);
+                // Decimal hours, the scale of the start values from Daily: 9:30 is 9.5.
+                double bHr = birthDate.Hour + birthDate.Minute / 60.0;
                 // Sixteen periods, eight by day then eight by night; the first whose start to end
                 // holds the birth time wins, so a time exactly on a boundary falls to the earlier
                 // one.
@@ -282,7 +280,7 @@ namespace HoroCalc202x2
 
                 DateTime birthDate = CalcBase.BirthDetails.GetBirthDate();
 
-                double bHr = double.Parse(birthDate.Hour.ToString() + "." + birthDate.Minute.ToString(), System.Globalization.NumberStyles.Number, CultureInfo.InvariantCulture);
+                double bHr = birthDate.Hour + birthDate.Minute / 60.0;
                 // Same boundary rule as the period search above: the earlier hour wins on an exact
                 // boundary.
                 for (int i = 1; i <= 24; i++)
