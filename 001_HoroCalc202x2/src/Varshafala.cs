@@ -275,8 +275,9 @@ namespace HoroCalc202x2
             var day_of_week = (int)var_bd.GetBirthDate().DayOfWeek;
             
             // Shifts the date by the difference between the computed weekday and the calendar
-            // weekday, so the annual moment lands on the weekday the table gives. The shift can be
-            // up to 6 days either way, in whichever direction the subtraction points.
+            // weekday, so the annual moment lands on the weekday the table gives. The shift goes
+            // the nearer way, at most 3 days (Saturday to Sunday is one day on, not six back).
+            if (var_day_of_week - day_of_week > 3) var_day_of_week -= 7; else if (day_of_week - var_day_of_week > 3) var_day_of_week += 7;
             if (var_day_of_week > day_of_week)
             {
                 var_day_of_week = var_day_of_week - day_of_week;
