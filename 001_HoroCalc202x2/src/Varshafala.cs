@@ -1545,13 +1545,13 @@ namespace HoroCalc202x2
 
             public double Calc( double a, double b, double c)
             {
-                // If c lies between a and b, the result is (a + b - c) mod 360. Otherwise 30 is
-                // added first. Example: a = 10, b = 50, c = 70 gives (-10 + 30) = 20.
-                if(c >= a && c <= b)
+                // a - b + c. If c does not lie between b and a, counting forward from b, 30 is
+                // added. Example: a = 50, b = 10, c = 70 gives (110 + 30) = 140.
+                if((c - b).Expunger360() <= (a - b).Expunger360())
                 {
-                    return (a + b - c).Expunger360();
+                    return (a - b + c).Expunger360();
                 }
-                return (a + b - c + 30).Expunger360();
+                return (a - b + c + 30).Expunger360();
             }
 
             double _punya = 0;
