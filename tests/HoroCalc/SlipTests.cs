@@ -1,0 +1,88 @@
+using System.Globalization;
+using HoroCalc202x2;
+using Xunit;
+using static HoroCalc202x2.HoroCalc;
+using static KundaliSuperApp.Tests.HoroCalc.LibraryJobTests;
+
+namespace KundaliSuperApp.Tests.HoroCalc;
+
+/// <summary>Rules of the library that once gave a wrong result.</summary>
+public class SlipTests
+{
+    /// <summary>
+    /// Saturday 1 Jan 2000 at Delhi: sunrise 07:13, sunset 17:35, so 9:55 lies in the 4th hora (the
+    /// Sun's), the 3rd chogadia (Rog) and Rahu Kaal (the 3rd eighth of the day).
+    /// </summary>
+    [Fact]
+    public void BirthTimeIsReadInDecimalHoursForHoraChogadiaAndRahuKaal()
+    {
+        var chart = Chart("2000-01-01 09:55").BaseAstro;
+        Assert.Equal(Hora.Sun, chart.GetHora());
+        Assert.Equal(Chogadia.Rog, chart.GetChogadia());
+        Assert.True(chart.IsBirthInRahukaal());
+    }
+
+    [Fact]
+    public void NightBeforeAMorningBirthIsTwentyFourHoursLessTheDay()
+    {
+        var chart = Chart("2000-01-01 09:00").BaseAstro;
+        Assert.Equal(chart.CalcBase.NightDuration().TotalHours, chart.GetNightDuration(), 0.05);
+    }
+
+    [Theory]
+    [InlineData(Upagraha.Upagrahas.Paridhi)]
+    [InlineData(Upagraha.Upagrahas.Gulika)]
+    [InlineData(Upagraha.Upagrahas.Mandi)]
+    [InlineData(Upagraha.Upagrahas.Pranapada)]
+    public void GetLongiReadsEveryUpagraha(Upagraha.Upagrahas which)
+    {
+        var upagraha = new Upagraha(Chart("2000-01-01 12:00").BaseAstro, Upagraha.Mode.Parashara_Anta);
+        var property = typeof(Upagraha).GetProperty(which.ToString());
+        Assert.Equal((double)property.GetValue(upagraha), upagraha.GetLongi(which));
+    }
+
+    [Theory]
+    [InlineData(Nakshatras.Ashwini, Daily.Rudrakshas.Mukhi9)]
+    [InlineData(Nakshatras.Magha, Daily.Rudrakshas.Mukhi9)]
+    [InlineData(Nakshatras.Rohini, Daily.Rudrakshas.Mukhi2)]
+    public void RudrakshaFollowsTheNakshatraLord(Nakshatras nakshatra, Daily.Rudrakshas rudraksha)
+    {
+        Assert.Equal(rudraksha, Chart("2000-01-01 12:00").BaseAstro.GetRudrakshaForNakshatra(nakshatra));
+    }
+
+    [Fact]
+    public void MoonOwnsCancerAloneAndWearsPearl()
+    {
+        var chart = Chart("2000-01-01 12:00").BaseAstro;
+        Assert.Equal(new[] { Sign.Cancer }, chart.GetPlanetOwnSigns(PlanetEnu.Moon));
+        Assert.Equal(Gemstone.Gem.Pearl, Gemstone.GetGemstoneForPlanet(PlanetEnu.Moon));
+    }
+
+    /// <summary>The count from the first star to the second wraps past Revati.</summary>
+    [Theory]
+    [InlineData(Nakshatras.Krittika, Nakshatras.Ashwini, Tara.Mitra, true)]
+    [InlineData(Nakshatras.MrigShiras, Nakshatras.Bharani, Tara.Naidhava, false)]
+    [InlineData(Nakshatras.Ashwini, Nakshatras.Krittika, Tara.Vipat, false)]
+    public void TaraCountsForwardAroundTheZodiac(Nakshatras from, Nakshatras to, Tara tara, bool compatible)
+    {
+        Assert.Equal(tara, Functions.GetTara(from, to));
+        Assert.Equal(compatible, Functions.IsTaraCompatible(from, to));
+    }
+
+    [Fact]
+    public void DegreesTextIsTheSameUnderACommaCulture()
+    {
+        var culture = CultureInfo.CurrentCulture;
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        try
+        {
+            Assert.Equal("10:30:0", Functions.GetDegreesText(10.5));
+            Assert.Equal("10:30:0", Functions.DecToDeg(10.5));
+            Assert.Equal("10:30:00", Chart("2000-01-01 12:00").BaseAstro.GetDegreesText(10.5));
+        }
+        finally
+        {
+            CultureInfo.CurrentCulture = culture;
+        }
+    }
+}

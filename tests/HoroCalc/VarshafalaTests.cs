@@ -1,0 +1,76 @@
+using HoroCalc202x2;
+using Xunit;
+using static HoroCalc202x2.HoroCalc;
+using static KundaliSuperApp.Tests.HoroCalc.LibraryJobTests;
+
+namespace KundaliSuperApp.Tests.HoroCalc;
+
+/// <summary>The annual chart (Varshafala) of a year of life and what is read from it.</summary>
+public class VarshafalaTests
+{
+    /// <summary>
+    /// The annual chart is cast when the Sun returns to its natal longitude. Years 5 and 11 of a
+    /// 2000-01-01 birth needed the weekday wrap by 7, year 10 of the 1994 birth the one-day step from
+    /// Saturday to Sunday, and a 29 February birth a date in a year without one.
+    /// </summary>
+    [Theory]
+    [InlineData("2000-01-01 12:00", 1)]
+    [InlineData("2000-01-01 12:00", 5)]
+    [InlineData("2000-01-01 12:00", 11)]
+    [InlineData("1994-04-18 01:39", 10)]
+    [InlineData("2000-02-29 12:00", 1)]
+    public void AnnualChartHasTheSunAtItsNatalLongitude(string birth, int year)
+    {
+        var natal = Chart(birth).BaseAstro;
+        var varsha = new Varshafala(natal, year);
+        double gap = varsha.BasicsVarsha.GetPlanetPos(PlanetEnu.Sun) - natal.GetPlanetPos(PlanetEnu.Sun);
+        Assert.Equal(0, Math.IEEERemainder(gap, 360), 0.05);
+        var birthday = natal.CalcBase.BirthDetails.GetBirthDate().AddYears(year);
+        Assert.InRange(varsha.BasicsVarsha.CalcBase.BirthDetails.GetBirthDate(), birthday.AddDays(-3), birthday.AddDays(3));
+    }
+
+    [Theory]
+    [InlineData(1)]
+    [InlineData(12)]
+    public void MunthaMovesOneSignAYearFromTheNatalAscendant(int year)
+    {
+        var natal = Chart("2000-01-01 12:00").BaseAstro;
+        var natalAsc = (int)natal.GetPlanetSign(PlanetEnu.Ascendant);
+        Assert.Equal((Sign)((natalAsc - 1 + year) % 12 + 1), new Varshafala(natal, year).Muntha);
+    }
+
+    /// <summary>
+    /// A saham is A - B + C, with 30° added when C does not lie between B and A counting from B:
+    /// Punya is Moon - Sun + Ascendant by day (Sun - Moon + Ascendant by night), Roga Ascendant -
+    /// Moon + Ascendant.
+    /// </summary>
+    [Theory]
+    [InlineData(1)]
+    [InlineData(2)]
+    public void SahamsAreOneLongitudeLessAnotherPlusAThird(int year)
+    {
+        var varsha = new Varshafala(Chart("2000-01-01 12:00").BaseAstro, year);
+        var chart = varsha.BasicsVarsha;
+        double sun = chart.GetPlanetPos(PlanetEnu.Sun), moon = chart.GetPlanetPos(PlanetEnu.Moon), asc = chart.GetPlanetPos(PlanetEnu.Ascendant);
+        double Saham(double a, double b, double c) => ((a - b + c + ((c - b + 360) % 360 <= (a - b + 360) % 360 ? 0 : 30)) % 360 + 360) % 360;
+        var sahams = new Varshafala.Sahams(varsha);
+
+        Assert.Equal(chart.IsDayBirth() ? Saham(moon, sun, asc) : Saham(sun, moon, asc), sahams.Punya, 1e-6);
+        Assert.Equal(Saham(asc, moon, asc), sahams.Roga, 1e-6);
+    }
+
+    /// <summary>Ikabala: the Sun to Saturn all in angles or succedent houses; Induvara: all cadent.</summary>
+    [Theory]
+    [InlineData(1)]
+    [InlineData(3)]
+    [InlineData(7)]
+    public void IkabalaAndInduvaraFollowTheHousesOfTheAnnualChart(int year)
+    {
+        var varsha = new Varshafala(Chart("2000-01-01 12:00").BaseAstro, year);
+        var houses = new[] { PlanetEnu.Sun, PlanetEnu.Mercury, PlanetEnu.Venus, PlanetEnu.Mars, PlanetEnu.Jupiter, PlanetEnu.Saturn }
+            .Select(pl => (int)varsha.BasicsVarsha.GetPlanetHouse(pl) % 3).ToList();
+        var yogas = new Varshafala.Yogas(varsha);
+        Assert.Equal(houses.All(h => h != 0), yogas.Ikabala());
+        Assert.Equal(houses.All(h => h == 0), yogas.Induvara());
+    }
+}
