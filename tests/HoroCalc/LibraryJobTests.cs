@@ -119,6 +119,30 @@ public class LibraryJobTests
         Assert.Equal(lord, new Krishnamurthy(Chart("2000-01-01 12:00").BaseAstro).GetSubLord(longitude));
     }
 
+    /// <summary>
+    /// The marriage muhurtha search rates every 1.5 hours from 6:00 to 18:00 of each day against
+    /// the couple's charts; the tithi factor gives its 15 only on a listed tithi.
+    /// </summary>
+    [Fact]
+    public void MuhurthaSearchRatesEachMomentOfTheWindow()
+    {
+        var delhi = new Place { GMTDiff = 5.5, LatDeg = 28, LatMT = 36.6, LatNS = LatitudeNorthSouth.North, LongDeg = 77, LongMT = 12.6, LongEW = LongitudeEastWest.East };
+        var couple = new List<BasicAstroFactors> { Chart("1995-05-10 08:00").BaseAstro, Chart("1997-11-20 15:30").BaseAstro };
+        var found = HoroCalc202x2.Muhurtha.Builder.BuildRange(typeof(HoroCalc202x2.Muhurtha.ElementsMarriage), delhi, couple,
+            new DateTime(2000, 1, 10, 6, 0, 0), new DateTime(2000, 1, 11, 18, 0, 0), 1.5, RahuMeanTrue.MeanRahuKetu, AyanamshName.NCLahiri, 6, 18);
+
+        Assert.Equal(18, found.Count);
+        Assert.Equal(new DateTime(2000, 1, 11, 18, 0, 0), found[17].Basics.CalcBase.BirthDetails.GetBirthDate());
+        Assert.Equal(28.61, found[0].Basics.CalcBase.BirthDetails.Latitude, 1e-9);
+        foreach (var moment in found)
+        {
+            var tithi = moment.Elements.OfType<HoroCalc202x2.Muhurtha.Elements.Tithi>().Single();
+            Assert.Equal(new[] { 2, 3, 5, 7, 10, 11, 13, 17, 18, 20, 22, 25 }.Contains(moment.Basics.TithiNum) ? 15 : 0, tithi.Score);
+            Assert.InRange(moment.Score, -200, moment.MaxScore);
+        }
+        Assert.True(found.Select(m => m.Score).Distinct().Count() > 1);
+    }
+
     [Fact]
     public void PanchPakshiDayReportHasFiveDayAndFiveNightWatches()
     {
