@@ -39,14 +39,15 @@ public class LibraryJobTests
 
     /// <summary>
     /// Gulika (Parashara, end of Saturn's eighth) and Mandi are the Ascendant at their moment: on
-    /// Saturday 1 Jan 2000 Saturn's part is the 1st of the day and the 4th of the night, which runs
-    /// from Saturday's sunset to Sunday's sunrise, so a birth at 04:00 on Sunday belongs to it.
+    /// Saturday 1 Jan 2000 Saturn's part is the 1st of the day and the 4th of the night, Mandi rises
+    /// 2 of the day's 30 ghatis and 14 of the night's. The night runs from Saturday's sunset to
+    /// Sunday's sunrise, so a birth at 04:00 on Sunday belongs to it.
     /// </summary>
     [Theory]
-    [InlineData("2000-01-01 12:00", false, 1 / 8.0)]
-    [InlineData("2000-01-01 21:00", true, 4 / 8.0)]
-    [InlineData("2000-01-02 04:00", true, 4 / 8.0)]
-    public void GulikaAndMandiAreTheAscendantAtTheirPartOfTheDayOrNight(string birth, bool night, double gulikaPart)
+    [InlineData("2000-01-01 12:00", false, 1 / 8.0, 1 / 15.0)]
+    [InlineData("2000-01-01 21:00", true, 4 / 8.0, 7 / 15.0)]
+    [InlineData("2000-01-02 04:00", true, 4 / 8.0, 7 / 15.0)]
+    public void GulikaAndMandiAreTheAscendantAtTheirPartOfTheDayOrNight(string birth, bool night, double gulikaPart, double mandiPart)
     {
         var chart = Chart(birth);
         var calc = chart.BaseAstro.CalcBase;
@@ -58,7 +59,7 @@ public class LibraryJobTests
         var upagraha = new Upagraha(chart.BaseAstro, Upagraha.Mode.Parashara_Anta);
 
         Assert.Equal(Chart(start + span * gulikaPart).BaseAstro.GetPlanetPos(PlanetEnu.Ascendant), upagraha.Gulika, 0.05);
-        Assert.Equal(Chart(start + span / 15).BaseAstro.GetPlanetPos(PlanetEnu.Ascendant), upagraha.Mandi, 0.05);
+        Assert.Equal(Chart(start + span * mandiPart).BaseAstro.GetPlanetPos(PlanetEnu.Ascendant), upagraha.Mandi, 0.05);
     }
 
     [Fact]
