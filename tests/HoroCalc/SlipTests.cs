@@ -73,7 +73,9 @@ public class SlipTests
     public void DegreesTextIsTheSameUnderACommaCulture()
     {
         var culture = CultureInfo.CurrentCulture;
-        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        var comma = (CultureInfo)CultureInfo.InvariantCulture.Clone();
+        comma.NumberFormat.NumberDecimalSeparator = ",";
+        CultureInfo.CurrentCulture = comma;
         try
         {
             Assert.Equal("10:30:0", Functions.GetDegreesText(10.5));
