@@ -263,22 +263,21 @@ namespace HoroCalc202x2
             {
                 var_day_of_week ++;
             }
-            // Brings the value back into the 0..6 weekday range by subtracting 6 at a time, not 7.
-            // Example: 8 becomes 2.
+            // Brings the value back into the 0..6 weekday range. Example: 8 becomes 1.
             while(var_day_of_week > 6)
             {
-                var_day_of_week -= 6;
+                var_day_of_week -= 7;
             }
 
-            // Same month and day in the target year, at the wrapped time of day. If the birth date
-            // is 29 February and the target year is not a leap year, this DateTime constructor
-            // throws.
-            var_bd.SetBirthDate( new DateTime(var_dt.Year + years, var_bd.Month,var_bd.Day, var_ts.Hours, var_ts.Minutes, var_ts.Seconds));
+            // Same month and day in the target year, at the wrapped time of day; a 29 February
+            // birth falls on 28 February in a year that is not a leap year.
+            var_bd.SetBirthDate(var_dt.Date.AddYears(years).Add(new TimeSpan(var_ts.Hours, var_ts.Minutes, var_ts.Seconds)));
             var day_of_week = (int)var_bd.GetBirthDate().DayOfWeek;
             
             // Shifts the date by the difference between the computed weekday and the calendar
-            // weekday, so the annual moment lands on the weekday the table gives. The shift can be
-            // up to 6 days either way, in whichever direction the subtraction points.
+            // weekday, so the annual moment lands on the weekday the table gives. The shift goes
+            // the nearer way, at most 3 days (Saturday to Sunday is one day on, not six back).
+            if (var_day_of_week - day_of_week > 3) var_day_of_week -= 7; else if (day_of_week - var_day_of_week > 3) var_day_of_week += 7;
             if (var_day_of_week > day_of_week)
             {
                 var_day_of_week = var_day_of_week - day_of_week;
@@ -1546,13 +1545,13 @@ namespace HoroCalc202x2
 
             public double Calc( double a, double b, double c)
             {
-                // If c lies between a and b, the result is (a + b - c) mod 360. Otherwise 30 is
-                // added first. Example: a = 10, b = 50, c = 70 gives (-10 + 30) = 20.
-                if(c >= a && c <= b)
+                // a - b + c. If c does not lie between b and a, counting forward from b, 30 is
+                // added. Example: a = 50, b = 10, c = 70 gives (110 + 30) = 140.
+                if((c - b).Expunger360() <= (a - b).Expunger360())
                 {
-                    return (a + b - c).Expunger360();
+                    return (a - b + c).Expunger360();
                 }
-                return (a + b - c + 30).Expunger360();
+                return (a - b + c + 30).Expunger360();
             }
 
             double _punya = 0;
