@@ -11,17 +11,17 @@ public Yoga Kailash()
 
     // The first branch needs Mercury in the Sun's sign, and also either Mercury in mool-trikona or
     // Mercury in Gemini; both must hold.
-    if (this.ygSignMercury == this.Basics.GetPlanetSign(HoroCalc.PlanetEnu.SUN) &&
-        (this.Basics.IsPlanetMoolTrikona(HoroCalc.PlanetEnu.MERCURY) || this.ygSignMercury == HoroCalc.Sign.GEMINI))
+    if (this.ygSignMercury == this.Basics.GetPlanetSign(HoroCalc.PlanetEnu.Sun) &&
+        (this.Basics.IsPlanetMoolTrikona(HoroCalc.PlanetEnu.Mercury) || this.ygSignMercury == HoroCalc.Sign.Gemini))
     {
         yogaFound = true;
     }
     else if (
-        this.ygMercHouse == HoroCalc.House.FOURTH &&
-        this.ygSunHouse == HoroCalc.House.FOURTH &&
-        this.ygSatHouse == HoroCalc.House.TENTH &&
-        this.ygMoonHouse == HoroCalc.House.TENTH &&
-        this.ygMarsHouse == HoroCalc.House.FIRST
+        this.ygMercHouse == HoroCalc.House.Fourth &&
+        this.ygSunHouse == HoroCalc.House.Fourth &&
+        this.ygSatHouse == HoroCalc.House.Tenth &&
+        this.ygMoonHouse == HoroCalc.House.Tenth &&
+        this.ygMarsHouse == HoroCalc.House.First
     )
     {
         yogaFound = true;
@@ -49,28 +49,28 @@ public Yoga Arvind()
         yogaFound = true;
     }
     else if (this.Basics.IsPlanetExalted(aSclord) &&
-        this.Basics.IsPlanetAspecting(aSclord, HoroCalc.PlanetEnu.MOON))
+        this.Basics.IsPlanetAspecting(aSclord, HoroCalc.PlanetEnu.Moon))
     {
         yogaFound = true;
     }
     else if (this.Basics.IsPlanetInKendra(aSclord) &&
         this.ygPlKendraMoon &&
-        this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.JUPITER, HoroCalc.PlanetEnu.MOON) &&
-        this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.VENUS, HoroCalc.PlanetEnu.MOON)
+        this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Jupiter, HoroCalc.PlanetEnu.Moon) &&
+        this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Venus, HoroCalc.PlanetEnu.Moon)
     )
     {
         yogaFound = true;
     }
     else if (
-        this.Basics.GetPlanetSign(HoroCalc.PlanetEnu.SUN) == HoroCalc.Sign.SAGITTARIUS &&
-        this.Basics.GetPlanetStrength(HoroCalc.PlanetEnu.SUN) > 0 &&
-        this.ygMoonHouse == HoroCalc.House.TENTH &&
-        this.ygMarsHouse == HoroCalc.House.TENTH
+        this.Basics.GetPlanetSign(HoroCalc.PlanetEnu.Sun) == HoroCalc.Sign.Sagittarius &&
+        this.Basics.GetPlanetStrength(HoroCalc.PlanetEnu.Sun) > 0 &&
+        this.ygMoonHouse == HoroCalc.House.Tenth &&
+        this.ygMarsHouse == HoroCalc.House.Tenth
     )
     {
         // Reached only with the Sun strong in Sagittarius and Moon and Mars both in the 10th;
         // Venus in the 11th or 12th completes it.
-        if (this.ygVenHouse == HoroCalc.House.ELEVENTH || this.ygVenHouse == HoroCalc.House.TWELFTH)
+        if (this.ygVenHouse == HoroCalc.House.Eleventh || this.ygVenHouse == HoroCalc.House.Twelfth)
         {
             yogaFound = true;
         }
@@ -98,9 +98,9 @@ public Yoga Arvind()
             {
                 switch (this.Basics.GetPlanetHouse(planet))
                 {
-                    case HoroCalc.House.THIRD:
-                    case HoroCalc.House.SIXTH:
-                    case HoroCalc.House.ELEVENTH:
+                    case HoroCalc.House.Third:
+                    case HoroCalc.House.Sixth:
+                    case HoroCalc.House.Eleventh:
                         // In a switch inside a foreach, continue moves to the next planet, and the
                         // default's break only leaves the switch. A planet outside these houses
                         // clears the flag for good; the loop never stops early.
@@ -129,11 +129,11 @@ public Yoga Arvind()
 
             // The rules below can set the flag but never clear it, so any one of them turns the
             // result true whatever the first rule found.
-            if (this.ygSignMars == HoroCalc.Sign.CAPRICORN && this.Basics.GetPlanetStrength(HoroCalc.PlanetEnu.MARS) > 0)
+            if (this.ygSignMars == HoroCalc.Sign.Capricorn && this.Basics.GetPlanetStrength(HoroCalc.PlanetEnu.Mars) > 0)
             {
-                if (this.ygSatHouse == HoroCalc.House.NINTH || this.ygSatHouse == HoroCalc.House.TWELFTH)
+                if (this.ygSatHouse == HoroCalc.House.Ninth || this.ygSatHouse == HoroCalc.House.Twelfth)
                 {
-                    if (this.ygMoonHouse == HoroCalc.House.SEVENTH && this.ygSunHouse == HoroCalc.House.SEVENTH)
+                    if (this.ygMoonHouse == HoroCalc.House.Seventh && this.ygSunHouse == HoroCalc.House.Seventh)
                     {
                         yogaFound = true;
                     }
@@ -142,19 +142,19 @@ public Yoga Arvind()
 
             // && binds tighter than ||, so the unbracketed first pair groups the same way as the
             // bracketed ones: Saturn and Moon share the 11th, 4th or 10th.
-            if (this.ygSatHouse == HoroCalc.House.ELEVENTH && this.ygMoonHouse == HoroCalc.House.ELEVENTH ||
-                (this.ygSatHouse == HoroCalc.House.FOURTH && this.ygMoonHouse == HoroCalc.House.FOURTH) ||
-                (this.ygSatHouse == HoroCalc.House.TENTH && this.ygMoonHouse == HoroCalc.House.TENTH))
+            if (this.ygSatHouse == HoroCalc.House.Eleventh && this.ygMoonHouse == HoroCalc.House.Eleventh ||
+                (this.ygSatHouse == HoroCalc.House.Fourth && this.ygMoonHouse == HoroCalc.House.Fourth) ||
+                (this.ygSatHouse == HoroCalc.House.Tenth && this.ygMoonHouse == HoroCalc.House.Tenth))
             {
                 yogaFound = true;
             }
             else if (
-                this.ygSignMoon == HoroCalc.Sign.TAURUS &&
-                this.ygSignJupiter == HoroCalc.Sign.TAURUS &&
+                this.ygSignMoon == HoroCalc.Sign.Taurus &&
+                this.ygSignJupiter == HoroCalc.Sign.Taurus &&
                 this.Basics.GetPlanetStrength(asCLord) > 0 &&
                 this.Basics.IsPlanetInTrikona(asCLord) &&
-                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.SATURN, asCLord) &&
-                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.MARS, asCLord)
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Saturn, asCLord) &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Mars, asCLord)
             )
             {
                 yogaFound = true;
@@ -172,14 +172,14 @@ public Yoga Arvind()
         {
             bool yogaFound = false;
 
-            if (this.Basics.GetPlanetSign(HoroCalc.PlanetEnu.SUN) == HoroCalc.Sign.LIBRA && this.ygSignMars == HoroCalc.Sign.LIBRA)
+            if (this.Basics.GetPlanetSign(HoroCalc.PlanetEnu.Sun) == HoroCalc.Sign.Libra && this.ygSignMars == HoroCalc.Sign.Libra)
             {
                 yogaFound = true;
             }
             else if (
-                this.ygMoonHouse == HoroCalc.House.SIXTH &&
-                this.ygSunHouse == HoroCalc.House.SIXTH &&
-                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.SATURN, HoroCalc.House.SIXTH)
+                this.ygMoonHouse == HoroCalc.House.Sixth &&
+                this.ygSunHouse == HoroCalc.House.Sixth &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Saturn, HoroCalc.House.Sixth)
             )
             {
                 yogaFound = true;
@@ -208,7 +208,7 @@ public Yoga Arvind()
             // branch.
             if (this.Basics.GetPlanetStrength(p1) < 0 &&
                 this.Basics.IsPlanetAspecting(p8, p1) &&
-                this.Basics.IsPlanetCombust(HoroCalc.PlanetEnu.JUPITER))
+                this.Basics.IsPlanetCombust(HoroCalc.PlanetEnu.Jupiter))
             {
                 yogaFound = true;
             }
@@ -217,14 +217,14 @@ public Yoga Arvind()
             {
                 yogaFound = true;
             }
-            else if (this.yglord10hs == HoroCalc.House.FIFTH &&
+            else if (this.yglord10hs == HoroCalc.House.Fifth &&
                      this.Basics.IsPlanetDebilitated(p1))
             {
                 yogaFound = true;
             }
-            else if (this.Basics.IsPlanetWithMalefic(p1, real: true) &&
-                     this.Basics.IsPlanetCombust(HoroCalc.PlanetEnu.JUPITER) &&
-                     this.Basics.IsPlanetCombust(HoroCalc.PlanetEnu.VENUS))
+            else if (this.Basics.IsPlanetWithMalefic(p1) &&
+                     this.Basics.IsPlanetCombust(HoroCalc.PlanetEnu.Jupiter) &&
+                     this.Basics.IsPlanetCombust(HoroCalc.PlanetEnu.Venus))
             {
                 yogaFound = true;
             }
@@ -244,17 +244,17 @@ public Yoga Arvind()
             // Takes the sign motion of the Sun's sign, not of the ascendant's sign as the
             // Condition text puts it.
             if (
-                this.Basics.GetSignMotion(this.ygSignSun) == HoroCalc.SignMotion.STATIC &&
-                this.ygVenHouse == HoroCalc.House.NINTH)
+                this.Basics.GetSignMotion(this.ygSignSun) == HoroCalc.SignMotion.Fixed &&
+                this.ygVenHouse == HoroCalc.House.Ninth)
             {
-                if (this.ygMoonHouse == HoroCalc.House.FOURTH ||
-                    this.ygMoonHouse == HoroCalc.House.EIGHTH)
+                if (this.ygMoonHouse == HoroCalc.House.Fourth ||
+                    this.ygMoonHouse == HoroCalc.House.Eighth)
                 {
                     // && binds tighter than ||, so Jupiter in the 1st passes alone; only Jupiter
                     // in the 2nd also needs the own-house test.
-                    if (this.ygJupHouse == HoroCalc.House.FIRST ||
-                        this.ygJupHouse == HoroCalc.House.SECOND &&
-                        this.Basics.IsPlanetInOwnHouse(HoroCalc.PlanetEnu.JUPITER))
+                    if (this.ygJupHouse == HoroCalc.House.First ||
+                        this.ygJupHouse == HoroCalc.House.Second &&
+                        this.Basics.IsPlanetInOwnHouse(HoroCalc.PlanetEnu.Jupiter))
                     {
                         yogaFound = true;
                     }
@@ -263,12 +263,12 @@ public Yoga Arvind()
 
             // A separate if, not else: it can set the flag after the first rule fails, but never
             // clears it.
-            if (this.ygSignJupiter == HoroCalc.Sign.CAPRICORN)
+            if (this.ygSignJupiter == HoroCalc.Sign.Capricorn)
             {
-                if (this.ygJupHouse == HoroCalc.House.EIGHTH ||
-                    this.ygJupHouse == HoroCalc.House.TWELFTH)
+                if (this.ygJupHouse == HoroCalc.House.Eighth ||
+                    this.ygJupHouse == HoroCalc.House.Twelfth)
                 {
-                    if (this.ygMoonHouse == HoroCalc.House.FOURTH)
+                    if (this.ygMoonHouse == HoroCalc.House.Fourth)
                     {
                         yogaFound = true;
                     }
@@ -292,39 +292,39 @@ public Yoga Arvind()
             var p7 = this.yglord7;
 
             // Strength below zero counts as weak for the 11th lord; zero does not.
-            if (this.ygMoonHouse == HoroCalc.House.FIRST &&
+            if (this.ygMoonHouse == HoroCalc.House.First &&
                 this.ygPlKendraMoon == false &&
-                this.Basics.IsPlanetCombust(HoroCalc.PlanetEnu.MOON) &&
+                this.Basics.IsPlanetCombust(HoroCalc.PlanetEnu.Moon) &&
                 this.Basics.GetPlanetStrength(yglord11) < 0)
             {
                 yogaFound = true;
             }
             else if (
-                this.ygSatHouse == HoroCalc.House.NINTH &&
-                this.Basics.IsPlanetAspectedByMalefic(HoroCalc.PlanetEnu.SATURN, true) &&
+                this.ygSatHouse == HoroCalc.House.Ninth &&
+                this.Basics.IsPlanetAspectedByMalefic(HoroCalc.PlanetEnu.Saturn, true) &&
                 this.ygMercHouse == this.ygSunHouse &&
-                this.ygSunHouse == HoroCalc.House.FIRST &&
-                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.MERCURY)
+                this.ygSunHouse == HoroCalc.House.First &&
+                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.Mercury)
             )
             {
                 yogaFound = true;
             }
             else if (
-                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.JUPITER) &&
-                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.MARS) &&
-                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.SATURN) &&
-                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.MERCURY)
+                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.Jupiter) &&
+                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.Mars) &&
+                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.Saturn) &&
+                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.Mercury)
             )
             {
                 // Each of the four debilitated planets only has to be in one of these houses; they
                 // need not share one.
                 var houses = new List<HoroCalc.House>
                 {
-                    HoroCalc.House.ELEVENTH,
-                    HoroCalc.House.SIXTH,
-                    HoroCalc.House.TWELFTH,
-                    HoroCalc.House.EIGHTH,
-                    HoroCalc.House.FIFTH
+                    HoroCalc.House.Eleventh,
+                    HoroCalc.House.Sixth,
+                    HoroCalc.House.Twelfth,
+                    HoroCalc.House.Eighth,
+                    HoroCalc.House.Fifth
                 };
 
                 if (
@@ -338,8 +338,8 @@ public Yoga Arvind()
                 }
             }
             else if (
-                this.yglord12hs == HoroCalc.House.FIRST &&
-                this.Basics.GetPlanetHouse(p1) == HoroCalc.House.TWELFTH)
+                this.yglord12hs == HoroCalc.House.First &&
+                this.Basics.GetPlanetHouse(p1) == HoroCalc.House.Twelfth)
             {
                 // Either 7th-lord test sets the flag; the two branches differ only in which lord
                 // the 7th lord joins or aspects.
@@ -365,17 +365,17 @@ public Yoga Arvind()
         {
             bool yogaFound = false;
 
-            if (this.ygVenHouse == HoroCalc.House.FIRST &&
-                this.ygJupHouse == HoroCalc.House.FIFTH &&
-                this.ygMarsHouse == HoroCalc.House.ELEVENTH &&
-                this.ygMoonHouse == HoroCalc.House.THIRD &&
-                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.MOON))
+            if (this.ygVenHouse == HoroCalc.House.First &&
+                this.ygJupHouse == HoroCalc.House.Fifth &&
+                this.ygMarsHouse == HoroCalc.House.Eleventh &&
+                this.ygMoonHouse == HoroCalc.House.Third &&
+                this.Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.Moon))
             {
                 yogaFound = true;
             }
-            else if ((this.ygJupHouse == HoroCalc.House.SIXTH ||
-                     this.ygJupHouse == HoroCalc.House.TWELFTH) &&
-                     this.Basics.IsPlanetInOwnSign(HoroCalc.PlanetEnu.JUPITER) == false)
+            else if ((this.ygJupHouse == HoroCalc.House.Sixth ||
+                     this.ygJupHouse == HoroCalc.House.Twelfth) &&
+                     this.Basics.IsPlanetInOwnSign(HoroCalc.PlanetEnu.Jupiter) == false)
             {
                 yogaFound = true;
             }
@@ -393,14 +393,14 @@ public Yoga Arvind()
             bool yogaFound = false;
 
             // Only Saturn and Rahu are tested; the Mars named in the Condition text is not.
-            if (this.ygSatHouse == HoroCalc.House.SEVENTH && this.ygRahuHouse == HoroCalc.House.NINTH)
+            if (this.ygSatHouse == HoroCalc.House.Seventh && this.ygRahuHouse == HoroCalc.House.Ninth)
             {
                 yogaFound = true;
             }
             else if (
-                this.ygMoonHouse == HoroCalc.House.TENTH &&
-                this.ygMarsHouse == HoroCalc.House.SEVENTH &&
-                this.ygSunHouse == HoroCalc.House.SECOND
+                this.ygMoonHouse == HoroCalc.House.Tenth &&
+                this.ygMarsHouse == HoroCalc.House.Seventh &&
+                this.ygSunHouse == HoroCalc.House.Second
             )
             {
                 yogaFound = true;
@@ -419,10 +419,10 @@ public Yoga Arvind()
             bool yogaFound = false;
 
             if (
-                this.Basics.IsPlanetInHouse(HoroCalc.PlanetEnu.MOON, HoroCalc.House.FIRST) &&
-                this.ygSignMoon == HoroCalc.Sign.CANCER &&
-                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.SATURN, HoroCalc.PlanetEnu.MOON) &&
-                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.MARS, HoroCalc.PlanetEnu.MOON)
+                this.Basics.IsPlanetInHouse(HoroCalc.PlanetEnu.Moon, HoroCalc.House.First) &&
+                this.ygSignMoon == HoroCalc.Sign.Cancer &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Saturn, HoroCalc.PlanetEnu.Moon) &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Mars, HoroCalc.PlanetEnu.Moon)
             )
             {
                 yogaFound = true;
@@ -441,10 +441,10 @@ public Yoga Arvind()
             bool yogaFound = false;
 
             if (
-                this.Basics.GetHouseSign(HoroCalc.House.FIRST) == HoroCalc.Sign.PISCES &&
-                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.SATURN, HoroCalc.House.FIRST) &&
-                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.MOON, HoroCalc.House.FIRST) &&
-                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.MARS, HoroCalc.House.FIRST)
+                this.Basics.GetHouseSign(HoroCalc.House.First) == HoroCalc.Sign.Pisces &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Saturn, HoroCalc.House.First) &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Moon, HoroCalc.House.First) &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Mars, HoroCalc.House.First)
             )
             {
                 yogaFound = true;
@@ -463,9 +463,9 @@ public Yoga Arvind()
             bool yogaFound = false;
             var asP = this.yglord1;
 
-            if (this.ygMoonHouse == HoroCalc.House.FOURTH &&
-                this.Basics.IsHouseHavingMalefics(HoroCalc.House.FOURTH) &&
-                this.Basics.GetPlanetHouse(asP) == HoroCalc.House.SIXTH)
+            if (this.ygMoonHouse == HoroCalc.House.Fourth &&
+                this.Basics.IsHouseHavingMalefics(HoroCalc.House.Fourth) &&
+                this.Basics.GetPlanetHouse(asP) == HoroCalc.House.Sixth)
             {
                 yogaFound = true;
             }
@@ -482,22 +482,22 @@ public Yoga Arvind()
         {
             bool yogaFound = false;
 
-            if (this.yglord6hs == HoroCalc.House.FIRST &&
-                this.yglord10hs == HoroCalc.House.FIRST &&
-                this.yglord2hs == HoroCalc.House.FIRST)
+            if (this.yglord6hs == HoroCalc.House.First &&
+                this.yglord10hs == HoroCalc.House.First &&
+                this.yglord2hs == HoroCalc.House.First)
             {
                 yogaFound = true;
             }
-            else if (this.ygMoonHouse == HoroCalc.House.TWELFTH)
+            else if (this.ygMoonHouse == HoroCalc.House.Twelfth)
             {
                 yogaFound = true;
             }
-            else if (this.ygSunHouse == HoroCalc.House.TWELFTH)
+            else if (this.ygSunHouse == HoroCalc.House.Twelfth)
             {
                 yogaFound = true;
             }
-            else if (this.Basics.GetPlanetSign(HoroCalc.PlanetEnu.SUN) == HoroCalc.Sign.LEO &&
-                     this.ygSignSun == HoroCalc.Sign.LEO)
+            else if (this.Basics.GetPlanetSign(HoroCalc.PlanetEnu.Sun) == HoroCalc.Sign.Leo &&
+                     this.ygSignSun == HoroCalc.Sign.Leo)
             {
                 yogaFound = true;
             }
@@ -509,7 +509,7 @@ public Yoga Arvind()
                     {
                         // Sun, Rahu and Mars in one house count only when that house is the 1st or
                         // the 7th.
-                        if (this.ygRahuHouse == HoroCalc.House.FIRST || this.ygRahuHouse == HoroCalc.House.SEVENTH)
+                        if (this.ygRahuHouse == HoroCalc.House.First || this.ygRahuHouse == HoroCalc.House.Seventh)
                         {
                             yogaFound = true;
                         }
@@ -519,7 +519,7 @@ public Yoga Arvind()
                 // Needs the 2nd lord, Venus and the Moon all in the 1st house.
                 if (this.yglord2hs == this.ygVenHouse)
                 {
-                    if (this.ygMoonHouse == this.ygVenHouse && this.ygVenHouse == HoroCalc.House.FIRST)
+                    if (this.ygMoonHouse == this.ygVenHouse && this.ygVenHouse == HoroCalc.House.First)
                     {
                         yogaFound = true;
                     }
@@ -539,32 +539,32 @@ public Yoga Arvind()
             bool yogaFound = false;
             var aSpnet = this.yglord1;
 
-            if (this.ygMercHouse == HoroCalc.House.SECOND &&
-                this.ygMoonHouse == HoroCalc.House.SECOND)
+            if (this.ygMercHouse == HoroCalc.House.Second &&
+                this.ygMoonHouse == HoroCalc.House.Second)
             {
                 yogaFound = true;
             }
             else if (
                 this.Basics.GetPlanetHouse(aSpnet) == this.yglord2hs &&
                 this.yglord2hs == this.ygSunHouse &&
-                this.ygSunHouse == HoroCalc.House.SECOND)
+                this.ygSunHouse == HoroCalc.House.Second)
             {
                 yogaFound = true;
             }
             else if (
-                this.Basics.GetHouseSign(HoroCalc.House.FIRST) == HoroCalc.Sign.LEO &&
-                this.ygMoonHouse == HoroCalc.House.FIRST &&
-                this.ygSunHouse == HoroCalc.House.FIRST &&
-                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.MARS, HoroCalc.House.FIRST) &&
-                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.SATURN, HoroCalc.House.FIRST))
+                this.Basics.GetHouseSign(HoroCalc.House.First) == HoroCalc.Sign.Leo &&
+                this.ygMoonHouse == HoroCalc.House.First &&
+                this.ygSunHouse == HoroCalc.House.First &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Mars, HoroCalc.House.First) &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Saturn, HoroCalc.House.First))
             {
                 yogaFound = true;
             }
             else if (this.ygMarsHouse == this.ygSatHouse)
             {
-                if (this.ygMoonHouse == HoroCalc.House.SIXTH ||
-                    this.ygMoonHouse == HoroCalc.House.EIGHTH ||
-                    this.ygMoonHouse == HoroCalc.House.TWELFTH)
+                if (this.ygMoonHouse == HoroCalc.House.Sixth ||
+                    this.ygMoonHouse == HoroCalc.House.Eighth ||
+                    this.ygMoonHouse == HoroCalc.House.Twelfth)
                 {
                     yogaFound = true;
                 }
@@ -584,7 +584,7 @@ public Yoga Arvind()
 
             // Sharing a house counts even where the aspect test is false.
             if (this.ygMoonHouse == this.ygRahuHouse ||
-                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.RAHU, HoroCalc.PlanetEnu.MOON))
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Rahu, HoroCalc.PlanetEnu.Moon))
             {
                 yogaFound = true;
             }
@@ -602,8 +602,8 @@ public Yoga Arvind()
             bool yogaFound = false;
 
             // Either node is enough, joined or aspecting.
-            if (this.Basics.IsPlanetConjunctOrAspects(HoroCalc.PlanetEnu.RAHU, HoroCalc.PlanetEnu.JUPITER) ||
-                this.Basics.IsPlanetConjunctOrAspects(HoroCalc.PlanetEnu.KETU, HoroCalc.PlanetEnu.JUPITER))
+            if (this.Basics.IsPlanetConjunctOrAspects(HoroCalc.PlanetEnu.Rahu, HoroCalc.PlanetEnu.Jupiter) ||
+                this.Basics.IsPlanetConjunctOrAspects(HoroCalc.PlanetEnu.Ketu, HoroCalc.PlanetEnu.Jupiter))
             {
                 yogaFound = true;
             }
@@ -621,13 +621,13 @@ public Yoga Arvind()
             bool yogaFound = false;
 
             if (this.yglord3hs == this.ygMercHouse &&
-                this.ygMercHouse == HoroCalc.House.FIRST)
+                this.ygMercHouse == HoroCalc.House.First)
             {
                 yogaFound = true;
             }
             else if (
-                this.Basics.IsHouseHavingMalefics(HoroCalc.House.THIRD) &&
-                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.MARS, HoroCalc.House.THIRD))
+                this.Basics.IsHouseHavingMalefics(HoroCalc.House.Third) &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Mars, HoroCalc.House.Third))
             {
                 yogaFound = true;
             }
@@ -644,13 +644,12 @@ public Yoga Arvind()
         {
             bool yogaFound = false;
 
-            // real: true is passed to the malefic-aspect test on Mars; its effect lies in Basics.
             if (
-                this.ygMarsHouse == HoroCalc.House.EIGHTH &&
-                this.Basics.IsPlanetAspectedByMalefic(HoroCalc.PlanetEnu.MARS, real: true))
+                this.ygMarsHouse == HoroCalc.House.Eighth &&
+                this.Basics.IsPlanetAspectedByMalefic(HoroCalc.PlanetEnu.Mars))
             {
-                if (this.ygKetuHouse == HoroCalc.House.SECOND ||
-                    this.ygKetuHouse == HoroCalc.House.EIGHTH)
+                if (this.ygKetuHouse == HoroCalc.House.Second ||
+                    this.ygKetuHouse == HoroCalc.House.Eighth)
                 {
                     yogaFound = true;
                 }
@@ -670,9 +669,9 @@ public Yoga Arvind()
 
             var l1 = this.yglord1;
 
-            if (this.Basics.GetPlanetHouse(l1) == HoroCalc.House.FIRST &&
-                this.yglord10hs == HoroCalc.House.FOURTH &&
-                this.yglord4hs == HoroCalc.House.TENTH)
+            if (this.Basics.GetPlanetHouse(l1) == HoroCalc.House.First &&
+                this.yglord10hs == HoroCalc.House.Fourth &&
+                this.yglord4hs == HoroCalc.House.Tenth)
             {
                 yogaFound = true;
             }
@@ -691,7 +690,7 @@ public Yoga Arvind()
 
             // Walks the House values in enum order from FIRST to TWELFTH. Stops at the first house
             // hemmed on both sides, so the result says only that some house qualifies, not which.
-            for (var h = HoroCalc.House.FIRST; h <= HoroCalc.House.TWELFTH; h++)
+            for (var h = HoroCalc.House.First; h <= HoroCalc.House.Twelfth; h++)
             {
                 // For example, counting 2 from the 12th should wrap to the 1st, and 12 from the
                 // 1st gives the 12th, if GetHouseCountingFromHouse counts around the circle.
@@ -720,7 +719,7 @@ public Yoga Arvind()
 
             // Same walk as Shubhakartari with malefics in place of benefics; the first match ends
             // the loop.
-            for (var h = HoroCalc.House.FIRST; h <= HoroCalc.House.TWELFTH; h++)
+            for (var h = HoroCalc.House.First; h <= HoroCalc.House.Twelfth; h++)
             {
                 var H2 = this.Basics.GetHouseCountingFromHouse(h, 2);
                 var H12 = this.Basics.GetHouseCountingFromHouse(h, 12);
@@ -745,7 +744,7 @@ public Yoga Arvind()
         {
             bool yogaFound = false;
 
-            if (this.Basics.IsHouseHavingBenefics(HoroCalc.House.FIRST))
+            if (this.Basics.IsHouseHavingBenefics(HoroCalc.House.First))
             {
                 yogaFound = true;
             }
@@ -762,7 +761,7 @@ public Yoga Arvind()
         {
             bool yogaFound = false;
 
-            if (this.Basics.IsHouseHavingMalefics(HoroCalc.House.FIRST))
+            if (this.Basics.IsHouseHavingMalefics(HoroCalc.House.First))
             {
                 yogaFound = true;
             }
@@ -781,10 +780,10 @@ public Yoga Arvind()
 
             // The Condition text given below repeats Ashubh's and does not match this test.
             if (
-                this.ygRahuHouse == HoroCalc.House.SIXTH &&
-                this.ygMarsHouse == HoroCalc.House.EIGHTH &&
-                this.ygSunHouse == HoroCalc.House.TWELFTH &&
-                this.Basics.IsHouseHavingMalefics(HoroCalc.House.FOURTH)
+                this.ygRahuHouse == HoroCalc.House.Sixth &&
+                this.ygMarsHouse == HoroCalc.House.Eighth &&
+                this.ygSunHouse == HoroCalc.House.Twelfth &&
+                this.Basics.IsHouseHavingMalefics(HoroCalc.House.Fourth)
             )
             {
                 yogaFound = true;
@@ -828,22 +827,22 @@ public Yoga Arvind()
             // Jupiter's house, used as the base for the counts below.
             var asRishi = this.ygJupHouse;
 
-            if (asRishi == HoroCalc.House.FIRST)
+            if (asRishi == HoroCalc.House.First)
             {
                 // Counts of 1, 4, 7 and 10 from Jupiter's house give the kendras from Jupiter;
                 // with Jupiter in the 1st these are houses 1, 4, 7 and 10.
-                if (this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.MOON, 1) ||
-                    this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.MOON, 4) ||
-                    this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.MOON, 7) ||
-                    this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.MOON, 10)
+                if (this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.Moon, 1) ||
+                    this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.Moon, 4) ||
+                    this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.Moon, 7) ||
+                    this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.Moon, 10)
                 )
                 {
                     // Rahu is taken as 2 from the Moon, then Sun and Mars as 3 from Rahu; all
                     // three must hold.
                     if (
-                        this.Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.MOON, HoroCalc.PlanetEnu.RAHU, 2) &&
-                        this.Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.RAHU, HoroCalc.PlanetEnu.SUN, 3) &&
-                        this.Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.RAHU, HoroCalc.PlanetEnu.MARS, 3)
+                        this.Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.Moon, HoroCalc.PlanetEnu.Rahu, 2) &&
+                        this.Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.Rahu, HoroCalc.PlanetEnu.Sun, 3) &&
+                        this.Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.Rahu, HoroCalc.PlanetEnu.Mars, 3)
                     )
                     {
                         yogaFound = true;
@@ -867,7 +866,7 @@ public Yoga Arvind()
 
             // The 5th lord and Jupiter must each join or aspect the 2nd lord; one of them alone is
             // not enough.
-            if (this.Basics.IsPlanetConjunctOrAspects(l5, l2) && this.Basics.IsPlanetConjunctOrAspects(HoroCalc.PlanetEnu.JUPITER, l2))
+            if (this.Basics.IsPlanetConjunctOrAspects(l5, l2) && this.Basics.IsPlanetConjunctOrAspects(HoroCalc.PlanetEnu.Jupiter, l2))
             {
                 yogaFound = true;
             }

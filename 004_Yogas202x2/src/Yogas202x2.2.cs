@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using HoroCalc202x2.HoroCalc;
+using static HoroCalc202x2.HoroCalc;
 
 namespace Yogas202x2
 {
@@ -1838,7 +1838,7 @@ namespace Yogas202x2
 
             // This loop starts at Lagna, so the ascendant's sign is tested too. Kamal and the
             // house-based checks below start at Sun instead.
-            for (PlanetEnu p = PlanetEnu.Lagna; p <= PlanetEnu.Ketu; p++)
+            for (PlanetEnu p = PlanetEnu.Ascendant; p <= PlanetEnu.Ketu; p++)
             {
                 if (Basics.GetPlanetSignMotion(p) != SignMotion.Moveable)
                 {
@@ -1859,7 +1859,7 @@ namespace Yogas202x2
         {
             bool f = true;
 
-            for (PlanetEnu p = PlanetEnu.Lagna; p <= PlanetEnu.Ketu; p++)
+            for (PlanetEnu p = PlanetEnu.Ascendant; p <= PlanetEnu.Ketu; p++)
             {
                 if (Basics.GetPlanetSignMotion(p) != SignMotion.Fixed)
                 {
@@ -1879,9 +1879,9 @@ namespace Yogas202x2
         {
             bool f = true;
 
-            for (PlanetEnu p = PlanetEnu.Lagna; p <= PlanetEnu.Ketu; p++)
+            for (PlanetEnu p = PlanetEnu.Ascendant; p <= PlanetEnu.Ketu; p++)
             {
-                if (Basics.GetPlanetSignMotion(p) != SignMotion.Common && Basics.GetPlanetSignMotion(p) != SignMotion.Dual)
+                if (Basics.GetPlanetSignMotion(p) != SignMotion.Dual && Basics.GetPlanetSignMotion(p) != SignMotion.Dual)
                 {
                     f = false;
                     break;
@@ -1972,7 +1972,7 @@ namespace Yogas202x2
 
         /// <summary>
         /// The range wraps past the twelfth house. Houses 7 to 12 pass through the numeric test,
-        /// and House.H1 is let through explicitly. So a planet in house 1 passes, but a planet in
+        /// and House.First is let through explicitly. So a planet in house 1 passes, but a planet in
         /// house 6 fails.
         /// </summary>
         public Yoga Chatra()
@@ -1980,9 +1980,9 @@ namespace Yogas202x2
             bool f = true;
             for (PlanetEnu p = PlanetEnu.Sun; p <= PlanetEnu.Ketu; p++)
             {
-                // House.H1 is compared by enum value, not by number, so this exemption holds
+                // House.First is compared by enum value, not by number, so this exemption holds
                 // whatever integer H1 maps to.
-                if ((int)Basics.GetPlanetHouse(p) < 7 && Basics.GetPlanetHouse(p) != House.H1)
+                if ((int)Basics.GetPlanetHouse(p) < 7 && Basics.GetPlanetHouse(p) != House.First)
                 {
                     f = false;
                     break;

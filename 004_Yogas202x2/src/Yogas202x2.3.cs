@@ -21,7 +21,7 @@ namespace Yogas202x2;
             // Contains keeps each house once; with 12 houses the list holds at most 12 entries,
             // and usually fewer because the loop visits only the planets from SUN to KETU.
             var listOfHouses = new List<int>();
-            for (int i = (int)PlanetEnu.SUN; i <= (int)PlanetEnu.KETU; i++)
+            for (int i = (int)PlanetEnu.Sun; i <= (int)PlanetEnu.Ketu; i++)
             {
                 if (!listOfHouses.Contains((int)Basics.GetPlanetHouse((PlanetEnu)i)))
                 {
@@ -47,7 +47,7 @@ namespace Yogas202x2;
 
 
             var listOfHouses = new List<int>();
-            for (int i = (int)PlanetEnu.SUN; i <= (int)PlanetEnu.KETU; i++)
+            for (int i = (int)PlanetEnu.Sun; i <= (int)PlanetEnu.Ketu; i++)
             {
                 if (!listOfHouses.Contains((int)Basics.GetPlanetHouse((PlanetEnu)i)))
                 {
@@ -98,7 +98,7 @@ namespace Yogas202x2;
             bool found = true;
 
 
-            var listOfHouses = new List<House> { House.H06, House.H07, House.H08 };
+            var listOfHouses = new List<House> { House.Sixth, House.Seventh, House.Eighth };
 
             foreach (var spHouse in listOfHouses)
             {
@@ -150,7 +150,7 @@ namespace Yogas202x2;
             {
                 var listOfSigns = new List<Sign> { Sign.Aries, Sign.Gemini, Sign.Leo, Sign.Virgo };
 
-                if(listOfSigns.Contains(Basics.GetPlanetSign(PlanetEnu.SUN)))
+                if(listOfSigns.Contains(Basics.GetPlanetSign(PlanetEnu.Sun)))
                 {
                     found = true;
                 }
@@ -169,7 +169,7 @@ namespace Yogas202x2;
 
             // A distance of H07 from Moon to Mars means they are in opposite houses, which is
             // treated as mutual aspect. Sharing a sign is the other way to qualify.
-            if (ygSignMars == ygSignMoon || Basics.GetPlanetDistance(PlanetEnu.MON, PlanetEnu.MAR) == House.H07)
+            if (ygSignMars == ygSignMoon || Basics.GetPlanetDistance(PlanetEnu.Moon, PlanetEnu.Mars) == House.Seventh)
             {
                 found = true;
             }
@@ -222,17 +222,17 @@ namespace Yogas202x2;
 
             // Jupiter's dignity gates the rest; if Jupiter is neither exalted nor in its own
             // house, the placements of Mercury and Venus are never looked at.
-            if(Basics.IsPlanetExalted(PlanetEnu.JUP) || Basics.IsPlanetInOwnHouse(PlanetEnu.JUP))
+            if(Basics.IsPlanetExalted(PlanetEnu.Jupiter) || Basics.IsPlanetInOwnHouse(PlanetEnu.Jupiter))
             {
                 var listOfHouses = new List<House>();
                 // The house list may contain duplicates, for instance house 1 is both a kendra and
                 // a trikona; this only affects membership checks, so the duplicates do no harm.
                 listOfHouses.AddRange(Basics.GetKendras());
                 listOfHouses.AddRange(Basics.GetTrikonas());
-                listOfHouses.Add(House.H02);
+                listOfHouses.Add(House.Second);
 
-                if(Basics.IsPlanetInHouses(listOfHouses,PlanetEnu.JUP) && Basics.IsPlanetInHouses(listOfHouses,PlanetEnu.MER)
-                    && Basics.IsPlanetInHouses(listOfHouses, PlanetEnu.VEN))
+                if(Basics.IsPlanetInHouses(listOfHouses,PlanetEnu.Jupiter) && Basics.IsPlanetInHouses(listOfHouses,PlanetEnu.Mercury)
+                    && Basics.IsPlanetInHouses(listOfHouses, PlanetEnu.Venus))
                 {
                     found = true;
                 }
@@ -280,7 +280,7 @@ namespace Yogas202x2;
                 listOfHouses.Add(Basics.GetHouseFrom(h, 7));
                 listOfHouses.Add(Basics.GetHouseFrom(h, 10));
 
-                if (Basics.IsPlanetAspectedByBenefic(PlanetEnu.MON) || !Basics.IsHouseEmpty(listOfHouses[0]) || !Basics.IsHouseEmpty(listOfHouses[1])
+                if (Basics.IsPlanetAspectedByBenefic(PlanetEnu.Moon) || !Basics.IsHouseEmpty(listOfHouses[0]) || !Basics.IsHouseEmpty(listOfHouses[1])
                     || !Basics.IsHouseEmpty(listOfHouses[2]) || !Basics.IsHouseEmpty(listOfHouses[3]))
                 {
                     found = true;
@@ -298,7 +298,7 @@ namespace Yogas202x2;
             // The rule text names the Lagna, but the code tests ygSignSun and then the Sun's sign
             // again.
             if(Basics.CalcBase.BirthDetails.Gender == Gender.Male && Basics.IsDayBirth() && (int)ygSignSun%2==1
-                && (int)Basics.GetPlanetSign(PlanetEnu.SUN) %2==1 && (int)ygSignMoon%2==1)
+                && (int)Basics.GetPlanetSign(PlanetEnu.Sun) %2==1 && (int)ygSignMoon%2==1)
             {
                 found = true;
             }
@@ -312,7 +312,7 @@ namespace Yogas202x2;
 
             // Mirror of MahabhagyaMale: a female chart, a night birth, and even sign values.
             if (Basics.CalcBase.BirthDetails.Gender == Gender.Female && !Basics.IsDayBirth() && (int)ygSignSun % 2 ==0
-                && (int)Basics.GetPlanetSign(PlanetEnu.SUN) % 2 == 0 && (int)ygSignMoon % 2 == 0)
+                && (int)Basics.GetPlanetSign(PlanetEnu.Sun) % 2 == 0 && (int)ygSignMoon % 2 == 0)
             {
                 found = true;
             }
@@ -344,7 +344,7 @@ namespace Yogas202x2;
 
             if (ygPlKendraVenus)
             {
-                if(Basics.IsPlanetInOwnSign(PlanetEnu.VEN) || Basics.IsPlanetExalted(PlanetEnu.VEN))
+                if(Basics.IsPlanetInOwnSign(PlanetEnu.Venus) || Basics.IsPlanetExalted(PlanetEnu.Venus))
                 {
                     found = true;
                 }
@@ -408,15 +408,15 @@ namespace Yogas202x2;
 
             // The distance is counted from the Moon to Jupiter. H01 means the same house, so a
             // conjunction also qualifies.
-            House house = Basics.GetPlanetDistance(PlanetEnu.MON,PlanetEnu.JUP);
+            House house = Basics.GetPlanetDistance(PlanetEnu.Moon,PlanetEnu.Jupiter);
 
 
             switch (house)
             {
-                case House.H01:
-                case House.H04:
-                case House.H07:
-                case House.H10:
+                case House.First:
+                case House.Fourth:
+                case House.Seventh:
+                case House.Tenth:
                     found = true;
                     break ;
             }
@@ -461,7 +461,7 @@ namespace Yogas202x2;
 
             // Iterates over the enum range SUN through JUP. Which planets fall in that range
             // depends on the PlanetEnu order; the rule text says Saturn is excluded.
-            for (PlanetEnu planet = PlanetEnu.SUN; planet <= PlanetEnu.JUP; planet++)
+            for (PlanetEnu planet = PlanetEnu.Sun; planet <= PlanetEnu.Jupiter; planet++)
             {
                 if(Basics.IsPlanetDigbali(planet))
                 {
@@ -527,15 +527,15 @@ namespace Yogas202x2;
             bool found = false;
 
             // Both Rahu and Mars must be in house 3 before any aspect is looked at.
-            if (ygRahuHouse == House.H03 && ygMarsHouse == House.H03)
+            if (ygRahuHouse == House.Third && ygMarsHouse == House.Third)
             {
-                for (PlanetEnu planet = PlanetEnu.SUN; planet <= PlanetEnu.KETU; planet++)
+                for (PlanetEnu planet = PlanetEnu.Sun; planet <= PlanetEnu.Ketu; planet++)
                 {
                     // The first planet in a kendra or trikona that aspects Rahu is enough; Rahu
                     // itself is also among the candidates.
                     if(Basics.IsPlanetInKendra(planet) || Basics.IsPlanetInTrikona(planet))
                     {
-                        if(Basics.IsPlanetAspecting(planet,PlanetEnu.RAHU))
+                        if(Basics.IsPlanetAspecting(planet,PlanetEnu.Rahu))
                         {
                             found = true;
                             break;
@@ -555,7 +555,7 @@ namespace Yogas202x2;
             var ln9 = yglord9;
             // Either both lords are in their own houses, or they aspect each other, which requires
             // the aspect to hold in both directions.
-            if (yglord5hs == House.H05 && yglord9hs == House.H09)
+            if (yglord5hs == House.Fifth && yglord9hs == House.Ninth)
             {
                 found = true;
             } else if(Basics.IsPlanetAspecting(ln5, ln9) && Basics.IsPlanetAspecting(ln9, ln5))
@@ -581,7 +581,7 @@ namespace Yogas202x2;
 
                 // Distances are measured from each lord to the named planet and must land in a
                 // kendra (1, 4, 7 or 10 counted from that lord).
-                if (listOfKendras.Contains(Basics.GetPlanetDistance(ln9,PlanetEnu.JUP)) && listOfKendras.Contains(Basics.GetPlanetDistance(ln11,PlanetEnu.VEN)))
+                if (listOfKendras.Contains(Basics.GetPlanetDistance(ln9,PlanetEnu.Jupiter)) && listOfKendras.Contains(Basics.GetPlanetDistance(ln11,PlanetEnu.Venus)))
                 {
                    found = true;
                 }
@@ -621,8 +621,8 @@ namespace Yogas202x2;
             var h3 = Basics.GetHouseFrom(h, 9);
             var listOfHouses = new List<House>() { h1, h2, h3 };
 
-            if(Basics.IsPlanetInHouses(listOfHouses,PlanetEnu.JUP) && Basics.IsPlanetInHouses(listOfHouses, PlanetEnu.MON)
-                && Basics.IsPlanetInHouses(listOfHouses, PlanetEnu.MER))
+            if(Basics.IsPlanetInHouses(listOfHouses,PlanetEnu.Jupiter) && Basics.IsPlanetInHouses(listOfHouses, PlanetEnu.Moon)
+                && Basics.IsPlanetInHouses(listOfHouses, PlanetEnu.Mercury))
             {
                 found = true;
             }
@@ -642,8 +642,8 @@ namespace Yogas202x2;
             var h3 = Basics.GetHouseFrom(h, 11);
             var listOfHouses = new List<House>() { h1, h2, h3 };
 
-            if (Basics.IsPlanetInHouses(listOfHouses, PlanetEnu.SUN) && Basics.IsPlanetInHouses(listOfHouses, PlanetEnu.VEN)
-                && Basics.IsPlanetInHouses(listOfHouses, PlanetEnu.MAR))
+            if (Basics.IsPlanetInHouses(listOfHouses, PlanetEnu.Sun) && Basics.IsPlanetInHouses(listOfHouses, PlanetEnu.Venus)
+                && Basics.IsPlanetInHouses(listOfHouses, PlanetEnu.Mars))
             {
                 found = true;
             }
@@ -660,10 +660,10 @@ namespace Yogas202x2;
             var h2 = Basics.GetPlanetHouse(yglord1);
             var h3 = Basics.GetPlanetHouse(yglord10);
 
-            if(Basics.IsPlanetInKendraFromHouse(h, PlanetEnu.JUP) && Basics.IsPlanetInKendraFromHouse(h1, PlanetEnu.VEN))
+            if(Basics.IsPlanetInKendraFromHouse(h, PlanetEnu.Jupiter) && Basics.IsPlanetInKendraFromHouse(h1, PlanetEnu.Venus))
             {
                 // Mercury needs to be in a kendra from only one of the two lords.
-                if (Basics.IsPlanetInKendraFromHouse(h2, PlanetEnu.MER) || Basics.IsPlanetInKendraFromHouse(h3, PlanetEnu.MER))
+                if (Basics.IsPlanetInKendraFromHouse(h2, PlanetEnu.Mercury) || Basics.IsPlanetInKendraFromHouse(h3, PlanetEnu.Mercury))
                 {
                     found = true;
                 }
@@ -680,7 +680,7 @@ namespace Yogas202x2;
             var h1 = Basics.GetPlanetHouse(yglord10);
 
 
-            if (h == House.H09 && h1 == House.H01 && ygRahuHouse == House.H10)
+            if (h == House.Ninth && h1 == House.First && ygRahuHouse == House.Tenth)
             {
                 found = true;
             }
@@ -694,15 +694,15 @@ namespace Yogas202x2;
 
             var h1 = Basics.GetPlanetHouse(yglord9);
 
-            if(h1==House.H02 || h1==House.H03)
+            if(h1==House.Second || h1==House.Third)
             {
                 // Only house 1 is inspected; every planet there that is exalted and aspected by
                 // Mars qualifies.
-                var listOfPlanets = Basics.GetPlanetsInAHouse(House.H01);
+                var listOfPlanets = Basics.GetPlanetsInAHouse(House.First);
 
                 foreach (var listOfPlanet in listOfPlanets)
                 {
-                    if(Basics.IsPlanetExalted(listOfPlanet) && Basics.IsPlanetAspecting(PlanetEnu.MAR,listOfPlanet))
+                    if(Basics.IsPlanetExalted(listOfPlanet) && Basics.IsPlanetAspecting(PlanetEnu.Mars,listOfPlanet))
                     {
                         found = true;
                     }
@@ -716,14 +716,14 @@ namespace Yogas202x2;
         {
             bool found = false;
 
-            PlanetEnu ln1 = PlanetEnu.SUN;
-            PlanetEnu ln2 = PlanetEnu.MON;
-            PlanetEnu ln3 = PlanetEnu.MAR;
+            PlanetEnu ln1 = PlanetEnu.Sun;
+            PlanetEnu ln2 = PlanetEnu.Moon;
+            PlanetEnu ln3 = PlanetEnu.Mars;
 
             // Each pair must be 5 houses apart, running from Sun in either direction. With Sun in
             // house 1, Moon in 5 and Mars in 9, the first test passes.
-            if ((Basics.GetPlanetDistance(ln1, ln2) == House.H05 && Basics.GetPlanetDistance(ln2, ln3) == House.H05) ||
-                (Basics.GetPlanetDistance(ln1, ln3) == House.H05 && Basics.GetPlanetDistance(ln3, ln2) == House.H05))
+            if ((Basics.GetPlanetDistance(ln1, ln2) == House.Fifth && Basics.GetPlanetDistance(ln2, ln3) == House.Fifth) ||
+                (Basics.GetPlanetDistance(ln1, ln3) == House.Fifth && Basics.GetPlanetDistance(ln3, ln2) == House.Fifth))
             {
                 if (Basics.IsPlanetWithBenefic(ln1) && Basics.IsPlanetWithBenefic(ln2) && Basics.IsPlanetWithBenefic(ln3))
                 {
@@ -741,7 +741,7 @@ namespace Yogas202x2;
             var ln9 = yglord9;
             // Excludes the case where Jupiter is itself the 9th lord, so Jupiter is not counted as
             // aspecting itself.
-            if(yglord9hs == House.H03 && Basics.IsPlanetAspecting(PlanetEnu.JUP,ln9) && ln9 != PlanetEnu.JUP)
+            if(yglord9hs == House.Third && Basics.IsPlanetAspecting(PlanetEnu.Jupiter,ln9) && ln9 != PlanetEnu.Jupiter)
             {
                 found = true;
             }
@@ -757,7 +757,7 @@ namespace Yogas202x2;
             // 9th lord must be in house 9.
             var h1 = Basics.GetHouseLord(Basics.GetHouseFrom(ygMoonHouse, 9));
 
-            if (yglord9hs == House.H09 && Basics.GetPlanetHouse(h1) == House.H09)
+            if (yglord9hs == House.Ninth && Basics.GetPlanetHouse(h1) == House.Ninth)
             {
                 found = true;
             }
@@ -772,7 +772,7 @@ namespace Yogas202x2;
             // The false argument is passed to both queries; what it changes depends on Basics. At
             // least two planets must aspect house 1 before the kendra planets are checked.
             var listOfPlanets = Basics.GetPlanetsInKendras(false);
-            var listOfPlanetsAspecting = Basics.GetPlanetsAspectingHouse(House.H01, false);
+            var listOfPlanetsAspecting = Basics.GetPlanetsAspectingHouse(House.First, false);
 
             if (listOfPlanetsAspecting.Count >= 2)
             {
@@ -793,7 +793,7 @@ namespace Yogas202x2;
         {
             bool found = false;
 
-            if (yglord2 == PlanetEnu.JUP && Basics.IsPlanetExalted(PlanetEnu.JUP) && ygJupHouse == House.H09)
+            if (yglord2 == PlanetEnu.Jupiter && Basics.IsPlanetExalted(PlanetEnu.Jupiter) && ygJupHouse == House.Ninth)
             {
                 found = true;
             }
@@ -806,7 +806,7 @@ namespace Yogas202x2;
             // Starts true, and any planet that does not stand alone in its house clears it.
             bool found = true;
 
-            for(PlanetEnu planet = PlanetEnu.SUN;planet<=PlanetEnu.KETU;planet++)
+            for(PlanetEnu planet = PlanetEnu.Sun;planet<=PlanetEnu.Ketu;planet++)
             {
                 if (!Basics.IsPlanetAloneInHouseTillKetu(planet))
                 {
@@ -822,7 +822,7 @@ namespace Yogas202x2;
         {
             bool found = false;
 
-            if(ygVenHouse == House.H12)
+            if(ygVenHouse == House.Twelfth)
             {
                 found = true;
             }
@@ -834,17 +834,17 @@ namespace Yogas202x2;
         {
             bool found = false;
 
-            var ln1 = PlanetEnu.SUN;
+            var ln1 = PlanetEnu.Sun;
 
             // The first branch: Sun in 6 with malefic aspect or malefic company. The second
             // requires all four of its conditions together.
-            if(Basics.GetPlanetHouse(ln1) == House.H06
+            if(Basics.GetPlanetHouse(ln1) == House.Sixth
                 && (Basics.IsPlanetAspectedByMalefic(ln1, true) || Basics.IsPlanetWithMalefic(ln1, true)))
             {
                 found = true;
             }
-            else if(Basics.IsPlanetDebilitated(ln1) && Basics.GetPlanetHouse(ln1) == House.H08 &&
-                Basics.IsHouseHavingMalefics(House.H02) && Basics.IsPlanetDebilitated(PlanetEnu.MAR))
+            else if(Basics.IsPlanetDebilitated(ln1) && Basics.GetPlanetHouse(ln1) == House.Eighth &&
+                Basics.IsHouseHavingMalefics(House.Second) && Basics.IsPlanetDebilitated(PlanetEnu.Mars))
             {
                 found = true;
             }

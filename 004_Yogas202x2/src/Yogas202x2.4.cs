@@ -9,20 +9,20 @@ namespace Yogas202x2
         public Yoga Karna2()
         {
             bool found = false;
-            if (Basics.IsHouseHavingMalefics(House.Tritya)) { found = true; }
+            if (Basics.IsHouseHavingMalefics(House.Third)) { found = true; }
             return new Yoga { Condition = "There are malefic planets in the 3rd house", Found = found, Identifier = "KARNA2" };
         }
         public Yoga Karna3()
         {
             bool found = false;
-            if (Basics.IsHouseAspectedByMalefics(House.Tritya)) { found = true; }
+            if (Basics.IsHouseAspectedByMalefics(House.Third)) { found = true; }
             return new Yoga { Condition = "There are malefic planets aspecting the 3rd house", Found = found, Identifier = "KARNA3" };
         }
 
         public Yoga KanthaRog()
         {
             bool found = false;
-            if (ygMoonHouse == House.Chaturtha && Basics.IsPlanetWithMalefic(PlanetEnu.MOON, true))
+            if (ygMoonHouse == House.Fourth && Basics.IsPlanetWithMalefic(PlanetEnu.Moon, true))
             {
                 found = true;
             }
@@ -34,7 +34,7 @@ namespace Yogas202x2
             bool found = false;
             PlanetEnu planet = yglord1;
             // The 1st lord must be in the Lagna and the 9th lord in the 9th house.
-            if (Basics.GetPlanetHouse(planet) == House.Lagna && yglord9hs == House.Navama) { found = true; }
+            if (Basics.GetPlanetHouse(planet) == House.First && yglord9hs == House.Ninth) { found = true; }
             return new Yoga { Condition = "9th lord is in the 9th house and 1st lord is in the 1st house", Found = found, Identifier = "VIDESHYATRA1" };
         }
 
@@ -44,7 +44,7 @@ namespace Yogas202x2
             PlanetEnu planet = yglord1;
             // This is the reverse placement: the 1st lord in the 9th house and the 9th lord in the
             // Lagna.
-            if (Basics.GetPlanetHouse(planet) == House.Navama && yglord9hs == House.Lagna) { found = true; }
+            if (Basics.GetPlanetHouse(planet) == House.Ninth && yglord9hs == House.First) { found = true; }
             return new Yoga { Condition = "9th lord is in the 1st house and 1st lord is in the 9th house", Found = found, Identifier = "VIDESHYATRA2" };
         }
 
@@ -55,7 +55,7 @@ namespace Yogas202x2
             House hs2 = yglord2hs;
             // The three alternatives are joined with OR. The ascendant lord's strength must hold
             // in every case.
-            if (hs2 == Basics.GetPlanetHouse(yglord7) || Basics.IsPlanetAspecting(PlanetEnu.VENUS, planet2) || hs2 == ygVenHouse)
+            if (hs2 == Basics.GetPlanetHouse(yglord7) || Basics.IsPlanetAspecting(PlanetEnu.Venus, planet2) || hs2 == ygVenHouse)
             {
                 if (Basics.GetPlanetStrength(yglord1) > 0)
                 {
@@ -110,7 +110,7 @@ namespace Yogas202x2
             bool found = true;
             // The loop runs from SUN to KETU inclusive, so the shadow planets must also lie in
             // houses 4..7.
-            for (PlanetEnu pl = PlanetEnu.SUN; pl <= PlanetEnu.KETU; pl++)
+            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
                 // The cast compares House by its underlying integer. The 4..7 window relies on
                 // House values being numbered so that 4 through 7 mean the 4th through 7th houses.
@@ -127,12 +127,12 @@ namespace Yogas202x2
         {
             bool found = true;
             int countA = 0, countB = 0;
-            double rahuPos = Basics.GetPlanetPos(PlanetEnu.RAHU);
-            double ketuPos = Basics.GetPlanetPos(PlanetEnu.KETU);
+            double rahuPos = Basics.GetPlanetPos(PlanetEnu.Rahu);
+            double ketuPos = Basics.GetPlanetPos(PlanetEnu.Ketu);
             double pos;
             // Only SUN through MOON are scanned, so RAHU and KETU never count against themselves.
             // Whether that range covers seven planets depends on the PlanetEnu ordering.
-            for (PlanetEnu pl = PlanetEnu.SUN; pl <= PlanetEnu.MOON; pl++)
+            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Moon; pl++)
             {
                 pos = Basics.GetPlanetPos(pl);
                 // Longitudes are degrees in 0..360. The arc from Rahu forward to Ketu wraps past 0
@@ -165,7 +165,7 @@ namespace Yogas202x2
             bool found = false;
             // GetPlanetsInHouseCountingFromHouse counts 8 from the Moon's house. With the Moon
             // fixed in the 7th, this is a fixed house of the chart.
-            if (ygJupHouse == House.Lagna && ygMoonHouse == House.Sapta && Basics.GetPlanetsInHouseCountingFromHouse(ygMoonHouse, 8).Contains(PlanetEnu.SUN))
+            if (ygJupHouse == House.First && ygMoonHouse == House.Seventh && Basics.GetPlanetsInHouseCountingFromHouse(ygMoonHouse, 8).Contains(PlanetEnu.Sun))
             {
                 found = true;
             }
@@ -177,7 +177,7 @@ namespace Yogas202x2
             bool found = false;
             // The moveable-sign test is applied to the Sun's sign, not the ascendant's. The Moon
             // is tested for trikona even though the condition text says kendra.
-            if (Basics.GetSignMotion(ygSignSun) == SignMotion.MOVEABLE && ygPlKendraVenus && Basics.IsPlanetInTrikona(PlanetEnu.MOON) && Basics.IsPlanetWithBenefic(PlanetEnu.MOON) && ygSatHouse == House.Dasama)
+            if (Basics.GetSignMotion(ygSignSun) == SignMotion.Moveable && ygPlKendraVenus && Basics.IsPlanetInTrikona(PlanetEnu.Moon) && Basics.IsPlanetWithBenefic(PlanetEnu.Moon) && ygSatHouse == House.Tenth)
             {
                 found = true;
             }
@@ -188,7 +188,7 @@ namespace Yogas202x2
         {
             bool found = false;
             // This is true whenever the Moon sits in any kendra counted from the Sun's house.
-            if (Basics.IsPlanetInKendraFromHouse(ygSunHouse, PlanetEnu.MOON))
+            if (Basics.IsPlanetInKendraFromHouse(ygSunHouse, PlanetEnu.Moon))
             {
                 found = true;
             }
@@ -205,7 +205,7 @@ namespace Yogas202x2
             List<PlanetEnu> plList = Basics.GetPlanetsInAHouse(hs);
             // An empty house fails. So does a house holding any of the excluded bodies, even
             // alongside another planet.
-            if (plList.Count > 0 && !plList.Contains(PlanetEnu.RAHU) && !plList.Contains(PlanetEnu.KETU) && !plList.Contains(PlanetEnu.MOON))
+            if (plList.Count > 0 && !plList.Contains(PlanetEnu.Rahu) && !plList.Contains(PlanetEnu.Ketu) && !plList.Contains(PlanetEnu.Moon))
             {
                 found = true;
             }
@@ -218,7 +218,7 @@ namespace Yogas202x2
             House hs = ygSunHouse;
             hs = Basics.GetHouseFrom(hs, 12);
             List<PlanetEnu> plList = Basics.GetPlanetsInAHouse(hs);
-            if (plList.Count > 0 && !plList.Contains(PlanetEnu.RAHU) && !plList.Contains(PlanetEnu.KETU) && !plList.Contains(PlanetEnu.MOON))
+            if (plList.Count > 0 && !plList.Contains(PlanetEnu.Rahu) && !plList.Contains(PlanetEnu.Ketu) && !plList.Contains(PlanetEnu.Moon))
             {
                 found = true;
             }
@@ -233,12 +233,12 @@ namespace Yogas202x2
             List<PlanetEnu> plList = Basics.GetPlanetsInAHouse(hs);
             // Both sides of the Sun must pass the same test. The 2nd-house check runs only after
             // the 12th-house check succeeds.
-            if (plList.Count > 0 && !plList.Contains(PlanetEnu.RAHU) && !plList.Contains(PlanetEnu.KETU) && !plList.Contains(PlanetEnu.MOON))
+            if (plList.Count > 0 && !plList.Contains(PlanetEnu.Rahu) && !plList.Contains(PlanetEnu.Ketu) && !plList.Contains(PlanetEnu.Moon))
             {
                 hs = ygSunHouse;
                 hs = Basics.GetHouseFrom(hs, 2);
                 plList = Basics.GetPlanetsInAHouse(hs);
-                if (plList.Count > 0 && !plList.Contains(PlanetEnu.RAHU) && !plList.Contains(PlanetEnu.KETU) && !plList.Contains(PlanetEnu.MOON))
+                if (plList.Count > 0 && !plList.Contains(PlanetEnu.Rahu) && !plList.Contains(PlanetEnu.Ketu) && !plList.Contains(PlanetEnu.Moon))
                 {
                     found = true;
                 }
@@ -253,7 +253,7 @@ namespace Yogas202x2
             hs = Basics.GetHouseFrom(hs, 2);
             List<PlanetEnu> plList = Basics.GetPlanetsInAHouse(hs);
             // For the Moon-based checks, the Sun takes the Moon's place in the exclusion list.
-            if (plList.Count > 0 && !plList.Contains(PlanetEnu.RAHU) && !plList.Contains(PlanetEnu.KETU) && !plList.Contains(PlanetEnu.SUN))
+            if (plList.Count > 0 && !plList.Contains(PlanetEnu.Rahu) && !plList.Contains(PlanetEnu.Ketu) && !plList.Contains(PlanetEnu.Sun))
             {
                 found = true;
             }
@@ -266,7 +266,7 @@ namespace Yogas202x2
             House hs = ygMoonHouse;
             hs = Basics.GetHouseFrom(hs, 12);
             List<PlanetEnu> plList = Basics.GetPlanetsInAHouse(hs);
-            if (plList.Count > 0 && !plList.Contains(PlanetEnu.RAHU) && !plList.Contains(PlanetEnu.KETU) && !plList.Contains(PlanetEnu.SUN))
+            if (plList.Count > 0 && !plList.Contains(PlanetEnu.Rahu) && !plList.Contains(PlanetEnu.Ketu) && !plList.Contains(PlanetEnu.Sun))
             {
                 found = true;
             }
@@ -280,12 +280,12 @@ namespace Yogas202x2
             hs = Basics.GetHouseFrom(hs, 12);
             List<PlanetEnu> plList = Basics.GetPlanetsInAHouse(hs);
             // The same two-sided test is run around the Moon. Both neighbouring houses must pass.
-            if (plList.Count > 0 && !plList.Contains(PlanetEnu.RAHU) && !plList.Contains(PlanetEnu.KETU) && !plList.Contains(PlanetEnu.SUN))
+            if (plList.Count > 0 && !plList.Contains(PlanetEnu.Rahu) && !plList.Contains(PlanetEnu.Ketu) && !plList.Contains(PlanetEnu.Sun))
             {
                 hs = ygMoonHouse;
                 hs = Basics.GetHouseFrom(hs, 2);
                 plList = Basics.GetPlanetsInAHouse(hs);
-                if (plList.Count > 0 && !plList.Contains(PlanetEnu.RAHU) && !plList.Contains(PlanetEnu.KETU) && !plList.Contains(PlanetEnu.SUN))
+                if (plList.Count > 0 && !plList.Contains(PlanetEnu.Rahu) && !plList.Contains(PlanetEnu.Ketu) && !plList.Contains(PlanetEnu.Sun))
                 {
                     found = true;
                 }
@@ -298,9 +298,9 @@ namespace Yogas202x2
         {
             bool found = false;
             // Jupiter in any one of the 6th, 7th or 8th houses from the Moon is enough.
-            if ((Basics.GetPlanetsInHouseCountingFromPlanet(PlanetEnu.MOON, 6).Contains(PlanetEnu.JUPITER) ||
-                Basics.GetPlanetsInHouseCountingFromPlanet(PlanetEnu.MOON, 7).Contains(PlanetEnu.JUPITER) ||
-                Basics.GetPlanetsInHouseCountingFromPlanet(PlanetEnu.MOON, 8).Contains(PlanetEnu.JUPITER)))
+            if ((Basics.GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Moon, 6).Contains(PlanetEnu.Jupiter) ||
+                Basics.GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Moon, 7).Contains(PlanetEnu.Jupiter) ||
+                Basics.GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Moon, 8).Contains(PlanetEnu.Jupiter)))
             {
                 if (!ygPlKendraMoon)
                 {
@@ -328,9 +328,9 @@ namespace Yogas202x2
             bool found = false;
             // Only the Moon's placement and sign are tested. Jupiter does not take part in the
             // result.
-            if (ygPlKendraMoon || Basics.IsPlanetInTrikona(PlanetEnu.MOON))
+            if (ygPlKendraMoon || Basics.IsPlanetInTrikona(PlanetEnu.Moon))
             {
-                if (ygSignMoon == Sign.Vrisha || ygSignMoon == Sign.Karaka) { found = true; }
+                if (ygSignMoon == Sign.Taurus || ygSignMoon == Sign.Cancer) { found = true; }
             }
 
             return new Yoga { Condition = "Moon is in Taurus/Cancer and is placed in Kendra or Trikona, Jupiter is with Moon or aspecting Moon", Found = found, Identifier = "Gouri" };
@@ -393,11 +393,11 @@ namespace Yogas202x2
         public Yoga Sharda()
         {
             bool found = false;
-            if (Basics.GetPlanetHouse(yglord10) == House.Pancham)
+            if (Basics.GetPlanetHouse(yglord10) == House.Fifth)
             {
                 if (ygPlKendraMercury || ygPlKendraJupiter)
                 {
-                    if (Basics.IsPlanetInOwnSign(PlanetEnu.SUN)) { found = true; }
+                    if (Basics.IsPlanetInOwnSign(PlanetEnu.Sun)) { found = true; }
                 }
             }
             return new Yoga { Condition = "10th lord is in 5th house, Mercury/Jupiter in kendra and Sun is in own sign", Found = found, Identifier = "Sharda" };
@@ -406,18 +406,18 @@ namespace Yogas202x2
         public Yoga Kalanidhi()
         {
             bool found = false;
-            if (Basics.IsPlanetConjunctOrAspects(PlanetEnu.JUPITER, PlanetEnu.MERCURY) && Basics.IsPlanetConjunctOrAspects(PlanetEnu.JUPITER, PlanetEnu.VENUS))
+            if (Basics.IsPlanetConjunctOrAspects(PlanetEnu.Jupiter, PlanetEnu.Mercury) && Basics.IsPlanetConjunctOrAspects(PlanetEnu.Jupiter, PlanetEnu.Venus))
             {
                 House hsJup = ygJupHouse;
-                if (hsJup == House.Dwitya || hsJup == House.Pancham)
+                if (hsJup == House.Second || hsJup == House.Fifth)
                 {
                     // The sign is read from the 5th house even when Jupiter is in the 2nd.
-                    switch (Basics.GetHouseSign(House.Pancham))
+                    switch (Basics.GetHouseSign(House.Fifth))
                     {
-                        case Sign.Vrisha:
-                        case Sign.Tula:
-                        case Sign.Mithuna:
-                        case Sign.Kanya:
+                        case Sign.Taurus:
+                        case Sign.Libra:
+                        case Sign.Gemini:
+                        case Sign.Virgo:
                             found = true;
                             break;
                     }
@@ -432,7 +432,7 @@ namespace Yogas202x2
             PlanetEnu plt = yglord1;
             if (Basics.IsPlanetExalted(plt))
             {
-                if (Basics.IsPlanetAspecting(PlanetEnu.JUPITER, plt))
+                if (Basics.IsPlanetAspecting(PlanetEnu.Jupiter, plt))
                 {
 
                     found = true;
@@ -446,7 +446,7 @@ namespace Yogas202x2
             bool found = false;
             // The 5th house must have both benefics and malefics. The 4th and 8th are only
             // required to contain malefics; they are not checked for the absence of benefics.
-            if (Basics.IsHouseHavingBenefics(House.Lagna) && !Basics.IsHouseHavingMalefics(House.Lagna) && Basics.IsHouseHavingBenefics(House.Navama) && !Basics.IsHouseHavingMalefics(House.Navama) && Basics.IsHouseHavingBenefics(House.Pancham) && Basics.IsHouseHavingMalefics(House.Pancham) && Basics.IsHouseHavingMalefics(House.Ashtam) && Basics.IsHouseHavingMalefics(House.Chaturtha))
+            if (Basics.IsHouseHavingBenefics(House.First) && !Basics.IsHouseHavingMalefics(House.First) && Basics.IsHouseHavingBenefics(House.Ninth) && !Basics.IsHouseHavingMalefics(House.Ninth) && Basics.IsHouseHavingBenefics(House.Fifth) && Basics.IsHouseHavingMalefics(House.Fifth) && Basics.IsHouseHavingMalefics(House.Eighth) && Basics.IsHouseHavingMalefics(House.Fourth))
             {
                 found = true;
             }
@@ -461,9 +461,9 @@ namespace Yogas202x2
             {
                 // One benefic in either the 1st or the 2nd, and one in either the 7th or the 12th,
                 // is required.
-                if (Basics.IsHouseHavingBenefics(House.Lagna) || Basics.IsHouseHavingBenefics(House.Dwitya))
+                if (Basics.IsHouseHavingBenefics(House.First) || Basics.IsHouseHavingBenefics(House.Second))
                 {
-                    if (Basics.IsHouseHavingBenefics(House.Sapta) || Basics.IsHouseHavingBenefics(House.Dwadasha))
+                    if (Basics.IsHouseHavingBenefics(House.Seventh) || Basics.IsHouseHavingBenefics(House.Twelfth))
                     {
                         found = true;
                     }
@@ -482,7 +482,7 @@ namespace Yogas202x2
                 PlanetEnu plt4 = yglord1;
                 // Venus and the ascendant lord must both be in kendras counted from Jupiter's
                 // house.
-                if (Basics.IsPlanetInKendraFromHouse(hs, PlanetEnu.VENUS) && Basics.IsPlanetInKendraFromHouse(hs, plt4))
+                if (Basics.IsPlanetInKendraFromHouse(hs, PlanetEnu.Venus) && Basics.IsPlanetInKendraFromHouse(hs, plt4))
                 {
                     found = true;
                 }
@@ -493,9 +493,9 @@ namespace Yogas202x2
         public Yoga Koorma()
         {
             bool found = false;
-            List<PlanetEnu> pl5List = Basics.GetPlanetsInAHouse(House.Pancham);
-            List<PlanetEnu> pl6List = Basics.GetPlanetsInAHouse(House.Sasra);
-            List<PlanetEnu> pl7List = Basics.GetPlanetsInAHouse(House.Sapta);
+            List<PlanetEnu> pl5List = Basics.GetPlanetsInAHouse(House.Fifth);
+            List<PlanetEnu> pl6List = Basics.GetPlanetsInAHouse(House.Sixth);
+            List<PlanetEnu> pl7List = Basics.GetPlanetsInAHouse(House.Seventh);
             bool flag5 = false;
             bool flag6 = false;
             bool flag7 = false;
@@ -553,9 +553,9 @@ namespace Yogas202x2
         public Yoga Koorma2()
         {
             bool found = false;
-            List<PlanetEnu> pl1List = Basics.GetPlanetsInAHouse(House.Lagna);
-            List<PlanetEnu> pl3List = Basics.GetPlanetsInAHouse(House.Tritya);
-            List<PlanetEnu> pl11List = Basics.GetPlanetsInAHouse(House.Ekadasha);
+            List<PlanetEnu> pl1List = Basics.GetPlanetsInAHouse(House.First);
+            List<PlanetEnu> pl3List = Basics.GetPlanetsInAHouse(House.Third);
+            List<PlanetEnu> pl11List = Basics.GetPlanetsInAHouse(House.Eleventh);
             bool flag1 = false;
             bool flag3 = false;
             bool flag11 = false;
@@ -616,7 +616,7 @@ namespace Yogas202x2
             PlanetEnu plt1 = yglord1;
             // The 9th and 2nd lords must exchange houses exactly before the ascendant lord's
             // placement is examined.
-            if (yglord9hs == House.Dwitya && yglord2hs == House.Navama)
+            if (yglord9hs == House.Second && yglord2hs == House.Ninth)
             {
                 if (Basics.IsPlanetInKendra(plt1) || Basics.IsPlanetInTrikona(plt1))
                 {
@@ -636,7 +636,7 @@ namespace Yogas202x2
                 // This loop also starts from SUN, so the ascendant lord itself must sit in a
                 // kendra or trikona too. A single miss clears found, and no later planet can set
                 // it back.
-                for (PlanetEnu pl = PlanetEnu.SUN; pl <= PlanetEnu.KETU; pl++)
+                for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
                 {
                     if (!Basics.IsPlanetInKendra(pl) && !Basics.IsPlanetInTrikona(pl))
                     {
@@ -703,7 +703,7 @@ namespace Yogas202x2
             // "Placed together" is tested by equal signs, not by equal houses.
             if (Basics.GetPlanetSign(plt) == Basics.GetPlanetSign(plt10))
             {
-                if (Basics.IsPlanetAspecting(plt, House.Lagna))
+                if (Basics.IsPlanetAspecting(plt, House.First))
                 {
                     if (Basics.IsPlanetAspecting(plt, plt1))
                     {

@@ -39,7 +39,7 @@ namespace Yogas202x2
             House loS = yglord6hs;
             // The 6th-lord's house is read from the cached yglord6hs field, so it matches the
             // chart state this class holds.
-            if (loS == House.House8 || loS == House.House12)
+            if (loS == House.Eighth || loS == House.Twelfth)
                 found = true;
             return new Yoga()
             {
@@ -59,7 +59,7 @@ namespace Yogas202x2
             House loS = yglord8hs;
             // Only the 6th and 12th count; any other house, the 8th included, leaves the result
             // false.
-            if (loS == House.House6 || loS == House.House12)
+            if (loS == House.Sixth || loS == House.Twelfth)
                 found = true;
             return new Yoga()
             {
@@ -78,7 +78,7 @@ namespace Yogas202x2
             PlanetEnu lord = yglord12;
             House loS = yglord12hs;
             // Only the 6th and 8th count; a 12th-lord in its own house does not qualify.
-            if (loS == House.House6 || loS == House.House8)
+            if (loS == House.Sixth || loS == House.Eighth)
                 found = true;
             return new Yoga()
             {
@@ -137,9 +137,9 @@ namespace Yogas202x2
             {
                 // An empty house passes, and so does an occupied house with no malefic, so either
                 // state of the 6th and of the 8th is accepted.
-                if ((Basics.IsHouseEmpty(House.House6)) || (!Basics.IsHouseHavingMalefics(House.House6)))
+                if ((Basics.IsHouseEmpty(House.Sixth)) || (!Basics.IsHouseHavingMalefics(House.Sixth)))
                 {
-                    if ((Basics.IsHouseEmpty(House.House8)) || (!Basics.IsHouseHavingMalefics(House.House8)))
+                    if ((Basics.IsHouseEmpty(House.Eighth)) || (!Basics.IsHouseHavingMalefics(House.Eighth)))
                     {
                         found = true;
                     }
@@ -238,7 +238,7 @@ namespace Yogas202x2
             // The sign 9 places on from the 11th-house sign is found first, then its lord. For
             // example, counting 9 from the sign in the 11th gives the sign in the 7th house.
             bool found = false;
-            Sign LoS = Basics.GetHouseSign(House.House11);
+            Sign LoS = Basics.GetHouseSign(House.Eleventh);
             Sign Nin = Basics.GetSignCountingFromSign(LoS, 9);
             PlanetEnu G = Basics.GetSignLord(Nin);
             House GH = Basics.GetPlanetHouse(G);
@@ -270,7 +270,7 @@ namespace Yogas202x2
             House L5H = yglord5hs; House L9H = yglord9hs; House L10H = yglord10hs;
             // All three placements must hold at once; they form a cycle through the 5th, 9th and
             // 10th houses.
-            if ((L5H == House.House9) && (L9H == House.House10) && (L10H == House.House5))
+            if ((L5H == House.Ninth) && (L9H == House.Tenth) && (L10H == House.Fifth))
             {
                 found = true;
             }
@@ -295,7 +295,7 @@ namespace Yogas202x2
             {
                 if (Basics.IsPlanetInOwnHouseOfAnotherPlanet(L11, L5))
                 {
-                    if (Basics.IsPlanetInHouse(PlanetEnu.Moon, House.House5))
+                    if (Basics.IsPlanetInHouse(PlanetEnu.Moon, House.Fifth))
                     {
                         found = true;
                     }
@@ -318,7 +318,7 @@ namespace Yogas202x2
             PlanetEnu L10 = yglord10;
             // The Sun's house and both 3rd-house placements are compared in one condition; the
             // 10th-lord and Saturn sharing the 3rd is what "placed with" means.
-            if ((ygSunHouse == House.House10) && (yglord10hs == House.House3) && (ygSatHouse == House.House3))
+            if ((ygSunHouse == House.Tenth) && (yglord10hs == House.Third) && (ygSatHouse == House.Third))
             {
                 found = true;
             }
@@ -413,7 +413,7 @@ namespace Yogas202x2
             bool found = true;
             // The case where both houses are empty is handled here, before the loop, so the result
             // is false without scanning the planets.
-            if ((Basics.IsHouseEmpty(House.House4)) && (Basics.IsHouseEmpty(House.House10)))
+            if ((Basics.IsHouseEmpty(House.Fourth)) && (Basics.IsHouseEmpty(House.Tenth)))
             {
                 found = false;
             }
@@ -421,7 +421,7 @@ namespace Yogas202x2
             {
                 for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
                 {
-                    if ((Basics.GetPlanetHouse(pl) != House.House4) && (Basics.GetPlanetHouse(pl) != House.House10))
+                    if ((Basics.GetPlanetHouse(pl) != House.Fourth) && (Basics.GetPlanetHouse(pl) != House.Tenth))
                     {
                         found = false;
                     }
@@ -448,14 +448,14 @@ namespace Yogas202x2
             bool b1 = true, m1 = true;
             foreach (PlanetEnu p in bnf)
             {
-                if ((Basics.GetPlanetHouse(p) != House.House1) && (Basics.GetPlanetHouse(p) != House.House7))
+                if ((Basics.GetPlanetHouse(p) != House.First) && (Basics.GetPlanetHouse(p) != House.Seventh))
                 {
                     b1 = false;
                 }
             }
             foreach (PlanetEnu p in mlf)
             {
-                if ((Basics.GetPlanetHouse(p) != House.House4) && (Basics.GetPlanetHouse(p) != House.House10))
+                if ((Basics.GetPlanetHouse(p) != House.Fourth) && (Basics.GetPlanetHouse(p) != House.Tenth))
                 {
                     m1 = false;
                 }
@@ -483,14 +483,14 @@ namespace Yogas202x2
             bool b1 = true, m1 = true;
             foreach (PlanetEnu p in bnf)
             {
-                if ((Basics.GetPlanetHouse(p) != House.House4) && (Basics.GetPlanetHouse(p) != House.House10))
+                if ((Basics.GetPlanetHouse(p) != House.Fourth) && (Basics.GetPlanetHouse(p) != House.Tenth))
                 {
                     b1 = false;
                 }
             }
             foreach (PlanetEnu p in mlf)
             {
-                if ((Basics.GetPlanetHouse(p) != House.House1) && (Basics.GetPlanetHouse(p) != House.House7))
+                if ((Basics.GetPlanetHouse(p) != House.First) && (Basics.GetPlanetHouse(p) != House.Seventh))
                 {
                     m1 = false;
                 }
@@ -515,7 +515,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) != House.House1) && (Basics.GetPlanetHouse(pl) != House.House5) && (Basics.GetPlanetHouse(pl) != House.House9))
+                if ((Basics.GetPlanetHouse(pl) != House.First) && (Basics.GetPlanetHouse(pl) != House.Fifth) && (Basics.GetPlanetHouse(pl) != House.Ninth))
                 {
                     found = false;
                     break;
@@ -537,7 +537,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) != House.House2) && (Basics.GetPlanetHouse(pl) != House.House6) && (Basics.GetPlanetHouse(pl) != House.House10))
+                if ((Basics.GetPlanetHouse(pl) != House.Second) && (Basics.GetPlanetHouse(pl) != House.Sixth) && (Basics.GetPlanetHouse(pl) != House.Tenth))
                 {
                     found = false;
                     break;
@@ -559,7 +559,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) != House.House3) && (Basics.GetPlanetHouse(pl) != House.House7) && (Basics.GetPlanetHouse(pl) != House.House11))
+                if ((Basics.GetPlanetHouse(pl) != House.Third) && (Basics.GetPlanetHouse(pl) != House.Seventh) && (Basics.GetPlanetHouse(pl) != House.Eleventh))
                 {
                     found = false;
                     break;
@@ -581,7 +581,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) != House.House4) && (Basics.GetPlanetHouse(pl) != House.House8) && (Basics.GetPlanetHouse(pl) != House.House12))
+                if ((Basics.GetPlanetHouse(pl) != House.Fourth) && (Basics.GetPlanetHouse(pl) != House.Eighth) && (Basics.GetPlanetHouse(pl) != House.Twelfth))
                 {
                     found = false;
                     break;
@@ -603,7 +603,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) != House.House1) && (Basics.GetPlanetHouse(pl) != House.House2) && (Basics.GetPlanetHouse(pl) != House.House3) && (Basics.GetPlanetHouse(pl) != House.House4))
+                if ((Basics.GetPlanetHouse(pl) != House.First) && (Basics.GetPlanetHouse(pl) != House.Second) && (Basics.GetPlanetHouse(pl) != House.Third) && (Basics.GetPlanetHouse(pl) != House.Fourth))
                 {
                     found = false;
                     break;
@@ -625,7 +625,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) != House.House7) && (Basics.GetPlanetHouse(pl) != House.House8) && (Basics.GetPlanetHouse(pl) != House.House9) && (Basics.GetPlanetHouse(pl) != House.House10))
+                if ((Basics.GetPlanetHouse(pl) != House.Seventh) && (Basics.GetPlanetHouse(pl) != House.Eighth) && (Basics.GetPlanetHouse(pl) != House.Ninth) && (Basics.GetPlanetHouse(pl) != House.Tenth))
                 {
                     found = false;
                     break;
@@ -647,7 +647,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) != House.House1) && (Basics.GetPlanetHouse(pl) != House.House10) && (Basics.GetPlanetHouse(pl) != House.House11) && (Basics.GetPlanetHouse(pl) != House.House12))
+                if ((Basics.GetPlanetHouse(pl) != House.First) && (Basics.GetPlanetHouse(pl) != House.Tenth) && (Basics.GetPlanetHouse(pl) != House.Eleventh) && (Basics.GetPlanetHouse(pl) != House.Twelfth))
                 {
                     found = false;
                     break;
@@ -669,7 +669,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) >= House.House4) && (Basics.GetPlanetHouse(pl) <= House.House10))
+                if ((Basics.GetPlanetHouse(pl) >= House.Fourth) && (Basics.GetPlanetHouse(pl) <= House.Tenth))
                 {
                     found = false;
                     break;
@@ -691,7 +691,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if (((Basics.GetPlanetHouse(pl) >= House.House10) && (Basics.GetPlanetHouse(pl) <= House.House12)) || ((Basics.GetPlanetHouse(pl) >= House.House1) && (Basics.GetPlanetHouse(pl) <= House.House4)))
+                if (((Basics.GetPlanetHouse(pl) >= House.Tenth) && (Basics.GetPlanetHouse(pl) <= House.Twelfth)) || ((Basics.GetPlanetHouse(pl) >= House.First) && (Basics.GetPlanetHouse(pl) <= House.Fourth)))
                 {
                     found = false;
                     break;
@@ -713,7 +713,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) >= House.House5) && (Basics.GetPlanetHouse(pl) <= House.House11))
+                if ((Basics.GetPlanetHouse(pl) >= House.Fifth) && (Basics.GetPlanetHouse(pl) <= House.Eleventh))
                 {
                     found = false;
                     break;
@@ -735,7 +735,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) >= House.House3) && (Basics.GetPlanetHouse(pl) <= House.House9))
+                if ((Basics.GetPlanetHouse(pl) >= House.Third) && (Basics.GetPlanetHouse(pl) <= House.Ninth))
                 {
                     found = false;
                     break;
@@ -757,7 +757,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) >= House.House6) && (Basics.GetPlanetHouse(pl) <= House.House12))
+                if ((Basics.GetPlanetHouse(pl) >= House.Sixth) && (Basics.GetPlanetHouse(pl) <= House.Twelfth))
                 {
                     found = false;
                     break;
@@ -779,7 +779,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) >= House.House2) && (Basics.GetPlanetHouse(pl) <= House.House8))
+                if ((Basics.GetPlanetHouse(pl) >= House.Second) && (Basics.GetPlanetHouse(pl) <= House.Eighth))
                 {
                     found = false;
                     break;
@@ -853,7 +853,7 @@ namespace Yogas202x2
             bool found = false;
             // The cached house fields are used, so all three placements are read from the chart
             // state held by this class.
-            if (ygVenHouse == House.House2 && ygJupHouse == House.House10 && ygRahuHouse == House.House6)
+            if (ygVenHouse == House.Second && ygJupHouse == House.Tenth && ygRahuHouse == House.Sixth)
                 found = true;
             return new Yoga()
             {
@@ -872,11 +872,11 @@ namespace Yogas202x2
             PlanetEnu L7 = yglord7, L10 = yglord10;
             // The checks are nested, so the 10th-lord's exaltation and its 9th-house placement are
             // only tested when the 7th-lord is in the 10th.
-            if (yglord7hs == House.House10)
+            if (yglord7hs == House.Tenth)
             {
                 if (Basics.IsPlanetExalted(L10))
                 {
-                    if (yglord10hs == House.House9)
+                    if (yglord10hs == House.Ninth)
                     {
                         found = true;
                     }
@@ -943,7 +943,7 @@ namespace Yogas202x2
             House AH = Basics.GetPlanetHouse(yglord1);
             if (Basics.GetPlanetStrength(L5) > 0)
             {
-                if (AH == House.House2 || AH == House.House11)
+                if (AH == House.Second || AH == House.Eleventh)
                 {
                     found = true;
                 }
@@ -968,7 +968,7 @@ namespace Yogas202x2
             House AH = yglord5hs;
             if (Basics.GetPlanetStrength(L5) > 0)
             {
-                if (AH == House.House10 || AH == House.House11)
+                if (AH == House.Tenth || AH == House.Eleventh)
                 {
                     found = true;
                 }
@@ -991,7 +991,7 @@ namespace Yogas202x2
             House l2H = yglord2hs; House l9H = yglord9hs;
             if (Basics.IsPlanetInKendraOrTrikona(l1))
             {
-                if (l2H == House.House9 && l9H == House.House2)
+                if (l2H == House.Ninth && l9H == House.Second)
                 {
                     found = true;
                 }
@@ -1019,10 +1019,10 @@ namespace Yogas202x2
                     House h = Basics.GetPlanetHouse(pl);
                     switch (h)
                     {
-                        case House.House3:
-                        case House.House6:
-                        case House.House8:
-                        case House.House12:
+                        case House.Third:
+                        case House.Sixth:
+                        case House.Eighth:
+                        case House.Twelfth:
                             found = true;
                             break;
                         // Here continue goes on to the next planet in the for loop, so the break
@@ -1084,7 +1084,7 @@ namespace Yogas202x2
             bool found = false;
             // Each aspect has its own source and target: the Sun onto the 7th house, Saturn onto
             // the 7th-lord, and Rahu onto Jupiter. All three are required.
-            if (Basics.IsPlanetAspecting(PlanetEnu.Sun, House.House7))
+            if (Basics.IsPlanetAspecting(PlanetEnu.Sun, House.Seventh))
             {
                 if (Basics.IsPlanetAspecting(PlanetEnu.Saturn, yglord7))
                 {

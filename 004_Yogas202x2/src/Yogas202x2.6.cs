@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using static Yogas202x2.Basics;
 using static HoroCalc202x2.HoroCalc;
 
 namespace Yogas202x2
@@ -14,7 +13,7 @@ namespace Yogas202x2
             bool Found = false;
             // All three conditions must hold: Rahu in H7, Saturn aspecting Rahu, and the lord held
             // in yglord12 sitting in H12.
-            if (ygRahuHouse == House.H7 && IsPlanetAspecting(PlanetEnu.Saturn, PlanetEnu.Rahu) && GetPlanetHouse(yglord12) == House.H12) Found = true;
+            if (ygRahuHouse == House.Seventh && Basics.IsPlanetAspecting(PlanetEnu.Saturn, PlanetEnu.Rahu) && Basics.GetPlanetHouse(yglord12) == House.Twelfth) Found = true;
             Yoga y = new Yoga()
             {
                 Condition = "Rahu is in 7th house and aspected by Saturn, 7th-lord is in 12th house",
@@ -28,7 +27,7 @@ namespace Yogas202x2
             bool Found = false;
             // Jupiter's aspect is tested on the 2nd house, and Mars's aspect is tested on the
             // 2nd-lord.
-            if (IsPlanetAspecting(PlanetEnu.Jupiter, House.H2) && IsPlanetAspecting(PlanetEnu.Mars, yglord2))
+            if (Basics.IsPlanetAspecting(PlanetEnu.Jupiter, House.Second) && Basics.IsPlanetAspecting(PlanetEnu.Mars, yglord2))
                 Found = true;
             Yoga y = new Yoga()
             {
@@ -43,7 +42,7 @@ namespace Yogas202x2
             bool Found = false;
             // Jupiter must share a house with the 2nd-lord. Jupiter's own sign position is checked
             // separately for mooltrikona.
-            if (IsPlanetMoolTrikona(PlanetEnu.Jupiter) && ygJupHouse == GetPlanetHouse(yglord2) && IsPlanetExalted(yglord1)) Found = true;
+            if (Basics.IsPlanetMoolTrikona(PlanetEnu.Jupiter) && ygJupHouse == Basics.GetPlanetHouse(yglord2) && Basics.IsPlanetExalted(yglord1)) Found = true;
             Yoga y = new Yoga()
             {
                 Condition = "Jupiter is in Mooltrikona, placed with second lord and the asc-lord is exalted",
@@ -68,12 +67,12 @@ namespace Yogas202x2
             plans.Add(PlanetEnu.Ketu);
             // Each list holds the planets in the 5th house counted from the reference point, with
             // the reference itself as 1. From H1 that is H5.
-            List<PlanetEnu> plans90 = GetPlanetsInHouseCountingFromHouse(House.H1, 5);
-            List<PlanetEnu> plans93 = GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Sun, 5);
-            List<PlanetEnu> plans399 = GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Moon, 5);
+            List<PlanetEnu> plans90 = Basics.GetPlanetsInHouseCountingFromHouse(House.First, 5);
+            List<PlanetEnu> plans93 = Basics.GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Sun, 5);
+            List<PlanetEnu> plans399 = Basics.GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Moon, 5);
             foreach (PlanetEnu p33 in plans)
             {
-                House h = GetPlanetHouse(p33);
+                House h = Basics.GetPlanetHouse(p33);
                 // A planet passes if it lies in any one of the three reference frames. It does not
                 // need to be in all three.
                 if (!plans90.Contains(p33) && !plans93.Contains(p33) && !plans399.Contains(p33))
@@ -99,8 +98,8 @@ namespace Yogas202x2
             House h90 = yglord9hs;
             // Placement of the three planets is checked first. The stored houses of the 5th-lord
             // and 9th-lord are then each tested against 6, 8 and 12.
-            if (ygMarsHouse == House.H2 && ygSatHouse == House.H3 && ygJupHouse == House.H9)
-                if ((h78 == House.H6 || h78 == House.H8 || h78 == House.H12) && (h90 == House.H6 || h90 == House.H8 || h90 == House.H12))
+            if (ygMarsHouse == House.Second && ygSatHouse == House.Third && ygJupHouse == House.Ninth)
+                if ((h78 == House.Sixth || h78 == House.Eighth || h78 == House.Twelfth) && (h90 == House.Sixth || h90 == House.Eighth || h90 == House.Twelfth))
                     Found = true;
             Yoga y = new Yoga()
             {
@@ -114,7 +113,7 @@ namespace Yogas202x2
         {
             bool Found = false;
             // Mercury must be in H2, and Saturn, Mars and Rahu must all aspect that house.
-            if (ygMercHouse == House.H2 && IsPlanetAspecting(PlanetEnu.Saturn, House.H2) && IsPlanetAspecting(PlanetEnu.Mars, House.H2) && IsPlanetAspecting(PlanetEnu.Rahu, House.H2))
+            if (ygMercHouse == House.Second && Basics.IsPlanetAspecting(PlanetEnu.Saturn, House.Second) && Basics.IsPlanetAspecting(PlanetEnu.Mars, House.Second) && Basics.IsPlanetAspecting(PlanetEnu.Rahu, House.Second))
                 Found = true;
             Yoga y = new Yoga()
             {
@@ -129,20 +128,20 @@ namespace Yogas202x2
             bool Found = false;
             // Both branches require a positive strength for the asc-lord. If the Sun aspect test
             // succeeds, the placement tests are not consulted.
-            if (GetPlanetStrength(yglord1) > 0)
+            if (Basics.GetPlanetStrength(yglord1) > 0)
             {
                 PlanetEnu p33 = yglord1;
-                House h39= GetPlanetHouse(p33);
+                House h39= Basics.GetPlanetHouse(p33);
                 // 12 counted from the asc-lord's house is the house before it, and 2 counted from
                 // it (below) is the house after it. These are the two adjoining houses tested for
                 // benefics.
-                House h88 = GetHouseCountingFromHouse(h39, 12);
-                if (IsPlanetAspecting(PlanetEnu.Sun, h88))
+                House h88 = Basics.GetHouseCountingFromHouse(h39, 12);
+                if (Basics.IsPlanetAspecting(PlanetEnu.Sun, h88))
                     Found = true;
-                else if (IsPlanetInKendraOrTrikona(p33) || IsPlanetInFriendSign(p33) || IsPlanetExalted(p33))
+                else if (Basics.IsPlanetInKendraOrTrikona(p33) || Basics.IsPlanetInFriendSign(p33) || Basics.IsPlanetExalted(p33))
                 {
-                    House h48 = GetHouseCountingFromHouse(h39, 2);
-                    if (IsHouseHavingBenefics(h88) && IsHouseHavingBenefics(h48))
+                    House h48 = Basics.GetHouseCountingFromHouse(h39, 2);
+                    if (Basics.IsHouseHavingBenefics(h88) && Basics.IsHouseHavingBenefics(h48))
                         Found = true;
                 }
             }
@@ -157,13 +156,13 @@ namespace Yogas202x2
         public Yoga Vayu2()
         {
             bool Found = false;
-            List<House> hs471 = GetHousesAspectedByPlanet(PlanetEnu.Jupiter);
-            List<House> hs472 = GetHousesAspectedByPlanet(PlanetEnu.Moon);
-            List<House> hs13 = GetHousesAspectedByPlanet(PlanetEnu.Venus);
+            List<House> hs471 = Basics.GetHousesAspectedByPlanet(PlanetEnu.Jupiter);
+            List<House> hs472 = Basics.GetHousesAspectedByPlanet(PlanetEnu.Moon);
+            List<House> hs13 = Basics.GetHousesAspectedByPlanet(PlanetEnu.Venus);
             // Each of the three planets needs to aspect only one of H2 or H6, not both.
-            if ((hs471.Contains(House.H2) || hs471.Contains(House.H6)))
-                if ((hs472.Contains(House.H2) || hs472.Contains(House.H6)))
-                    if ((hs13.Contains(House.H2) || hs13.Contains(House.H6)))
+            if ((hs471.Contains(House.Second) || hs471.Contains(House.Sixth)))
+                if ((hs472.Contains(House.Second) || hs472.Contains(House.Sixth)))
+                    if ((hs13.Contains(House.Second) || hs13.Contains(House.Sixth)))
                         Found = true;
             Yoga y = new Yoga()
             {
@@ -178,12 +177,13 @@ namespace Yogas202x2
             bool Found = false;
             // Both the Sun's sign and the asc-lord's sign must be increasing before any aspecting
             // planet is examined. One increasing aspecting planet is then enough.
-            if (GetSignMotion(ygSignSun) == SignMotion.Increasing && GetSignMotion(GetPlanetSign(yglord1)) == SignMotion.Increasing)
+            // "Increasing" is read as a moving (chara) sign: SignMotion.Moveable.
+            if (Basics.GetSignMotion(ygSignSun) == SignMotion.Moveable && Basics.GetSignMotion(Basics.GetPlanetSign(yglord1)) == SignMotion.Moveable)
             {
-                List<PlanetEnu> plans274 = GetPlanetsAspectingPlanet(yglord1, false);
+                List<PlanetEnu> plans274 = Basics.GetPlanetsAspectingPlanet(yglord1, false);
                 foreach (PlanetEnu p33 in plans274)
                 {
-                    if (GetPlanetSignMotion(p33) == SignMotion.Increasing)
+                    if (Basics.GetPlanetSignMotion(p33) == SignMotion.Moveable)
                     {
                         Found = true;
                         break;
@@ -201,7 +201,7 @@ namespace Yogas202x2
         public Yoga Rashtrapati()
         {
             bool Found = false;
-            if (ygSunHouse == House.H9 && ygJupHouse == House.H9 && ygMarsHouse == House.H10 && ygMercHouse == House.H10)
+            if (ygSunHouse == House.Ninth && ygJupHouse == House.Ninth && ygMarsHouse == House.Tenth && ygMercHouse == House.Tenth)
             {
                 Found = true;
             }
@@ -218,7 +218,7 @@ namespace Yogas202x2
             bool Found = false;
             PlanetEnu p33 = yglord9;
             // Every part of the test must hold. The malefic-aspect check is called with true.
-            if (GetPlanetStrength(p33) < 0 && IsPlanetInKendra(p33) && IsPlanetAspectedByBenefic(p33) && !IsPlanetAspectedByMalefic(p33, true))
+            if (Basics.GetPlanetStrength(p33) < 0 && Basics.IsPlanetInKendra(p33) && Basics.IsPlanetAspectedByBenefic(p33) && !Basics.IsPlanetAspectedByMalefic(p33, true))
                 Found = true;
             Yoga y = new Yoga()
             {
@@ -235,7 +235,7 @@ namespace Yogas202x2
             PlanetEnu p83 = yglord5;
             // Venus in its own house and sharing a house with the 5th-lord, with the 2nd-lord
             // aspecting Venus.
-            if (IsPlanetInOwnHouse(PlanetEnu.Venus) && ygVenHouse == GetPlanetHouse(yglord5) && IsPlanetAspecting(p33, PlanetEnu.Venus))
+            if (Basics.IsPlanetInOwnHouse(PlanetEnu.Venus) && ygVenHouse == Basics.GetPlanetHouse(yglord5) && Basics.IsPlanetAspecting(p33, PlanetEnu.Venus))
                 Found = true;
             Yoga y = new Yoga()
             {
@@ -252,9 +252,9 @@ namespace Yogas202x2
             // Jupiter must aspect H1 as well.
             if (ygSignMoon == Sign.Cancer)
             {
-                if (ygMoonHouse == House.H1 || IsPlanetAspecting(PlanetEnu.Moon, House.H1))
+                if (ygMoonHouse == House.First || Basics.IsPlanetAspecting(PlanetEnu.Moon, House.First))
                 {
-                    if (IsPlanetAspecting(PlanetEnu.Jupiter, House.H1))
+                    if (Basics.IsPlanetAspecting(PlanetEnu.Jupiter, House.First))
                     {
                         Found = true;
                     }
@@ -273,7 +273,7 @@ namespace Yogas202x2
             bool Found = false;
             PlanetEnu p33 = yglord9;
             // The Moon shares the 9th-lord's house, the 9th-lord aspects H9, and Venus sits in H9.
-            if (ygMoonHouse == yglord9hs && IsPlanetAspecting(p33, House.H9) && ygVenHouse == House.H9)
+            if (ygMoonHouse == yglord9hs && Basics.IsPlanetAspecting(p33, House.Ninth) && ygVenHouse == House.Ninth)
             {
                 Found = true;
             }
@@ -290,18 +290,18 @@ namespace Yogas202x2
             bool Found = false;
             PlanetEnu p33 = yglord9;
             House h78 = yglord9hs;
-            if (ygSatHouse == House.H10)
+            if (ygSatHouse == House.Tenth)
             {
                 // Jupiter must be in the 9th house counted from the house of the 9th-lord. That
                 // house is taken as 1, so a 9th-lord in H1 means Jupiter must be in H9.
-                if (GetPlanetsInHouseCountingFromHouse(h78, 9).Contains(PlanetEnu.Jupiter))
+                if (Basics.GetPlanetsInHouseCountingFromHouse(h78, 9).Contains(PlanetEnu.Jupiter))
                 {
                     // A single benefic in the 9th from Jupiter is enough, and the loop stops at
                     // the first one.
-                    List<PlanetEnu> plans111 = GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Jupiter, 9);
+                    List<PlanetEnu> plans111 = Basics.GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Jupiter, 9);
                     foreach (PlanetEnu p83 in plans111)
                     {
-                        if (IsPlanetBenefic(p83))
+                        if (Basics.IsPlanetBenefic(p83))
                         {
                             Found = true;
                             break;
@@ -329,7 +329,7 @@ namespace Yogas202x2
             // && binds tighter than ||, so this is true when the 6th and 11th lords occupy each
             // other's signs, or the 6th, 11th and 2nd lords share one house, or the 2nd lord is in
             // 6 with the 6th lord in 11 and the 11th lord in 2.
-            if (IsPlanetInSignOfAnotherPlanet(p33, p83) && IsPlanetInSignOfAnotherPlanet(p83, p33) || (h90 == h111 && h90 == h51 || (h51 == House.H6 && h90 == House.H11 && h111 == House.H2)))
+            if (Basics.IsPlanetInSignOfAnotherPlanet(p33, p83) && Basics.IsPlanetInSignOfAnotherPlanet(p83, p33) || (h90 == h111 && h90 == h51 || (h51 == House.Sixth && h90 == House.Eleventh && h111 == House.Second)))
                 Found = true;
             Yoga y = new Yoga()
             {
@@ -342,7 +342,7 @@ namespace Yogas202x2
         public Yoga Karak()
         {
             bool Found = false;
-            List<PlanetEnu> plans352 = GetPlanetsInKendras(false);
+            List<PlanetEnu> plans352 = Basics.GetPlanetsInKendras(false);
             // A pair needs at least two kendra planets. With fewer, the mutual-kendra scan cannot
             // succeed, so it is skipped.
             if (plans352.Count >= 2)
@@ -350,7 +350,7 @@ namespace Yogas202x2
                 List<PlanetEnu> planlist = new List<PlanetEnu>();
                 foreach (PlanetEnu p33 in plans352)
                 {
-                    if (IsPlanetInOwnSign(p33) || IsPlanetExalted(p33))
+                    if (Basics.IsPlanetInOwnSign(p33) || Basics.IsPlanetExalted(p33))
                     {
                         planlist.Add(p33);
                     }
@@ -366,7 +366,7 @@ namespace Yogas202x2
                             // Only ordered pairs of distinct planets are tested. The break leaves
                             // only the inner loop, so the outer loop keeps going, but Found stays
                             // true once set.
-                            if (p33 != p83 && IsPlanetInKendraFromHouse(GetPlanetHouse(p33), p83))
+                            if (p33 != p83 && Basics.IsPlanetInKendraFromHouse(Basics.GetPlanetHouse(p33), p83))
                             {
                                 Found = true;
                                 break;
@@ -389,13 +389,13 @@ namespace Yogas202x2
             PlanetEnu p33 = yglord1;
             // Counting 12 from the asc-lord's house gives the house just behind it. If the
             // asc-lord is in H1, this gives H12.
-            House h88 = GetHouseCountingFromHouse(GetPlanetHouse(p33), 12);
-            List<PlanetEnu> plans136 = GetPlanetsInAHouse(h88);
+            House h88 = Basics.GetHouseCountingFromHouse(Basics.GetPlanetHouse(p33), 12);
+            List<PlanetEnu> plans136 = Basics.GetPlanetsInAHouse(h88);
             if (plans136.Count > 0)
             {
                 foreach (PlanetEnu p83 in plans136)
                 {
-                    if (IsPlanetExalted(p83) || IsPlanetInOwnSign(p83))
+                    if (Basics.IsPlanetExalted(p83) || Basics.IsPlanetInOwnSign(p83))
                     {
                         Found = true;
                         break;
@@ -406,12 +406,12 @@ namespace Yogas202x2
             // failed. The first success decides the result.
             if (!Found)
             {
-                List<PlanetEnu> plans139 = GetPlanetsAspectingPlanet(p33, false);
+                List<PlanetEnu> plans139 = Basics.GetPlanetsAspectingPlanet(p33, false);
                 if (plans139.Count > 0)
                 {
                     foreach (PlanetEnu p83 in plans139)
                     {
-                        if (IsPlanetExalted(p83))
+                        if (Basics.IsPlanetExalted(p83))
                         {
                             Found = true;
                             break;
@@ -423,13 +423,13 @@ namespace Yogas202x2
             {
                 // This checks whether any natural friend of the asc-lord sits in a sign the
                 // asc-lord owns. The break leaves only the inner loop.
-                List<Sign> signs12 = GetPlanetOwnedSigns(p33);
-                List<PlanetEnu> plans145 = GetPlanetNaturalFriends(p33);
+                List<Sign> signs12 = Basics.GetPlanetOwnedSigns(p33);
+                List<PlanetEnu> plans145 = Basics.GetPlanetNaturalFriends(p33);
                 foreach (PlanetEnu p83 in plans145)
                 {
                     foreach (Sign s111 in signs12)
                     {
-                        if (GetPlanetSign(p83) == s111)
+                        if (Basics.GetPlanetSign(p83) == s111)
                         {
                             Found = true;
                             break;
@@ -449,15 +449,15 @@ namespace Yogas202x2
         {
             bool Found = false;
             PlanetEnu p33 = yglord1;
-            House h78 = GetPlanetHouse(p33);
-            List<House> hs83 = GetTrikonas();
+            House h78 = Basics.GetPlanetHouse(p33);
+            List<House> hs83 = Basics.GetTrikonas();
             // The loop returns on its first pass whenever the trikona list is non-empty. The
             // comparison is between the asc-lord's house and itself, so the lord taken for each
             // trikona does not change the outcome.
             foreach (House h51 in hs83)
             {
-                PlanetEnu p83 = GetHouseLord(h51);
-                if (GetPlanetHouse(p33) == h78)
+                PlanetEnu p83 = Basics.GetHouseLord(h51);
+                if (Basics.GetPlanetHouse(p33) == h78)
                 {
                     Found = true;
                     break;
@@ -478,7 +478,7 @@ namespace Yogas202x2
             PlanetEnu p83 = yglord1;
             // This compares the asc-lord's house with the stored house of the 8th-lord, meaning
             // the two lords share a house.
-            if (GetPlanetHouse(p83) == yglord8hs)
+            if (Basics.GetPlanetHouse(p83) == yglord8hs)
             {
                 Found = true;
             }
@@ -497,12 +497,12 @@ namespace Yogas202x2
             // Found false.
             switch (ygMoonHouse)
             {
-                case House.H5:
-                case House.H7:
-                case House.H8:
-                case House.H9:
-                case House.H12:
-                    if (IsPlanetWithMalefic(PlanetEnu.Moon, true))
+                case House.Fifth:
+                case House.Seventh:
+                case House.Eighth:
+                case House.Ninth:
+                case House.Twelfth:
+                    if (Basics.IsPlanetWithMalefic(PlanetEnu.Moon, true))
                     {
                         Found = true;
                     }
@@ -523,11 +523,11 @@ namespace Yogas202x2
         {
             bool Found = false;
             House h33 = ygRahuHouse;
-            House h78 = GetPlanetHouse(yglord1);
+            House h78 = Basics.GetPlanetHouse(yglord1);
             House h13 = ygMoonHouse;
             // Rahu must be in the ascendant first. Comparing against h33 then means the Moon or
             // the asc-lord is also in H1.
-            if (h33 == House.H1)
+            if (h33 == House.First)
             {
                 if (h33 == h13 || h33 == h78)
                 {
@@ -549,10 +549,10 @@ namespace Yogas202x2
             House h78 = yglord10hs;
             // The lord of the house the 10th-lord occupies, so the lord of H8 or H11, must aspect
             // the 10th-lord.
-            if (h78 == House.H8 || h78 == House.H11)
+            if (h78 == House.Eighth || h78 == House.Eleventh)
             {
-                PlanetEnu p83 = GetHouseLord(h78);
-                if (IsPlanetAspecting(p83, p33))
+                PlanetEnu p83 = Basics.GetHouseLord(h78);
+                if (Basics.IsPlanetAspecting(p83, p33))
                 {
                     Found = true;
                 }
@@ -569,11 +569,11 @@ namespace Yogas202x2
         {
             bool Found = false;
             // An empty 8th house is required for both placements of the 7th-lord.
-            if (IsHouseEmpty(House.H8))
+            if (Basics.IsHouseEmpty(House.Eighth))
             {
                 PlanetEnu p83 = yglord7;
                 House h78 = yglord7hs;
-                if (h78 == House.H7 || h78 == House.H9)
+                if (h78 == House.Seventh || h78 == House.Ninth)
                 {
                     Found = true;
                 }
@@ -595,7 +595,7 @@ namespace Yogas202x2
             PlanetEnu p90 = yglord9;
             // The 4th-lord must be in a kendra, and the 5th and 9th lords must be in that same
             // house.
-            if (IsPlanetInKendra(p33) && h78 == yglord5hs && h78 == yglord9hs)
+            if (Basics.IsPlanetInKendra(p33) && h78 == yglord5hs && h78 == yglord9hs)
             {
                 Found = true;
             }
@@ -611,7 +611,7 @@ namespace Yogas202x2
         {
             bool Found = false;
             // Mars must be in H5 and in Libra, and its own strength must be positive.
-            if (ygMarsHouse == House.H5 && ygSignMars == Sign.Libra && GetPlanetStrength(PlanetEnu.Mars) > 0)
+            if (ygMarsHouse == House.Fifth && ygSignMars == Sign.Libra && Basics.GetPlanetStrength(PlanetEnu.Mars) > 0)
             {
                 Found = true;
             }
@@ -630,7 +630,7 @@ namespace Yogas202x2
             PlanetEnu p78 = yglord9;
             // Both lords must be in their own houses and must aspect each other in both
             // directions.
-            if (yglord5hs == House.H5 && yglord9hs == House.H9 && IsPlanetAspecting(p33, p78) && IsPlanetAspecting(p78, p33))
+            if (yglord5hs == House.Fifth && yglord9hs == House.Ninth && Basics.IsPlanetAspecting(p33, p78) && Basics.IsPlanetAspecting(p78, p33))
             {
                 Found = true;
             }
@@ -651,7 +651,7 @@ namespace Yogas202x2
             // stores its value, but that value is never used.
             if (yglord5hs == yglord9hs)
             {
-                bool b273 = IsPlanetWithFriend(p33);
+                bool b273 = Basics.IsPlanetWithFriend(p33);
                 Found = true;
             }
             Yoga y = new Yoga()
@@ -666,9 +666,9 @@ namespace Yogas202x2
         {
             bool Found = false;
             // Passes when the Sun's sign is one of the signs Venus owns.
-            if (GetPlanetOwnedSigns(PlanetEnu.Venus).Contains(ygSignSun))
+            if (Basics.GetPlanetOwnedSigns(PlanetEnu.Venus).Contains(ygSignSun))
             {
-                List<PlanetEnu> plans77 = GetPlanetsInKendras(false);
+                List<PlanetEnu> plans77 = Basics.GetPlanetsInKendras(false);
                 if (plans77.Contains(PlanetEnu.Venus) && plans77.Contains(PlanetEnu.Jupiter))
                 {
                     Found = true;
@@ -688,23 +688,23 @@ namespace Yogas202x2
             // The branches are alternatives, and the first one that holds sets Found. The first
             // and third require aspects in both directions, while the others need only one-way
             // aspects from Mars or Mercury.
-            if (IsPlanetAspecting(PlanetEnu.Sun, PlanetEnu.Moon) && IsPlanetAspecting(PlanetEnu.Moon, PlanetEnu.Sun))
+            if (Basics.IsPlanetAspecting(PlanetEnu.Sun, PlanetEnu.Moon) && Basics.IsPlanetAspecting(PlanetEnu.Moon, PlanetEnu.Sun))
             {
                 Found = true;
             }
-            else if (IsPlanetAspecting(PlanetEnu.Mercury, PlanetEnu.Saturn))
+            else if (Basics.IsPlanetAspecting(PlanetEnu.Mercury, PlanetEnu.Saturn))
             {
                 Found = true;
             }
-            else if (IsPlanetInEvenSign(PlanetEnu.Sun) && IsPlanetInOddSign(PlanetEnu.Mars) && IsPlanetAspecting(PlanetEnu.Sun, PlanetEnu.Mars) && IsPlanetAspecting(PlanetEnu.Mars, PlanetEnu.Sun))
+            else if (Basics.IsPlanetInEvenSign(PlanetEnu.Sun) && Basics.IsPlanetInOddSign(PlanetEnu.Mars) && Basics.IsPlanetAspecting(PlanetEnu.Sun, PlanetEnu.Mars) && Basics.IsPlanetAspecting(PlanetEnu.Mars, PlanetEnu.Sun))
             {
                 Found = true;
             }
-            else if (IsPlanetInOddSign(PlanetEnu.Moon) && IsPlanetInOddSign(PlanetEnu.Asc) && IsPlanetAspecting(PlanetEnu.Mars, PlanetEnu.Moon) && IsPlanetAspecting(PlanetEnu.Mars, House.H1))
+            else if (Basics.IsPlanetInOddSign(PlanetEnu.Moon) && Basics.IsPlanetInOddSign(PlanetEnu.Ascendant) && Basics.IsPlanetAspecting(PlanetEnu.Mars, PlanetEnu.Moon) && Basics.IsPlanetAspecting(PlanetEnu.Mars, House.First))
             {
                 Found = true;
             }
-            else if (IsPlanetInOddSign(PlanetEnu.Mercury) && IsPlanetInEvenSign(PlanetEnu.Moon) && IsPlanetAspecting(PlanetEnu.Mars, PlanetEnu.Mercury) && IsPlanetAspecting(PlanetEnu.Mars, PlanetEnu.Moon))
+            else if (Basics.IsPlanetInOddSign(PlanetEnu.Mercury) && Basics.IsPlanetInEvenSign(PlanetEnu.Moon) && Basics.IsPlanetAspecting(PlanetEnu.Mars, PlanetEnu.Mercury) && Basics.IsPlanetAspecting(PlanetEnu.Mars, PlanetEnu.Moon))
             {
                 Found = true;
             }
@@ -721,7 +721,7 @@ namespace Yogas202x2
             bool Found = false;
             // Both planets must have no aspecting planets at all. The aspect lists come from
             // GetPlanetsAspectingPlanet called with false.
-            if (ygSatHouse == House.H5 && ygMarsHouse == House.H7 && GetPlanetsAspectingPlanet(PlanetEnu.Saturn, false).Count == 0 && GetPlanetsAspectingPlanet(PlanetEnu.Mars, false).Count == 0)
+            if (ygSatHouse == House.Fifth && ygMarsHouse == House.Seventh && Basics.GetPlanetsAspectingPlanet(PlanetEnu.Saturn, false).Count == 0 && Basics.GetPlanetsAspectingPlanet(PlanetEnu.Mars, false).Count == 0)
             {
                 Found = true;
             }
@@ -740,7 +740,7 @@ namespace Yogas202x2
             // Mercury and Venus.
             if (ygSignSun == Sign.Cancer)
             {
-                List<PlanetEnu> plans942 = GetPlanetsInKendras(false);
+                List<PlanetEnu> plans942 = Basics.GetPlanetsInKendras(false);
                 if (plans942.Contains(PlanetEnu.Mercury) && plans942.Contains(PlanetEnu.Venus))
                 {
                     // Set before the scan and cleared by any planet outside H3, H6 or H11. The
@@ -752,11 +752,11 @@ namespace Yogas202x2
                     {
                         if (p33 != PlanetEnu.Mercury && p33 != PlanetEnu.Venus)
                         {
-                            switch (GetPlanetHouse(p33))
+                            switch (Basics.GetPlanetHouse(p33))
                             {
-                                case House.H3:
-                                case House.H6:
-                                case House.H11:
+                                case House.Third:
+                                case House.Sixth:
+                                case House.Eleventh:
                                     // This continue skips the reset below, so a planet in 3, 6 or
                                     // 11 leaves Found unchanged.
                                     continue;
@@ -786,8 +786,8 @@ namespace Yogas202x2
             bool Found = false;
             // Both house placements are required. The positions must also be within 3 of each
             // other, and since Math.Abs is used, the order of the two planets does not matter.
-            if (IsPlanetInHouse(PlanetEnu.Jupiter, House.H9) && IsPlanetInHouse(PlanetEnu.Saturn, House.H10)
-                && Math.Abs(GetPlanetPos(PlanetEnu.Jupiter) - GetPlanetPos(PlanetEnu.Saturn)) <= 3)
+            if (Basics.IsPlanetInHouse(PlanetEnu.Jupiter, House.Ninth) && Basics.IsPlanetInHouse(PlanetEnu.Saturn, House.Tenth)
+                && Math.Abs(Basics.GetPlanetPos(PlanetEnu.Jupiter) - Basics.GetPlanetPos(PlanetEnu.Saturn)) <= 3)
             {
                 Found = true;
             }
@@ -804,19 +804,19 @@ namespace Yogas202x2
             bool Found = false;
             // The branches are tried in order, and the first match sets Found. The Venus branch
             // has no sign-element condition.
-            if (GetPlanetSignElement(PlanetEnu.Jupiter) == Element.Water && ygJupHouse == House.H8 && IsPlanetAspectedByMalefic(PlanetEnu.Jupiter, true))
+            if (Basics.GetPlanetSignElement(PlanetEnu.Jupiter) == Element.Water && ygJupHouse == House.Eighth && Basics.IsPlanetAspectedByMalefic(PlanetEnu.Jupiter, true))
             {
                 Found = true;
             }
-            else if (GetPlanetSignElement(PlanetEnu.Moon) == Element.Water && ygMoonHouse == House.H8 && IsPlanetAspectedByMalefic(PlanetEnu.Moon, true))
+            else if (Basics.GetPlanetSignElement(PlanetEnu.Moon) == Element.Water && ygMoonHouse == House.Eighth && Basics.IsPlanetAspectedByMalefic(PlanetEnu.Moon, true))
             {
                 Found = true;
             }
-            else if (ygVenHouse == House.H8 && IsPlanetAspectedByMalefic(PlanetEnu.Venus, true))
+            else if (ygVenHouse == House.Eighth && Basics.IsPlanetAspectedByMalefic(PlanetEnu.Venus, true))
             {
                 Found = true;
             }
-            else if (ygRahuHouse == House.H6 && ygPlKendraSaturn && IsPlanetInHouse(yglord6, House.H8))
+            else if (ygRahuHouse == House.Sixth && ygPlKendraSaturn && Basics.IsPlanetInHouse(yglord6, House.Eighth))
             {
                 Found = true;
             }

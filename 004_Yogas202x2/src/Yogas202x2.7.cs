@@ -13,8 +13,8 @@ namespace Yogas202x2
         {
             bool isSarpdansh = false;
             if (
-                Basics.IsPlanetInHouse(PlanetEnu.Rahu, House.House8) && // In the 8th house
-                Basics.IsPlanetAspectedByMalefic(PlanetEnu.Rahu, onlyAspect:true)
+                Basics.IsPlanetInHouse(PlanetEnu.Rahu, House.Eighth) && // In the 8th house
+                Basics.IsPlanetAspectedByMalefic(PlanetEnu.Rahu)
             )
             {
                 isSarpdansh = true;
@@ -35,7 +35,7 @@ namespace Yogas202x2
             bool isAnshavtar = false;
             // All four conditions must hold. The kendra flags are fields of this partial class and
             // must be filled in before this runs.
-            if (ygPlKendraJupiter && ygPlKendraVenus && ygPlKendraSaturn && Basics.GetPlanetSignMotion(PlanetEnu.Asc) == SignMotion.Moveable)
+            if (ygPlKendraJupiter && ygPlKendraVenus && ygPlKendraSaturn && Basics.GetPlanetSignMotion(PlanetEnu.Ascendant) == SignMotion.Moveable)
             {
                 isAnshavtar = true;
             }
@@ -57,7 +57,7 @@ namespace Yogas202x2
             var lord6 = yglord6;
             // Both lords must sit in the 4th house and each must be with a benefic. When one
             // planet rules both the 6th and the 8th, the two benefic tests are the same call.
-            if (Basics.IsPlanetWithBenefic(lord8) && Basics.IsPlanetWithBenefic(lord6) && yglord8hs == House.House4 && yglord6hs == House.House4)
+            if (Basics.IsPlanetWithBenefic(lord8) && Basics.IsPlanetWithBenefic(lord6) && yglord8hs == House.Fourth && yglord6hs == House.Fourth)
             {
                 isShatruvruddhi = true;
             }
@@ -81,10 +81,10 @@ namespace Yogas202x2
             // Saturn must be the 2nd-lord itself, not just sit in the 2nd house, and the
             // 4th-lord's house is looked up directly rather than read from a cached field.
             if (lord2 == PlanetEnu.Saturn &&
-                (lord2house == House.House4 ||
-                lord2house == House.House8 ||
-                lord2house == House.House12) &&
-                lord4house == House.House7)
+                (lord2house == House.Fourth ||
+                lord2house == House.Eighth ||
+                lord2house == House.Twelfth) &&
+                lord4house == House.Seventh)
             {
                 isAksmatdhan = true;
             }
@@ -106,7 +106,7 @@ namespace Yogas202x2
             var lord2house = yglord2hs;
             // The 2nd-lord test comes first, so Jupiter's exaltation only counts when Jupiter
             // rules the 2nd.
-            if (lord2 == PlanetEnu.Jupiter && Basics.IsPlanetExalted(PlanetEnu.Jupiter) && lord2house == House.House9)
+            if (lord2 == PlanetEnu.Jupiter && Basics.IsPlanetExalted(PlanetEnu.Jupiter) && lord2house == House.Ninth)
             {
                 isDhanvruddhi = true;
             }
@@ -163,9 +163,9 @@ namespace Yogas202x2
             // the flag false.
             switch (lord10house)
             {
-                case House.House6:
-                case House.House8:
-                case House.House12:
+                case House.Sixth:
+                case House.Eighth:
+                case House.Twelfth:
                     isDuryog = true;
                     break;
                 default:
@@ -188,10 +188,10 @@ namespace Yogas202x2
             bool isShwan = false;
             var lord2 = yglord2;
 
-            if (ygSatHouse == House.House2)
+            if (ygSatHouse == House.Second)
             {
-                if (Basics.IsPlanetAspectedByMalefic(PlanetEnu.Saturn, onlyAspect: true) || 
-                Basics.IsPlanetWithMalefic(PlanetEnu.Saturn, onlyConjunction: true))
+                if (Basics.IsPlanetAspectedByMalefic(PlanetEnu.Saturn) || 
+                Basics.IsPlanetWithMalefic(PlanetEnu.Saturn))
                 {
                     isShwan = true;
                 }
@@ -217,7 +217,7 @@ namespace Yogas202x2
         public Yoga Vish()
         {
             bool isVish = false;
-            var third = Basics.GetPlanetsInAHouse(House.House3);
+            var third = Basics.GetPlanetsInAHouse(House.Third);
             
             foreach (var p in third)
             {
@@ -237,7 +237,7 @@ namespace Yogas202x2
                 // need not hold together.
                 foreach (var p in Basics.GetAllPlanets(false))
                 {
-                    if (Basics.IsPlanetInEnemySign(p) || Basics.IsPlanetAspectedByMalefic(p, onlyAspect: true))
+                    if (Basics.IsPlanetInEnemySign(p) || Basics.IsPlanetAspectedByMalefic(p))
                     {
                         isVish = true;
                         break;
@@ -258,7 +258,7 @@ namespace Yogas202x2
         public Yoga KarnRoga()
         {
             bool isKarnRog = false;
-            var third = Basics.GetPlanetsInAHouse(House.House3);
+            var third = Basics.GetPlanetsInAHouse(House.Third);
 
             int malefics = 0;
             if (third.Count > 0)
@@ -293,11 +293,11 @@ namespace Yogas202x2
         {
             bool isUnmad = false;
 
-            if (Basics.IsPlanetInHouse(PlanetEnu.Sun, House.House1) && Basics.IsPlanetInHouse(PlanetEnu.Mars, House.House7))
+            if (Basics.IsPlanetInHouse(PlanetEnu.Sun, House.First) && Basics.IsPlanetInHouse(PlanetEnu.Mars, House.Seventh))
             {
                 isUnmad = true;
             }
-            else if (Basics.IsPlanetInHouse(PlanetEnu.Saturn, House.House1) && (Basics.IsPlanetInHouse(PlanetEnu.Mars, House.House7) || Basics.IsPlanetInHouse(PlanetEnu.Mars, House.House9) || Basics.IsPlanetInHouse(PlanetEnu.Mars, House.House5)))
+            else if (Basics.IsPlanetInHouse(PlanetEnu.Saturn, House.First) && (Basics.IsPlanetInHouse(PlanetEnu.Mars, House.Seventh) || Basics.IsPlanetInHouse(PlanetEnu.Mars, House.Ninth) || Basics.IsPlanetInHouse(PlanetEnu.Mars, House.Fifth)))
             {
                 isUnmad = true;
             }
@@ -331,9 +331,9 @@ namespace Yogas202x2
             {
                 switch (moonh)
                 {
-                    case House.House5:
-                    case House.House8:
-                    case House.House12:
+                    case House.Fifth:
+                    case House.Eighth:
+                    case House.Twelfth:
                         // The malefic count built here is never read and isKalah is never set, so
                         // this method always returns Found = false whatever the chart.
                         var sat = Basics.GetPlanetsWithAPlanet(PlanetEnu.Moon);
@@ -372,18 +372,18 @@ namespace Yogas202x2
             // The branches are exclusive: when the Moon or Rahu is in the 12th but the Saturn/Sun
             // test fails, the 8th/12th Moon branch below is never tried, even for a Moon in the
             // 12th.
-            if (ygMoonHouse == House.House12 || ygRahuHouse == House.House12)
+            if (ygMoonHouse == House.Twelfth || ygRahuHouse == House.Twelfth)
             {
                 if (Basics.IsPlanetInTrikona(PlanetEnu.Saturn) && 
-                Basics.IsPlanetInHouse(PlanetEnu.Sun, House.House7))
+                Basics.IsPlanetInHouse(PlanetEnu.Sun, House.Seventh))
                 {
                     isNetraRog = true;
                 }
             }
-            else if (Basics.IsPlanetInHouse(PlanetEnu.Moon, House.House8) || 
-            Basics.IsPlanetInHouse(PlanetEnu.Moon, House.House12))
+            else if (Basics.IsPlanetInHouse(PlanetEnu.Moon, House.Eighth) || 
+            Basics.IsPlanetInHouse(PlanetEnu.Moon, House.Twelfth))
             {
-                if (Basics.IsHouseHavingMalefics(House.House4) && Basics.IsHouseHavingMalefics(House.House5))
+                if (Basics.IsHouseHavingMalefics(House.Fourth) && Basics.IsHouseHavingMalefics(House.Fifth))
                 {
                     isNetraRog = true;
                 }
@@ -407,11 +407,11 @@ namespace Yogas202x2
 
             // The two branches cover the case where each lord is in its own house and the case
             // where the lords have swapped houses. Both lords must meet the test together.
-            if (Basics.IsPlanetInHouse(lord9, House.House9) && Basics.IsPlanetInHouse(lordasc, House.House1))
+            if (Basics.IsPlanetInHouse(lord9, House.Ninth) && Basics.IsPlanetInHouse(lordasc, House.First))
             {
                 isVidesh = true;
             }
-            else if (Basics.IsPlanetInHouse(lordasc, House.House9) && Basics.IsPlanetInHouse(lord9, House.House1))
+            else if (Basics.IsPlanetInHouse(lordasc, House.Ninth) && Basics.IsPlanetInHouse(lord9, House.First))
             {
                 isVidesh = true;
             }
@@ -435,7 +435,7 @@ namespace Yogas202x2
                 isJalodar = true;
             }
             else if (ygSignMars == ygSignSaturn && 
-                ygSatHouse == House.House6 && 
+                ygSatHouse == House.Sixth && 
                 Basics.IsPlanetAspecting(PlanetEnu.Sun, PlanetEnu.Saturn) && 
                 Basics.IsPlanetAspecting(PlanetEnu.Rahu, PlanetEnu.Saturn) &&
                 Basics.GetPlanetStrength(yglord1) < 0 )
@@ -463,7 +463,7 @@ namespace Yogas202x2
             // strength of exactly zero fails.
             if (Basics.IsPlanetInConjunction(lord2, lord7) || Basics.IsPlanetConjunctOrAspects(PlanetEnu.Venus, lord2))
             {
-                if (Basics.GetPlanetStrength(PlanetEnu.Asc) > 0)
+                if (Basics.GetPlanetStrength(PlanetEnu.Ascendant) > 0)
                 {
                     isKaltramool = true;
                 }
@@ -505,7 +505,7 @@ namespace Yogas202x2
             var lord2 = yglord2;
             // The 2nd-lord must be exalted, be in a friend's sign and aspect the 2nd house, all
             // three together.
-            if (Basics.IsPlanetExalted(lord2) && Basics.IsPlanetInFriendHouse(lord2, Basics.GetPlanetSign(lord2)) && Basics.IsPlanetAspecting(lord2, House.House2))
+            if (Basics.IsPlanetExalted(lord2) && Basics.IsPlanetInFriendHouse(lord2, Basics.GetPlanetSign(lord2)) && Basics.IsPlanetAspecting(lord2, House.Second))
             {
                 isDhanadhipati = true;
             }
@@ -524,7 +524,7 @@ namespace Yogas202x2
         {
             bool isNirdhan = false;
             // Strength must be below zero; zero counts as neither weak nor strong here.
-            if (Basics.IsPlanetDebilitated(PlanetEnu.Sun) && ygPlKendraSun && Basics.GetPlanetStrength(PlanetEnu.Asc) < 0)
+            if (Basics.IsPlanetDebilitated(PlanetEnu.Sun) && ygPlKendraSun && Basics.GetPlanetStrength(PlanetEnu.Ascendant) < 0)
             {
                 isNirdhan = true;
             }
@@ -546,12 +546,12 @@ namespace Yogas202x2
             var house2 = yglord2hs;
             switch (house2)
             {
-                case House.House6:
-                case House.House8:
+                case House.Sixth:
+                case House.Eighth:
                 // The guard binds only to House12: a 2nd-lord in House6 or House8 sets the flag
                 // whatever the ascendant strength, and House12 counts only when
                 // GetPlanetStrength(Asc) is below zero.
-                case House.House12 when Basics.GetPlanetStrength(PlanetEnu.Asc) < 0:
+                case House.Twelfth when Basics.GetPlanetStrength(PlanetEnu.Ascendant) < 0:
                     isDhanbadha = true;
                     break;
                 default:
@@ -577,7 +577,7 @@ namespace Yogas202x2
 
             // The asc-lord's house is looked up directly. Either the 9th-lord or the 11th-lord
             // aspecting it is enough.
-            if (Basics.IsHouseHavingMalefics(House.House2) && Basics.GetPlanetHouse(lordasc) == House.House12)
+            if (Basics.IsHouseHavingMalefics(House.Second) && Basics.GetPlanetHouse(lordasc) == House.Twelfth)
             {
                 if (Basics.IsPlanetAspecting(lord9, lordasc) || Basics.IsPlanetAspecting(lord11, lordasc))
                 {
@@ -649,7 +649,7 @@ namespace Yogas202x2
             var lord4house = yglord4hs;
             // The lord of the house holding the 4th-lord must be in the 1st. For example, if the
             // 4th-lord sits in the 10th, the 10th-lord must be in House1.
-            if (Basics.IsPlanetInKendra(lord4) && Basics.GetPlanetHouse(Basics.GetHouseLord(lord4house)) == House.House1)
+            if (Basics.IsPlanetInKendra(lord4) && Basics.GetPlanetHouse(Basics.GetHouseLord(lord4house)) == House.First)
             {
                 isBahuvahan = true;
             }
@@ -752,7 +752,7 @@ namespace Yogas202x2
             // its own, alongside kendra and trikona.
             if (Basics.GetPlanetStrength(lordasc) > 0)
             {
-                if (Basics.IsPlanetInKendra(lordasc) || Basics.IsPlanetInTrikona(lordasc) || Basics.GetPlanetHouse(lordasc) == House.House11)
+                if (Basics.IsPlanetInKendra(lordasc) || Basics.IsPlanetInTrikona(lordasc) || Basics.GetPlanetHouse(lordasc) == House.Eleventh)
                 {
                     isLagnadhipati = true;
                 }
@@ -774,16 +774,16 @@ namespace Yogas202x2
             // The ygMoonHouse test appears twice; the second copy adds nothing. Rahu and Venus
             // must share House3.
             if (Basics.IsPlanetExalted(PlanetEnu.Sun) && 
-                ygSunHouse == House.House1 &&
-                ygMoonHouse == House.House2 &&
-                ygMoonHouse == House.House2 &&
+                ygSunHouse == House.First &&
+                ygMoonHouse == House.Second &&
+                ygMoonHouse == House.Second &&
                 ygRahuHouse == ygVenHouse &&
-                ygVenHouse == House.House3 &&
-                ygJupHouse == House.House4 &&
-                ygMercHouse == House.House12)
+                ygVenHouse == House.Third &&
+                ygJupHouse == House.Fourth &&
+                ygMercHouse == House.Twelfth)
             {
                 // The Saturn placement is checked only after every other placement has matched.
-                if (ygSatHouse == House.House11 || ygSatHouse == House.House6)
+                if (ygSatHouse == House.Eleventh || ygSatHouse == House.Sixth)
                 {
                     isSamrat = true;
                 }
@@ -867,7 +867,7 @@ namespace Yogas202x2
 
             // The Moon must be in the 4th, 7th or 10th and aspected by both Venus and Jupiter, not
             // by just one.
-            if ((ygMoonHouse == House.House4 || ygMoonHouse == House.House7 || ygMoonHouse == House.House10) &&
+            if ((ygMoonHouse == House.Fourth || ygMoonHouse == House.Seventh || ygMoonHouse == House.Tenth) &&
             Basics.IsPlanetAspecting(PlanetEnu.Venus, PlanetEnu.Moon) && 
             Basics.IsPlanetAspecting(PlanetEnu.Jupiter, PlanetEnu.Moon))
             {
@@ -912,13 +912,12 @@ namespace Yogas202x2
             bool isPushkal = false;
             PlanetEnu moonhouselord = Basics.GetHouseLord(ygMoonHouse);
             // The ascendant's lord is taken from the house that Asc occupies.
-            PlanetEnu ascsignlord = Basics.GetHouseLord(Basics.GetPlanetHouse(PlanetEnu.Asc));
+            PlanetEnu ascsignlord = Basics.GetHouseLord(Basics.GetPlanetHouse(PlanetEnu.Ascendant));
 
             if ((Basics.GetPlanetHouse(moonhouselord) == Basics.GetPlanetHouse(ascsignlord)) && ygPlKendraMoon && Basics.IsPlanetWithEnemy(PlanetEnu.Moon))
             {
-                // onlyAspect is passed as false here, which may let in planets by a relation other
-                // than pure aspect. One aspecting planet with strength above zero is enough.
-                var aspecting = Basics.GetPlanetsAspectingPlanet(PlanetEnu.Asc, onlyAspect: false);
+                // One aspecting planet with strength above zero is enough.
+                var aspecting = Basics.GetPlanetsAspectingPlanet(PlanetEnu.Ascendant);
 
                 if (aspecting.Count > 0)
                 {
@@ -948,7 +947,7 @@ namespace Yogas202x2
             bool isShoor = false;
             if (Basics.GetPlanetStrength(PlanetEnu.Mars) > 0)
             {
-                if (Basics.IsPlanetInHouse(PlanetEnu.Mars, House.House1) || Basics.IsPlanetInHouse(PlanetEnu.Mars, House.House10))
+                if (Basics.IsPlanetInHouse(PlanetEnu.Mars, House.First) || Basics.IsPlanetInHouse(PlanetEnu.Mars, House.Tenth))
                 {
                     // Only a birth that IsDayBirth reports as not a day birth qualifies.
                     if (false == Basics.IsDayBirth())

@@ -9,8 +9,8 @@ public partial class Yogas202x2 {
         bool isFound = false;
         // Malefics must be present in both the 2nd and 3rd houses before the 3rd lord's house is
         // checked.
-        if (Basics.IsHouseHavingMalefics(HoroCalc.House.HS2) && Basics.IsHouseHavingMalefics(HoroCalc.House.HS3)) {
-            if (Basics.GetPlanetHouse(yglord3) == HoroCalc.House.HS8) {
+        if (Basics.IsHouseHavingMalefics(HoroCalc.House.Second) && Basics.IsHouseHavingMalefics(HoroCalc.House.Third)) {
+            if (Basics.GetPlanetHouse(yglord3) == HoroCalc.House.Eighth) {
                 isFound = true;
             }
         }
@@ -23,8 +23,8 @@ public partial class Yogas202x2 {
         bool isFound = false;
         // Either the Sun or Saturn in the 10th opens the test. The 10th must then be influenced by
         // a malefic, which may or may not be that same planet.
-        if (ygSunHouse == HoroCalc.House.HS10 || ygSatHouse == HoroCalc.House.HS10) {
-            if (Basics.IsHouseInfluencedByMalefic(HoroCalc.House.HS10)) {
+        if (ygSunHouse == HoroCalc.House.Tenth || ygSatHouse == HoroCalc.House.Tenth) {
+            if (Basics.IsHouseInfluencedByMalefic(HoroCalc.House.Tenth)) {
                 isFound = true;
             }
         }
@@ -102,8 +102,8 @@ public partial class Yogas202x2 {
 
     public Yoga Moorakh() {
         bool isFound = false;
-        if (Basics.IsHouseHavingMalefics(HoroCalc.House.HS5)) {
-            List<HoroCalc.PlanetEnu> houseSixPlanets = Basics.GetPlanetsInAHouse(HoroCalc.House.HS5);
+        if (Basics.IsHouseHavingMalefics(HoroCalc.House.Fifth)) {
+            List<HoroCalc.PlanetEnu> houseSixPlanets = Basics.GetPlanetsInAHouse(HoroCalc.House.Fifth);
             // Only a planet in the 5th that is malefic, with an enemy and debilitated all at once
             // sets the result. The outer malefic test only skips the loop early.
             foreach (var pl in houseSixPlanets) {
@@ -119,7 +119,7 @@ public partial class Yogas202x2 {
 
     public Yoga Rajmanya() {
         bool isFound = false;
-        List<HoroCalc.PlanetEnu> houseSixPlanets = Basics.GetPlanetsInAHouse(HoroCalc.House.HS10);
+        List<HoroCalc.PlanetEnu> houseSixPlanets = Basics.GetPlanetsInAHouse(HoroCalc.House.Tenth);
         if (houseSixPlanets.Count > 2) {
             // All three planets must be in the 10th together. Given that, the count test above can
             // only pass with at least three planets there.
@@ -167,7 +167,7 @@ public partial class Yogas202x2 {
         bool isFound = false;
         HoroCalc.PlanetEnu lord4 = yglord4;
         // Mercury must be in the 1st. The 4th lord must be a benefic and be aspected by a benefic.
-        if (ygMercHouse == HoroCalc.House.HS1 && Basics.IsPlanetBenefic(lord4) && Basics.IsPlanetAspectedByBenefic(lord4)) {
+        if (ygMercHouse == HoroCalc.House.First && Basics.IsPlanetBenefic(lord4) && Basics.IsPlanetAspectedByBenefic(lord4)) {
             isFound = true;
         }
         return new Yoga {
@@ -246,13 +246,13 @@ public partial class Yogas202x2 {
         HoroCalc.SignMotion ascMotion = Basics.GetPlanetSignMotion(HoroCalc.PlanetEnu.Ascendant);
         // Only Static and Dual ascendant signs qualify, so any other SignMotion value skips the
         // rest of the check.
-        if (ascMotion == HoroCalc.SignMotion.Static || ascMotion == HoroCalc.SignMotion.Dual) {
+        if (ascMotion == HoroCalc.SignMotion.Fixed || ascMotion == HoroCalc.SignMotion.Dual) {
             HoroCalc.PlanetEnu lord1 = yglord1; HoroCalc.PlanetEnu lord11 = yglord11;
             // Both directions are required, so the 1st lord must stand in a sign of the 11th lord
             // and the 11th lord in a sign of the 1st lord. This is a full exchange, not a one-way
             // placement.
             if (Basics.IsPlanetInOwnHouseOfAnotherPlanet(lord1, lord11) && Basics.IsPlanetInOwnHouseOfAnotherPlanet(lord11, lord1)) {
-                if (Basics.GetPlanetHouse(yglord2) == HoroCalc.House.HS10 || Basics.GetPlanetHouse(yglord10) == HoroCalc.House.HS2) {
+                if (Basics.GetPlanetHouse(yglord2) == HoroCalc.House.Tenth || Basics.GetPlanetHouse(yglord10) == HoroCalc.House.Second) {
                     isFound = true;
                 }
             }
@@ -267,9 +267,9 @@ public partial class Yogas202x2 {
         HoroCalc.PlanetEnu lord5 = yglord5;
         // Either of two routes is enough here: the 5th-house sign is one that Venus owns, or Venus
         // aspects the 5th. The exalted 5th lord in the 3rd is tried only when both fail.
-        if (Basics.GetPlanetOwnSigns(HoroCalc.PlanetEnu.Venus).Contains(Basics.GetHouseSign(HoroCalc.House.HS5)) || Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Venus, HoroCalc.House.HS5)) {
+        if (Basics.GetPlanetOwnSigns(HoroCalc.PlanetEnu.Venus).Contains(Basics.GetHouseSign(HoroCalc.House.Fifth)) || Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Venus, HoroCalc.House.Fifth)) {
             isFound = true;
-        } else if (Basics.IsPlanetInHouse(lord5, HoroCalc.House.HS3) && Basics.IsPlanetExalted(lord5)) {
+        } else if (Basics.IsPlanetInHouse(lord5, HoroCalc.House.Third) && Basics.IsPlanetExalted(lord5)) {
             isFound = true;
         }
         return new Yoga {
@@ -280,7 +280,7 @@ public partial class Yogas202x2 {
     public Yoga Suputra() {
         bool isFound = false;
         HoroCalc.Sign signSun = ygSignSun;
-        if (yglord5hs == HoroCalc.House.HS5) {
+        if (yglord5hs == HoroCalc.House.Fifth) {
             isFound = true;
         } else if (signSun == HoroCalc.Sign.Leo || (signSun == HoroCalc.Sign.Scorpio && Basics.GetPlanetStrength(HoroCalc.PlanetEnu.Sun) > 0)) {
             isFound = true;
@@ -292,7 +292,7 @@ public partial class Yogas202x2 {
 
     public Yoga Kuputra() {
         bool isFound = false;
-        if (yglord5hs == HoroCalc.House.HS6 && Basics.IsHouseHavingMalefics(HoroCalc.House.HS6)) {
+        if (yglord5hs == HoroCalc.House.Sixth && Basics.IsHouseHavingMalefics(HoroCalc.House.Sixth)) {
             isFound = true;
         }
         return new Yoga {
@@ -305,7 +305,7 @@ public partial class Yogas202x2 {
         HoroCalc.PlanetEnu lord5 = yglord5;
         // The 8th house is enough by itself. In the 4th, the 5th lord's strength must be above
         // zero.
-        if (yglord5hs == HoroCalc.House.HS8 || (yglord5hs == HoroCalc.House.HS4 && Basics.GetPlanetStrength(lord5) > 0)) {
+        if (yglord5hs == HoroCalc.House.Eighth || (yglord5hs == HoroCalc.House.Fourth && Basics.GetPlanetStrength(lord5) > 0)) {
             isFound = true;
         }
         return new Yoga {
@@ -316,7 +316,7 @@ public partial class Yogas202x2 {
     public Yoga Aputra() {
         bool isFound = false;
         HoroCalc.PlanetEnu lord5 = yglord5; HoroCalc.House hs5 = yglord5hs;
-        if (hs5 == HoroCalc.House.HS6 || hs5 == HoroCalc.House.HS8 || hs5 == HoroCalc.House.HS12) {
+        if (hs5 == HoroCalc.House.Sixth || hs5 == HoroCalc.House.Eighth || hs5 == HoroCalc.House.Twelfth) {
             // The malefic influence is read on the house the 5th lord occupies (6th, 8th or 12th),
             // not on the 5th house.
             if (Basics.IsPlanetCombust(lord5) || Basics.IsHouseInfluencedByMalefic(hs5)) {
@@ -330,7 +330,7 @@ public partial class Yogas202x2 {
 
     public Yoga Vidyabadha() {
         bool isFound = false;
-        HoroCalc.Sign signHouse = Basics.GetHouseSign(HoroCalc.House.HS5);
+        HoroCalc.Sign signHouse = Basics.GetHouseSign(HoroCalc.House.Fifth);
         if (signHouse == HoroCalc.Sign.Taurus || signHouse == HoroCalc.Sign.Virgo || signHouse == HoroCalc.Sign.Capricorn || signHouse == HoroCalc.Sign.Sagittarius) {
             isFound = true;
         }
@@ -343,7 +343,7 @@ public partial class Yogas202x2 {
         bool isFound = false;
         // Only the 5th lord's house is tested here. Nothing in this check looks at malefics.
         HoroCalc.House hs5 = yglord5hs;
-        if (hs5 == HoroCalc.House.HS6 || hs5 == HoroCalc.House.HS8 || hs5 == HoroCalc.House.HS12) {
+        if (hs5 == HoroCalc.House.Sixth || hs5 == HoroCalc.House.Eighth || hs5 == HoroCalc.House.Twelfth) {
             isFound = true;
         }
         return new Yoga {
@@ -355,7 +355,7 @@ public partial class Yogas202x2 {
         bool isFound = false;
         // The test passes when Mercury and the Moon occupy the same house, whichever house that
         // is.
-        if (ygSatHouse == HoroCalc.House.HS5 && ygMercHouse == ygMoonHouse) {
+        if (ygSatHouse == HoroCalc.House.Fifth && ygMercHouse == ygMoonHouse) {
             isFound = true;
         }
         return new Yoga {
@@ -365,13 +365,13 @@ public partial class Yogas202x2 {
 
     public Yoga SheeghraSantan() {
         bool isFound = false;
-        HoroCalc.Sign signHouse = Basics.GetHouseSign(HoroCalc.House.HS5);
+        HoroCalc.Sign signHouse = Basics.GetHouseSign(HoroCalc.House.Fifth);
         // An Aries or Taurus 5th is enough by itself. A Cancer 5th needs Rahu or Ketu in the 5th
         // as well.
         if (signHouse == HoroCalc.Sign.Aries || signHouse == HoroCalc.Sign.Taurus) {
             isFound = true;
         } else if (signHouse == HoroCalc.Sign.Cancer) {
-            if (Basics.IsPlanetInHouse(HoroCalc.PlanetEnu.Ketu, HoroCalc.House.HS5) || Basics.IsPlanetInHouse(HoroCalc.PlanetEnu.Rahu, HoroCalc.House.HS5)) {
+            if (Basics.IsPlanetInHouse(HoroCalc.PlanetEnu.Ketu, HoroCalc.House.Fifth) || Basics.IsPlanetInHouse(HoroCalc.PlanetEnu.Rahu, HoroCalc.House.Fifth)) {
                 isFound = true;
             }
         }
@@ -384,7 +384,7 @@ public partial class Yogas202x2 {
         bool isFound = false;
         HoroCalc.PlanetEnu lord1 = yglord1;
         // All three placements must hold at once.
-        if (Basics.GetPlanetHouse(lord1) == HoroCalc.House.HS6 && yglord9hs == HoroCalc.House.HS8 && yglord5hs == HoroCalc.House.HS12) {
+        if (Basics.GetPlanetHouse(lord1) == HoroCalc.House.Sixth && yglord9hs == HoroCalc.House.Eighth && yglord5hs == HoroCalc.House.Twelfth) {
             isFound = true;
         }
         return new Yoga {
@@ -410,7 +410,7 @@ public partial class Yogas202x2 {
         HoroCalc.PlanetEnu lord5 = yglord5;
         // Mercury must be in the 5th. The 5th lord must have strength above zero, be in a kendra
         // and be aspected by a benefic.
-        if (Basics.IsPlanetInHouse(HoroCalc.PlanetEnu.Mercury, HoroCalc.House.HS5) && Basics.GetPlanetStrength(lord5) > 0 && Basics.IsPlanetInKendra(lord5) && Basics.IsPlanetAspectedByBenefic(lord5)) {
+        if (Basics.IsPlanetInHouse(HoroCalc.PlanetEnu.Mercury, HoroCalc.House.Fifth) && Basics.GetPlanetStrength(lord5) > 0 && Basics.IsPlanetInKendra(lord5) && Basics.IsPlanetAspectedByBenefic(lord5)) {
             isFound = true;
         }
         return new Yoga {
@@ -422,13 +422,13 @@ public partial class Yogas202x2 {
         bool isFound = false;
         // The branches are alternatives. The first one that matches sets the result, and later
         // branches are not evaluated.
-        if (Basics.IsHouseHavingMalefics(HoroCalc.House.HS1) && Basics.IsHouseHavingMalefics(HoroCalc.House.HS5) && Basics.IsHouseHavingMalefics(HoroCalc.House.HS8) && Basics.IsHouseHavingMalefics(HoroCalc.House.HS12)) {
+        if (Basics.IsHouseHavingMalefics(HoroCalc.House.First) && Basics.IsHouseHavingMalefics(HoroCalc.House.Fifth) && Basics.IsHouseHavingMalefics(HoroCalc.House.Eighth) && Basics.IsHouseHavingMalefics(HoroCalc.House.Twelfth)) {
             isFound = true;
-        } else if (ygMarsHouse == HoroCalc.House.HS1 && ygSatHouse == HoroCalc.House.HS8 && ygSunHouse == HoroCalc.House.HS5) {
+        } else if (ygMarsHouse == HoroCalc.House.First && ygSatHouse == HoroCalc.House.Eighth && ygSunHouse == HoroCalc.House.Fifth) {
             isFound = true;
-        } else if (ygVenHouse == HoroCalc.House.HS7 && ygMoonHouse == HoroCalc.House.HS10 && Basics.IsHouseHavingMalefics(HoroCalc.House.HS4)) {
+        } else if (ygVenHouse == HoroCalc.House.Seventh && ygMoonHouse == HoroCalc.House.Tenth && Basics.IsHouseHavingMalefics(HoroCalc.House.Fourth)) {
             isFound = true;
-        } else if (Basics.IsHouseHavingMalefics(HoroCalc.House.HS4) && Basics.IsHouseHavingMalefics(Basics.GetHouseCountingFromHouse(ygMoonHouse, 8))) {
+        } else if (Basics.IsHouseHavingMalefics(HoroCalc.House.Fourth) && Basics.IsHouseHavingMalefics(Basics.GetHouseCountingFromHouse(ygMoonHouse, 8))) {
             isFound = true;
         }
         return new Yoga {
@@ -458,9 +458,9 @@ public partial class Yogas202x2 {
     public Yoga Yamal() {
         bool isFound = false;
         var lord1 = yglord1;
-        if (ygMarsHouse == HoroCalc.House.HS5 && ygMercHouse == HoroCalc.House.HS5) {
+        if (ygMarsHouse == HoroCalc.House.Fifth && ygMercHouse == HoroCalc.House.Fifth) {
             isFound = true;
-        } else if (yglord5hs == yglord3hs && Basics.IsPlanetAspecting(lord1, HoroCalc.House.HS5)) {
+        } else if (yglord5hs == yglord3hs && Basics.IsPlanetAspecting(lord1, HoroCalc.House.Fifth)) {
             isFound = true;
         }
         return new Yoga {
@@ -472,18 +472,18 @@ public partial class Yogas202x2 {
         bool isFound = false;
         // Every chart whose gender is not Female returns not found, whatever the placements.
         if (Basics.CalcBase.BirthDetails.Gender == HoroCalc.Gender.Female) {
-            if (ygSunHouse == HoroCalc.House.HS1 && ygSatHouse == HoroCalc.House.HS7) {
+            if (ygSunHouse == HoroCalc.House.First && ygSatHouse == HoroCalc.House.Seventh) {
                 isFound = true;
-            } else if (ygSatHouse == HoroCalc.House.HS7 && ygSunHouse == HoroCalc.House.HS7 && Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Jupiter, HoroCalc.House.HS10)) {
+            } else if (ygSatHouse == HoroCalc.House.Seventh && ygSunHouse == HoroCalc.House.Seventh && Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Jupiter, HoroCalc.House.Tenth)) {
                 isFound = true;
-            } else if (ygSatHouse == HoroCalc.House.HS6 && ygMarsHouse == HoroCalc.House.HS6) {
+            } else if (ygSatHouse == HoroCalc.House.Sixth && ygMarsHouse == HoroCalc.House.Sixth) {
                 isFound = true;
-            } else if (ygSatHouse == HoroCalc.House.HS4 && ygMarsHouse == HoroCalc.House.HS4) {
+            } else if (ygSatHouse == HoroCalc.House.Fourth && ygMarsHouse == HoroCalc.House.Fourth) {
                 isFound = true;
             } else {
                 // Saturn must share the 6th lord's house, and that house must be the 6th. The Moon
                 // must be in the 7th.
-                if (ygSatHouse == yglord6hs && ygSatHouse == HoroCalc.House.HS6 && ygMoonHouse == HoroCalc.House.HS7) {
+                if (ygSatHouse == yglord6hs && ygSatHouse == HoroCalc.House.Sixth && ygMoonHouse == HoroCalc.House.Seventh) {
                     isFound = true;
                 }
             }
@@ -496,7 +496,7 @@ public partial class Yogas202x2 {
     public Yoga ChanchalBuddhi() {
         bool isFound = false;
         // Sun and Moon must both be in kendras. Mercury must be debilitated and placed in the 2nd.
-        if (ygPlKendraSun && ygPlKendraMoon && Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.Mercury) && Basics.IsPlanetInHouse(HoroCalc.PlanetEnu.Mercury, HoroCalc.House.HS2)) {
+        if (ygPlKendraSun && ygPlKendraMoon && Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.Mercury) && Basics.IsPlanetInHouse(HoroCalc.PlanetEnu.Mercury, HoroCalc.House.Second)) {
             isFound = true;
         }
         return new Yoga {
@@ -521,7 +521,7 @@ public partial class Yogas202x2 {
         bool isFound = false;
         // The first branch needs the Moon in the 1st with aspects from Saturn and Mars. The second
         // branch drops the house requirement but adds an aspect from the Sun.
-        if (ygMoonHouse == HoroCalc.House.HS1 && Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Saturn, HoroCalc.PlanetEnu.Moon) && Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Mars, HoroCalc.PlanetEnu.Moon)) {
+        if (ygMoonHouse == HoroCalc.House.First && Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Saturn, HoroCalc.PlanetEnu.Moon) && Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Mars, HoroCalc.PlanetEnu.Moon)) {
             isFound = true;
         } else if (Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Saturn, HoroCalc.PlanetEnu.Moon) && Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Mars, HoroCalc.PlanetEnu.Moon) && Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Sun, HoroCalc.PlanetEnu.Moon)) {
             isFound = true;
@@ -535,7 +535,7 @@ public partial class Yogas202x2 {
         bool isFound = false;
         // Jupiter in the 5th is enough by itself. Otherwise the Moon must be both debilitated and
         // in a trikha house.
-        if (ygJupHouse == HoroCalc.House.HS5) {
+        if (ygJupHouse == HoroCalc.House.Fifth) {
             isFound = true;
         } else if (Basics.IsPlanetDebilitated(HoroCalc.PlanetEnu.Moon) && Basics.IsPlanetInTrikha(HoroCalc.PlanetEnu.Moon)) {
             isFound = true;
@@ -549,7 +549,7 @@ public partial class Yogas202x2 {
         bool isFound = false;
         // Jupiter must rule the 2nd, and both the Sun and Venus must aspect the 2nd house. Their
         // strength is checked only after these placements pass.
-        if (yglord2 == HoroCalc.PlanetEnu.Jupiter && Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Sun, HoroCalc.House.HS2) && Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Venus, HoroCalc.House.HS2)) {
+        if (yglord2 == HoroCalc.PlanetEnu.Jupiter && Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Sun, HoroCalc.House.Second) && Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Venus, HoroCalc.House.Second)) {
             if (Basics.GetPlanetStrength(HoroCalc.PlanetEnu.Sun) > 0 && Basics.GetPlanetStrength(HoroCalc.PlanetEnu.Venus) > 0) {
                 isFound = true;
             }
@@ -562,13 +562,13 @@ public partial class Yogas202x2 {
     public Yoga VivahVilamb() {
         bool isFound = false;
         HoroCalc.PlanetEnu lord7 = yglord7;
-        if (Basics.GetPlanetDirection(lord7) == HoroCalc.DirRetro.Retrograde && Basics.IsPlanetInHouse(HoroCalc.PlanetEnu.Mars, HoroCalc.House.HS8)) {
+        if (Basics.GetPlanetDirection(lord7) == HoroCalc.DirRetro.Retrograde && Basics.IsPlanetInHouse(HoroCalc.PlanetEnu.Mars, HoroCalc.House.Eighth)) {
             isFound = true;
-        } else if (Basics.GetSignMotion(ygSignSun) == HoroCalc.SignMotion.Static && (ygSignMoon == HoroCalc.Sign.Cancer || ygSignMoon == HoroCalc.Sign.Libra || ygSignMoon == HoroCalc.Sign.Capricorn)) {
+        } else if (Basics.GetSignMotion(ygSignSun) == HoroCalc.SignMotion.Fixed && (ygSignMoon == HoroCalc.Sign.Cancer || ygSignMoon == HoroCalc.Sign.Libra || ygSignMoon == HoroCalc.Sign.Capricorn)) {
             isFound = true;
-        } else if (Basics.IsPlanetInHouseCountingFromHouse(HoroCalc.House.HS7, lord7, 6)
-            || Basics.IsPlanetInHouseCountingFromHouse(HoroCalc.House.HS7, lord7, 8)
-            || Basics.IsPlanetInHouseCountingFromHouse(HoroCalc.House.HS7, lord7, 12)) {
+        } else if (Basics.IsPlanetInHouseCountingFromHouse(HoroCalc.House.Seventh, lord7, 6)
+            || Basics.IsPlanetInHouseCountingFromHouse(HoroCalc.House.Seventh, lord7, 8)
+            || Basics.IsPlanetInHouseCountingFromHouse(HoroCalc.House.Seventh, lord7, 12)) {
             isFound = true;
         } else if (yglord7hs == ygSatHouse || ygSatHouse == ygVenHouse || Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Venus, HoroCalc.PlanetEnu.Saturn)) {
             isFound = true;
@@ -580,12 +580,12 @@ public partial class Yogas202x2 {
 
     public Yoga Vyabhichari() {
         bool isFound = false;
-        if (ygVenHouse == ygMercHouse && (ygVenHouse == HoroCalc.House.HS10 || ygVenHouse == HoroCalc.House.HS7)) {
+        if (ygVenHouse == ygMercHouse && (ygVenHouse == HoroCalc.House.Tenth || ygVenHouse == HoroCalc.House.Seventh)) {
             isFound = true;
-        } else if (ygVenHouse == ygMarsHouse && (ygVenHouse == HoroCalc.House.HS10 || ygVenHouse == HoroCalc.House.HS7)) {
+        } else if (ygVenHouse == ygMarsHouse && (ygVenHouse == HoroCalc.House.Tenth || ygVenHouse == HoroCalc.House.Seventh)) {
             isFound = true;
-        } else if (ygMercHouse == HoroCalc.House.HS10
-            && (Basics.GetHouseSign(HoroCalc.House.HS10) == HoroCalc.Sign.Taurus || Basics.GetHouseSign(HoroCalc.House.HS10) == HoroCalc.Sign.Libra)
+        } else if (ygMercHouse == HoroCalc.House.Tenth
+            && (Basics.GetHouseSign(HoroCalc.House.Tenth) == HoroCalc.Sign.Taurus || Basics.GetHouseSign(HoroCalc.House.Tenth) == HoroCalc.Sign.Libra)
             && ygMercHouse == ygVenHouse && ygMercHouse == ygSatHouse) {
             isFound = true;
         } else if (Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.Moon, HoroCalc.PlanetEnu.Venus, 10)

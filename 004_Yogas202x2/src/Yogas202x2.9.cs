@@ -22,7 +22,7 @@ namespace Yogas202x2
 
             // Asc has only one planet which is exalted
             // or Asc-lord is exalted or own sign
-            var ascPlanets = Basics.GetPlanetsInAHouse(House.Asc);
+            var ascPlanets = Basics.GetPlanetsInAHouse(House.First);
             var ascLord = yglord1;
             // The count must be exactly one, so an empty Ascendant, or one holding two or more
             // planets, skips this test. Indexing the first element is reached only when the count
@@ -39,7 +39,7 @@ namespace Yogas202x2
             }
 
             // Strong venus is aspecting 7th house
-            else if (Basics.IsPlanetAspecting(PlanetEnu.Venus, House.h7) && Basics.GetPlanetStrength(PlanetEnu.Venus) > 0)
+            else if (Basics.IsPlanetAspecting(PlanetEnu.Venus, House.Seventh) && Basics.GetPlanetStrength(PlanetEnu.Venus) > 0)
             {
                 found = true;
                 goto foundYog;
@@ -70,7 +70,7 @@ namespace Yogas202x2
         {
             bool found = false;
             // Saturn is in 7th or Moon is 7th
-            if (Basics.IsPlanetInHouse(PlanetEnu.Saturn, House.h7) || Basics.IsPlanetInHouse(PlanetEnu.Moon, House.h7))
+            if (Basics.IsPlanetInHouse(PlanetEnu.Saturn, House.Seventh) || Basics.IsPlanetInHouse(PlanetEnu.Moon, House.Seventh))
             {
                 found = true;
             }
@@ -88,13 +88,13 @@ namespace Yogas202x2
             var h7lord = yglord7;
 
             // Mercury is in 7th house in pisces
-            if (Basics.IsPlanetInHouse(PlanetEnu.Mercury, House.h7) && ygSignMercury == Sign.Pisces)
+            if (Basics.IsPlanetInHouse(PlanetEnu.Mercury, House.Seventh) && ygSignMercury == Sign.Pisces)
             {
                 found = true;
             }
 
             // 7th-lord is in 4th or 10th
-            else if (yglord7hs == House.h4 || yglord7hs == House.h10)
+            else if (yglord7hs == House.Fourth || yglord7hs == House.Tenth)
             {
                 found = true;
             }
@@ -146,7 +146,7 @@ namespace Yogas202x2
             }
 
             // Rahu is in lagna
-            if (ygRahuHouse == House.Asc)
+            if (ygRahuHouse == House.First)
             {
                 found = true;
                 goto foundYog;
@@ -160,7 +160,7 @@ namespace Yogas202x2
             }
 
             // Saturn and Ketu are in 7th together
-            if (Basics.IsPlanetInHouse(PlanetEnu.Saturn, House.h7) && Basics.IsPlanetInHouse(PlanetEnu.Ketu, House.h7))
+            if (Basics.IsPlanetInHouse(PlanetEnu.Saturn, House.Seventh) && Basics.IsPlanetInHouse(PlanetEnu.Ketu, House.Seventh))
             {
                 found = true;
                 goto foundYog;
@@ -174,42 +174,42 @@ namespace Yogas202x2
             }
 
             // Ascendant point in 7th house, h-7lord in lagna
-            if (Basics.GetPlanetHouse(PlanetEnu.Asc) == House.h7 && yglord7hs == House.Asc)
+            if (Basics.GetPlanetHouse(PlanetEnu.Ascendant) == House.Seventh && yglord7hs == House.First)
             {
                 found = true;
                 goto foundYog;
             }
 
             // Mars in 5th, h-5th lord in 5th
-            if (ygMarsHouse == House.h5 && yglord5hs == House.h5)
+            if (ygMarsHouse == House.Fifth && yglord5hs == House.Fifth)
             {
                 found = true;
                 goto foundYog;
             }
 
             // Venus and asc-lord are together in lagna
-            if (ygVenHouse == House.Asc && Basics.GetPlanetHouse(ascLord) == House.Asc)
+            if (ygVenHouse == House.First && Basics.GetPlanetHouse(ascLord) == House.First)
             {
                 found = true;
                 goto foundYog;
             }
 
             // Moon and asc-lord are together in lagna
-            if (ygMoonHouse == House.Asc && Basics.GetPlanetHouse(ascLord) == House.Asc)
+            if (ygMoonHouse == House.First && Basics.GetPlanetHouse(ascLord) == House.First)
             {
                 found = true;
                 goto foundYog;
             }
 
             // Moon is in h7 and h7lord in h7
-            if (ygMoonHouse == House.h7 && yglord7hs == House.h7)
+            if (ygMoonHouse == House.Seventh && yglord7hs == House.Seventh)
             {
                 found = true;
                 goto foundYog;
             }
 
             // Venus is in 9th
-            if (ygVenHouse == House.h9)
+            if (ygVenHouse == House.Ninth)
             {
                 found = true;
                 goto foundYog;
@@ -229,7 +229,7 @@ namespace Yogas202x2
             bool found = false;
 
             // Moon is in 7th and aspected by Jupiter
-            if (Basics.IsPlanetInHouse(PlanetEnu.Moon, House.h7) && Basics.IsPlanetAspecting(PlanetEnu.Jupiter, PlanetEnu.Moon))
+            if (Basics.IsPlanetInHouse(PlanetEnu.Moon, House.Seventh) && Basics.IsPlanetAspecting(PlanetEnu.Jupiter, PlanetEnu.Moon))
             {
                 found = true;
             }
@@ -247,7 +247,7 @@ namespace Yogas202x2
             var h9lord = yglord9;
             var h7lord = yglord7;
             // Jupiter is h9lord, h7lord or in 9th
-            if (h9lord == PlanetEnu.Jupiter || h7lord == PlanetEnu.Jupiter || Basics.IsPlanetInHouse(PlanetEnu.Jupiter, House.h9))
+            if (h9lord == PlanetEnu.Jupiter || h7lord == PlanetEnu.Jupiter || Basics.IsPlanetInHouse(PlanetEnu.Jupiter, House.Ninth))
             {
                 // and is influenced by malefics
                 if (Basics.IsPlanetInfluencedByMalefic(PlanetEnu.Jupiter, true))
@@ -257,9 +257,9 @@ namespace Yogas202x2
             }
 
             // Asc is cancer and Moon is in 7th and is aspected by Saturn
-            if (Basics.GetHouseSign(House.Asc) == Sign.Cancer)
+            if (Basics.GetHouseSign(House.First) == Sign.Cancer)
             {
-                if (ygMoonHouse == House.h7 && Basics.IsPlanetAspecting(PlanetEnu.Saturn, PlanetEnu.Moon))
+                if (ygMoonHouse == House.Seventh && Basics.IsPlanetAspecting(PlanetEnu.Saturn, PlanetEnu.Moon))
                 {
                     found = true;
                 }
@@ -300,12 +300,12 @@ namespace Yogas202x2
             var h2lord = yglord2;
             var h4lord = yglord4;
             // 2nd lord is with malefics in 10th
-            if (Basics.IsPlanetInHouse(h2lord, House.h10) && Basics.IsPlanetWithMalefic(h2lord, true))
+            if (Basics.IsPlanetInHouse(h2lord, House.Tenth) && Basics.IsPlanetWithMalefic(h2lord, true))
             {
                 found = true;
             }
             // or 4th lord is in linga and combust
-            if (Basics.IsPlanetInHouse(h4lord, House.Asc) && Basics.IsPlanetCombust(h4lord))
+            if (Basics.IsPlanetInHouse(h4lord, House.First) && Basics.IsPlanetCombust(h4lord))
             {
                 found = true;
             }
@@ -325,7 +325,7 @@ namespace Yogas202x2
             var h11lord = yglord11;
 
             // 10th in lagna and 11th lord is in its own house
-            if (yglord10hs == House.Asc && Basics.IsPlanetInOwnHouse(h11lord))
+            if (yglord10hs == House.First && Basics.IsPlanetInOwnHouse(h11lord))
             {
                 found = true;
             }
@@ -370,7 +370,7 @@ namespace Yogas202x2
             bool found = false;
             var h2lord = yglord2;
             // Mercury is in kendra, 2nd-lord is strong, Venus is exalted and is placed with a benefic and ascendant has a malefic planet
-            if (ygPlKendraMercury && Basics.GetPlanetStrength(h2lord) > 0 && (Basics.IsPlanetExalted(PlanetEnu.Venus) || Basics.IsPlanetInOwnHouse(PlanetEnu.Venus)) && Basics.IsPlanetWithBenefic(PlanetEnu.Venus) && Basics.IsHouseHavingMalefics(House.Asc))
+            if (ygPlKendraMercury && Basics.GetPlanetStrength(h2lord) > 0 && (Basics.IsPlanetExalted(PlanetEnu.Venus) || Basics.IsPlanetInOwnHouse(PlanetEnu.Venus)) && Basics.IsPlanetWithBenefic(PlanetEnu.Venus) && Basics.IsHouseHavingMalefics(House.First))
             {
                 found = true;
             }
@@ -411,7 +411,7 @@ namespace Yogas202x2
             if (ygSignSun == Sign.Taurus || ygSignSun == Sign.Pisces)
             {
                 // Mercury in the 7th qualifies only when no benefic aspects it.
-                if (Basics.IsPlanetInHouse(PlanetEnu.Mercury, House.h7) && !Basics.IsPlanetAspectedByBenefic(PlanetEnu.Mercury))
+                if (Basics.IsPlanetInHouse(PlanetEnu.Mercury, House.Seventh) && !Basics.IsPlanetAspectedByBenefic(PlanetEnu.Mercury))
                 {
                     found = true;
                 }
@@ -454,7 +454,7 @@ namespace Yogas202x2
             bool found = false;
             // This requires at least one malefic in the Ascendant before the Ascendant lord is
             // tested.
-            if(Basics.IsHouseHavingMalefics(House.Asc))
+            if(Basics.IsHouseHavingMalefics(House.First))
             {
                 var lHouse = Basics.GetPlanetHouse(yglord1);
                 // Sharing a house with any one of Rahu, Saturn or Ketu is enough.
@@ -477,9 +477,9 @@ namespace Yogas202x2
             bool found = false;
             // This guard requires at least one benefic in the 3rd. An empty 3rd house therefore
             // never reaches the count.
-            if(Basics.IsHouseHavingBenefics(House.h3))
+            if(Basics.IsHouseHavingBenefics(House.Third))
             {
-                var h3 = Basics.GetPlanetsInAHouse(House.h3);
+                var h3 = Basics.GetPlanetsInAHouse(House.Third);
                 int maleficCount = 0;
                 foreach(var pl in h3)
                 {
@@ -540,7 +540,7 @@ namespace Yogas202x2
             bool found = false;
             var ascLord = yglord1;
             // Moon in asc, Jup in 4th, Venus in 10th and Saturn in own house
-            if(ygMoonHouse == House.Asc && ygJupHouse == House.h4 && ygVenHouse == House.h10 && Basics.IsPlanetInOwnHouse(PlanetEnu.Saturn))
+            if(ygMoonHouse == House.First && ygJupHouse == House.Fourth && ygVenHouse == House.Tenth && Basics.IsPlanetInOwnHouse(PlanetEnu.Saturn))
             {
                 found = true;
             }
@@ -581,11 +581,11 @@ namespace Yogas202x2
             else
             {
                 // Rahu is in 5th and Mars is with Moon in 2nd
-                if (ygRahuHouse == House.h5 && ygMoonHouse == ygMarsHouse)
+                if (ygRahuHouse == House.Fifth && ygMoonHouse == ygMarsHouse)
                 {
                     // Since the Moon and Mars are already in the same house, both halves of this
                     // test are equivalent: that shared house must be the 2nd.
-                    if (ygMoonHouse == House.h2 || ygMarsHouse == House.h2)
+                    if (ygMoonHouse == House.Second || ygMarsHouse == House.Second)
                     {
                         found = true;
                         goto foundYog;
@@ -594,7 +594,7 @@ namespace Yogas202x2
                 // Moon is in friend'sign or exalted
                 if (Basics.IsPlanetExalted(moon) || Basics.IsPlanetInFriendSign(moon))
                 {
-                    if (ygMoonHouse == House.h9)
+                    if (ygMoonHouse == House.Ninth)
                     {
                         found = true;
                         goto foundYog;
@@ -602,7 +602,7 @@ namespace Yogas202x2
                 }
 
                 // This is reached only when the two earlier else-branch tests fail.
-                if (ygSatHouse == House.h10 && ygMarsHouse == House.h2)
+                if (ygSatHouse == House.Tenth && ygMarsHouse == House.Second)
                 {
                     found = true;
                 }
@@ -626,13 +626,13 @@ namespace Yogas202x2
             var sat = ygSatHouse;
             var jup = ygJupHouse;
             // Taurus ascendant, Moon in ascendant, 4th has Sun, 7th has saturn and 10th has jupiter
-            if (sign == Sign.Taurus && moon == House.Asc && sun == House.h4 && sat == House.h7 && jup == House.h10)
+            if (sign == Sign.Taurus && moon == House.First && sun == House.Fourth && sat == House.Seventh && jup == House.Tenth)
             {
                 found = true;
                 goto foundYog;
             }
             // Sun is exalted and is placed with moon in 7th and Moon is aspected by benefics
-            if (Basics.IsPlanetExalted(PlanetEnu.Sun) && moon == sun && moon == House.h7 && Basics.IsPlanetAspectedByBenefic(PlanetEnu.Moon))
+            if (Basics.IsPlanetExalted(PlanetEnu.Sun) && moon == sun && moon == House.Seventh && Basics.IsPlanetAspectedByBenefic(PlanetEnu.Moon))
             {
                 found = true;
                 goto foundYog;
@@ -640,7 +640,7 @@ namespace Yogas202x2
             // Ascendant is Sagi, Aries or Leo and Mars is in ascendant and is aspected by a friend
             if (sign == Sign.Sagittarius || sign == Sign.Aries || sign == Sign.Leo)
             {
-                if (Basics.IsPlanetInHouse(PlanetEnu.Mars, House.Asc) && Basics.IsPlanetAspectedByFriend(PlanetEnu.Mars))
+                if (Basics.IsPlanetInHouse(PlanetEnu.Mars, House.First) && Basics.IsPlanetAspectedByFriend(PlanetEnu.Mars))
                 {
                     found = true;
                     goto foundYog;
@@ -652,7 +652,7 @@ namespace Yogas202x2
                 // The Sun, Moon and Jupiter must each be in either the 3rd or the 9th. They need
                 // not share one house. For example, the Sun in the 3rd with the Moon and Jupiter
                 // in the 9th passes.
-                var houses = new List<House> { House.h3, House.h9 };
+                var houses = new List<House> { House.Third, House.Ninth };
                 if (houses.Contains(sun) && houses.Contains(moon) && houses.Contains(jup))
                 {
                     found = true;
@@ -680,13 +680,13 @@ namespace Yogas202x2
             var merc = ygMercHouse;
 
             // Jup in 12th, Sat is the lord of 3 and in 11th
-            if (jup == House.h12 && h3lord == PlanetEnu.Saturn && sat == House.h11)
+            if (jup == House.Twelfth && h3lord == PlanetEnu.Saturn && sat == House.Eleventh)
             {
                 found = true;
                 goto foundYog;
             }
             // Sun in 11th and Jupiter is ascendant lord, placed in 12th
-            if (sun == House.h11 && ascLord == PlanetEnu.Jupiter && jup == House.h12)
+            if (sun == House.Eleventh && ascLord == PlanetEnu.Jupiter && jup == House.Twelfth)
             {
                 found = true;
                 goto foundYog;
@@ -712,13 +712,13 @@ namespace Yogas202x2
             bool found = false;
             var h9lord = yglord9;
             // Ascendant point in ascendant, Mars in kendra and Merc aspected by 9th lord
-            if (Basics.IsPlanetInHouse(PlanetEnu.Asc, House.Asc) && ygPlKendraMars && Basics.IsPlanetAspecting(h9lord, PlanetEnu.Mercury))
+            if (Basics.IsPlanetInHouse(PlanetEnu.Ascendant, House.First) && ygPlKendraMars && Basics.IsPlanetAspecting(h9lord, PlanetEnu.Mercury))
             {
                 found = true;
                 goto foundYog;
             }
             // Moon in asc, Jup in 4th, venus in 10th, sat in exalted sign or own sign
-            if (Basics.IsPlanetInHouse(PlanetEnu.Moon, House.Asc) && Basics.IsPlanetInHouse(PlanetEnu.Jupiter, House.h4) && Basics.IsPlanetInHouse(PlanetEnu.Venus, House.h10))
+            if (Basics.IsPlanetInHouse(PlanetEnu.Moon, House.First) && Basics.IsPlanetInHouse(PlanetEnu.Jupiter, House.Fourth) && Basics.IsPlanetInHouse(PlanetEnu.Venus, House.Tenth))
             {
                 if (Basics.IsPlanetExalted(PlanetEnu.Saturn) || Basics.IsPlanetInOwnHouse(PlanetEnu.Saturn))
                 {
@@ -727,12 +727,12 @@ namespace Yogas202x2
                 }
             }
             // asc, 2nd, 3rd, 10th, 11th and 12th houses only have benefics
-            if (Basics.IsHouseHavingBenefics(House.Asc) && !Basics.IsHouseHavingMalefics(House.Asc) &&
-                Basics.IsHouseHavingBenefics(House.h2) && !Basics.IsHouseHavingMalefics(House.h2) &&
-                Basics.IsHouseHavingBenefics(House.h3) && !Basics.IsHouseHavingMalefics(House.h3) &&
-                Basics.IsHouseHavingBenefics(House.h10) && !Basics.IsHouseHavingMalefics(House.h10) &&
-                Basics.IsHouseHavingBenefics(House.h11) && !Basics.IsHouseHavingMalefics(House.h11) &&
-                Basics.IsHouseHavingBenefics(House.h12) && !Basics.IsHouseHavingMalefics(House.h12))
+            if (Basics.IsHouseHavingBenefics(House.First) && !Basics.IsHouseHavingMalefics(House.First) &&
+                Basics.IsHouseHavingBenefics(House.Second) && !Basics.IsHouseHavingMalefics(House.Second) &&
+                Basics.IsHouseHavingBenefics(House.Third) && !Basics.IsHouseHavingMalefics(House.Third) &&
+                Basics.IsHouseHavingBenefics(House.Tenth) && !Basics.IsHouseHavingMalefics(House.Tenth) &&
+                Basics.IsHouseHavingBenefics(House.Eleventh) && !Basics.IsHouseHavingMalefics(House.Eleventh) &&
+                Basics.IsHouseHavingBenefics(House.Twelfth) && !Basics.IsHouseHavingMalefics(House.Twelfth))
             {
                 found = true;
                 goto foundYog;
@@ -753,7 +753,7 @@ namespace Yogas202x2
             var ninthLord = yglord9;
             var ascLord = yglord1;
             // Rahu is in 10th, Saturn in 11th, 9th lord is aspecting saturn, the house of asclord has a debilitated planet
-            if (ygRahuHouse == House.h10 && ygSatHouse == House.h11 && Basics.IsPlanetAspecting(ninthLord, PlanetEnu.Saturn) && Basics.IsHouseHavingDebiPlanet(Basics.GetPlanetHouse(ascLord)))
+            if (ygRahuHouse == House.Tenth && ygSatHouse == House.Eleventh && Basics.IsPlanetAspecting(ninthLord, PlanetEnu.Saturn) && Basics.IsHouseHavingDebiPlanet(Basics.GetPlanetHouse(ascLord)))
             {
                 found = true;
             }
@@ -770,8 +770,8 @@ namespace Yogas202x2
         {
             bool found = false;
             // Jup is with Venus in Taurus, Mercury is in ascendant and Mars is virgo, saturn is Capricorn and in 4th house
-            if (ygJupHouse == ygVenHouse && ygSignJupiter == Sign.Taurus && ygMercHouse == House.Asc && ygSignMars == Sign.Virgo && ygSignSaturn == Sign.Capricorn
-                && ygSatHouse == House.h4)
+            if (ygJupHouse == ygVenHouse && ygSignJupiter == Sign.Taurus && ygMercHouse == House.First && ygSignMars == Sign.Virgo && ygSignSaturn == Sign.Capricorn
+                && ygSatHouse == House.Fourth)
             {
                 found = true;
                 goto foundYog;
@@ -789,7 +789,7 @@ namespace Yogas202x2
                 goto foundYog;
             }
             // Mars is exalted and in ascendant, Moon is in cancer
-            if (Basics.IsPlanetExalted(PlanetEnu.Mars) && ygMarsHouse == House.Asc && ygSignMoon == Sign.Cancer)
+            if (Basics.IsPlanetExalted(PlanetEnu.Mars) && ygMarsHouse == House.First && ygSignMoon == Sign.Cancer)
             {
                 found = true;
                 goto foundYog;
@@ -831,7 +831,7 @@ namespace Yogas202x2
                 goto foundYog;
             }
             // An Ascendant lord in either the 9th or the 10th alone is enough.
-            if (Basics.GetPlanetHouse(ascLord) == House.h9 || Basics.GetPlanetHouse(ascLord) == House.h10)
+            if (Basics.GetPlanetHouse(ascLord) == House.Ninth || Basics.GetPlanetHouse(ascLord) == House.Tenth)
             {
                 found = true;
                 goto foundYog;
@@ -866,7 +866,7 @@ namespace Yogas202x2
             var h10lord = yglord10;
             var h11lord = yglord11;
             // lord of Asc is in kendra and h10 lord is in h4, h9lord is in 11th
-            if (Basics.IsPlanetInKendra(ascLord) && yglord10hs == House.h4 && yglord9hs == House.h11)
+            if (Basics.IsPlanetInKendra(ascLord) && yglord10hs == House.Fourth && yglord9hs == House.Eleventh)
             {
                 found = true;
             }

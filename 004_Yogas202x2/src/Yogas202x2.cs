@@ -92,29 +92,29 @@ namespace Yogas202x2
         {
             // Rahu and Ketu are looked up like the seven planets, so house, sign and angular
             // checks can treat all nine the same way.
-            ygSunHouse = Basics.GetPlanetHouse(HoroCalc.PlanetEnu.Surya);
-            ygMercHouse = Basics.GetPlanetHouse(HoroCalc.PlanetEnu.Budh);
-            ygVenHouse = Basics.GetPlanetHouse(HoroCalc.PlanetEnu.Shukra);
-            ygMarsHouse = Basics.GetPlanetHouse(HoroCalc.PlanetEnu.Mangal);
-            ygJupHouse = Basics.GetPlanetHouse(HoroCalc.PlanetEnu.Guru);
-            ygSatHouse = Basics.GetPlanetHouse(HoroCalc.PlanetEnu.Shani);
-            ygMoonHouse = Basics.GetPlanetHouse(HoroCalc.PlanetEnu.Chandra);
+            ygSunHouse = Basics.GetPlanetHouse(HoroCalc.PlanetEnu.Sun);
+            ygMercHouse = Basics.GetPlanetHouse(HoroCalc.PlanetEnu.Mercury);
+            ygVenHouse = Basics.GetPlanetHouse(HoroCalc.PlanetEnu.Venus);
+            ygMarsHouse = Basics.GetPlanetHouse(HoroCalc.PlanetEnu.Mars);
+            ygJupHouse = Basics.GetPlanetHouse(HoroCalc.PlanetEnu.Jupiter);
+            ygSatHouse = Basics.GetPlanetHouse(HoroCalc.PlanetEnu.Saturn);
+            ygMoonHouse = Basics.GetPlanetHouse(HoroCalc.PlanetEnu.Moon);
             ygRahuHouse = Basics.GetPlanetHouse(HoroCalc.PlanetEnu.Rahu);
             ygKetuHouse = Basics.GetPlanetHouse(HoroCalc.PlanetEnu.Ketu);
             // One planet can rule more than one house, so two of these lord fields may hold the
             // same planet, and their house fields below will then match too.
-            yglord1 = Basics.GetHouseLord(HoroCalc.House.Lagna); // 1st House Lord
-            yglord2 = Basics.GetHouseLord(HoroCalc.House.Dhana); // 2nd House Lord
-            yglord3 = Basics.GetHouseLord(HoroCalc.House.Sahaja); // 3rd House Lord
-            yglord4 = Basics.GetHouseLord(HoroCalc.House.Sukha); // 4th House Lord
-            yglord5 = Basics.GetHouseLord(HoroCalc.House.Santana); // 5th House Lord
-            yglord6 = Basics.GetHouseLord(HoroCalc.House.Ari); // 6th House Lord
-            yglord7 = Basics.GetHouseLord(HoroCalc.House.Kalatra); // 7th House Lord
-            yglord8 = Basics.GetHouseLord(HoroCalc.House.Randhra); // 8th House Lord
-            yglord9 = Basics.GetHouseLord(HoroCalc.House.Dharma); // 9th House Lord
-            yglord10 = Basics.GetHouseLord(HoroCalc.House.Karma); // 10th House Lord
-            yglord11 = Basics.GetHouseLord(HoroCalc.House.Labha); // 11th House Lord
-            yglord12 = Basics.GetHouseLord(HoroCalc.House.Vyaya); // 12th House Lord
+            yglord1 = Basics.GetHouseLord(HoroCalc.House.First); // 1st House Lord
+            yglord2 = Basics.GetHouseLord(HoroCalc.House.Second); // 2nd House Lord
+            yglord3 = Basics.GetHouseLord(HoroCalc.House.Third); // 3rd House Lord
+            yglord4 = Basics.GetHouseLord(HoroCalc.House.Fourth); // 4th House Lord
+            yglord5 = Basics.GetHouseLord(HoroCalc.House.Fifth); // 5th House Lord
+            yglord6 = Basics.GetHouseLord(HoroCalc.House.Sixth); // 6th House Lord
+            yglord7 = Basics.GetHouseLord(HoroCalc.House.Seventh); // 7th House Lord
+            yglord8 = Basics.GetHouseLord(HoroCalc.House.Eighth); // 8th House Lord
+            yglord9 = Basics.GetHouseLord(HoroCalc.House.Ninth); // 9th House Lord
+            yglord10 = Basics.GetHouseLord(HoroCalc.House.Tenth); // 10th House Lord
+            yglord11 = Basics.GetHouseLord(HoroCalc.House.Eleventh); // 11th House Lord
+            yglord12 = Basics.GetHouseLord(HoroCalc.House.Twelfth); // 12th House Lord
             // Each lord's house is looked up from the lord found above, so these lines must stay
             // after the twelve GetHouseLord calls; moving them earlier would read default enum
             // values instead.
@@ -130,24 +130,24 @@ namespace Yogas202x2
             yglord10hs = Basics.GetPlanetHouse(yglord10);
             yglord11hs = Basics.GetPlanetHouse(yglord11);
             yglord12hs = Basics.GetPlanetHouse(yglord12);
-            ygSignSun = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Lagna);
-            ygSignMercury = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Budh); // Mercury
-            ygSignVenus = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Shukra); // Venus
-            ygSignMars = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Mangal); // Mars
-            ygSignJupiter = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Guru); // Jupiter
-            ygSignSaturn = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Shani); // Saturn
-            ygSignMoon = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Chandra); // Moon
+            ygSignSun = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+            ygSignMercury = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Mercury); // Mercury
+            ygSignVenus = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Venus); // Venus
+            ygSignMars = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Mars); // Mars
+            ygSignJupiter = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter); // Jupiter
+            ygSignSaturn = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Saturn); // Saturn
+            ygSignMoon = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Moon); // Moon
             ygSignKetu = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Ketu); // Ketu
             ygSignRahu = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Rahu); // Rahu
             // Angular placement is stored per planet, so later checks can test it directly without
             // working it out from the house fields again.
-            ygPlKendraSun = Basics.IsPlanetInKendra(HoroCalc.PlanetEnu.Surya);
-            ygPlKendraMercury = Basics.IsPlanetInKendra(HoroCalc.PlanetEnu.Budh);
-            ygPlKendraVenus = Basics.IsPlanetInKendra(HoroCalc.PlanetEnu.Shukra);
-            ygPlKendraMars = Basics.IsPlanetInKendra(HoroCalc.PlanetEnu.Mangal);
-            ygPlKendraJupiter = Basics.IsPlanetInKendra(HoroCalc.PlanetEnu.Guru);
-            ygPlKendraSaturn = Basics.IsPlanetInKendra(HoroCalc.PlanetEnu.Shani);
-            ygPlKendraMoon = Basics.IsPlanetInKendra(HoroCalc.PlanetEnu.Chandra);
+            ygPlKendraSun = Basics.IsPlanetInKendra(HoroCalc.PlanetEnu.Sun);
+            ygPlKendraMercury = Basics.IsPlanetInKendra(HoroCalc.PlanetEnu.Mercury);
+            ygPlKendraVenus = Basics.IsPlanetInKendra(HoroCalc.PlanetEnu.Venus);
+            ygPlKendraMars = Basics.IsPlanetInKendra(HoroCalc.PlanetEnu.Mars);
+            ygPlKendraJupiter = Basics.IsPlanetInKendra(HoroCalc.PlanetEnu.Jupiter);
+            ygPlKendraSaturn = Basics.IsPlanetInKendra(HoroCalc.PlanetEnu.Saturn);
+            ygPlKendraMoon = Basics.IsPlanetInKendra(HoroCalc.PlanetEnu.Moon);
             ygPlKendraRahu = Basics.IsPlanetInKendra(HoroCalc.PlanetEnu.Rahu);
             ygPlKendraKetu = Basics.IsPlanetInKendra(HoroCalc.PlanetEnu.Ketu);
         }
