@@ -692,10 +692,10 @@ public Yoga Arvind()
             // hemmed on both sides, so the result says only that some house qualifies, not which.
             for (var h = HoroCalc.House.First; h <= HoroCalc.House.Twelfth; h++)
             {
-                // For example, counting 2 from the 12th should wrap to the 1st, and 12 from the
-                // 1st gives the 12th, if GetHouseCountingFromHouse counts around the circle.
-                var H2 = this.Basics.GetHouseCountingFromHouse(h, 2);
-                var H12 = this.Basics.GetHouseCountingFromHouse(h, 12);
+                // For example, counting 2 from the 12th wraps to the 1st, and 12 from the
+                // 1st gives the 12th: GetHouseFrom counts inclusively around the circle.
+                var H2 = this.Basics.GetHouseFrom(h, 2);
+                var H12 = this.Basics.GetHouseFrom(h, 12);
 
                 if (this.Basics.IsHouseHavingBenefics(H2) &&
                     this.Basics.IsHouseHavingBenefics(H12))
@@ -721,8 +721,8 @@ public Yoga Arvind()
             // the loop.
             for (var h = HoroCalc.House.First; h <= HoroCalc.House.Twelfth; h++)
             {
-                var H2 = this.Basics.GetHouseCountingFromHouse(h, 2);
-                var H12 = this.Basics.GetHouseCountingFromHouse(h, 12);
+                var H2 = this.Basics.GetHouseFrom(h, 2);
+                var H12 = this.Basics.GetHouseFrom(h, 12);
 
                 if (this.Basics.IsHouseHavingMalefics(H2) &&
                     this.Basics.IsHouseHavingMalefics(H12))
@@ -831,18 +831,18 @@ public Yoga Arvind()
             {
                 // Counts of 1, 4, 7 and 10 from Jupiter's house give the kendras from Jupiter;
                 // with Jupiter in the 1st these are houses 1, 4, 7 and 10.
-                if (this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.Moon, 1) ||
+                if (this.ygMoonHouse == asRishi ||
                     this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.Moon, 4) ||
                     this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.Moon, 7) ||
                     this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.Moon, 10)
                 )
                 {
                     // Rahu is taken as 2 from the Moon, then Sun and Mars as 3 from Rahu; all
-                    // three must hold.
+                    // three must hold. The library counts from the second planet named.
                     if (
-                        this.Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.Moon, HoroCalc.PlanetEnu.Rahu, 2) &&
-                        this.Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.Rahu, HoroCalc.PlanetEnu.Sun, 3) &&
-                        this.Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.Rahu, HoroCalc.PlanetEnu.Mars, 3)
+                        this.Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.Rahu, HoroCalc.PlanetEnu.Moon, 2) &&
+                        this.Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.Sun, HoroCalc.PlanetEnu.Rahu, 3) &&
+                        this.Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.Mars, HoroCalc.PlanetEnu.Rahu, 3)
                     )
                     {
                         yogaFound = true;

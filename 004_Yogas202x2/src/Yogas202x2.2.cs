@@ -82,12 +82,6 @@ namespace Yogas202x2
                 yogaList.Add(yoga);
             }
 
-            yoga = Damini();
-            if (yoga.Found)
-            {
-                yogaList.Add(yoga);
-            }
-
             yoga = Paash();
             if (yoga.Found)
             {
@@ -101,12 +95,6 @@ namespace Yogas202x2
             }
 
             yoga = Shoola();
-            if (yoga.Found)
-            {
-                yogaList.Add(yoga);
-            }
-
-            yoga = Chatussagar();
             if (yoga.Found)
             {
                 yogaList.Add(yoga);
@@ -689,12 +677,6 @@ namespace Yogas202x2
             }
 
             yoga = Shrangatak();
-            if (yoga.Found)
-            {
-                yogaList.Add(yoga);
-            }
-
-            yoga = Hal();
             if (yoga.Found)
             {
                 yogaList.Add(yoga);
@@ -1754,12 +1736,6 @@ namespace Yogas202x2
             }
 
             yoga = Gal();
-            if (yoga.Found)
-            {
-                yogaList.Add(yoga);
-            }
-
-            yoga = Vran();
             if (yoga.Found)
             {
                 yogaList.Add(yoga);

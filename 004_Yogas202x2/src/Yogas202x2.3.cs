@@ -459,9 +459,8 @@ namespace Yogas202x2;
             int planetDigbalaCount = 0;
             bool found = false;
 
-            // Iterates over the enum range SUN through JUP. Which planets fall in that range
-            // depends on the PlanetEnu order; the rule text says Saturn is excluded.
-            for (PlanetEnu planet = PlanetEnu.Sun; planet <= PlanetEnu.Jupiter; planet++)
+            // Every planet but Saturn, as the rule text says (the Moon comes after Saturn in PlanetEnu).
+            foreach (PlanetEnu planet in new[] { PlanetEnu.Sun, PlanetEnu.Moon, PlanetEnu.Mercury, PlanetEnu.Venus, PlanetEnu.Mars, PlanetEnu.Jupiter })
             {
                 if(Basics.IsPlanetDigbali(planet))
                 {
@@ -494,9 +493,8 @@ namespace Yogas202x2;
 
             foreach (var listPlanet in listPlanets)
             {
-                // If the lagna lord also rules a trikona, that planet matches its own house, so
-                // the check can succeed with no second planet involved.
-                if (Basics.GetPlanetHouse(listPlanet) == h)
+                // The 1st is a trikona, so the lagna lord itself is skipped: a second planet is needed.
+                if (listPlanet != yglord1 && Basics.GetPlanetHouse(listPlanet) == h)
                 {
                     found = true;
                     break;

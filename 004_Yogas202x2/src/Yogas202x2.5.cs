@@ -236,10 +236,11 @@ namespace Yogas202x2
         public Yoga Gaja()
         {
             // The sign 9 places on from the 11th-house sign is found first, then its lord. For
-            // example, counting 9 from the sign in the 11th gives the sign in the 7th house.
+            // example, counting 9 from the sign in the 11th gives the sign in the 7th house;
+            // GetSignCountingFromSign does not count the start, so it is passed 8.
             bool found = false;
             Sign LoS = Basics.GetHouseSign(House.Eleventh);
-            Sign Nin = Basics.GetSignCountingFromSign(LoS, 9);
+            Sign Nin = Basics.GetSignCountingFromSign(LoS, 8);
             PlanetEnu G = Basics.GetSignLord(Nin);
             House GH = Basics.GetPlanetHouse(G);
             // Only a shared house with the Moon is checked here; whether that house is the 11th is
@@ -669,7 +670,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) >= House.Fourth) && (Basics.GetPlanetHouse(pl) <= House.Tenth))
+                if (!((Basics.GetPlanetHouse(pl) >= House.Fourth) && (Basics.GetPlanetHouse(pl) <= House.Tenth)))
                 {
                     found = false;
                     break;
@@ -691,7 +692,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if (((Basics.GetPlanetHouse(pl) >= House.Tenth) && (Basics.GetPlanetHouse(pl) <= House.Twelfth)) || ((Basics.GetPlanetHouse(pl) >= House.First) && (Basics.GetPlanetHouse(pl) <= House.Fourth)))
+                if (!(((Basics.GetPlanetHouse(pl) >= House.Tenth) && (Basics.GetPlanetHouse(pl) <= House.Twelfth)) || ((Basics.GetPlanetHouse(pl) >= House.First) && (Basics.GetPlanetHouse(pl) <= House.Fourth))))
                 {
                     found = false;
                     break;
@@ -713,7 +714,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) >= House.Fifth) && (Basics.GetPlanetHouse(pl) <= House.Eleventh))
+                if (!((Basics.GetPlanetHouse(pl) >= House.Fifth) && (Basics.GetPlanetHouse(pl) <= House.Eleventh)))
                 {
                     found = false;
                     break;
@@ -735,7 +736,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) >= House.Third) && (Basics.GetPlanetHouse(pl) <= House.Ninth))
+                if (!((Basics.GetPlanetHouse(pl) >= House.Third) && (Basics.GetPlanetHouse(pl) <= House.Ninth)))
                 {
                     found = false;
                     break;
@@ -757,7 +758,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) >= House.Sixth) && (Basics.GetPlanetHouse(pl) <= House.Twelfth))
+                if (!((Basics.GetPlanetHouse(pl) >= House.Sixth) && (Basics.GetPlanetHouse(pl) <= House.Twelfth)))
                 {
                     found = false;
                     break;
@@ -779,7 +780,7 @@ namespace Yogas202x2
             bool found = true;
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
             {
-                if ((Basics.GetPlanetHouse(pl) >= House.Second) && (Basics.GetPlanetHouse(pl) <= House.Eighth))
+                if (!((Basics.GetPlanetHouse(pl) >= House.Second) && (Basics.GetPlanetHouse(pl) <= House.Eighth)))
                 {
                     found = false;
                     break;

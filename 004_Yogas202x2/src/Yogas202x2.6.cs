@@ -135,12 +135,12 @@ namespace Yogas202x2
                 // 12 counted from the asc-lord's house is the house before it, and 2 counted from
                 // it (below) is the house after it. These are the two adjoining houses tested for
                 // benefics.
-                House h88 = Basics.GetHouseCountingFromHouse(h39, 12);
+                House h88 = Basics.GetHouseFrom(h39, 12);
                 if (Basics.IsPlanetAspecting(PlanetEnu.Sun, h88))
                     Found = true;
                 else if (Basics.IsPlanetInKendraOrTrikona(p33) || Basics.IsPlanetInFriendSign(p33) || Basics.IsPlanetExalted(p33))
                 {
-                    House h48 = Basics.GetHouseCountingFromHouse(h39, 2);
+                    House h48 = Basics.GetHouseFrom(h39, 2);
                     if (Basics.IsHouseHavingBenefics(h88) && Basics.IsHouseHavingBenefics(h48))
                         Found = true;
                 }
@@ -194,7 +194,7 @@ namespace Yogas202x2
             {
                 Condition = "2nd and 6th houses are being aspected by Jupiter, Moon and Venus",
                 Found = Found,
-                Identifier = nameof(Vayu2)
+                Identifier = nameof(Vayu3)
             };
             return y;
         }
@@ -218,7 +218,7 @@ namespace Yogas202x2
             bool Found = false;
             PlanetEnu p33 = yglord9;
             // Every part of the test must hold. The malefic-aspect check is called with true.
-            if (Basics.GetPlanetStrength(p33) < 0 && Basics.IsPlanetInKendra(p33) && Basics.IsPlanetAspectedByBenefic(p33) && !Basics.IsPlanetAspectedByMalefic(p33, true))
+            if (Basics.GetPlanetStrength(p33) > 0 && Basics.IsPlanetInKendra(p33) && Basics.IsPlanetAspectedByBenefic(p33) && !Basics.IsPlanetAspectedByMalefic(p33, true))
                 Found = true;
             Yoga y = new Yoga()
             {
@@ -389,7 +389,7 @@ namespace Yogas202x2
             PlanetEnu p33 = yglord1;
             // Counting 12 from the asc-lord's house gives the house just behind it. If the
             // asc-lord is in H1, this gives H12.
-            House h88 = Basics.GetHouseCountingFromHouse(Basics.GetPlanetHouse(p33), 12);
+            House h88 = Basics.GetHouseFrom(Basics.GetPlanetHouse(p33), 12);
             List<PlanetEnu> plans136 = Basics.GetPlanetsInAHouse(h88);
             if (plans136.Count > 0)
             {
@@ -451,13 +451,11 @@ namespace Yogas202x2
             PlanetEnu p33 = yglord1;
             House h78 = Basics.GetPlanetHouse(p33);
             List<House> hs83 = Basics.GetTrikonas();
-            // The loop returns on its first pass whenever the trikona list is non-empty. The
-            // comparison is between the asc-lord's house and itself, so the lord taken for each
-            // trikona does not change the outcome.
+            // The 1st is a trikona, so the asc-lord itself is skipped: a second planet is needed.
             foreach (House h51 in hs83)
             {
                 PlanetEnu p83 = Basics.GetHouseLord(h51);
-                if (Basics.GetPlanetHouse(p33) == h78)
+                if (p83 != p33 && Basics.GetPlanetHouse(p83) == h78)
                 {
                     Found = true;
                     break;

@@ -233,11 +233,10 @@ namespace Yogas202x2
             if (!isVish)
             {
                 // This loop covers every planet from GetAllPlanets(false), not just those in the
-                // 3rd house. Either an enemy sign or a malefic aspect alone sets the flag; the two
-                // need not hold together.
+                // 3rd house. A planet must be in an enemy sign and aspected by a malefic.
                 foreach (var p in Basics.GetAllPlanets(false))
                 {
-                    if (Basics.IsPlanetInEnemySign(p) || Basics.IsPlanetAspectedByMalefic(p))
+                    if (Basics.IsPlanetInEnemySign(p) && Basics.IsPlanetAspectedByMalefic(p))
                     {
                         isVish = true;
                         break;
@@ -334,8 +333,7 @@ namespace Yogas202x2
                     case House.Fifth:
                     case House.Eighth:
                     case House.Twelfth:
-                        // The malefic count built here is never read and isKalah is never set, so
-                        // this method always returns Found = false whatever the chart.
+                        // Rahu is already with the Moon here; another malefic beside it is needed.
                         var sat = Basics.GetPlanetsWithAPlanet(PlanetEnu.Moon);
 
                         int malefics = 0;
@@ -343,12 +341,13 @@ namespace Yogas202x2
                         {
                             foreach (var p in sat)
                             {
-                                if (Basics.IsPlanetMalefic(p))
+                                if (Basics.IsPlanetMalefic(p) && p != PlanetEnu.Rahu)
                                 {
                                     malefics++;
                                 }
                             }
                         }
+                        isKalah = malefics > 0;
                         break;
                     default:
                         break;
@@ -802,11 +801,11 @@ namespace Yogas202x2
         public Yoga Bhaskar()
         {
             bool isBhaskar = false;
-            // Counts are relative to the first planet named. Jupiter at 1, 4, 7 or 10 from the
+            // Counts are relative to the second planet named. Jupiter at 1, 4, 7 or 10 from the
             // Moon means Jupiter is in a kendra from the Moon.
-            if (Basics.IsPlanetInHouseCountingFromPlanet(PlanetEnu.Sun, PlanetEnu.Mercury, 2) && 
-                Basics.IsPlanetInHouseCountingFromPlanet(PlanetEnu.Mercury, PlanetEnu.Moon, 11) &&
-                (Basics.IsPlanetInHouseCountingFromPlanet(PlanetEnu.Moon, PlanetEnu.Jupiter, 1) ||
+            if (Basics.IsPlanetInHouseCountingFromPlanet(PlanetEnu.Mercury, PlanetEnu.Sun, 2) && 
+                Basics.IsPlanetInHouseCountingFromPlanet(PlanetEnu.Moon, PlanetEnu.Mercury, 11) &&
+                (ygJupHouse == ygMoonHouse ||
                 Basics.IsPlanetInHouseCountingFromPlanet(PlanetEnu.Moon, PlanetEnu.Jupiter, 4) ||
                 Basics.IsPlanetInHouseCountingFromPlanet(PlanetEnu.Moon, PlanetEnu.Jupiter, 7) ||
                 Basics.IsPlanetInHouseCountingFromPlanet(PlanetEnu.Moon, PlanetEnu.Jupiter, 10)))
@@ -882,14 +881,14 @@ namespace Yogas202x2
         }
 
         /// <summary>
-        /// Computes Indra yoga
+        /// Computes Indira yoga
         /// </summary>
         public Yoga Indira()
         {
             bool isIndra = false;
             // Each link counts from the planet found in the previous step, so the four tests form
             // one chain that starts at the Moon.
-            if (Basics.IsPlanetInHouseCountingFromPlanet(PlanetEnu.Moon, PlanetEnu.Mars, 3) &&
+            if (Basics.IsPlanetInHouseCountingFromPlanet(PlanetEnu.Mars, PlanetEnu.Moon, 3) &&
                 Basics.IsPlanetInHouseCountingFromPlanet(PlanetEnu.Mars, PlanetEnu.Saturn, 7) &&
                 Basics.IsPlanetInHouseCountingFromPlanet(PlanetEnu.Saturn, PlanetEnu.Venus, 7) &&
                 Basics.IsPlanetInHouseCountingFromPlanet(PlanetEnu.Venus, PlanetEnu.Jupiter, 7))
@@ -900,7 +899,7 @@ namespace Yogas202x2
             {
                 Condition = "Mars is third from Moon, Saturn is 7th from Mars, Venus is 7th from Saturn and Juipiter is 7th from Venus",
                 Found = isIndra,
-                Identifier = "Indra"
+                Identifier = "Indira"
             };
         }
 

@@ -49,7 +49,7 @@ public partial class Yogas202x2 {
         }
         if (count == 7) { isFound = true; }
         return new Yoga {
-            Condition = "All the planets except Rahu & Ketu are placed serially, each in a consecutive house from the ascendant", Found = isFound, Identifier = "Lagnamalika ",
+            Condition = "All the planets except Rahu & Ketu are placed serially, each in a consecutive house from the ascendant", Found = isFound, Identifier = "Lagnamalika",
         };
     }
 
@@ -80,7 +80,7 @@ public partial class Yogas202x2 {
         }
         if (count == 7) { isFound = true; }
         return new Yoga {
-            Condition = "All the planets except Rahu & Ketu are placed serially starting from 2nd, each in a consecutive house from the ascendant", Found = isFound, Identifier = "Dhanmalika ",
+            Condition = "All the planets except Rahu & Ketu are placed serially starting from 2nd, each in a consecutive house from the ascendant", Found = isFound, Identifier = "Dhanmalika",
         };
     }
 
@@ -96,7 +96,7 @@ public partial class Yogas202x2 {
         }
         if (count == 7) { isFound = true; }
         return new Yoga {
-            Condition = "All the planets except Rahu & Ketu are placed serially starting from 3rd, each in a consecutive house from the ascendant", Found = isFound, Identifier = "Vikrammalika ",
+            Condition = "All the planets except Rahu & Ketu are placed serially starting from 3rd, each in a consecutive house from the ascendant", Found = isFound, Identifier = "Vikrammalika",
         };
     }
 
@@ -113,7 +113,7 @@ public partial class Yogas202x2 {
             }
         }
         return new Yoga {
-            Condition = "The fifth house has malefic planet with an enemy planet and is debilitated", Found = isFound, Identifier = "Moorakh ",
+            Condition = "The fifth house has malefic planet with an enemy planet and is debilitated", Found = isFound, Identifier = "Moorakh",
         };
     }
 
@@ -128,7 +128,7 @@ public partial class Yogas202x2 {
             }
         }
         return new Yoga {
-            Condition = "The fifth house has malefic planet with an enemy planet and is debilitated", Found = isFound, Identifier = "Rajmanya ",
+            Condition = "The fifth house has malefic planet with an enemy planet and is debilitated", Found = isFound, Identifier = "Rajmanya",
         };
     }
 
@@ -147,7 +147,7 @@ public partial class Yogas202x2 {
             }
         }
         return new Yoga {
-            Condition = "The 11th lord, 9th lord or the 2nd lord are in kendras, Jupiter is the 2nd lord, 5th lord or 11th lord and in kendra and ascendant lord is strong", Found = isFound, Identifier = "AnantKirti ",
+            Condition = "The 11th lord, 9th lord or the 2nd lord are in kendras, Jupiter is the 2nd lord, 5th lord or 11th lord and in kendra and ascendant lord is strong", Found = isFound, Identifier = "AnantKirti",
         };
     }
 
@@ -193,7 +193,7 @@ public partial class Yogas202x2 {
         }
         if (count == 7) { isFound = true; }
         return new Yoga {
-            Condition = "All planets are in a chain from the 8th house", Found = isFound, Identifier = "Randhramalika ",
+            Condition = "All planets are in a chain from the 8th house", Found = isFound, Identifier = "Randhramalika",
         };
     }
 
@@ -215,7 +215,7 @@ public partial class Yogas202x2 {
         }
         if (count == 7) { isFound = true; }
         return new Yoga {
-            Condition = "All planets are in a chain from the 10th house", Found = isFound, Identifier = "Karmmalika ",
+            Condition = "All planets are in a chain from the 10th house", Found = isFound, Identifier = "Karmmalika",
         };
     }
 
@@ -237,7 +237,7 @@ public partial class Yogas202x2 {
         }
         if (count == 7) { isFound = true; }
         return new Yoga {
-            Condition = "All planets are in a chain from the 12th house", Found = isFound, Identifier = "Vyaymalika ",
+            Condition = "All planets are in a chain from the 12th house", Found = isFound, Identifier = "Vyaymalika",
         };
     }
 
@@ -258,7 +258,7 @@ public partial class Yogas202x2 {
             }
         }
         return new Yoga {
-            Condition = "Ascendant has a static or dual sign, 11th lord and 1st lord are in house exchange, tenth lord is in second or second lord is in tenth", Found = isFound, Identifier = "Devendra ",
+            Condition = "Ascendant has a static or dual sign, 11th lord and 1st lord are in house exchange, tenth lord is in second or second lord is in tenth", Found = isFound, Identifier = "Devendra",
         };
     }
 
@@ -273,7 +273,7 @@ public partial class Yogas202x2 {
             isFound = true;
         }
         return new Yoga {
-            Condition = "5th house has sign of venus, or venus aspects 5th house || 5th-lord is in 3rd house in exalted sign / friendly sign", Found = isFound, Identifier = "BahuSantati ",
+            Condition = "5th house has sign of venus, or venus aspects 5th house || 5th-lord is in 3rd house in exalted sign / friendly sign", Found = isFound, Identifier = "BahuSantati",
         };
     }
 
@@ -428,7 +428,7 @@ public partial class Yogas202x2 {
             isFound = true;
         } else if (ygVenHouse == HoroCalc.House.Seventh && ygMoonHouse == HoroCalc.House.Tenth && Basics.IsHouseHavingMalefics(HoroCalc.House.Fourth)) {
             isFound = true;
-        } else if (Basics.IsHouseHavingMalefics(HoroCalc.House.Fourth) && Basics.IsHouseHavingMalefics(Basics.GetHouseCountingFromHouse(ygMoonHouse, 8))) {
+        } else if (Basics.IsHouseHavingMalefics(HoroCalc.House.Fourth) && Basics.IsHouseHavingMalefics(Basics.GetHouseFrom(ygMoonHouse, 8))) {
             isFound = true;
         }
         return new Yoga {
@@ -568,7 +568,7 @@ public partial class Yogas202x2 {
             isFound = true;
         } else if (Basics.IsPlanetInHouseCountingFromHouse(HoroCalc.House.Seventh, lord7, 6)
             || Basics.IsPlanetInHouseCountingFromHouse(HoroCalc.House.Seventh, lord7, 8)
-            || Basics.IsPlanetInHouseCountingFromHouse(HoroCalc.House.Seventh, lord7, 12)) {
+            || yglord7hs == Basics.GetHouseFrom(HoroCalc.House.Seventh, 12)) {
             isFound = true;
         } else if (yglord7hs == ygSatHouse || ygSatHouse == ygVenHouse || Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Venus, HoroCalc.PlanetEnu.Saturn)) {
             isFound = true;
@@ -588,8 +588,8 @@ public partial class Yogas202x2 {
             && (Basics.GetHouseSign(HoroCalc.House.Tenth) == HoroCalc.Sign.Taurus || Basics.GetHouseSign(HoroCalc.House.Tenth) == HoroCalc.Sign.Libra)
             && ygMercHouse == ygVenHouse && ygMercHouse == ygSatHouse) {
             isFound = true;
-        } else if (Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.Moon, HoroCalc.PlanetEnu.Venus, 10)
-            && Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.Venus, HoroCalc.PlanetEnu.Saturn, 10)) {
+        } else if (Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.Venus, HoroCalc.PlanetEnu.Moon, 10)
+            && Basics.IsPlanetInHouseCountingFromPlanet(HoroCalc.PlanetEnu.Saturn, HoroCalc.PlanetEnu.Venus, 10)) {
             isFound = true;
         } else if (Basics.IsPlanetInTrikha(yglord6)) {
             isFound = true;

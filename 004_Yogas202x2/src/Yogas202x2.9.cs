@@ -434,9 +434,9 @@ namespace Yogas202x2
             // need to be in the 6th, 8th or 9th.
             if(marsHouse == ygSunHouse)
             {
-                if(Basics.IsPlanetInHouseCountingFromHouse(marsHouse, PlanetEnu.Moon, 5) 
+                if(ygMoonHouse == Basics.GetHouseFrom(marsHouse, 5) 
                     || Basics.IsPlanetInHouseCountingFromHouse(marsHouse, PlanetEnu.Moon, 7) 
-                    || Basics.IsPlanetInHouseCountingFromHouse(marsHouse, PlanetEnu.Moon, 8))
+                    || ygMoonHouse == Basics.GetHouseFrom(marsHouse, 8))
                 {
                     found = true;
                 }
@@ -711,8 +711,8 @@ namespace Yogas202x2
         {
             bool found = false;
             var h9lord = yglord9;
-            // Ascendant point in ascendant, Mars in kendra and Merc aspected by 9th lord
-            if (Basics.IsPlanetInHouse(PlanetEnu.Ascendant, House.First) && ygPlKendraMars && Basics.IsPlanetAspecting(h9lord, PlanetEnu.Mercury))
+            // Jupiter in ascendant, Merc in kendra and Merc aspected by 9th lord
+            if (Basics.IsPlanetInHouse(PlanetEnu.Jupiter, House.First) && ygPlKendraMercury && Basics.IsPlanetAspecting(h9lord, PlanetEnu.Mercury))
             {
                 found = true;
                 goto foundYog;
@@ -752,8 +752,8 @@ namespace Yogas202x2
             bool found = false;
             var ninthLord = yglord9;
             var ascLord = yglord1;
-            // Rahu is in 10th, Saturn in 11th, 9th lord is aspecting saturn, the house of asclord has a debilitated planet
-            if (ygRahuHouse == House.Tenth && ygSatHouse == House.Eleventh && Basics.IsPlanetAspecting(ninthLord, PlanetEnu.Saturn) && Basics.IsHouseHavingDebiPlanet(Basics.GetPlanetHouse(ascLord)))
+            // Rahu is in 10th, Saturn in 11th, 9th lord is aspecting saturn, the house of asclord has no debilitated planet
+            if (ygRahuHouse == House.Tenth && ygSatHouse == House.Eleventh && Basics.IsPlanetAspecting(ninthLord, PlanetEnu.Saturn) && !Basics.IsHouseHavingDebiPlanet(Basics.GetPlanetHouse(ascLord)))
             {
                 found = true;
             }
