@@ -1857,7 +1857,7 @@ namespace Yogas202x2
 
             for (PlanetEnu p = PlanetEnu.Ascendant; p <= PlanetEnu.Ketu; p++)
             {
-                if (Basics.GetPlanetSignMotion(p) != SignMotion.Dual && Basics.GetPlanetSignMotion(p) != SignMotion.Dual)
+                if (Basics.GetSignMotion(Basics.GetPlanetSign(p)) != SignMotion.Dual)
                 {
                     f = false;
                     break;

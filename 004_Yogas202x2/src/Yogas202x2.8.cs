@@ -243,8 +243,8 @@ public partial class Yogas202x2 {
 
     public Yoga Devendra() {
         bool isFound = false;
-        HoroCalc.SignMotion ascMotion = Basics.GetPlanetSignMotion(HoroCalc.PlanetEnu.Ascendant);
-        // Only Static and Dual ascendant signs qualify, so any other SignMotion value skips the
+        HoroCalc.SignMotion ascMotion = Basics.GetSignMotion(Basics.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant));
+        // Only Fixed and Dual ascendant signs qualify, so any other SignMotion value skips the
         // rest of the check.
         if (ascMotion == HoroCalc.SignMotion.Fixed || ascMotion == HoroCalc.SignMotion.Dual) {
             HoroCalc.PlanetEnu lord1 = yglord1; HoroCalc.PlanetEnu lord11 = yglord11;
