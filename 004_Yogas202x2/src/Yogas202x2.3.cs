@@ -406,7 +406,7 @@ namespace Yogas202x2;
         {
             bool found = false;
 
-            // The distance is counted from the Moon to Jupiter. H01 means the same house, so a
+            // The distance is counted from the Moon to Jupiter. First means the same house, so a
             // conjunction also qualifies.
             House house = Basics.GetPlanetDistance(PlanetEnu.Moon,PlanetEnu.Jupiter);
 

@@ -647,7 +647,7 @@ namespace Yogas202x2
             var lord4 = yglord4;
             var lord4house = yglord4hs;
             // The lord of the house holding the 4th-lord must be in the 1st. For example, if the
-            // 4th-lord sits in the 10th, the 10th-lord must be in House1.
+            // 4th-lord sits in the 10th, the 10th-lord must be in House.First.
             if (Basics.IsPlanetInKendra(lord4) && Basics.GetPlanetHouse(Basics.GetHouseLord(lord4house)) == House.First)
             {
                 isBahuvahan = true;

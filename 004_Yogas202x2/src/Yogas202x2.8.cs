@@ -40,7 +40,7 @@ public partial class Yogas202x2 {
     /// </summary>
     public Yoga Lagnamalika() {
         bool isFound = false; int count = 0;
-        // The int loop index is cast to House, so this relies on HS1..HS12 having the values
+        // The int loop index is cast to House, so this relies on First..Twelfth having the values
         // 1..12.
         for (int i = 1; i <= 7; i++) {
             if (GetPlanetsInAHouseNoRahuKetu((HoroCalc.House)i).Count == 1) {
