@@ -68,7 +68,7 @@ namespace KundaliSuperApp.Tests.Yogas
         [InlineData("Gajakesari", "1953-08-24 13:50", 51.5, -0.12, 0, true, true)]      // Jupiter in a kendra from the Moon
         [InlineData("Gajakesari", "1965-02-07 00:03", 40.71, -74.0, -5, false, false)]  // Jupiter not in a kendra from the Moon
         [InlineData("Nal", "1856-06-24 19:20", 28.61, 77.21, 5.5, false, true)]         // every point in a dual sign
-        [InlineData("Devendra", "1993-06-13 07:10", 19.07, 72.88, 5.5, false, true)]    // dual ascendant
+        [InlineData("Devendra", "1993-06-13 07:10", 19.07, 72.88, 5.5, false, true)]    // dual ascendant (the exchange as the library reads houses)
         [InlineData("Gaja", "1967-09-20 05:09", 51.5, -0.12, 0, false, true)]           // 9th from the 11th is the 7th
         [InlineData("Vayu", "1971-11-06 14:15", 28.61, 77.21, 5.5, true, true)]         // 12th and 2nd from a house, counted inclusively
         [InlineData("Marutveg", "1970-11-19 20:34", 13.08, 80.27, 5.5, false, true)]
