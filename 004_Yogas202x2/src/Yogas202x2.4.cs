@@ -108,9 +108,8 @@ namespace Yogas202x2
         public Yoga Shar()
         {
             bool found = true;
-            // The loop runs from SUN to KETU inclusive, so the shadow planets must also lie in
-            // houses 4..7.
-            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
+            // The loop runs from SUN to MOON inclusive, the seven planets without the shadow planets.
+            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Moon; pl++)
             {
                 // The cast compares House by its underlying integer. The 4..7 window relies on
                 // House values being numbered so that 4 through 7 mean the 4th through 7th houses.

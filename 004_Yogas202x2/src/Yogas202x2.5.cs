@@ -602,7 +602,7 @@ namespace Yogas202x2
         public Yoga Yoop()
         {
             bool found = true;
-            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
+            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Moon; pl++)
             {
                 if ((Basics.GetPlanetHouse(pl) != House.First) && (Basics.GetPlanetHouse(pl) != House.Second) && (Basics.GetPlanetHouse(pl) != House.Third) && (Basics.GetPlanetHouse(pl) != House.Fourth))
                 {
@@ -624,7 +624,7 @@ namespace Yogas202x2
         public Yoga Shakti()
         {
             bool found = true;
-            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
+            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Moon; pl++)
             {
                 if ((Basics.GetPlanetHouse(pl) != House.Seventh) && (Basics.GetPlanetHouse(pl) != House.Eighth) && (Basics.GetPlanetHouse(pl) != House.Ninth) && (Basics.GetPlanetHouse(pl) != House.Tenth))
                 {
@@ -646,7 +646,7 @@ namespace Yogas202x2
         public Yoga Dand()
         {
             bool found = true;
-            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
+            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Moon; pl++)
             {
                 if ((Basics.GetPlanetHouse(pl) != House.First) && (Basics.GetPlanetHouse(pl) != House.Tenth) && (Basics.GetPlanetHouse(pl) != House.Eleventh) && (Basics.GetPlanetHouse(pl) != House.Twelfth))
                 {

@@ -90,6 +90,11 @@ namespace KundaliSuperApp.Tests.Yogas
         [InlineData("Devansh", "1957-06-17 21:29", 19.07, 72.88, 5.5, true, true)]      // no debilitated planet with the asc-lord
         [InlineData("Paravat", "2003-02-24 15:25", 22.57, 88.36, 5.5, false, true)]     // Jupiter in the ascendant, Mercury in a kendra
         [InlineData("Digbala", "1951-12-08 09:41", 28.61, 77.21, 5.5, false, true)]     // the Moon counts too
+        [InlineData("Shar", "1940-05-08 22:30", 28.61, 77.21, 5.5, false, true)]        // the seven planets in 4..7 (the nodes, 7 apart, never fit)
+        [InlineData("Shar", "1940-05-08 09:00", 28.61, 77.21, 5.5, false, false)]       // the seven planets in 10..1
+        [InlineData("Yoop", "1940-05-08 03:40", 28.61, 77.21, 5.5, false, true)]        // the seven planets in 1..4
+        [InlineData("Shakti", "1940-05-08 16:00", 28.61, 77.21, 5.5, false, true)]      // the seven planets in 7..10
+        [InlineData("Dand", "1940-05-08 09:00", 28.61, 77.21, 5.5, false, true)]        // the seven planets in 10..1
         public void RuleAnswersAsItsTextInAChartBuiltForIt(string rule, string local, double lat, double lon, double gmt, bool female, bool found)
         {
             Assert.Equal(found, Rule(Chart(local, lat, lon, gmt, female), rule).Found);
