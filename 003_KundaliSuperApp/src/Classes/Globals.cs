@@ -1,6 +1,5 @@
 using HoroCalc202x2;
 using Microsoft.Maui.ApplicationModel;
-using Microsoft.Maui.Dispatching;
 using Microsoft.Maui.Storage;
 using Newtonsoft.Json.Linq;
 using System;
@@ -35,7 +34,7 @@ namespace KundaliSuperApp.Classes
         private Views.Controls.Kundli.KundaliStyles _kundaliStyle;
         private HoroCalc.AyanamshName _ayanamsh;
         private HoroCalc.RahuMeanTrue _rahuKetuMotion;
-        private Dashas.Vimshottari.YearOpt _vimshotDays;
+        private HoroCalc202x2.Dashas.Vimshottari.YearOpt _vimshotDays;
         private HoroCalc.CalculationMode _varnaCalcMode;
 
         public Models.PersonsManager.Person Person { get => _person; set => _person = value; }
@@ -78,7 +77,7 @@ namespace KundaliSuperApp.Classes
             get => _rahuKetuMotion; 
             set => _rahuKetuMotion = value; 
         }
-        public Dashas.Vimshottari.YearOpt VimshotDays 
+        public HoroCalc202x2.Dashas.Vimshottari.YearOpt VimshotDays 
         { 
             get => _vimshotDays; 
             set => _vimshotDays = value; 
@@ -129,21 +128,9 @@ namespace KundaliSuperApp.Classes
 
             birthDetails.Day = Convert.ToInt32(person.DateOfBirth.Day);
             birthDetails.GMTDiff = (double)person.GmtDiff;
-            // The split uses the current culture's decimal separator because double.ToString()
-            // also formats with the current culture. Both must match, or Split returns one piece
-            // and the minutes become 0.
-            string sep = System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator;
-            // The fractional digits are read as an integer, not converted to minutes: 28.6139
-            // gives LatMT 6139, and 28.5 gives 5. A latitude with no separator in its text gets 0.
-            birthDetails.LatDeg = Convert.ToInt32(person.Latitude.ToString().Split(sep)[0].ToString());
-            birthDetails.LatMT = person.Latitude.ToString().Contains(System.Globalization.CultureInfo.CurrentCulture.NumberFormat.NumberDecimalSeparator) ? Convert.ToInt32(person.Latitude.ToString().Split(sep)[1].ToString()) : 0;
-            // Exactly 0 counts as South, and the degree part of a negative value keeps its minus
-            // sign, so -12.5 gives LatDeg -12 with South.
-            birthDetails.LatNS = person.Latitude > 0 ? HoroCalc.LatitudeNorthSouth.North : HoroCalc.LatitudeNorthSouth.South;
-            birthDetails.LongDeg = Convert.ToInt32(person.Longitude.ToString().Split(sep)[0].ToString());
-            birthDetails.LongMT = person.Longitude.ToString().Contains(sep) ? Convert.ToInt32(person.Longitude.ToString().Split(sep)[1].ToString()) : 0;
-            // Exactly 0 counts as West here, the same way latitude 0 counts as South.
-            birthDetails.LongEW = person.Longitude > 0 ? HoroCalc.LongitudeEastWest.East : HoroCalc.LongitudeEastWest.West;
+            // Signed decimal degrees; degrees, minutes and hemispheres are derived from them.
+            birthDetails.Latitude = (double)person.Latitude;
+            birthDetails.Longitude = (double)person.Longitude;
             birthDetails.Hours = person.DateOfBirth.Hour;
             birthDetails.Minutes = person.DateOfBirth.Minute;
             birthDetails.Month = person.DateOfBirth.Month;
@@ -182,15 +169,14 @@ namespace KundaliSuperApp.Classes
         public Dictionary<string, string> WelcomeData { get; set; } = new Dictionary<string, string>();
 
         /// <summary>
-        /// These defaults last only until LoadSettings runs. Its stored-value fallback for ayanamsh
-        /// is NCLahiri, not EquaAries.
+        /// These defaults last only until LoadSettings runs, whose stored-value fallbacks are the same.
         /// </summary>
         public Globals()
         {
             KundaliStyle = Views.Controls.Kundli.KundaliStyles.North;
-            Ayanamsh = HoroCalc.AyanamshName.EquaAries;
+            Ayanamsh = HoroCalc.AyanamshName.NCLahiri;
             RahuKetuMotion = HoroCalc.RahuMeanTrue.MeanRahuKetu;
-            VimshotDays = Dashas.Vimshottari.YearOpt.Year365;
+            VimshotDays = HoroCalc202x2.Dashas.Vimshottari.YearOpt.Year365;
             CalculationMode = HoroCalc.CalculationMode.North;
         }
 
@@ -250,7 +236,7 @@ namespace KundaliSuperApp.Classes
             var ketuSetting = Db.SettingsMgr.Get("rahuKetuMotion", "MeanRahuKetu");
             this.RahuKetuMotion = Enum.Parse<HoroCalc.RahuMeanTrue>(ketuSetting.Value);
             var vimsotSetting = Db.SettingsMgr.Get("vimsotDay", "Year365");
-            this.VimshotDays = Enum.Parse<Dashas.Vimshottari.YearOpt>(vimsotSetting.Value);
+            this.VimshotDays = Enum.Parse<HoroCalc202x2.Dashas.Vimshottari.YearOpt>(vimsotSetting.Value);
             var varnaSetting = Db.SettingsMgr.Get("varnaCalcMode", "North");
             this.CalculationMode = Enum.Parse<HoroCalc.CalculationMode>(varnaSetting.Value);
 
@@ -308,8 +294,15 @@ namespace KundaliSuperApp.Classes
 
         public bool IsLangValid(string langCode)
         {
+            // A missing pack is not opened, which would create an empty file; the probe's
+            // connections are closed.
+            if (!Langs.Preds.LangFileExists(langCode + ".sql"))
+                return false;
             Langs.Preds lang = new(langCode);
-            return lang.IsValid();
+            bool valid = lang.IsValid();
+            lang.DbConnection.Close();
+            lang.DbEng.Close();
+            return valid;
         }
 
         public string GetLang()

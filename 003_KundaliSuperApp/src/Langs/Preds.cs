@@ -484,9 +484,9 @@ namespace KundaliSuperApp.Langs
                     return "♆";
                 case HoroCalc.PlanetEnu.Pluto:
                     return "♇";
-                case HoroCalc.PlanetEnu.NorthNode:
+                case HoroCalc.PlanetEnu.Rahu:
                     return "☊";
-                case HoroCalc.PlanetEnu.SouthNode:
+                case HoroCalc.PlanetEnu.Ketu:
                     return "☋";
                 default:
                     return "";

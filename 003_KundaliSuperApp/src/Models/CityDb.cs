@@ -50,7 +50,7 @@ namespace KundaliSuperApp.Models
 
         private void InitDb()
         {
-            DbConn = new SQLiteConnection(DBPath, Flags: Flags, storeDateTimeAsTicks: true);
+            DbConn = new SQLiteConnection(DBPath, openFlags: Flags, storeDateTimeAsTicks: true);
         }
 
         /// <summary>

@@ -45,7 +45,7 @@ namespace KundaliSuperApp.Models
         void InitDb()
         {
             // Every manager created below shares this one connection.
-            DbConnection = new SQLiteConnection(DBPath, Flags: Flags, storeDateTimeAsTicks: true);
+            DbConnection = new SQLiteConnection(DBPath, openFlags: Flags, storeDateTimeAsTicks: true);
             try
             {
                 // Each manager constructor creates its table if needed, so the order matters:
@@ -58,11 +58,12 @@ namespace KundaliSuperApp.Models
             }
             catch (Exception e)
             {
-                // When the file is not a SQLite database, it is deleted and the managers stay
-                // unset for this instance, so the next Database instance starts with a fresh file.
+                // When the file is not a SQLite database, it is deleted and a fresh one is made.
                 if (e.Message.Contains("not a database"))
                 {
+                    DbConnection.Close();
                     File.Delete(DBPath);
+                    InitDb();
                 }
                 else
                 {

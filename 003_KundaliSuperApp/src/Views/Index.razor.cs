@@ -1,7 +1,5 @@
-using HoroCalc.Settings;
 using KundaliSuperApp.Classes;
 using KundaliSuperApp.Models;
-using KundaliSuperApp.Resources;
 using KundaliSuperApp.Views.Components;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;

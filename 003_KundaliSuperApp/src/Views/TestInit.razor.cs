@@ -1,17 +1,11 @@
 using HoroCalc202x2;
 using KundaliSuperApp.Classes;
-using KundaliSuperApp.Components;
 using KundaliSuperApp.Models;
-using KundaliSuperApp.Services;
-using KundaliSuperApp.Views.Layouts;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.JSInterop;
-using Sentry;
 using System.Net.Http;
-using Yogas202x2;
 
-using static KundaliSuperApp.Classes.Utils;
 
 namespace KundaliSuperApp.Views;
 

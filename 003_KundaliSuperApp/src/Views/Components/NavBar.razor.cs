@@ -1,5 +1,3 @@
-using Blazored.Modal;
-using Blazored.Modal.Services;
 using KundaliSuperApp.Classes;
 using KundaliSuperApp.Models;
 

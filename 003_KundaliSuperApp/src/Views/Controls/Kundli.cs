@@ -124,9 +124,9 @@ namespace KundaliSuperApp.Views.Controls
             };
             HoroCalc.House[] houses =
             {
-                HoroCalc.House.H1, HoroCalc.House.H2, HoroCalc.House.H3, HoroCalc.House.H4,
-                HoroCalc.House.H5, HoroCalc.House.H6, HoroCalc.House.H7, HoroCalc.House.H8,
-                HoroCalc.House.H9, HoroCalc.House.H10, HoroCalc.House.H11, HoroCalc.House.H12
+                HoroCalc.House.First, HoroCalc.House.Second, HoroCalc.House.Third, HoroCalc.House.Fourth,
+                HoroCalc.House.Fifth, HoroCalc.House.Sixth, HoroCalc.House.Seventh, HoroCalc.House.Eighth,
+                HoroCalc.House.Ninth, HoroCalc.House.Tenth, HoroCalc.House.Eleventh, HoroCalc.House.Twelfth
             };
             for (int i = 0; i < houses.Length; i++)
             {

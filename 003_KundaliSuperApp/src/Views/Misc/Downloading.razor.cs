@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 using System;
 using Microsoft.Maui.Storage;
 using System.IO;
-using Microsoft.Maui.ApplicationModel;
 using SQLite;
 using System.Net.Http;
 using Newtonsoft.Json.Linq;
@@ -41,15 +40,14 @@ namespace KundaliSuperApp.Views.Misc
 		{
 			if (firstrender)
 			{
-				// Lang must be a key in the language JSON and have a "downloadmsg" entry;
-				// otherwise this throws before any download starts.
+				// A code that the language JSON does not know shows no message; the server decides.
 				var json = await Global.LoadLangJson();
-				LanguageMsg = json[Lang]["downloadmsg"].ToString();
+				LanguageMsg = json[Lang ?? ""]?["downloadmsg"]?.ToString();
 				// A re-render is requested so the message appears before the download begins.
 				this.StateHasChanged();
-				// DownloadLang is started without waiting for it to finish. Its own try/catch
-				// turns every failure into a move to the message page.
-				await Task.Run(() => { _ = DownloadLang(Lang); }).ConfigureAwait(false);
+				// DownloadLang runs on the component's dispatcher, so it may navigate. Its own
+				// try/catch turns every failure into a move to the message page.
+				await InvokeAsync(() => DownloadLang(Lang));
 			}
 		}
 		private async Task DownloadLang(string langCode)

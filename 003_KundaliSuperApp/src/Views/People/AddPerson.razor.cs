@@ -1,9 +1,7 @@
 using Microsoft.AspNetCore.Components;
 
 using KundaliSuperApp.Classes;
-using KundaliSuperApp.Components.Person;
 using KundaliSuperApp.Models;
-using KundaliSuperApp.Models.PersonsManager;
 
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
@@ -477,7 +475,7 @@ namespace KundaliSuperApp.Views.People
                 person.DateOfBirth = new DateTime(BirthDate.Year, BirthDate.Month, BirthDate.Day, BirthTime.Hour, BirthTime.Minute, BirthTime.Second);
                 person.DateUpdated = DateTime.Now;
                 // true maps to Male and false to Female.
-                person.Gender = Gender ? Models.PersonsManager.Gender.Male : Models.PersonsManager.Gender.Female;
+                person.Gender = Gender ? Models.PersonsManager.Gender.Man : Models.PersonsManager.Gender.Woman;
                 // Timezone is stored in hours, with minutes as a decimal fraction, such as 5.5.
                 person.GmtDiff = Timezone;
 

@@ -1,11 +1,9 @@
 using KundaliSuperApp.Classes;
 using KundaliSuperApp.Models;
-using KundaliSuperApp.Resources;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
-using Sentry;
 
 namespace KundaliSuperApp.Views.People;
 [Route("/people/dailyplace")]

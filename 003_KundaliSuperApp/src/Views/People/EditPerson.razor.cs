@@ -1,11 +1,8 @@
-using Blazored.Modal;
 
-using HoroCalc202;
 
 using KundaliSuperApp.Classes;
 using KundaliSuperApp.Models;
-using KundaliSuperApp.Models.CalcManager;
-using KundaliSuperApp.Models.PersonsManager;
+using static KundaliSuperApp.Models.PersonsManager;
 
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;

@@ -1,12 +1,11 @@
 using KundaliSuperApp.Classes;
 using KundaliSuperApp.Models;
-using KundaliSuperApp.Models.PersonsManager;
+using static KundaliSuperApp.Models.PersonsManager;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Forms;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
-using Microsoft.Maui.Storage;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -15,7 +14,6 @@ using Blazored.Modal;
 using Blazored.Modal.Services;
 using Microsoft.Extensions.DependencyInjection;
 using System.Collections.ObjectModel;
-using KundaliSuperApp.Classes.LocationNameSpace;
 
 namespace KundaliSuperApp.Views.People
 {

@@ -1,5 +1,4 @@
 using KundaliSuperApp.Classes;
-using KundaliSuperApp.Components;
 using KundaliSuperApp.Models;
 using KundaliSuperApp.Views.Layouts;
 using Microsoft.AspNetCore.Components;
@@ -9,7 +8,6 @@ using Microsoft.JSInterop;
 using System;
 using System.Net.Http;
 using System.Threading.Tasks;
-using static KundaliSuperApp.Classes.Utils;
 
 namespace KundaliSuperApp.Views.Welcome;
 
@@ -62,7 +60,7 @@ public class BirthDate : BaseComponent
             var dt = DateTime.Now;
             BirthDt = dt.ToString(@"dd-MM-yyyy");
             dt = DateTime.Now;
-            BirthTm = dt.ToString(@"HH:mm:ss tt");
+            BirthTm = dt.ToString(@"HH:mm:ss tt", System.Globalization.CultureInfo.InvariantCulture);
         }
         else
         {
@@ -91,7 +89,7 @@ public class BirthDate : BaseComponent
     public void Proceed()
     {
         var dt=GetDoB();
-        Global.WelcomeData["dateOfBirth"] = dt.ToString("yyyyMMddhhmmsstt");
+        Global.WelcomeData["dateOfBirth"] = dt.ToString("yyyyMMddhhmmsstt", System.Globalization.CultureInfo.InvariantCulture);
         Navigation.NavigateTo("/welcome/place");
     }
     /// <summary>
@@ -123,7 +121,7 @@ public class BirthDate : BaseComponent
     public void Back()
     {
         var dt = GetDoB();
-        Global.WelcomeData["dateOfBirth"] = dt.ToString("yyyyMMddhhmmsstt");
+        Global.WelcomeData["dateOfBirth"] = dt.ToString("yyyyMMddhhmmsstt", System.Globalization.CultureInfo.InvariantCulture);
         Navigation.NavigateTo("/welcome/name");
     }
 

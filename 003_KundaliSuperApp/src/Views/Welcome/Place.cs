@@ -313,7 +313,7 @@ namespace KundaliSuperApp.Views.Welcome
                         // "19900315073000PM"; any other shape throws and lands in the catch below.
                         person.DateOfBirth = DateTime.ParseExact(DateOfBirth, "yyyyMMddhhmmsstt", System.Globalization.CultureInfo.InvariantCulture);
                         person.DateUpdated = DateTime.Now;
-                        person.Gender = gend ? Models.PersonsManager.Gender.Male : Models.PersonsManager.Gender.Female;
+                        person.Gender = gend ? Models.PersonsManager.Gender.Man : Models.PersonsManager.Gender.Woman;
                         person.GmtDiff = Timezone;
                         // The stored person returned by Insert replaces the local one before it
                         // becomes the global person.
