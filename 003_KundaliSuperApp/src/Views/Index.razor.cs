@@ -302,8 +302,8 @@ public class Index : BaseComponent
 
         builder.OpenRegion(24);
         RenderSection(builder, "varshaphala-matching side-space", Gen("yearlyHoroscope"),
-            new Tile(Gen("yearlyHoroscope"), () => Navigate("/varshaphala/index/kundli")),
-            new Tile(Gen("Predictions"), () => Navigate("/varshaphala/index/predictions")));
+            new Tile(Gen("yearlyHoroscope"), () => Navigate("/varshaphala/tripataka")),
+            new Tile(Gen("Predictions"), () => Navigate("/varshaphala/kundlipreds")));
         builder.CloseRegion();
 
         // External links

@@ -275,7 +275,7 @@ public class DailyPlace: BaseComponent
         // is entered again.
         if (CityDb.GetCountry(Country) == null)
         {
-            ErrorMsg = Gen("errors", "invalidCountry");
+            ErrorMsg = Gen("user", "invalidCountry");
             Country = "";
             return false;
         }
@@ -332,10 +332,10 @@ public class DailyPlace: BaseComponent
             Db.SettingsMgr.Update("dailyLat", this.Lat);
             Db.SettingsMgr.Update("dailyCity", this.City);
             Db.SettingsMgr.Update("dailyTzone", this.Timezone);
-            // The country setting is written only when an ISO3 code is known; otherwise the stored
-            // value is kept.
+            // The country name is written only when a country was picked from the list (its ISO3
+            // code is known); otherwise the stored value is kept. The home page reads it as a name.
             if(!string.IsNullOrEmpty(CountryISO3))
-                Db.SettingsMgr.Update("dailyCountry", this.CountryISO3);
+                Db.SettingsMgr.Update("dailyCountry", this.Country);
             PersonsManager.Person thisPerson = new ();
             thisPerson.Name = Global.Person.Name;
             thisPerson.Longitude = this.Lng;
@@ -365,6 +365,15 @@ public class DailyPlace: BaseComponent
                     return;
                 case "chogadia":
                     Navigation.NavigateTo("/daily/chogadia",forceLoad: false, replace: false);
+                    return;
+                case "hora":
+                    Navigation.NavigateTo("/daily/dailyhora",forceLoad: false, replace: false);
+                    return;
+                case "luckmeter":
+                    Navigation.NavigateTo("/daily/luckmeter",forceLoad: false, replace: false);
+                    return;
+                case "rahukaal":
+                    Navigation.NavigateTo("/daily/rahukaal",forceLoad: false, replace: false);
                     return;
                 default: //just safety
                     Navigation.NavigateTo("/",forceLoad: false, replace: false);

@@ -159,7 +159,6 @@ namespace KundaliSuperApp.Views.People
             try
             {
                 CityDb = new CityDb();
-                CityDb.Country country = CityDb.GetCountry(this.Country);
                 // If this lookup throws, or returns null so that reading Person.Name throws, the
                 // catch below redirects.
                 Person = Db.PersonsMgr.Get(PersonId);
@@ -168,6 +167,7 @@ namespace KundaliSuperApp.Views.People
                 Gender = Person.Gender == KundaliSuperApp.Models.PersonsManager.Gender.Man;
                 City = Person.City;
                 Country = Person.Country;
+                CityDb.Country country = CityDb.GetCountry(this.Country);
                 BirthDate = Person.DateOfBirth;
                 BirthTime = Person.DateOfBirth;
                 Lat = Person.Latitude;
@@ -576,9 +576,9 @@ namespace KundaliSuperApp.Views.People
                 newper.GmtDiff = this.Timezone;
                 newper.Id = PersonId;
                 Db.PersonsMgr.Update(newper);
-                // Only when the edited name equals the name in APer.Person.PersonalData does the
-                // saved person replace Global.Person and get recalculated.
-                if (APer.Person.PersonalData.Name == Name)
+                // Only when the edited person is the current one does the saved person replace
+                // Global.Person and get recalculated.
+                if (Global.Person?.Id == PersonId)
                 {
                     this.Global.Person = newper;
                     Global.CalcPerson();
