@@ -1,0 +1,43 @@
+// Date and time pickers for the read-only inputs #dtBirthDate and #dtBirthTime. Next to each, a
+// native date or time picker writes the value in the form the pages parse ("dd-MM-yyyy",
+// "hh:mm:ss AM|PM") and fires "change". Pages without these inputs are left alone.
+(function () {
+    function pad(n) { return (n < 10 ? '0' : '') + n; }
+
+    function attach(id, type, toPicker, fromPicker) {
+        var input = document.getElementById(id);
+        if (!input || input.dataset.roller) return;
+        input.dataset.roller = '1';
+        var picker = document.createElement('input');
+        picker.type = type;
+        if (type === 'time') picker.step = 1;
+        picker.className = 'roller form-control';
+        picker.id = id + 'Picker';
+        picker.value = toPicker(input.value || '');
+        input.insertAdjacentElement('afterend', picker);
+        picker.addEventListener('change', function () {
+            if (!picker.value) return;
+            input.value = fromPicker(picker.value);
+            input.dispatchEvent(new Event('change', { bubbles: true }));
+        });
+    }
+
+    window.setDateRollers = function () {
+        attach('dtBirthDate', 'date',
+            function (v) { var p = v.split('-'); return p.length === 3 ? p[2] + '-' + p[1] + '-' + p[0] : ''; },
+            function (v) { var p = v.split('-'); return p[2] + '-' + p[1] + '-' + p[0]; });
+        attach('dtBirthTime', 'time',
+            function (v) {
+                var m = /^(\d{1,2}):(\d{2}):(\d{2})\s*(AM|PM)?/i.exec(v);
+                if (!m) return '';
+                var h = +m[1];
+                if (m[4]) h = h % 12 + (m[4].toUpperCase() === 'PM' ? 12 : 0);
+                return pad(h) + ':' + m[2] + ':' + m[3];
+            },
+            function (v) {
+                var p = v.split(':');
+                var h = +p[0];
+                return pad(h % 12 || 12) + ':' + p[1] + ':' + (p[2] || '00') + (h < 12 ? ' AM' : ' PM');
+            });
+    };
+})();
