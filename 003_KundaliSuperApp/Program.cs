@@ -5,6 +5,7 @@ using Blazored.Modal.Services;
 using KundaliSuperApp.Classes;
 using KundaliSuperApp.Models;
 using Microsoft.AspNetCore.Builder;
+using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Http;
 using Microsoft.Extensions.DependencyInjection;
 using Microsoft.Extensions.Logging;
@@ -22,6 +23,8 @@ namespace KundaliSuperApp
         public static void Main(string[] args)
         {
             var builder = WebApplication.CreateBuilder(args);
+            // The framework's script (blazor.web.js) is served from the build output, as when developing.
+            builder.WebHost.UseStaticWebAssets();
             string appData = builder.Configuration["AppDataDirectory"];
             if (string.IsNullOrEmpty(appData))
             {

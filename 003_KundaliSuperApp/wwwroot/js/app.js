@@ -1,7 +1,12 @@
-// Date and time pickers for the read-only inputs #dtBirthDate and #dtBirthTime. Next to each, a
-// native date or time picker writes the value in the form the pages parse ("dd-MM-yyyy",
-// "hh:mm:ss AM|PM") and fires "change". Pages without these inputs are left alone.
+// The app's script. Date and time pickers for the read-only inputs #dtBirthDate and #dtBirthTime:
+// next to each, a native date or time picker writes the value in the form the pages parse
+// ("dd-MM-yyyy", "hh:mm:ss AM|PM") and fires "change". Pages without these inputs are left alone.
 (function () {
+    // Art that is not part of this build leaves a blank space instead of a broken image.
+    document.addEventListener('error', function (e) {
+        if (e.target.tagName === 'IMG') e.target.style.visibility = 'hidden';
+    }, true);
+
     function pad(n) { return (n < 10 ? '0' : '') + n; }
 
     function attach(id, type, toPicker, fromPicker) {
