@@ -65,10 +65,14 @@ namespace KundaliSuperApp.Tests.App
             name.Find("#proceed").Click();
             Assert.Equal("/welcome/birthdate", ctx.Location);
 
+            // A culture whose AM/PM designators are not "AM"/"PM" keeps the afternoon.
+            var culture = System.Globalization.CultureInfo.CurrentCulture;
+            System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("ko-KR");
             var birth = ctx.Render<BirthDate>();
             birth.Find("#dtBirthDate").Change("15-08-1990");
             birth.Find("#dtBirthTime").Change("02:30:00 PM");
             birth.Find("input[value=Proceed]").Click();
+            System.Globalization.CultureInfo.CurrentCulture = culture;
             Assert.Equal("/welcome/place", ctx.Location);
 
             var place = ctx.Render<Place>();
