@@ -56,6 +56,8 @@ namespace KundaliSuperApp
             app.UseAntiforgery();
             app.MapStaticAssets();
             app.MapRazorComponents<App>().AddInteractiveServerRenderMode();
+            // Any other page address opens the app too, whose router says the page is not part of this build.
+            app.MapFallback("{*path:nonfile}", () => new Microsoft.AspNetCore.Http.HttpResults.RazorComponentResult<App>());
             app.Run();
         }
 
