@@ -42,12 +42,19 @@ namespace KundaliSuperApp.Views.Components
         /// </summary>
         [CascadingParameter] private BlazoredModalInstance BlazoredModal { get; set; } = default!;
         /// <summary>
-        /// The store page is opened before the flag is set. If OpenAsync throws,
-        /// NeverShowReviewRequest stays unchanged and the modal stays open.
+        /// The store page is opened before the flag is set. If OpenAsync throws, the failure is
+        /// logged and the choice is still recorded and the modal closed.
         /// </summary>
         private async Task YesClicked()
         {
-            await Microsoft.Maui.ApplicationModel.Launcher.OpenAsync(new Uri("https://play.google.com/store/apps/details?id=YOUR_APP_ID"));
+            try
+            {
+                await Microsoft.Maui.ApplicationModel.Launcher.OpenAsync(new Uri("https://play.google.com/store/apps/details?id=YOUR_APP_ID"));
+            }
+            catch (Exception ex)
+            {
+                LogError(ex);
+            }
             Global.NeverShowReviewRequest = true;
             await BlazoredModal.CloseAsync();
         }

@@ -1,0 +1,111 @@
+using Bunit;
+using Blazored.Modal;
+using KundaliSuperApp.Models;
+using KundaliSuperApp.Views.Components;
+using KundaliSuperApp.Views.People;
+using Microsoft.Extensions.DependencyInjection;
+using Xunit;
+
+namespace KundaliSuperApp.Tests.App
+{
+    public class HomeTests
+    {
+        private static readonly (string, string, string, string)[] Rows =
+        {
+            ("cnvt", "General", "proceed", "Proceed"),
+            ("cnvt", "General", "no", "No"),
+            ("cnvt", "General", "never", "Never"),
+            ("cnvt", "topics", "daily.horas", "Horas"),
+        };
+
+        /// <summary>
+        /// The next start of the app on the data the last run left: the database and the preferences.
+        /// </summary>
+        private static AppTest NextRun(AppTest last)
+        {
+            var ctx = new AppTest();
+            foreach (string file in new[] { "kundli.db", "preferences.json" })
+            {
+                if (File.Exists(Path.Combine(last.AppData, file)))
+                {
+                    File.Copy(Path.Combine(last.AppData, file), Path.Combine(ctx.AppData, file));
+                }
+            }
+            ctx.WritePack("en", Rows);
+            ctx.Global.SetLang("en");
+            return ctx;
+        }
+
+        private static bool RateUsShown(AppTest ctx)
+        {
+            return ctx.Render<ModalHost>(p => p.AddChildContent<Views.Index>()).FindAll(".modal-review").Count > 0;
+        }
+
+        [Fact]
+        public void RateUsFromTheSecondRunOnceARunUntilNever()
+        {
+            using var first = PeopleTests.WithPeople(Rows);
+            Assert.False(RateUsShown(first));
+
+            using var second = NextRun(first);
+            var home = second.Render<ModalHost>(p => p.AddChildContent<Views.Index>());
+            home.Find(".modal-review button:contains('No')").Click();
+            Assert.Empty(home.FindAll(".modal-review"));
+            Assert.False(RateUsShown(second));
+
+            using var third = NextRun(second);
+            home = third.Render<ModalHost>(p => p.AddChildContent<Views.Index>());
+            home.Find(".modal-review button:contains('Never')").Click();
+            Assert.Empty(home.FindAll(".modal-review"));
+
+            using var fourth = NextRun(third);
+            Assert.Equal(4, fourth.Global.RunCount);
+            Assert.False(RateUsShown(fourth));
+        }
+
+        [Fact]
+        public void DailyTopicAsksForThePlaceThenGoesOn()
+        {
+            using var ctx = PeopleTests.WithPeople(Rows);
+            var home = ctx.Render<ModalHost>(p => p.AddChildContent<Views.Index>());
+            home.Find(".item-con:contains('Horas')").Click();
+            Assert.Equal("/people/dailyplace?topic=hora", ctx.Location);
+
+            var place = ctx.Render<DailyPlace>();
+            place.Find("#country-select").Input("Ind");
+            place.Find("li").Click();
+            place.Find("#city-select").Input("Mum");
+            place.Find("li").Click();
+            place.Find("input[value=Proceed]").Click();
+            Assert.Equal("/daily/dailyhora", ctx.Location);
+
+            // The saved place is used from now on: the topic opens at once, with today's chart there.
+            ctx.NavigateTo("/");
+            home.Find(".item-con:contains('Horas')").Click();
+            Assert.Equal("/daily/dailyhora", ctx.Location);
+            var today = ctx.Global.AstroToday.Person;
+            Assert.Equal(("India", 19), (today.PersonalData.Country, today.BirthData.LatDeg));
+        }
+
+        [Theory]
+        [InlineData("daily.chogadia", "img[src='img/previous.png']", "/daily/rashifala")]
+        [InlineData("daily.chogadia", "img[src='img/forwardd.png']", "/daily/dailyhora")]
+        public void NavBarStepsWithinItsSection(string topic, string arrow, string expected)
+        {
+            using var ctx = PeopleTests.WithPeople(Rows);
+            var bar = ctx.Render<NavBar>(p => p.Add(n => n.Section, NavManager.Sections.Daily).Add(n => n.Topic, topic));
+            bar.Find(arrow).Click();
+            Assert.Equal(expected, ctx.Location);
+        }
+
+        [Fact]
+        public void NavBarHidesTheArrowsAtTheEnds()
+        {
+            using var ctx = PeopleTests.WithPeople(Rows);
+            var first = ctx.Render<NavBar>(p => p.Add(n => n.Section, NavManager.Sections.Daily).Add(n => n.Topic, "daily.panchang"));
+            Assert.Empty(first.FindAll("img[src='img/previous.png']"));
+            var last = ctx.Render<NavBar>(p => p.Add(n => n.Section, NavManager.Sections.Daily).Add(n => n.Topic, "daily.rahukaal"));
+            Assert.Empty(last.FindAll("img[src='img/forwardd.png']"));
+        }
+    }
+}

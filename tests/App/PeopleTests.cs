@@ -1,0 +1,115 @@
+using Bunit;
+using Blazored.Modal;
+using KundaliSuperApp.Views.People;
+using Xunit;
+using static KundaliSuperApp.Models.PersonsManager;
+
+namespace KundaliSuperApp.Tests.App
+{
+    public class PeopleTests
+    {
+        private static readonly (string, string, string, string)[] Rows =
+        {
+            ("cnvt", "General", "proceed", "Proceed"),
+            ("cnvt", "General", "yes", "Yes"),
+            ("cnvt", "user", "cantDeleteLast", "The last profile cannot be deleted"),
+        };
+
+        /// <summary>
+        /// A run with Asha (born in Delhi, the current person) and Ravi (born in Mumbai) stored.
+        /// </summary>
+        internal static AppTest WithPeople(params (string, string, string, string)[] rows)
+        {
+            var ctx = new AppTest();
+            ctx.Db.PersonsMgr.Insert(new Person { Name = "Asha", Gender = Gender.Woman, DateOfBirth = new DateTime(1990, 8, 15, 14, 30, 0),
+                City = "Delhi", Country = "India", Latitude = 28.61m, Longitude = 77.21m, GmtDiff = 5.5m, DateUpdated = DateTime.Now });
+            ctx.Db.PersonsMgr.Insert(new Person { Name = "Ravi", Gender = Gender.Man, DateOfBirth = new DateTime(1985, 1, 26, 6, 0, 0),
+                City = "Mumbai", Country = "India", Latitude = 19.08m, Longitude = 72.88m, GmtDiff = 5.5m, DateUpdated = DateTime.Now });
+            ctx.WritePack("en", rows.Length > 0 ? rows : Rows);
+            ctx.Global.SetLang("en");
+            return ctx;
+        }
+
+        private static Person Stored(AppTest ctx, string name) => ctx.Db.PersonsMgr.GetAll().Single(p => p.Name == name);
+
+        [Fact]
+        public void SelectingAPersonSwitchesTheChart()
+        {
+            using var ctx = WithPeople();
+            Assert.Equal("Asha", ctx.Global.AstroPerson.Person.PersonalData.Name);
+
+            ctx.Render<Persons>().FindAll(".user-info-con")[1].Click();
+
+            Assert.Equal("/", ctx.Location);
+            Assert.Equal(Stored(ctx, "Ravi").Id.ToString(), ctx.Db.SettingsMgr.Get("curPerson").Value);
+            var chart = ctx.Global.AstroPerson.Person;
+            Assert.Equal(("Ravi", 1985), (chart.PersonalData.Name, chart.BirthData.Year));
+        }
+
+        [Fact]
+        public void AddPersonSavesThePersonAtThePickedPlace()
+        {
+            using var ctx = WithPeople();
+            var page = ctx.Render<AddPerson>();
+            page.Find("input[placeholder=Name]").Change("Meera");
+            page.Find("#optFemale").Change("on");
+            page.Find("#dtBirthDate").Change("01-02-2000");
+            page.Find("#dtBirthTime").Change("06:15:00 PM");
+            page.Find("#txtPlace").Click();
+            page.Find("#country-select").Input("Nep");
+            page.Find("li").Click();
+            page.Find("#city-select").Input("Kath");
+            page.Find("li").Click();
+            page.Find("input[value=Proceed]").Click();
+            page.Find("input[value=Proceed]").Click();
+
+            Assert.Equal("/people/persons", ctx.Location);
+            var meera = Stored(ctx, "Meera");
+            Assert.Equal((Gender.Woman, new DateTime(2000, 2, 1, 18, 15, 0), "Nepal", 5.75m),
+                (meera.Gender, meera.DateOfBirth, meera.Country, meera.GmtDiff));
+        }
+
+        [Fact]
+        public void EditingTheCurrentPersonUpdatesItAndItsChart()
+        {
+            using var ctx = WithPeople();
+            int asha = Stored(ctx, "Asha").Id;
+            var page = ctx.Render<EditPerson>(p => p.Add(e => e.PersonId, asha));
+            page.Find("input[placeholder=Name]").Change("Asha Rao");
+            // The city box opens at once for the stored country, and finds its cities.
+            page.Find("#txtPlace").Click();
+            page.Find("#city-select").Input("Mum");
+            page.Find("li").Click();
+            page.Find("input[value=Proceed]").Click();
+            page.Find("input[value=Proceed]").Click();
+
+            Assert.Equal("/people/persons", ctx.Location);
+            var edited = ctx.Db.PersonsMgr.Get(asha);
+            Assert.Equal(("Asha Rao", 19.08m), (edited.Name, edited.Latitude));
+            // The renamed person is still the current one, and the chart follows the edit.
+            Assert.Equal("Asha Rao", ctx.Global.AstroPerson.Person.PersonalData.Name);
+            Assert.Equal(19, ctx.Global.AstroPerson.Person.BirthData.LatDeg);
+        }
+
+        [Fact]
+        public void DeletingTheCurrentPersonSelectsAnotherAndTheLastStays()
+        {
+            using var ctx = WithPeople();
+            var page = ctx.Render<ModalHost>(p => p.AddChildContent<Persons>());
+
+            page.FindAll(".user-delete img")[0].Click();
+            page.Find(".delete-modal button").Click();
+
+            var ravi = Assert.Single(ctx.Db.PersonsMgr.GetAll());
+            Assert.Empty(page.FindAll(".delete-modal"));
+            Assert.Single(page.FindAll(".user-info-con"));
+            Assert.Equal((ravi.Id, "Ravi"), (ctx.Global.Person.Id, ctx.Global.AstroPerson.Person.PersonalData.Name));
+            Assert.Equal(ravi.Id.ToString(), ctx.Db.SettingsMgr.Get("curPerson").Value);
+
+            page.Find(".user-delete img").Click();
+            Assert.Empty(page.FindAll(".delete-modal"));
+            Assert.Equal("The last profile cannot be deleted", page.Find(".err-msg").TextContent);
+            Assert.Single(ctx.Db.PersonsMgr.GetAll());
+        }
+    }
+}
