@@ -511,10 +511,10 @@ namespace Yogas202x2
         /// </summary>
         public Yoga Shrangatak()
         {
-            // The loop runs over every PlanetEnu value from Sun to Ketu, including the nodes, and
+            // The loop runs over the seven planets from Sun to Moon, without the nodes, and
             // stops at the first planet outside the allowed houses.
             bool found = true;
-            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
+            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Moon; pl++)
             {
                 if ((Basics.GetPlanetHouse(pl) != House.First) && (Basics.GetPlanetHouse(pl) != House.Fifth) && (Basics.GetPlanetHouse(pl) != House.Ninth))
                 {
@@ -536,7 +536,7 @@ namespace Yogas202x2
         public Yoga Hal()
         {
             bool found = true;
-            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
+            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Moon; pl++)
             {
                 if ((Basics.GetPlanetHouse(pl) != House.Second) && (Basics.GetPlanetHouse(pl) != House.Sixth) && (Basics.GetPlanetHouse(pl) != House.Tenth))
                 {
@@ -558,7 +558,7 @@ namespace Yogas202x2
         public Yoga Hal1()
         {
             bool found = true;
-            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
+            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Moon; pl++)
             {
                 if ((Basics.GetPlanetHouse(pl) != House.Third) && (Basics.GetPlanetHouse(pl) != House.Seventh) && (Basics.GetPlanetHouse(pl) != House.Eleventh))
                 {
@@ -580,7 +580,7 @@ namespace Yogas202x2
         public Yoga Hal2()
         {
             bool found = true;
-            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
+            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Moon; pl++)
             {
                 if ((Basics.GetPlanetHouse(pl) != House.Fourth) && (Basics.GetPlanetHouse(pl) != House.Eighth) && (Basics.GetPlanetHouse(pl) != House.Twelfth))
                 {
@@ -825,11 +825,11 @@ namespace Yogas202x2
         /// </summary>
         public Yoga Gol()
         {
-            // Exactly one distinct house means every planet from Sun to Ketu shares a single
+            // Exactly one distinct house means every planet from Sun to Moon shares a single
             // house.
             bool found = false;
             List<House> HoL = new List<House>();
-            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Ketu; pl++)
+            for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Moon; pl++)
             {
                 House h = Basics.GetPlanetHouse(pl);
                 if (!HoL.Contains(h))

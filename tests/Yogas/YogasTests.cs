@@ -95,6 +95,12 @@ namespace KundaliSuperApp.Tests.Yogas
         [InlineData("Yoop", "1940-05-08 03:40", 28.61, 77.21, 5.5, false, true)]        // the seven planets in 1..4
         [InlineData("Shakti", "1940-05-08 16:00", 28.61, 77.21, 5.5, false, true)]      // the seven planets in 7..10
         [InlineData("Dand", "1940-05-08 09:00", 28.61, 77.21, 5.5, false, true)]        // the seven planets in 10..1
+        [InlineData("Shrangatak", "1962-01-26 07:20", 28.61, 77.21, 5.5, false, true)]  // six in the 1st, the Moon in the 9th (the nodes, 7 apart, never fit)
+        [InlineData("Hal", "1962-01-26 05:20", 28.61, 77.21, 5.5, false, true)]         // six in the 2nd, the Moon in the 10th
+        [InlineData("Hal1", "1962-01-26 03:20", 28.61, 77.21, 5.5, false, true)]        // six in the 3rd, the Moon in the 11th
+        [InlineData("Hal2", "1962-01-26 01:00", 28.61, 77.21, 5.5, false, true)]        // six in the 4th, the Moon in the 12th
+        [InlineData("Gol", "1962-02-04 12:00", 28.61, 77.21, 5.5, false, true)]         // the seven planets in Capricorn
+        [InlineData("Gol", "1962-02-05 20:00", 28.61, 77.21, 5.5, false, false)]        // the Moon gone on to Aquarius
         public void RuleAnswersAsItsTextInAChartBuiltForIt(string rule, string local, double lat, double lon, double gmt, bool female, bool found)
         {
             Assert.Equal(found, Rule(Chart(local, lat, lon, gmt, female), rule).Found);
