@@ -1,6 +1,6 @@
 using KundaliSuperApp.Classes;
 using KundaliSuperApp.Langs;
-using KundaliSuperApp.Langs.Preds;
+using static KundaliSuperApp.Langs.Preds;
 using KundaliSuperApp.Models;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Web;
@@ -8,7 +8,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.JSInterop;
 using System.Net.Http.Json;
 using static HoroCalc202x2.HoroCalc;
-using HoroCalc202x2.Adapters;
 using HoroCalc202x2.Muhurtha;
 
 namespace KundaliSuperApp.Views.Jyotish.Daily;
@@ -24,8 +23,8 @@ public partial class Rashifala : BaseComponent
         {
             // The key pairs the moon sign from APer with the moon sign from AToday, in that order,
             // for example "Aries-Leo".
-            string TransMood = APer.BaseAstro.GetPlanetSign(PlanetEnu.MOON).ToString();
-            string CurrMood = AToday.BaseAstro.GetPlanetSign(PlanetEnu.MOON).ToString();
+            string TransMood = APer.BaseAstro.GetPlanetSign(PlanetEnu.Moon).ToString();
+            string CurrMood = AToday.BaseAstro.GetPlanetSign(PlanetEnu.Moon).ToString();
             return $"{TransMood}-{CurrMood}";
         }
     }
@@ -47,7 +46,7 @@ public partial class Rashifala : BaseComponent
         {
             // The sun sign comes from APer and the weekday from AToday, both upper-cased, for
             // example "LEO-MONDAY".
-            string PlanetSign = APer.BaseAstro.GetPlanetSign(PlanetEnu.SUN).ToString().ToUpper();
+            string PlanetSign = APer.BaseAstro.GetPlanetSign(PlanetEnu.Sun).ToString().ToUpper();
             return $"{PlanetSign}-{AToday.BaseAstro.BirthDetails.GetBirthDate().DayOfWeek.ToString().ToUpper()}";
         }
     }
@@ -106,17 +105,17 @@ public partial class Rashifala : BaseComponent
             // an empty key.
             switch (AToday.BaseAstro.Yoga)
             {
-                case YogaSS.Vish_kumbha: return "YogVishKumbha";
-                case YogaSS.Priti: return "YogPriti";
-                case YogaSS.Ayusman: return "YogAyusman";
+                case YogaSS.Vishkumbha: return "YogVishKumbha";
+                case YogaSS.Preeti: return "YogPriti";
+                case YogaSS.Ayushman: return "YogAyusman";
                 case YogaSS.Saubhagya: return "YogSaubhagya";
-                case YogaSS.Shobhana: return "YogShobhana";
+                case YogaSS.Sobhana: return "YogShobhana";
                 case YogaSS.Atiganda: return "YogAtiganda";
-                case YogaSS.Sukarma: return "YogSukarma";
+                case YogaSS.Sukarman: return "YogSukarma";
                 case YogaSS.Dhriti: return "YogDhriti";
-                case YogaSS.Shula: return "YogSula";
+                case YogaSS.Shoola: return "YogSula";
                 case YogaSS.Ganda: return "YogGanda";
-                case YogaSS.Vridhi: return "YogVriddhi";
+                case YogaSS.Vriddhi: return "YogVriddhi";
                 case YogaSS.Dhruva: return "YogDhruva";
                 case YogaSS.Vyaghata: return "YogVyaghata";
                 case YogaSS.Harshana: return "YogHarshana";
@@ -125,11 +124,11 @@ public partial class Rashifala : BaseComponent
                 case YogaSS.Vyatipata: return "YogVyatipata";
                 case YogaSS.Variyan: return "YogVariyan";
                 case YogaSS.Parigha: return "YogParigha";
-                case YogaSS.Siva: return "YogSiva";
+                case YogaSS.Shiva: return "YogSiva";
                 case YogaSS.Siddha: return "YogSiddha";
                 case YogaSS.Sadhya: return "YogSadhya";
-                case YogaSS.Subha: return "YogSubha";
-                case YogaSS.Sukla: return "YogSukla";
+                case YogaSS.Shubha: return "YogSubha";
+                case YogaSS.Shukla: return "YogSukla";
                 case YogaSS.Brahma: return "YogBrahma";
                 case YogaSS.Indra: return "YogIndra";
                 case YogaSS.Vaidhriti: return "YogVaridhriti";
@@ -185,7 +184,7 @@ public partial class Rashifala : BaseComponent
 
             // The combined combustion entry appears only when Jupiter and Venus are both combust
             // on the same day. This is the one entry not taken from MuhurthaYogas.
-            if (AToday.BaseAstro.IsPlanetCombust(PlanetEnu.JUPITER) && AToday.BaseAstro.IsPlanetCombust(PlanetEnu.VENUS))
+            if (AToday.BaseAstro.IsPlanetCombust(PlanetEnu.Jupiter) && AToday.BaseAstro.IsPlanetCombust(PlanetEnu.Venus))
                 yogas.Add(("Jupiter-Venus Combust", "Jupiter-Venus Combust"));
 
             if (Yogas.VidalYoga)

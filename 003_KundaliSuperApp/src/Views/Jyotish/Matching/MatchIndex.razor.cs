@@ -4,7 +4,7 @@ using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using KundaliSuperApp.Classes;
 using KundaliSuperApp.Models;
-using KundaliSuperApp.Models.PersonsManager;
+using static KundaliSuperApp.Models.PersonsManager;
 
 namespace KundaliSuperApp.Views.Jyotish.Matching;
 

@@ -1,17 +1,11 @@
 using HoroCalc202x2;
-using KundaliSuperApp.Enums;
-using KundaliSuperApp.Interfaces;
 using KundaliSuperApp.Models;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.JSInterop;
 using System.Collections.Generic;
 using System.Net.Http;
-using static KundaliSuperApp.Classes.PanchangHelper;
-using static KundaliSuperApp.Classes.LifeLineHelper;
-using static KundaliSuperApp.Classes.ChartDataHelper;
 using KundaliSuperApp.Classes;
-using static KundaliSuperApp.Models.HoroscopeColourTheme;
 
 namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Horoscope
 {
@@ -31,14 +25,14 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Horoscope
         /// </summary>
         static readonly HoroCalc.PlanetEnu[] VedhaPlanets =
         {
-            HoroCalc.PlanetEnu.MO,
-            HoroCalc.PlanetEnu.SU,
-            HoroCalc.PlanetEnu.ME,
-            HoroCalc.PlanetEnu.VE,
-            HoroCalc.PlanetEnu.SA,
-            HoroCalc.PlanetEnu.MA,
-            HoroCalc.PlanetEnu.JU,
-            HoroCalc.PlanetEnu.UR
+            HoroCalc.PlanetEnu.Moon,
+            HoroCalc.PlanetEnu.Sun,
+            HoroCalc.PlanetEnu.Mercury,
+            HoroCalc.PlanetEnu.Venus,
+            HoroCalc.PlanetEnu.Saturn,
+            HoroCalc.PlanetEnu.Mars,
+            HoroCalc.PlanetEnu.Jupiter,
+            HoroCalc.PlanetEnu.Uranus
         };
 
         [Inject]
@@ -148,7 +142,7 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Horoscope
         {
             TripatakaPls = new string[12];
             TripatakaNums = new int[12];
-            int asc=(int)Varsha.GetPlanetSign(HoroCalc.PlanetEnu.SU);
+            int asc=(int)Varsha.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
             TripatakaNums[0] = asc;
             TripatakaNums[1] = (int)Functions.Expunger12<int>(asc+1);
             TripatakaNums[2] = (int)Functions.Expunger12<int>(asc + 2);
@@ -164,75 +158,75 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Horoscope
             // The Sun is always in house 0 by definition, so it is placed directly without any
             // year rule.
             TripatakaPls[0] += " " + Gen("PLNTABB", "0");
-            Houses[0].Add(HoroCalc.PlanetEnu.SU);
-            PlPosition[HoroCalc.PlanetEnu.SU] = asc;
+            Houses[0].Add(HoroCalc.PlanetEnu.Sun);
+            PlPosition[HoroCalc.PlanetEnu.Sun] = asc;
 
             //GetMoon
             int moonSign = (int)Functions.Expunger<int>(_vYear%9,9);
-            int moonAdi = (int)APer.BaseAstro.Planets.Sign(HoroCalc.PlanetEnu.MO);
+            int moonAdi = (int)APer.BaseAstro.Planets.Sign(HoroCalc.PlanetEnu.Moon);
             moonSign=(int)Functions.Expunger12<int>(moonSign+moonAdi -1);
             // This converts an absolute sign into a 0-based house index relative to the Sun's
             // sign.
             moonSign=GetHouseIndex(asc, moonSign);
-            PlPosition[HoroCalc.PlanetEnu.MO] = moonSign;
+            PlPosition[HoroCalc.PlanetEnu.Moon] = moonSign;
             TripatakaPls[moonSign] += " " + Gen("PLNTABB", "7");
-            Houses[moonSign].Add(HoroCalc.PlanetEnu.MO);
+            Houses[moonSign].Add(HoroCalc.PlanetEnu.Moon);
 
             //GetMercury
-            int mercurySign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.ME);
+            int mercurySign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.Mercury);
             mercurySign = GetHouseIndex(asc, mercurySign);
-            PlPosition[HoroCalc.PlanetEnu.ME] = mercurySign;
+            PlPosition[HoroCalc.PlanetEnu.Mercury] = mercurySign;
             TripatakaPls[mercurySign] += " " + Gen("PLNTABB", "1");
-            Houses[mercurySign].Add(HoroCalc.PlanetEnu.ME);
+            Houses[mercurySign].Add(HoroCalc.PlanetEnu.Mercury);
 
             //GetVenus
-            int venusSign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.VE);
+            int venusSign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.Venus);
             venusSign = GetHouseIndex(asc, venusSign);
-            PlPosition[HoroCalc.PlanetEnu.VE] = venusSign;
+            PlPosition[HoroCalc.PlanetEnu.Venus] = venusSign;
             TripatakaPls[venusSign] += " " + Gen("PLNTABB", "2");
-            Houses[venusSign].Add(HoroCalc.PlanetEnu.VE);
+            Houses[venusSign].Add(HoroCalc.PlanetEnu.Venus);
 
             //GetJupiter
-            int jupiterSign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.JU);
+            int jupiterSign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.Jupiter);
             jupiterSign = GetHouseIndex(asc, jupiterSign);
-            PlPosition[HoroCalc.PlanetEnu.JU] = jupiterSign;
+            PlPosition[HoroCalc.PlanetEnu.Jupiter] = jupiterSign;
             TripatakaPls[jupiterSign] += " " + Gen("PLNTABB", "5");
-            Houses[jupiterSign].Add(HoroCalc.PlanetEnu.JU);
+            Houses[jupiterSign].Add(HoroCalc.PlanetEnu.Jupiter);
 
             //GetSaturn
-            int saturnSign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.SA);
+            int saturnSign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.Saturn);
             saturnSign = GetHouseIndex(asc, saturnSign);
-            PlPosition[HoroCalc.PlanetEnu.SA] = saturnSign;
+            PlPosition[HoroCalc.PlanetEnu.Saturn] = saturnSign;
             TripatakaPls[saturnSign] += " " + Gen("PLNTABB", "3");
-            Houses[saturnSign].Add(HoroCalc.PlanetEnu.SA);
+            Houses[saturnSign].Add(HoroCalc.PlanetEnu.Saturn);
 
             //GetUran
-            int uranSign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.UR);
+            int uranSign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.Uranus);
             uranSign = GetHouseIndex(asc, uranSign);
-            PlPosition[HoroCalc.PlanetEnu.UR] = uranSign;
+            PlPosition[HoroCalc.PlanetEnu.Uranus] = uranSign;
             TripatakaPls[uranSign] += " " + Gen("PLNTABB", "6");
-            Houses[uranSign].Add(HoroCalc.PlanetEnu.UR);
+            Houses[uranSign].Add(HoroCalc.PlanetEnu.Uranus);
 
             //GetMars
             int marsSign = GetTripatakaPlMars();
             marsSign = GetHouseIndex(asc, marsSign);
-            PlPosition[HoroCalc.PlanetEnu.MA] = marsSign;
+            PlPosition[HoroCalc.PlanetEnu.Mars] = marsSign;
             TripatakaPls[marsSign] += " " + Gen("PLNTABB", "4");
-            Houses[marsSign].Add(HoroCalc.PlanetEnu.MA);
+            Houses[marsSign].Add(HoroCalc.PlanetEnu.Mars);
 
             //GetRahu
-            int RahuSign = GetTripatakaPlRahuKetu(HoroCalc.PlanetEnu.RA);
+            int RahuSign = GetTripatakaPlRahuKetu(HoroCalc.PlanetEnu.Rahu);
             RahuSign = GetHouseIndex(asc, RahuSign);
-            PlPosition[HoroCalc.PlanetEnu.MA] = marsSign;
+            PlPosition[HoroCalc.PlanetEnu.Mars] = marsSign;
             TripatakaPls[RahuSign] += " " + Gen("PLNTABB", "8");
-            Houses[RahuSign].Add(HoroCalc.PlanetEnu.RA);
+            Houses[RahuSign].Add(HoroCalc.PlanetEnu.Rahu);
 
             //GetKetu
-            int KetuSign = GetTripatakaPlRahuKetu(HoroCalc.PlanetEnu.KE);
+            int KetuSign = GetTripatakaPlRahuKetu(HoroCalc.PlanetEnu.Ketu);
             KetuSign = GetHouseIndex(asc, KetuSign);
-            PlPosition[HoroCalc.PlanetEnu.KE] = KetuSign;
+            PlPosition[HoroCalc.PlanetEnu.Ketu] = KetuSign;
             TripatakaPls[KetuSign] += " " + Gen("PLNTABB", "9");
-            Houses[KetuSign].Add(HoroCalc.PlanetEnu.KE);
+            Houses[KetuSign].Add(HoroCalc.PlanetEnu.Ketu);
         }
         /// <summary>
         /// This gives how many signs plSign lies after ascSign, wrapping negatives by 12. For
@@ -264,7 +258,7 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Horoscope
         private int GetTripatakaPlMars()
         {
             int sign = (int)Functions.Expunger<int>(_vYear % 6, 6);
-            int plSign = (int)APer.BaseAstro.Planets.Sign(HoroCalc.PlanetEnu.MA);
+            int plSign = (int)APer.BaseAstro.Planets.Sign(HoroCalc.PlanetEnu.Mars);
             return (int)Functions.Expunger12<int>(sign + plSign - 1);
         }
         /// <summary>

@@ -1,12 +1,10 @@
 using HoroCalc202x2;
 using KundaliSuperApp.Classes;
-using KundaliSuperApp.Langs.Preds;
+using static KundaliSuperApp.Langs.Preds;
 using KundaliSuperApp.Models;
 using KundaliSuperApp.Views.Components;
-using KundaliSuperApp.Views.Layout;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
-using static KundaliSuperApp.APer;
 
 
 namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Predictions
@@ -214,7 +212,7 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Predictions
             builder.OpenElement(39, "p");
             // The rising sign's enum value selects the key, for example "VarLagna" followed by
             // that number.
-            string lagnaText = Val(AstroTopic.Varshaphala, "VarLagna" + ((int)APer.Varshafala.BasicsVarsha.GetPlanetSign(HoroCalc.PlanetEnu.Lagna)).ToString());
+            string lagnaText = Val(AstroTopic.Varshaphala, "VarLagna" + ((int)APer.Varshafala.BasicsVarsha.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant)).ToString());
             builder.AddContent(40, (MarkupString)lagnaText.Replace("\n", "<br />"));
             builder.CloseElement();
             builder.CloseElement();
