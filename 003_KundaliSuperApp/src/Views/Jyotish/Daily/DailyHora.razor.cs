@@ -136,9 +136,9 @@ namespace KundaliSuperApp.Views.Jyotish.Daily
             builder.AddMarkupContent(18, "<img src=\"img/calendar-org.png\" width=\"18\" alt> ");
             builder.AddContent(19, Today.ToString("dd"));
             builder.AddContent(20, " ");
-            // The month name comes from the current culture and is then used as the lookup key for
-            // the localized text.
-            builder.AddContent(21, Gen("Months", Today.ToString("MMMM")));
+            // The month name comes from the invariant culture and is then used as the lookup key
+            // for the localized text.
+            builder.AddContent(21, Gen("Months", Today.ToString("MMMM", System.Globalization.CultureInfo.InvariantCulture)));
             builder.AddContent(22, ", ");
             builder.AddContent(23, Today.ToString("yyyy"));
             builder.CloseElement();

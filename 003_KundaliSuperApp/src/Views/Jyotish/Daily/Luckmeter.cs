@@ -232,9 +232,9 @@ public class Luckmeter : BaseComponent
         {
             // The lucky numbers are parsed back from their text, so this must stay in step with
             // the LuckyNums format: whole sign numbers joined by commas, with the spaces removed
-            // by Trim.
+            // by Trim. No lucky numbers give no colours.
             var nums = LuckyNums;
-            var split = nums.Split(',');
+            var split = nums.Split(',', StringSplitOptions.RemoveEmptyEntries);
 
             var str = "";
 
@@ -850,6 +850,10 @@ public class Luckmeter : BaseComponent
     /// </summary>
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
+        // Navigation away may be pending, so nothing is drawn until the scores exist.
+        if (Daily == null)
+            return;
+
         // The heading shows the date and time of today's chart.
         var date = AToday.BaseAstro.BirthDetails.GetBirthDate();
 
@@ -861,13 +865,23 @@ public class Luckmeter : BaseComponent
         builder.OpenElement(4, "div");
         builder.AddAttribute(5, "class", "top-heading px-1 mt-2 text-center");
         builder.OpenElement(6, "h6");
+        builder.OpenElement(66, "button");
+        builder.AddAttribute(67, "class", "btn border-0 p-1");
+        builder.AddAttribute(68, "onclick", EventCallback.Factory.Create(this, GoPrev));
+        builder.AddMarkupContent(69, "<img src=\"img/previous.png\" width=\"24\" alt>");
+        builder.CloseElement();
         builder.AddContent(7, date.ToString("dd"));
         builder.AddContent(8, " ");
-        // MMMM is formatted in the current culture, and the result is used as a lookup key for
+        // MMMM is formatted in the invariant culture, as the result is used as a lookup key for
         // Gen.
-        builder.AddContent(9, Gen("Months", date.ToString("MMMM")));
+        builder.AddContent(9, Gen("Months", date.ToString("MMMM", System.Globalization.CultureInfo.InvariantCulture)));
         builder.AddContent(10, ", ");
         builder.AddContent(11, date.ToString("yyyy hh:mm tt"));
+        builder.OpenElement(70, "button");
+        builder.AddAttribute(71, "class", "btn border-0 p-1");
+        builder.AddAttribute(72, "onclick", EventCallback.Factory.Create(this, GoNext));
+        builder.AddMarkupContent(73, "<img src=\"img/forwardd.png\" width=\"24\" alt>");
+        builder.CloseElement();
         builder.CloseElement();
         builder.CloseElement();
 
@@ -924,7 +938,7 @@ public class Luckmeter : BaseComponent
         RenderFactor(builder, 46, Gen("Karan") + " : " + Gen("KARAN", (int)AToday.BaseAstro.Karan), KaranScore, KaranNarr);
         RenderFactor(builder, 47, Gen("Yoga") + " : " + Gen("Yoga", (int)AToday.BaseAstro.Yoga), YogaScore, YogaNarr);
         RenderFactor(builder, 48, Gen("Tara") + " : " + Gen("NAV", (int)AToday.BaseAstro.Tara), TaraScore, TaraNarr);
-        RenderFactor(builder, 49, Gen("hora") + " : " + Gen("Hora", (int)AToday.BaseAstro.GetHora()), HoraScore, HoraNarr);
+        RenderFactor(builder, 49, Gen("hora") + " : " + Gen("Hora", AToday.BaseAstro.GetHora().ToString()), HoraScore, HoraNarr);
         RenderFactor(builder, 50, Gen("panchak"), PanchakScore, PanchakNarr);
         RenderFactor(builder, 51, Gen("BhadraYoga"), BhadraScore, BhadraNarr);
         RenderFactor(builder, 52, Gen("Rahukaal"), RahukaalScore, RahukaalNarr);

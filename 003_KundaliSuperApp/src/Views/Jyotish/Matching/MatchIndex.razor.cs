@@ -44,6 +44,9 @@ public class MatchIndex : BaseComponent
         Persons = Db.PersonsMgr.GetAll();
         Males = Persons.FindAll(p => p.Gender == Gender.Man);
         Females = Persons.FindAll(p => p.Gender == Gender.Woman);
+        // The lists have no empty option and show their first person, so that person is the choice.
+        SelectedMaleId = Males.FirstOrDefault()?.Id ?? 0;
+        SelectedFemaleId = Females.FirstOrDefault()?.Id ?? 0;
 
         // When the list is empty, the error slot holds a link to the add-person page instead of a
         // message. It is rendered as raw markup, so the text from Gen must be valid HTML.
@@ -77,7 +80,7 @@ public class MatchIndex : BaseComponent
 
             if (Mode == "kundli")
             {
-                Navigation.NavigateTo("/matching/kundli/basicmale");
+                Navigation.NavigateTo("/matching/kundli/analysis");
 
             }
             else
@@ -139,8 +142,7 @@ public class MatchIndex : BaseComponent
         builder.AddAttribute(26, "onchange", EventCallback.Factory.CreateBinder(this, (int value) => SelectedMaleId = value, SelectedMaleId));
         builder.SetUpdatesAttributeName("value");
         // Males is set in OnParametersSet, which runs before the first render. There is no empty
-        // option, so with a single person the list shows that person while SelectedMaleId is still
-        // 0 until the user changes the list.
+        // option; SelectedMaleId starts at the first person, the one the list shows.
         foreach (var male in Males!)
         {
             builder.OpenElement(27, "option");

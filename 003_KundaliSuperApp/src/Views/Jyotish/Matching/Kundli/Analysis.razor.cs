@@ -48,17 +48,20 @@ public class Analysis : BaseComponent
     }
 
     /// <summary>
-    /// This maps planets to positions in the Graha Maitri key alphabet. The five listed planets get
-    /// fixed numbers, and every other planet uses its own enum value. For example, Mercury gives 3,
-    /// which is the letter 'D' in the key.
+    /// This maps planets to positions in the Graha Maitri key alphabet, the seven sign lords in
+    /// weekday order from the Sun (0) to Saturn (6). For example, Mercury gives 3, which is the
+    /// letter 'D' in the key.
     /// </summary>
     public int GetGrahaMaitriNum(HoroCalc.PlanetEnu pl)
     {
         switch (pl)
         {
+            case HoroCalc.PlanetEnu.Sun: return 0;
+            case HoroCalc.PlanetEnu.Moon: return 1;
             case HoroCalc.PlanetEnu.Mars: return 2;
             case HoroCalc.PlanetEnu.Mercury: return 3;
             case HoroCalc.PlanetEnu.Jupiter: return 4;
+            case HoroCalc.PlanetEnu.Venus: return 5;
             case HoroCalc.PlanetEnu.Saturn: return 6;
             case HoroCalc.PlanetEnu.Ketu: return 7;
             default: return (int)pl;

@@ -30,6 +30,10 @@ public class Analysis : BaseComponent
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
+        // No couple chosen yet on the selection page: nothing to draw.
+        if (AMale == null || AFemale == null)
+            return;
+
         builder.OpenElement(0, "div");
         builder.AddAttribute(1, "class", "con-detail-container con-text mt-3");
         builder.OpenElement(2, "div");

@@ -157,9 +157,9 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Horoscope
             TripatakaNums[11] = (int)Functions.Expunger12<int>(asc + 11);
             // The Sun is always in house 0 by definition, so it is placed directly without any
             // year rule.
-            TripatakaPls[0] += " " + Gen("PLNTABB", "0");
+            TripatakaPls[0] += " " + Gen("PLNTABB", (int)HoroCalc.PlanetEnu.Sun);
             Houses[0].Add(HoroCalc.PlanetEnu.Sun);
-            PlPosition[HoroCalc.PlanetEnu.Sun] = asc;
+            PlPosition[HoroCalc.PlanetEnu.Sun] = 0;
 
             //GetMoon
             int moonSign = (int)Functions.Expunger<int>(_vYear%9,9);
@@ -176,14 +176,14 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Horoscope
             int mercurySign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.Mercury);
             mercurySign = GetHouseIndex(asc, mercurySign);
             PlPosition[HoroCalc.PlanetEnu.Mercury] = mercurySign;
-            TripatakaPls[mercurySign] += " " + Gen("PLNTABB", "1");
+            TripatakaPls[mercurySign] += " " + Gen("PLNTABB", (int)HoroCalc.PlanetEnu.Mercury);
             Houses[mercurySign].Add(HoroCalc.PlanetEnu.Mercury);
 
             //GetVenus
             int venusSign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.Venus);
             venusSign = GetHouseIndex(asc, venusSign);
             PlPosition[HoroCalc.PlanetEnu.Venus] = venusSign;
-            TripatakaPls[venusSign] += " " + Gen("PLNTABB", "2");
+            TripatakaPls[venusSign] += " " + Gen("PLNTABB", (int)HoroCalc.PlanetEnu.Venus);
             Houses[venusSign].Add(HoroCalc.PlanetEnu.Venus);
 
             //GetJupiter
@@ -197,14 +197,14 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Horoscope
             int saturnSign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.Saturn);
             saturnSign = GetHouseIndex(asc, saturnSign);
             PlPosition[HoroCalc.PlanetEnu.Saturn] = saturnSign;
-            TripatakaPls[saturnSign] += " " + Gen("PLNTABB", "3");
+            TripatakaPls[saturnSign] += " " + Gen("PLNTABB", (int)HoroCalc.PlanetEnu.Saturn);
             Houses[saturnSign].Add(HoroCalc.PlanetEnu.Saturn);
 
             //GetUran
             int uranSign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.Uranus);
             uranSign = GetHouseIndex(asc, uranSign);
             PlPosition[HoroCalc.PlanetEnu.Uranus] = uranSign;
-            TripatakaPls[uranSign] += " " + Gen("PLNTABB", "6");
+            TripatakaPls[uranSign] += " " + Gen("PLNTABB", (int)HoroCalc.PlanetEnu.Uranus);
             Houses[uranSign].Add(HoroCalc.PlanetEnu.Uranus);
 
             //GetMars
@@ -217,7 +217,7 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Horoscope
             //GetRahu
             int RahuSign = GetTripatakaPlRahuKetu(HoroCalc.PlanetEnu.Rahu);
             RahuSign = GetHouseIndex(asc, RahuSign);
-            PlPosition[HoroCalc.PlanetEnu.Mars] = marsSign;
+            PlPosition[HoroCalc.PlanetEnu.Rahu] = RahuSign;
             TripatakaPls[RahuSign] += " " + Gen("PLNTABB", "8");
             Houses[RahuSign].Add(HoroCalc.PlanetEnu.Rahu);
 
@@ -349,6 +349,10 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Horoscope
             builder.AddComponentParameter(1, "Section", NavManager.Sections.VarshaHoro);
             builder.AddComponentParameter(2, "Topic", "varsha.tripataka");
             builder.CloseComponent();
+
+            // Navigation away may be pending, so only the nav bar is drawn until the chart exists.
+            if (TripatakaPls == null)
+                return;
 
             builder.OpenElement(3, "div");
             builder.AddAttribute(4, "class", "con-detail-container mx-0 px-2");

@@ -98,6 +98,10 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Predictions
             builder.AddComponentParameter(1, "Section", NavManager.Sections.VarshaPreds);
             builder.AddComponentParameter(2, "Topic", "varshaPreds.kundliPred");
             builder.CloseComponent();
+
+            // Navigation away may be pending, so only the nav bar is drawn until the readings exist.
+            if (Yogas == null)
+                return;
             builder.AddMarkupContent(3, "\r\n\r\n");
 
             builder.OpenElement(4, "div");
