@@ -3,7 +3,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.JSInterop;
 using HoroCalc202x2;
 using KundaliSuperApp.Classes;
-using KundaliSuperApp.Langs.Preds;
+using static KundaliSuperApp.Langs.Preds;
 using KundaliSuperApp.Models;
 
 namespace KundaliSuperApp.Views.Jyotish.Matching.Sunsigns;
@@ -30,6 +30,10 @@ public class Analysis : BaseComponent
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
+        // No couple chosen yet on the selection page: nothing to draw.
+        if (AMale == null || AFemale == null)
+            return;
+
         builder.OpenElement(0, "div");
         builder.AddAttribute(1, "class", "con-detail-container con-text mt-3");
         builder.OpenElement(2, "div");

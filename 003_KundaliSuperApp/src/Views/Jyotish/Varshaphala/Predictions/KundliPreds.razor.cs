@@ -1,12 +1,10 @@
 using HoroCalc202x2;
 using KundaliSuperApp.Classes;
-using KundaliSuperApp.Langs.Preds;
+using static KundaliSuperApp.Langs.Preds;
 using KundaliSuperApp.Models;
 using KundaliSuperApp.Views.Components;
-using KundaliSuperApp.Views.Layout;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
-using static KundaliSuperApp.APer;
 
 
 namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Predictions
@@ -100,6 +98,10 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Predictions
             builder.AddComponentParameter(1, "Section", NavManager.Sections.VarshaPreds);
             builder.AddComponentParameter(2, "Topic", "varshaPreds.kundliPred");
             builder.CloseComponent();
+
+            // Navigation away may be pending, so only the nav bar is drawn until the readings exist.
+            if (Yogas == null)
+                return;
             builder.AddMarkupContent(3, "\r\n\r\n");
 
             builder.OpenElement(4, "div");
@@ -214,7 +216,7 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Predictions
             builder.OpenElement(39, "p");
             // The rising sign's enum value selects the key, for example "VarLagna" followed by
             // that number.
-            string lagnaText = Val(AstroTopic.Varshaphala, "VarLagna" + ((int)APer.Varshafala.BasicsVarsha.GetPlanetSign(HoroCalc.PlanetEnu.Lagna)).ToString());
+            string lagnaText = Val(AstroTopic.Varshaphala, "VarLagna" + ((int)APer.Varshafala.BasicsVarsha.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant)).ToString());
             builder.AddContent(40, (MarkupString)lagnaText.Replace("\n", "<br />"));
             builder.CloseElement();
             builder.CloseElement();
