@@ -64,6 +64,9 @@ public class Parashari : BaseComponent
         builder.AddComponentParameter(1, "Section", NavManager.Sections.Horoscope);
         builder.AddComponentParameter(2, "Topic", "horoscope.paraAsp");
         builder.CloseComponent();
+        // With no person yet there is no chart to read: only the nav bar is drawn.
+        if (APer == null)
+            return;
 
         builder.OpenElement(3, "div");
         builder.AddAttribute(4, "class", "con-detail-container mx-0");

@@ -6,7 +6,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Dashas
     using Microsoft.AspNetCore.Components.Web;
     using Microsoft.JSInterop;
     using KundaliSuperApp.Models;
-    using HoroCalc202x2.HoroCalc;
+    using static HoroCalc202x2.HoroCalc;
     using KundaliSuperApp.Views.Components;
     using ShatTrimshaCalc = HoroCalc202x2.Dashas.ShatTrimsha;
 
@@ -23,6 +23,9 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Dashas
             __builder.AddComponentParameter(1, "Section", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<KundaliSuperApp.Models.NavManager.Sections>(NavManager.Sections.Dashas));
             __builder.AddComponentParameter(2, "Topic", "dashas.shatTrimsha");
             __builder.CloseComponent();
+            // Navigation away may be pending, so only the nav bar is drawn until the periods exist.
+            if (ShatTrimshaDasha == null)
+                return;
             __builder.AddMarkupContent(3, "\r\n\r\n");
             __builder.OpenElement(4, "div");
             __builder.AddAttribute(5, "class", "con-detail-container mx-0");

@@ -6,7 +6,6 @@ using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
 using Microsoft.JSInterop;
 using HoroCalc202x2.Dashas;
-using HoroCalc202x2.Event;
 using KundaliSuperApp.Classes;
 using KundaliSuperApp.Models;
 using KundaliSuperApp.Views.Components;

@@ -75,6 +75,8 @@ b.OpenComponent<KundaliSuperApp.Views.Components.NavBar> (seq++);
 b.AddAttribute (seq++, "Section", KundaliSuperApp.Models.NavManager.Sections.Dashas);
 b.AddAttribute (seq++, "Topic", "dashas.yogini");
 b.CloseComponent ();
+// Navigation away may be pending, so only the nav bar is drawn until the periods exist.
+if (YoginiDasha == null) { return; }
 
 // Fixed sequence bases per block keep numbers stable whatever the header row count.
 seq = 100;

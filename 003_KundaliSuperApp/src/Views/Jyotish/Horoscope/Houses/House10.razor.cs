@@ -4,7 +4,7 @@ using System.Net.Http;
 using HoroCalc202x2;
 using KundaliSuperApp.Classes;
 using KundaliSuperApp.Langs;
-using KundaliSuperApp.Langs.Preds;
+using static KundaliSuperApp.Langs.Preds;
 using KundaliSuperApp.Models;
 using KundaliSuperApp.Views.Components;
 using Microsoft.AspNetCore.Components;
@@ -54,11 +54,11 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
         }
 
         /// <summary>
-        /// Keeps only Sun through Kethu, relying on enum order, so Lagna never gets a prediction.
+        /// Keeps only Sun through Ketu, relying on enum order, so Lagna never gets a prediction.
         /// This is recomputed on every read, including each read during render.
         /// </summary>
         public List<HoroCalc.PlanetEnu> PlanetsInHouse => APer.Planets.GetHousePlanets()[HoroCalc.House.Tenth]
-            .Where(pl => (int)pl >= (int)HoroCalc.PlanetEnu.Sun && (int)pl <= (int)HoroCalc.PlanetEnu.Kethu).ToList();
+            .Where(pl => (int)pl >= (int)HoroCalc.PlanetEnu.Sun && (int)pl <= (int)HoroCalc.PlanetEnu.Ketu).ToList();
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
@@ -66,6 +66,9 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
             builder.AddComponentParameter(1, "Section", NavManager.Sections.HousePreds);
             builder.AddComponentParameter(2, "Topic", "houses.tenthHouse");
             builder.CloseComponent();
+            // With no person yet there is no chart to read: only the nav bar is drawn.
+            if (APer == null)
+                return;
 
             builder.OpenElement(3, "div");
             builder.AddAttribute(4, "class", "con-detail-container mx-0");

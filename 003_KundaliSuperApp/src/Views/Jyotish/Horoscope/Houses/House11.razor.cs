@@ -1,6 +1,6 @@
 using HoroCalc202x2;
 using KundaliSuperApp.Classes;
-using KundaliSuperApp.Langs.Preds;
+using static KundaliSuperApp.Langs.Preds;
 using KundaliSuperApp.Models;
 using KundaliSuperApp.Views.Components;
 using Microsoft.AspNetCore.Components;
@@ -42,7 +42,7 @@ public class House11 : BaseComponent
     {
         get
         {
-            HoroCalc.PlanetEnu planetEnu = APer.BaseAstro.GetHouseLord (HoroCalc.House.Eleven);
+            HoroCalc.PlanetEnu planetEnu = APer.BaseAstro.GetHouseLord (HoroCalc.House.Eleventh);
             return (int)planetEnu;
         }
     }
@@ -51,7 +51,7 @@ public class House11 : BaseComponent
     {
         get
         {
-            HoroCalc.PlanetEnu planetEnu = APer.BaseAstro.GetHouseLord (HoroCalc.House.Eleven);
+            HoroCalc.PlanetEnu planetEnu = APer.BaseAstro.GetHouseLord (HoroCalc.House.Eleventh);
             // Number of the house holding the lord, as a string, because it picks the prediction
             // for "11thLordInHouse".
             return ((int)APer.BaseAstro.GetPlanetHouse (planetEnu)).ToString ();
@@ -60,13 +60,13 @@ public class House11 : BaseComponent
 
 
     /// <summary>
-    /// Only planets whose enum value lies between SUN and KE inclusive are listed; any other value
+    /// Only planets whose enum value lies between Sun and Ketu inclusive are listed; any other value
     /// the house holds is dropped. Rebuilt on every read, so the null check and the loop below each
     /// query again.
     /// </summary>
     public List<HoroCalc.PlanetEnu> PlanetsInHouse =>
-        APer.Planets.GetHousePlanets () [HoroCalc.House.Eleven]
-            .Where (pl => (int)pl >= (int)HoroCalc.PlanetEnu.SUN && (int)pl <= (int)HoroCalc.PlanetEnu.KE)
+        APer.Planets.GetHousePlanets () [HoroCalc.House.Eleventh]
+            .Where (pl => (int)pl >= (int)HoroCalc.PlanetEnu.Sun && (int)pl <= (int)HoroCalc.PlanetEnu.Ketu)
             .ToList ();
 
     /// <summary>
@@ -79,6 +79,9 @@ public class House11 : BaseComponent
         builder.AddComponentParameter (1, "Section", NavManager.Sections.HousePreds);
         builder.AddComponentParameter (2, "Topic", "houses.eleventhHouse");
         builder.CloseComponent ();
+        // With no person yet there is no chart to read: only the nav bar is drawn.
+        if (APer == null)
+            return;
         builder.AddMarkupContent (3, "\r\n\r\n");
 
         builder.OpenElement (4, "div");

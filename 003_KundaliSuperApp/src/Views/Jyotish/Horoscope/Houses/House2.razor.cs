@@ -1,6 +1,6 @@
 using HoroCalc202x2;
 using KundaliSuperApp.Classes;
-using KundaliSuperApp.Langs.Preds;
+using static KundaliSuperApp.Langs.Preds;
 using KundaliSuperApp.Models;
 using KundaliSuperApp.Views.Components;
 using Microsoft.AspNetCore.Components;
@@ -42,7 +42,7 @@ public class House2 : BaseComponent
     {
         get
         {
-            HoroCalc.PlanetEnu planetEnu = APer.BaseAstro.GetHouseLord (HoroCalc.House.Two);
+            HoroCalc.PlanetEnu planetEnu = APer.BaseAstro.GetHouseLord (HoroCalc.House.Second);
             return (int)planetEnu;
         }
     }
@@ -51,7 +51,7 @@ public class House2 : BaseComponent
     {
         get
         {
-            HoroCalc.PlanetEnu planetEnu = APer.BaseAstro.GetHouseLord (HoroCalc.House.Two);
+            HoroCalc.PlanetEnu planetEnu = APer.BaseAstro.GetHouseLord (HoroCalc.House.Second);
             // Number of the house holding the lord, as a string, because it picks the prediction
             // for "2ndLordinHouse".
             return ((int)APer.BaseAstro.GetPlanetHouse (planetEnu)).ToString ();
@@ -60,13 +60,13 @@ public class House2 : BaseComponent
 
 
     /// <summary>
-    /// Only planets whose enum value lies between SUN and KE inclusive are listed; any other value
+    /// Only planets whose enum value lies between Sun and Ketu inclusive are listed; any other value
     /// the house holds is dropped. Rebuilt on every read, so the null check and the loop below each
     /// query again.
     /// </summary>
     public List<HoroCalc.PlanetEnu> PlanetsInHouse =>
-        APer.Planets.GetHousePlanets () [HoroCalc.House.Two]
-            .Where (pl => (int)pl >= (int)HoroCalc.PlanetEnu.SUN && (int)pl <= (int)HoroCalc.PlanetEnu.KE)
+        APer.Planets.GetHousePlanets () [HoroCalc.House.Second]
+            .Where (pl => (int)pl >= (int)HoroCalc.PlanetEnu.Sun && (int)pl <= (int)HoroCalc.PlanetEnu.Ketu)
             .ToList ();
 
     protected override void BuildRenderTree (RenderTreeBuilder builder)
@@ -75,6 +75,9 @@ public class House2 : BaseComponent
         builder.AddComponentParameter (1, "Section", NavManager.Sections.HousePreds);
         builder.AddComponentParameter (2, "Topic", "houses.secondHouse");
         builder.CloseComponent ();
+        // With no person yet there is no chart to read: only the nav bar is drawn.
+        if (APer == null)
+            return;
         builder.AddMarkupContent (3, "\r\n\r\n");
 
         builder.OpenElement (4, "div");

@@ -1,16 +1,10 @@
 using HoroCalc202x2;
 using KundaliSuperApp.Classes;
-using KundaliSuperApp.Extensions;
-using KundaliSuperApp.Langs.SysLangs;
-using KundaliSuperApp.Langs.Preds;
-using KundaliSuperApp.Langs.Subs;
+using static KundaliSuperApp.Langs.Preds;
 using KundaliSuperApp.Models;
-using KundaliSuperApp.Services;
 using KundaliSuperApp.Views.Components;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
-using Sentry;
-using System.Net.Http.Json;
 
 namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
 {
@@ -35,7 +29,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
         {
             get
             {
-                return (int)APer.BaseAstro.GetHouseLord(HoroCalc.House.H3);
+                return (int)APer.BaseAstro.GetHouseLord(HoroCalc.House.Third);
             }
         }
         public string LordHouse
@@ -44,7 +38,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
             {
                 // Gives the number of the house holding the third lord, as text; a lord in house 7
                 // yields "7", which is passed on as the lookup argument.
-                HoroCalc.PlanetEnu lord = APer.BaseAstro.GetHouseLord(HoroCalc.House.H3);
+                HoroCalc.PlanetEnu lord = APer.BaseAstro.GetHouseLord(HoroCalc.House.Third);
                 return ((int)APer.BaseAstro.GetPlanetHouse(lord)).ToString();
             }
         }
@@ -55,7 +49,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
                 // Only values 1 to 12 are kept, so any other planet value found in the third house
                 // gets no section. Each read of this property reruns the query and builds a new
                 // list.
-                return (from pl in APer.Planets.GetHousePlanets()[HoroCalc.House.H3]
+                return (from pl in APer.Planets.GetHousePlanets()[HoroCalc.House.Third]
                         where (int)pl >= 1 && (int)pl <= 12
                         select pl).ToList();
             }
@@ -72,6 +66,9 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
             builder.AddComponentParameter(1, "Section", NavManager.Sections.HousePreds);
             builder.AddComponentParameter(2, "Topic", "houses.thirdHouse");
             builder.CloseComponent();
+            // With no person yet there is no chart to read: only the nav bar is drawn.
+            if (APer == null)
+                return;
             builder.AddMarkupContent(3, "\r\n\r\n");
             builder.OpenElement(4, "div");
             builder.AddAttribute(5, "class", "con-detail-container mx-0");

@@ -1,15 +1,10 @@
 using HoroCalc202x2;
 using KundaliSuperApp.Classes;
-using KundaliSuperApp.Extensions;
-using KundaliSuperApp.Langs.SysLangs;
-using KundaliSuperApp.Langs.Preds;
+using static KundaliSuperApp.Langs.Preds;
 using KundaliSuperApp.Models;
-using KundaliSuperApp.Services;
 using KundaliSuperApp.Views.Components;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
-using Sentry;
-using System.Net.Http.Json;
 
 namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
 {
@@ -34,7 +29,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
         {
             get
             {
-                return (int)APer.BaseAstro.GetHouseLord(HoroCalc.House.H4);
+                return (int)APer.BaseAstro.GetHouseLord(HoroCalc.House.Fourth);
             }
         }
         public string LordHouse
@@ -43,7 +38,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
             {
                 // Yields the house number of the fourth lord as text, e.g. "10" for a lord placed
                 // in house 10.
-                HoroCalc.PlanetEnu lord = APer.BaseAstro.GetHouseLord(HoroCalc.House.H4);
+                HoroCalc.PlanetEnu lord = APer.BaseAstro.GetHouseLord(HoroCalc.House.Fourth);
                 return ((int)APer.BaseAstro.GetPlanetHouse(lord)).ToString();
             }
         }
@@ -53,7 +48,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
             {
                 // Only values 1 to 12 are kept; other planet values in the fourth house get no
                 // section. Each read reruns the query and returns a new list.
-                return (from pl in APer.Planets.GetHousePlanets()[HoroCalc.House.H4]
+                return (from pl in APer.Planets.GetHousePlanets()[HoroCalc.House.Fourth]
                         where (int)pl >= 1 && (int)pl <= 12
                         select pl).ToList();
             }
@@ -69,6 +64,9 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
             builder.AddComponentParameter(1, "Section", NavManager.Sections.HousePreds);
             builder.AddComponentParameter(2, "Topic", "houses.fourthHouse");
             builder.CloseComponent();
+            // With no person yet there is no chart to read: only the nav bar is drawn.
+            if (APer == null)
+                return;
             builder.AddMarkupContent(3, "\r\n\r\n");
             builder.OpenElement(4, "div");
             builder.AddAttribute(5, "class", "con-detail-container mx-0");

@@ -44,7 +44,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
         {
             get
             {
-                return (int)APer.BaseAstro.GetHouseLord(House.House7);
+                return (int)APer.BaseAstro.GetHouseLord(House.Seventh);
             }
         }
         /// <summary>
@@ -55,7 +55,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
         {
             get
             {
-                PlanetEnu l = APer.BaseAstro.GetHouseLord(House.House7);
+                PlanetEnu l = APer.BaseAstro.GetHouseLord(House.Seventh);
                 return ((int)APer.BaseAstro.GetPlanetHouse(l)).ToString();
             }
         }
@@ -68,7 +68,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
             get
             {
                 return APer.Planets
-                                   .GetHousePlanets()[House.House7]
+                                   .GetHousePlanets()[House.Seventh]
                                    .Where(pl => (int)pl >= 1 && (int)pl <= 12)
                                    .ToList();
             }
@@ -88,6 +88,9 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
             builder.AddComponentParameter(1, "Section", NavManager.Sections.HousePreds);
             builder.AddComponentParameter(2, "Topic", "houses.seventhHouse");
             builder.CloseComponent();
+            // With no person yet there is no chart to read: only the nav bar is drawn.
+            if (APer == null)
+                return;
             builder.AddMarkupContent(3, "\r\n\r\n");
 
             builder.OpenElement(4, "div");

@@ -7,7 +7,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
     using Microsoft.AspNetCore.Components.Web;
     using Microsoft.JSInterop;
     using KundaliSuperApp.Models;
-    using HoroCalc202x2.HoroCalc;
+    using static HoroCalc202x2.HoroCalc;
     using KundaliSuperApp.Views.Components;
 
     /// <summary>
@@ -33,9 +33,8 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
             __builder.OpenElement(10, "div");
             __builder.AddAttribute(11, "class", "pre-item-title d-flex align-items-center");
             __builder.AddMarkupContent(12, "<img src=\"img/hindu.png\" width=\"16\" class=\"me-1\" alt>");
-            // The heading text is looked up by the number of the planet that rules the first
-            // house.
-            __builder.AddContent(13, Gen("BhavaLordHead", (int)Lord));
+            // The heading text is looked up by the house number, as on the other house pages.
+            __builder.AddContent(13, Gen("BhavaLordHead", 1));
             __builder.CloseElement();
             __builder.AddMarkupContent(14, "\r\n            ");
             __builder.OpenElement(15, "div");
@@ -110,7 +109,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
         /// <summary>
         /// Lord is read again on every access, and the heading reads it at render time.
         /// </summary>
-        public int Lord => (int)APer.BaseAstro.GetHouseLord(House.House1Ascendant);
+        public int Lord => (int)APer.BaseAstro.GetHouseLord(House.First);
 
         protected override void OnParametersSet()
         {
@@ -136,14 +135,14 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
         {
             try
             {
-                var firstLord = APer.BaseAstro.GetHouseLord(House.House1Ascendant);
+                var firstLord = APer.BaseAstro.GetHouseLord(House.First);
                 // The house number becomes a string and serves as the suffix of the
                 // "AscLordinHouse" reading key.
                 _lordHouse = ((int)APer.BaseAstro.GetPlanetHouse(firstLord)).ToString();
                 var housePlanets = APer.Planets.GetHousePlanets();
                 // Only planets whose numeric value is 1 to 12 inclusive are kept. A value of 0 or
                 // 13 is dropped.
-                _planetsInHouse = housePlanets[House.House1Ascendant].Where(pl => (int)pl >= 1 && (int)pl <= 12).ToList();
+                _planetsInHouse = housePlanets[House.First].Where(pl => (int)pl >= 1 && (int)pl <= 12).ToList();
                 // The suffix is the ascendant's sign number as digits.
                 AscResult = Val(Langs.Preds.AstroTopic.Bhavafala, "AscResu", ((int)APer.Planets.Sign(PlanetEnu.Ascendant)).ToString());
 

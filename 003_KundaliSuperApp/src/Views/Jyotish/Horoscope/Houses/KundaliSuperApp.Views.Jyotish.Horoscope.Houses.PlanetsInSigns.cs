@@ -6,7 +6,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
     using Microsoft.AspNetCore.Components.Web;
     using Microsoft.JSInterop;
     using KundaliSuperApp.Models;
-    using HoroCalc202x2.HoroCalc;
+    using static HoroCalc202x2.HoroCalc;
     using KundaliSuperApp.Views.Components;
 
     /// <summary>
@@ -21,6 +21,9 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
             __builder.AddComponentParameter(1, "Section", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<KundaliSuperApp.Models.NavManager.Sections>(NavManager.Sections.HousePreds));
             __builder.AddComponentParameter(2, "Topic", "houses.plaInSign");
             __builder.CloseComponent();
+            // With no person yet there is no chart to read: only the nav bar is drawn.
+            if (APer == null)
+                return;
             __builder.AddMarkupContent(3, "\r\n\r\n");
             __builder.OpenElement(4, "div");
             __builder.AddAttribute(5, "class", "con-detail-container mx-0");

@@ -5,7 +5,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
     using Microsoft.AspNetCore.Components.Web;
     using Microsoft.JSInterop;
     using KundaliSuperApp.Models;
-    using HoroCalc202x2.HoroCalc;
+    using static HoroCalc202x2.HoroCalc;
     using KundaliSuperApp.Views.Components;
 
     /// <summary>
@@ -20,6 +20,9 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
             __builder.AddComponentParameter(1, "Section", Microsoft.AspNetCore.Components.CompilerServices.RuntimeHelpers.TypeCheck<KundaliSuperApp.Models.NavManager.Sections>(NavManager.Sections.HousePreds));
             __builder.AddComponentParameter(2, "Topic", "houses.upagrahas");
             __builder.CloseComponent();
+            // Navigation away may be pending, so only the nav bar is drawn until Upagraha exists.
+            if (Upagraha == null)
+                return;
             __builder.AddMarkupContent(3, "\r\n\r\n");
             __builder.OpenElement(4, "div");
             __builder.AddAttribute(5, "class", "con-detail-container mx-0");
@@ -86,7 +89,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
                 TestNull();
                 // Here "Upagraha.Mode" names the nested type, not a member of the property. C#
                 // resolves a property that has the same name and type as its class this way.
-                Upagraha = new Upagraha(APer.BaseAstro, Upagraha.Mode.MrityapariKrama);
+                Upagraha = new Upagraha(APer.BaseAstro, Upagraha.Mode.Kalidasa_Arambha);
             }  catch(Exception) {
                 Navigation.NavigateTo("/welcome/index");
             }

@@ -4,7 +4,6 @@ using System.Net.Http;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.JSInterop;
-using static HoroCalc202x2.APer;
 using static HoroCalc202x2.HoroCalc;
 using KundaliSuperApp.Classes;
 using KundaliSuperApp.Models;
@@ -58,10 +57,10 @@ public class LagnaKundli : BaseComponent
             SignPlanets.Add(sign, new List<PlanetEnu>());
         }
 
-        for (PlanetEnu planet = PlanetEnu.Lagna; planet <= PlanetEnu.Ketu; planet++)
+        for (PlanetEnu planet = PlanetEnu.Ascendant; planet <= PlanetEnu.Ketu; planet++)
         {
-            var house = Planets.ShodashVargaHouse(KundliVargas.Rasi, planet);
-            var sign = Planets.ShodashVargaSign(KundliVargas.Rasi, planet);
+            var house = APer.Planets.ShodashVargaHouse(KundliVargas.Lagna, planet);
+            var sign = APer.Planets.ShodashVargaSign(KundliVargas.Lagna, planet);
 
             HousePlanets[house].Add(planet);
             SignPlanets[sign].Add(planet);
@@ -83,7 +82,7 @@ public class LagnaKundli : BaseComponent
         builder.AddAttribute(7, "class", "con-detail-img-con text-center my-3");
 
         builder.OpenComponent<Kundli>(8);
-        builder.AddComponentParameter(9, "LagnaNum", Convert.ToInt32(Planets.ShodashVargaSign(KundliVargas.Rasi, PlanetEnu.Lagna)));
+        builder.AddComponentParameter(9, "LagnaNum", Convert.ToInt32(APer.Planets.ShodashVargaSign(KundliVargas.Lagna, PlanetEnu.Ascendant)));
         builder.AddComponentParameter(10, "KundaliStyle", Global.KundaliStyle);
         builder.AddComponentParameter(11, "HousePlanets", HousePlanets);
         builder.AddComponentParameter(12, "SignPlanets", SignPlanets);

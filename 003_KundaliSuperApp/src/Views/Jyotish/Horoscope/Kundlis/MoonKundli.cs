@@ -3,7 +3,6 @@ using System.Net.Http;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.JSInterop;
-using static HoroCalc202x2.APer;
 using static HoroCalc202x2.HoroCalc;
 using KundaliSuperApp.Classes;
 using KundaliSuperApp.Models;
@@ -57,17 +56,17 @@ public class MoonKundli : BaseComponent
             SignPlanets.Add(sign, new List<PlanetEnu>());
         }
 
-        for (PlanetEnu planet = PlanetEnu.Lagna; planet <= PlanetEnu.Ketu; planet++)
+        for (PlanetEnu planet = PlanetEnu.Ascendant; planet <= PlanetEnu.Ketu; planet++)
         {
-            var moonSign = Planets.Sign(PlanetEnu.Moon);
-            var lagnaSign = Planets.Sign(planet);
+            var moonSign = APer.Planets.Sign(PlanetEnu.Moon);
+            var lagnaSign = APer.Planets.Sign(planet);
             var house = (House)Functions.Expunger12((int)lagnaSign - (int)moonSign + 1);
 
             HousePlanets[house].Add(planet);
             SignPlanets[lagnaSign].Add(planet);
         }
 
-        LagnaNum = (int)Planets.Sign(PlanetEnu.Moon);
+        LagnaNum = (int)APer.Planets.Sign(PlanetEnu.Moon);
     }
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)

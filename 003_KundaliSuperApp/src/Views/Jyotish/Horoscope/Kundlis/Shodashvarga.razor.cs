@@ -80,17 +80,17 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Kundlis
                     case "chathurthamsha": CreateKundli(HoroCalc.KundliVargas.Chaturthamsha); break;
                     case "saptamamsha": CreateKundli(HoroCalc.KundliVargas.Saptamsha); break;
                     case "navamamsha": CreateKundli(HoroCalc.KundliVargas.Navamsha); break;
-                    case "dashamamsha": CreateKundli(HoroCalc.KundliVargas.Dashamsha); break;
-                    case "dwadashamamsha": CreateKundli(HoroCalc.KundliVargas.Dwadasamsha); break;
-                    case "shodashamsha": CreateKundli(HoroCalc.KundliVargas.Shodasamsha); break;
-                    case "vimshamsha": CreateKundli(HoroCalc.KundliVargas.Vimsamsha); break;
+                    case "dashamamsha": CreateKundli(HoroCalc.KundliVargas.Dashamamsha); break;
+                    case "dwadashamamsha": CreateKundli(HoroCalc.KundliVargas.DwaDashamamsha); break;
+                    case "shodashamsha": CreateKundli(HoroCalc.KundliVargas.Shodashmasha); break;
+                    case "vimshamsha": CreateKundli(HoroCalc.KundliVargas.Vimshamsha); break;
                     case "chaturVimshamsha": CreateKundli(HoroCalc.KundliVargas.Chaturvimshamsha); break;
-                    case "saptaVimshamsha": CreateKundli(HoroCalc.KundliVargas.Saptavimshamsha); break;
+                    case "saptaVimshamsha": CreateKundli(HoroCalc.KundliVargas.Saptvimshamsha); break;
                     case "trimshamsha": CreateKundli(HoroCalc.KundliVargas.Trimshamsha); break;
-                    case "khavedamsha": CreateKundli(HoroCalc.KundliVargas.Khavedansha); break;
-                    case "akshavedamsha": CreateKundli(HoroCalc.KundliVargas.Akshavedansha); break;
+                    case "khavedamsha": CreateKundli(HoroCalc.KundliVargas.Khavedamsha); break;
+                    case "akshavedamsha": CreateKundli(HoroCalc.KundliVargas.Akshavedamsha); break;
                     case "shashtiamsha": CreateKundli(HoroCalc.KundliVargas.Shashtiamsha); break;
-                    case "ekadashamsha": CreateKundli(HoroCalc.KundliVargas.Ekadasamsha); break;
+                    case "ekadashamsha": CreateKundli(HoroCalc.KundliVargas.Ekadashamsha); break;
                 }
                 // Assigned after CreateKundli, so if the rebuild throws, _varga keeps the previous
                 // selection.
@@ -106,15 +106,16 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Kundlis
         public int LagnaNum { get; set; } = 1;
 
         /// <summary>
-        /// Runs on every parameter set and always rebuilds the Hora chart. Any exception, including
-        /// one from TestNull, leaves the page for the welcome route.
+        /// Runs on every parameter set and rebuilds the chart of the chosen varga, Hora until one
+        /// is chosen. Any exception, including one from TestNull, leaves the page for the welcome
+        /// route.
         /// </summary>
         protected override void OnParametersSet()
         {
             try
             {
                 TestNull();
-                CreateKundli(HoroCalc.KundliVargas.Hora);
+                Varga = _varga ?? "hora";
             }
             catch
             {
@@ -146,10 +147,10 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Kundlis
 
             // The numeric value of the Lagna's sign in this varga is what Kundli receives as
             // LagnaNum.
-            LagnaNum = Convert.ToInt32(APer.Planets.ShodashVargaSign(varga, HoroCalc.PlanetEnu.Lagna));
+            LagnaNum = Convert.ToInt32(APer.Planets.ShodashVargaSign(varga, HoroCalc.PlanetEnu.Ascendant));
             // Lagna is part of the range, so the ascendant is listed in its house and sign
             // alongside the planets.
-            for (HoroCalc.PlanetEnu pl = HoroCalc.PlanetEnu.Lagna; pl <= HoroCalc.PlanetEnu.Kethu; pl++)
+            for (HoroCalc.PlanetEnu pl = HoroCalc.PlanetEnu.Ascendant; pl <= HoroCalc.PlanetEnu.Ketu; pl++)
             {
                 HoroCalc.House house = APer.Planets.ShodashVargaHouse(varga, pl);
                 HoroCalc.Sign sign = APer.Planets.ShodashVargaSign(varga, pl);
@@ -163,22 +164,22 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Kundlis
             // text.
             switch(varga)
             {
-                case HoroCalc.KundliVargas.Akshavedansha: topic = "horoscope.akshavedamshaKundli"; break;
+                case HoroCalc.KundliVargas.Akshavedamsha: topic = "horoscope.akshavedamshaKundli"; break;
                 case HoroCalc.KundliVargas.Chaturthamsha: topic = "horoscope.chaturthamshaKundli"; break;
                 case HoroCalc.KundliVargas.Chaturvimshamsha: topic = "horoscope.chaturVimshamshaKundli"; break;
-                case HoroCalc.KundliVargas.Dashamsha: topic = "horoscope.dashamamshaKundli"; break;
-                case HoroCalc.KundliVargas.Dwadasamsha: topic = "horoscope.dwadashamamshaKundli"; break;
-                case HoroCalc.KundliVargas.Ekadasamsha: topic = "horoscope.ekadashamshaKundli"; break;
+                case HoroCalc.KundliVargas.Dashamamsha: topic = "horoscope.dashamamshaKundli"; break;
+                case HoroCalc.KundliVargas.DwaDashamamsha: topic = "horoscope.dwadashamamshaKundli"; break;
+                case HoroCalc.KundliVargas.Ekadashamsha: topic = "horoscope.ekadashamshaKundli"; break;
                 case HoroCalc.KundliVargas.Hora: topic = "horoscope.horaKundli"; break;
                 case HoroCalc.KundliVargas.Drekkana: topic = "horoscope.drekkanaKundli"; break;
-                case HoroCalc.KundliVargas.Khavedansha: topic = "horoscope.khavedamshaKundli"; break;
+                case HoroCalc.KundliVargas.Khavedamsha: topic = "horoscope.khavedamshaKundli"; break;
                 case HoroCalc.KundliVargas.Navamsha: topic = "horoscope.navamamshaKundli"; break;
                 case HoroCalc.KundliVargas.Saptamsha: topic = "horoscope.saptamamshaKundli"; break;
-                case HoroCalc.KundliVargas.Saptavimshamsha: topic = "horoscope.saptaVimshamshaKundli"; break;
+                case HoroCalc.KundliVargas.Saptvimshamsha: topic = "horoscope.saptaVimshamshaKundli"; break;
                 case HoroCalc.KundliVargas.Shashtiamsha: topic = "horoscope.shashtiamshaKundli"; break;
-                case HoroCalc.KundliVargas.Shodasamsha: topic = "horoscope.shodashamshaKundli"; break;
+                case HoroCalc.KundliVargas.Shodashmasha: topic = "horoscope.shodashamshaKundli"; break;
                 case HoroCalc.KundliVargas.Trimshamsha: topic = "horoscope.trimshamshaKundli"; break;
-                case HoroCalc.KundliVargas.Vimsamsha: topic = "horoscope.vimshamshaKundli"; break;
+                case HoroCalc.KundliVargas.Vimshamsha: topic = "horoscope.vimshamshaKundli"; break;
             }
             KundliName = Gen("topics",topic);
         }

@@ -77,7 +77,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Kundlis
             }
 
             // Lagna is included, so the ascendant is also placed by its distance from the Sun.
-            for (HoroCalc.PlanetEnu pl = HoroCalc.PlanetEnu.Lagna; pl <= HoroCalc.PlanetEnu.Kethu; pl++)
+            for (HoroCalc.PlanetEnu pl = HoroCalc.PlanetEnu.Ascendant; pl <= HoroCalc.PlanetEnu.Ketu; pl++)
             {
                 // The Sun's sign acts as house one for every planet in the loop.
                 var lagnaSign = APer.Planets.Sign(HoroCalc.PlanetEnu.Sun);

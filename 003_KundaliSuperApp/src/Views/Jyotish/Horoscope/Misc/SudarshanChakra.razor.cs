@@ -2,16 +2,11 @@ using Microsoft.AspNetCore.Components;
 using KundaliSuperApp.Classes;
 using HoroCalc202x2;
 using static HoroCalc202x2.HoroCalc;
-using KundaliSuperApp.Models.Settings;
-using KundaliSuperApp.Models.Tips;
-using KundaliSuperApp.Views.Components;
-using Newtonsoft.Json;
 using System.Collections.Generic;
 using System;
 
 namespace KundaliSuperApp.Views.Jyotish.Horoscope.Misc
 {
-    [Route("/horoscope/sudarshan")]
     public partial class SudarshanChakra : BaseComponent
     {
         public int SunSign;
@@ -46,7 +41,9 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Misc
         public Dictionary<int, string> LagnaKundli = new();
         void CreateKundlis()
         {
-            // All twelve keys must exist before the loop below indexes them.
+            // Started afresh, so building again does not add a key twice; all twelve keys must
+            // exist before the loop below indexes them.
+            SunKundli = new(); MoonKundli = new(); LagnaKundli = new();
             for (int i = 1; i <= 12; i++)
             {
                 SunKundli.Add(i, string.Empty);
@@ -62,14 +59,13 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Misc
             for (PlanetEnu pl = PlanetEnu.Ascendant; (int)pl <= 12; pl++)
             {
                 int pSgn = (int)APer.Planets.Sign(pl);
-                int pHsn = (int)APer.Planets.House(pl);
-                // The markup counts the Sun and Moon rings backwards, so key 3 sits beside SunSign
-                // - 2. For example, with SunSign 5, a planet in sign 3 gets key 5 - 3 + 1 = 3.
+                // The markup counts all three rings backwards, so key 3 sits beside SunSign - 2.
+                // For example, with SunSign 5, a planet in sign 3 gets key 5 - 3 + 1 = 3.
+                int nLgnSgn = (int)Functions.Expunger12(LagnaSign - pSgn + 1);
                 int nSunSgn = (int)Functions.Expunger12(SunSign - pSgn + 1);
                 int nMonSgn = (int)Functions.Expunger12(MoonSign - pSgn + 1);
 
-                // The Lagna ring is keyed by house, not by sign.
-                string lgsgn = LagnaKundli[pHsn];
+                string lgsgn = LagnaKundli[nLgnSgn];
                 string smsgn = SunKundli[nSunSgn];
                 string mnsgn = MoonKundli[nMonSgn];
                 string plap = PlaImg(pl);
@@ -84,7 +80,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Misc
                 smsgn = $"{smsgn} {plap}".Trim();
                 mnsgn = $"{mnsgn} {plap}".Trim();
 
-                LagnaKundli[pHsn] = lgsgn;
+                LagnaKundli[nLgnSgn] = lgsgn;
                 SunKundli[nSunSgn] = smsgn;
                 MoonKundli[nMonSgn] = mnsgn;
             }

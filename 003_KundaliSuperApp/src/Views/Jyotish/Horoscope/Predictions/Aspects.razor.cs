@@ -101,17 +101,17 @@ public class Aspects : BaseComponent
                 {
                     case HoroCalc.AspectDegree.Conjunction:
 
-                    case HoroCalc.AspectDegree.Right:
+                    case HoroCalc.AspectDegree.Square:
 
-                    case HoroCalc.AspectDegree.Friendly:
+                    case HoroCalc.AspectDegree.Trine:
 
-                    case HoroCalc.AspectDegree.Uneven:
+                    case HoroCalc.AspectDegree.Quincunx:
 
-                    case HoroCalc.AspectDegree.Oposite:
+                    case HoroCalc.AspectDegree.Opposition:
 
-                    case HoroCalc.AspectDegree.Non:
+                    case HoroCalc.AspectDegree.SemiSextile:
 
-                    case HoroCalc.AspectDegree.Wide:
+                    case HoroCalc.AspectDegree.Sextile:
                         {
 
                             // Key form is abbrevP-abbrevQ:aspectString. The same key is the item
@@ -130,6 +130,9 @@ public class Aspects : BaseComponent
 
     protected override void BuildRenderTree(RenderTreeBuilder builder)
     {
+        // Navigation away may be pending, so nothing is drawn until the pairs exist.
+        if (AspectsDic == null)
+            return;
         builder.OpenElement(0, "div");
         builder.AddAttribute(1, "class", "con-detail-container con-text mt-3");
         foreach (var key in AspectsDic.Keys)

@@ -144,6 +144,9 @@ public class Nakshatra : BaseComponent
             PredFami = Val(Langs.Preds.AstroTopic.NakshatraFala, NakshatraStr, Gender + "FAMI");
             PredHealth = Val(Langs.Preds.AstroTopic.NakshatraFala, NakshatraStr, Gender + "HEALTH");
 
+            // Started afresh, so setting parameters again does not add a planet twice.
+            NakshatraData = new();
+
             for (var p = HoroCalc.PlanetEnu.Sun; p <= HoroCalc.PlanetEnu.Ketu; p++)
             {
                 var nData = new Nakdata();

@@ -93,8 +93,6 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             try
             {
                 TestNull();
-                // Calculate appends to Prediction without clearing it, so each time parameters are
-                // set again, the whole set of sections is added a second time.
                 Calculate();
             }
             catch
@@ -115,6 +113,8 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
                 // The sign enum name is used as part of the text key, for example "SIGN" plus the
                 // sign name, so renaming enum members would break the lookups.
                 string sunsignName = APer.BaseAstro.Sign.ToString();
+                // Started afresh, so setting parameters again does not add every section twice.
+                Prediction = new List<PrediBlock>();
 
                 Prediction.Add(new PrediBlock() { TextClass = TextClass.Heading, Text = Gen("PrediText", "Spechar"), Image = "/img/special.png" });
                 Prediction.Add(new PrediBlock() { TextClass = TextClass.Body, Text = Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "SIGN" + sunsignName, "SPEC") });
@@ -166,9 +166,9 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
         }
         /// <summary>
         /// Counts the planets from Sun through Pluto by house type and by sign motion. count holds
-        /// angular, cadent and succeedent totals in that order. Spta[0] counts Movable or Moving,
-        /// Spta[1] counts Fixed or Succeeding, and Spta[2] counts Succeeding or Moving, so a Moving
-        /// or Succeeding planet is counted in two buckets.
+        /// angular, cadent and succeedent totals in that order. Spta[0] counts Moveable or DualMoveable,
+        /// Spta[1] counts Fixed or DualFixed, and Spta[2] counts DualFixed or DualMoveable, so a
+        /// dual planet is counted in two buckets.
         /// </summary>
         private string GetTravel()
         {
@@ -180,12 +180,12 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             for (HoroCalc.PlanetEnu p = HoroCalc.PlanetEnu.Sun; p <= HoroCalc.PlanetEnu.Pluto; p++)
             {
                 HoroCalc.HouseTypes hType = APer.BaseAstro.GetHouseType(APer.BaseAstro.GetPlanetHouse(p));
-                if (hType == HoroCalc.HouseTypes.Angular) count[0]++; else if (hType == HoroCalc.HouseTypes.Cadent) count[1]++; else if (hType == HoroCalc.HouseTypes.Succeedent) count[2]++;
+                if (hType == HoroCalc.HouseTypes.Angle) count[0]++; else if (hType == HoroCalc.HouseTypes.Cadent) count[1]++; else if (hType == HoroCalc.HouseTypes.Succedent) count[2]++;
 
-                if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Movable || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Moving) Spta[0]++;
-                else if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Fixed || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Succeeding) Spta[1]++;
+                if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Moveable || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualMoveable) Spta[0]++;
+                else if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Fixed || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualFixed) Spta[1]++;
 
-                if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Succeeding || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Moving) Spta[2]++;
+                if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualFixed || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualMoveable) Spta[2]++;
             }
             // A tie between movable and fixed counts falls to the fixed text.
             if (Spta[0] > Spta[1]) s += (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "Moveable"));
@@ -195,7 +195,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             // six angular and five movable gives "Ang+Move" even if the succeedent condition also
             // holds.
             if (count[0] > 4 && Spta[0] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "Ang+Move"));
-            else if (count[2] > 4 && Spta[2] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "SUCC+FIXED"));
+            else if (count[2] > 4 && Spta[1] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "SUCC+FIXED"));
             else if (count[1] > 4 && Spta[2] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "CAD+COM"));
 
 
@@ -293,14 +293,13 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
 
             string marP = "";
 
-            // Maps the score to a text key. The bands do not cover every value: exactly 4 and
-            // exactly −1 match none of them and leave hsG5 empty, and anything below −6 does too.
-            // Among the scores this method can produce, 4 is reachable, for example 6 − 2.
-            if (ascScore > 4) hsG5 = "4";
+            // Maps the score to a text key, each key the lowest score of its band; the bands
+            // cover every value.
+            if (ascScore >= 4) hsG5 = "4";
             else if (ascScore >= 2 && ascScore < 4) hsG5 = "2";
-            else if (ascScore >= 0 && ascScore < 2) hsG5 = "-1";
+            else if (ascScore >= -1 && ascScore < 2) hsG5 = "-1";
             else if (ascScore < -1 && ascScore >= -3) hsG5 = "-3";
-            else if (ascScore < -3 && ascScore >= -6) hsG5 = "-6";
+            else if (ascScore < -3) hsG5 = "-6";
 
             marP += (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", hsG5));
 
@@ -308,13 +307,13 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             var lord1 = bAstro.GetHouseLord(HoroCalc.House.First);
             var lord7 = bAstro.GetHouseLord(HoroCalc.House.Seventh);
 
-            // The aspect between the first-house and seventh-house lords. For the two named aspect
-            // kinds, the text depends on whether each lord is benefic: both benefic gives "B",
+            // The aspect between the first-house and seventh-house lords. For the 6/8 aspect
+            // (Quincunx), the text depends on whether each lord is benefic: both benefic gives "B",
             // mixed gives "N", and neither gives "M". Any other known aspect uses its own string
             // key.
             var result = bAstro.GetPlanetAspectDegree(bAstro.GetHouseLord(HoroCalc.House.First), bAstro.GetHouseLord(HoroCalc.House.Seventh));
             string marPart = "";
-            if (result == HoroCalc.AspectDegree.Sadashtak || result == HoroCalc.AspectDegree.Shasthtak)
+            if (result == HoroCalc.AspectDegree.Quincunx)
             {
                 if (bAstro.IsPlanetBenefic(lord1) && bAstro.IsPlanetBenefic(lord7))
                 {
@@ -332,14 +331,14 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             }
             else
             {
-                if (result != HoroCalc.AspectDegree.Unknown)
+                if (result != HoroCalc.AspectDegree.None)
                 {
                     antString = bAstro.GetStringForAspectDegree(result);
                     marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", antString));
                 }
             }
             // The Moon-based fallback runs only when the lord-based step produced no aspect
-            // string. This happens when that aspect was one of the two named kinds or was Unknown.
+            // string. This happens when that aspect was Quincunx or None.
             // Both paths can then add a paragraph.
             if (string.IsNullOrEmpty(antString))
             {
@@ -350,7 +349,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
                 var resultSpecial = bAstro.GetPlanetAspectDegree(lord1Speacial, lordCountingPositionSpeaical);
                 if (bAstro.IsPlanetBenefic(lord1Speacial) != bAstro.IsPlanetBenefic(lordCountingPositionSpeaical))
                 {
-                    if (resultSpecial == HoroCalc.AspectDegree.Sadashtak || resultSpecial == HoroCalc.AspectDegree.Shasthtak)
+                    if (resultSpecial == HoroCalc.AspectDegree.Quincunx)
                     {
                         antString = bAstro.GetStringForAspectDegree(resultSpecial) + "N";
                     }
@@ -361,7 +360,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
                 }
                 else if (bAstro.IsPlanetBenefic(lord1Speacial) && bAstro.IsPlanetBenefic(lord1Speacial))
                 {
-                    if (resultSpecial == HoroCalc.AspectDegree.Sadashtak || resultSpecial == HoroCalc.AspectDegree.Shasthtak)
+                    if (resultSpecial == HoroCalc.AspectDegree.Quincunx)
                     {
                         antString = bAstro.GetStringForAspectDegree(resultSpecial) + "B";
                     }
@@ -372,7 +371,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
                 }
                 else if (!bAstro.IsPlanetBenefic(lord1Speacial) && !bAstro.IsPlanetBenefic(lordCountingPositionSpeaical))
                 {
-                    if (resultSpecial == HoroCalc.AspectDegree.Sadashtak || resultSpecial == HoroCalc.AspectDegree.Shasthtak)
+                    if (resultSpecial == HoroCalc.AspectDegree.Quincunx)
                     {
                         antString = bAstro.GetStringForAspectDegree(resultSpecial) + "M";
                     }
@@ -383,16 +382,16 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
                 }
 
                 // If GetStringForAspectDegree returns an empty string, the remaining branches pick
-                // a fallback. An Unknown aspect ends in the neutral "N" paragraph.
+                // a fallback. No aspect (None) ends in the neutral "N" paragraph.
                 if (!string.IsNullOrEmpty(antString))
                 {
                     marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", antString));
                 }
-                else if (resultSpecial != HoroCalc.AspectDegree.Unknown)
+                else if (resultSpecial != HoroCalc.AspectDegree.None)
                 {
                     marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", bAstro.GetStringForAspectDegree(resultSpecial)));
                 }
-                else if (resultSpecial == HoroCalc.AspectDegree.Unknown)
+                else if (resultSpecial == HoroCalc.AspectDegree.None)
                 {
                     marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", "N"));
                 }
@@ -446,7 +445,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
 
 
             var rPosLord2 = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
-            int carmesha, pos;
+            int carmesha, pos, saama;
 
             // Both branches compute the same carmesha value from the ascendant degree within its
             // sign, split into 1.25-degree parts. Only the offset differs: +4 for odd signs, +3
@@ -471,22 +470,21 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             score += (GetCVLPosScore(carmesha, bAstro.GetPlanetPos((HoroCalc.PlanetEnu)pos)));
 
 
-            // Parity is taken from Mercury's sign here, but the computation still uses carmesha.
-            // saama is computed and then discarded, so both branches only change the offset.
+            // Parity is taken from Mercury's sign here, and the lord is found from saama.
             if ((int)rPosLord2 % 2 == 1)
             {
-                var saama = (int)Functions.Expunger12((int)Functions.Expunger(bAstro.GetPlanetPos(HoroCalc.PlanetEnu.Ascendant) / 1.25, 30) + 1);
-                pos = (int)Functions.Expunger12(carmesha + 4);
+                saama = (int)Functions.Expunger12((int)Functions.Expunger(bAstro.GetPlanetPos(HoroCalc.PlanetEnu.Ascendant) / 1.25, 30) + 1);
+                pos = (int)Functions.Expunger12(saama + 4);
                 pos = (int)bAstro.GetSignLord((HoroCalc.Sign)pos);
             }
             else
             {
-                var saama = (int)Functions.Expunger12((int)Functions.Expunger(bAstro.GetPlanetPos(HoroCalc.PlanetEnu.Ascendant) / 1.25, 30) + 1);
-                pos = (int)Functions.Expunger12(carmesha + 3);
+                saama = (int)Functions.Expunger12((int)Functions.Expunger(bAstro.GetPlanetPos(HoroCalc.PlanetEnu.Ascendant) / 1.25, 30) + 1);
+                pos = (int)Functions.Expunger12(saama + 3);
                 pos = (int)bAstro.GetSignLord((HoroCalc.Sign)pos);
             }
 
-            score += (GetCVLPosScore(carmesha, bAstro.GetPlanetPos((HoroCalc.PlanetEnu)pos)));
+            score += (GetCVLPosScore(saama, bAstro.GetPlanetPos((HoroCalc.PlanetEnu)pos)));
 
 
 
@@ -582,9 +580,9 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             hsG13 = 0;
 
             // A pipe-separated list of nakshatra numbers. A match is tested as the number followed
-            // by "|", so the last entry, 24, never matches. The "|" suffix does stop "2" from
-            // matching inside "12" or "22", because those entries contain "2|" only at their end.
-            String hs2 = new string("3|12|21|4|13|22|5|14|23|6|15|24");
+            // by "|", so every entry, the last included, ends in "|". The "|" suffix does stop "2"
+            // from matching inside "12" or "22", because those entries contain "2|" only at their end.
+            String hs2 = new string("3|12|21|4|13|22|5|14|23|6|15|24|");
 
             var pCountNak7 = 0;
             for (HoroCalc.PlanetEnu p = HoroCalc.PlanetEnu.Sun; p <= HoroCalc.PlanetEnu.Pluto; p++)
@@ -1936,14 +1934,14 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             List<int> hA13 = new List<int>();
             // This loop runs Sun through Ketu, so it includes the Ascendant only if the enum
             // places it in that range; the inequality guards skip self-comparisons. Each of the
-            // three lists records the planets in one of the three named aspects to the ascendant,
+            // three lists records the planets in the 2/12 or 6/8 aspects (SemiSextile, Quincunx) to the ascendant,
             // the Moon and the Sun.
             for (HoroCalc.PlanetEnu p = HoroCalc.PlanetEnu.Sun; p <= HoroCalc.PlanetEnu.Ketu; p++)
             {
                 if (p != HoroCalc.PlanetEnu.Ascendant)
                 {
                     var ast = APer.BaseAstro.GetPlanetAspectDegree(HoroCalc.PlanetEnu.Ascendant, p);
-                    if (ast == HoroCalc.AspectDegree.Trinsa || ast == HoroCalc.AspectDegree.Shasthtak || ast == HoroCalc.AspectDegree.Sadashtak)
+                    if (ast == HoroCalc.AspectDegree.SemiSextile || ast == HoroCalc.AspectDegree.Quincunx)
                     {
                         hA11.Add((int)p);
                     }
@@ -1951,7 +1949,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
                 if (p != HoroCalc.PlanetEnu.Moon)
                 {
                     var ast = APer.BaseAstro.GetPlanetAspectDegree(HoroCalc.PlanetEnu.Moon, p);
-                    if (ast == HoroCalc.AspectDegree.Trinsa || ast == HoroCalc.AspectDegree.Shasthtak || ast == HoroCalc.AspectDegree.Sadashtak)
+                    if (ast == HoroCalc.AspectDegree.SemiSextile || ast == HoroCalc.AspectDegree.Quincunx)
                     {
                         hA12.Add((int)p);
                     }
@@ -1959,7 +1957,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
                 if (p != HoroCalc.PlanetEnu.Sun)
                 {
                     var ast = APer.BaseAstro.GetPlanetAspectDegree(HoroCalc.PlanetEnu.Sun, p);
-                    if (ast == HoroCalc.AspectDegree.Trinsa || ast == HoroCalc.AspectDegree.Shasthtak || ast == HoroCalc.AspectDegree.Sadashtak)
+                    if (ast == HoroCalc.AspectDegree.SemiSextile || ast == HoroCalc.AspectDegree.Quincunx)
                     {
                         hA13.Add((int)p);
                     }

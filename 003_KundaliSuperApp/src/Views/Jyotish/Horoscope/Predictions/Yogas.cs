@@ -24,7 +24,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
 
         /// <summary>
         /// Runs on every parameter set, so the yoga list is rebuilt each time the page receives
-        /// parameters; the markup shows the "No Yogas found" block only while the list is null.
+        /// parameters; the markup shows the "No Yogas found" block while the list is null or empty.
         /// </summary>
         protected override void OnParametersSet()
         {

@@ -73,6 +73,9 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions.Gem
 			builder.AddComponentParameter(1, "Section", NavManager.Sections.Gemstones);
 			builder.AddComponentParameter(2, "Topic", "gemPreds.intro");
 			builder.CloseComponent();
+			// Navigation away may be pending, so only the nav bar is drawn until the text is read.
+			if (Introduction == null)
+				return;
 			// Sequence numbers are fixed literals so the renderer can diff frames across renders.
 			builder.AddMarkupContent(3, "\r\n\r\n");
 
@@ -87,7 +90,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions.Gem
 
 			builder.OpenElement(10, "p");
 			// Newlines become <br /> and the text is emitted as raw markup, so any HTML in the
-			// translated introduction is rendered as-is. A null Introduction throws here.
+			// translated introduction is rendered as-is.
 			builder.AddContent(11, (MarkupString)Introduction.Replace("\n", "<br />"));
 			builder.CloseElement();
 			builder.AddMarkupContent(12, "\r\n    ");
