@@ -1,7 +1,5 @@
-using HoroCalc.Settings;
 using KundaliSuperApp.Classes;
 using KundaliSuperApp.Models;
-using KundaliSuperApp.Resources;
 using KundaliSuperApp.Views.Components;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
@@ -302,8 +300,8 @@ public class Index : BaseComponent
 
         builder.OpenRegion(24);
         RenderSection(builder, "varshaphala-matching side-space", Gen("yearlyHoroscope"),
-            new Tile(Gen("yearlyHoroscope"), () => Navigate("/varshaphala/index/kundli")),
-            new Tile(Gen("Predictions"), () => Navigate("/varshaphala/index/predictions")));
+            new Tile(Gen("yearlyHoroscope"), () => Navigate("/varshaphala/tripataka")),
+            new Tile(Gen("Predictions"), () => Navigate("/varshaphala/kundlipreds")));
         builder.CloseRegion();
 
         // External links
