@@ -73,6 +73,9 @@ public class LagnaKundli : BaseComponent
         builder.AddComponentParameter(1, "Section", NavManager.Sections.Horoscope);
         builder.AddComponentParameter(2, "Topic", "horoscope.lagnaKundli");
         builder.CloseComponent();
+        // Navigation away may be pending, so only the nav bar is drawn until the chart is placed.
+        if (HousePlanets.Count == 0)
+            return;
         builder.AddMarkupContent(3, "\r\n\r\n");
 
         builder.OpenElement(4, "div");
