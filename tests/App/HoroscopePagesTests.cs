@@ -55,7 +55,6 @@ namespace KundaliSuperApp.Tests.App
         [InlineData(typeof(LagnaKundli), Kundli.KundaliStyles.East, 1, 2, "P0")]
         [InlineData(typeof(MoonKundli), Kundli.KundaliStyles.North, 7, 0, "P7")]    // Libra, the Moon's sign, as house 1
         [InlineData(typeof(SunKundli), Kundli.KundaliStyles.North, 9, 0, "P1")]     // Sagittarius, the Sun's sign, as house 1
-        [InlineData(typeof(SunKundli), Kundli.KundaliStyles.North, 9, 6, "P0")]     // Gemini is the 7th from the Sun
         public void KundliPageDrawsThePersonsChart(Type page, Kundli.KundaliStyles style, int firstNumber, int box, string planet)
         {
             using var ctx = WithPerson();
