@@ -34,12 +34,12 @@ namespace KundaliSuperApp.Tests.App
         /// The app with the known person chosen, the language pack "en" holding the given rows and
         /// the planets' names; rows may be worked out from the chart the program computes.
         /// </summary>
-        private static AppTest WithPerson(Func<BasicAstroFactors, IEnumerable<(string, string, string, string)>> rows = null)
+        private static AppTest WithPerson(Func<BasicAstroFactors, IEnumerable<(string, string, string, string)>> rows = null, DateTime? birth = null)
         {
             var ctx = new AppTest();
             var person = ctx.Db.PersonsMgr.Insert(new PersonsManager.Person
             {
-                Name = "Ravi", Gender = PersonsManager.Gender.Man, DateOfBirth = new DateTime(2000, 1, 1, 17, 30, 0),
+                Name = "Ravi", Gender = PersonsManager.Gender.Man, DateOfBirth = birth ?? new DateTime(2000, 1, 1, 17, 30, 0),
                 City = "New Delhi", Country = "India", Latitude = 28.61m, Longitude = 77.21m, GmtDiff = 5.5m
             });
             ctx.Global.Person = person;
@@ -190,6 +190,21 @@ namespace KundaliSuperApp.Tests.App
             var yogas = ctx.Render<Yogas>().Markup;
             Assert.Contains("Yoga " + yoga, yogas);
             Assert.DoesNotContain("No Yogas found", yogas);
+        }
+
+        // Births in New Delhi whose report reads a paragraph the rules pick, and not the one a slip picked.
+        [Theory]
+        [InlineData("1956-09-03 10:37", "Travel", "SUCC+FIXED", null)]      // five succedent planets in fixed signs
+        [InlineData("2005-11-25 17:11", "Prof", "B", "SB")]                 // a planet in the 24th nakshatra counts
+        [InlineData("1988-09-27 14:04", "MarP", "-6", null)]                // a marriage score below -6 has its band
+        [InlineData("1956-09-19 16:01", "EDUCATION", "SCORE40", "SCORE30")] // the lord found from saama scores
+        public void PredictionReportReadsTheParagraphTheChartEarns(string birth, string category, string head, string wrongHead)
+        {
+            using var ctx = WithPerson(b => [("fortune", category, head, "Earned paragraph"), ("fortune", category, wrongHead ?? "none", "Wrong paragraph")],
+                DateTime.Parse(birth, System.Globalization.CultureInfo.InvariantCulture));
+            var text = ctx.Render<PredIndex>().Markup;
+            Assert.Contains("Earned paragraph", text);
+            Assert.DoesNotContain("Wrong paragraph", text);
         }
 
         [Fact]
