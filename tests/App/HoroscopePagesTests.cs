@@ -187,7 +187,7 @@ namespace KundaliSuperApp.Tests.App
             Assert.Contains("Born in Swati", ctx.Render<KundaliSuperApp.Views.Jyotish.Horoscope.Predictions.Nakshatra>().Markup);
             Assert.Contains("Aspect reading", ctx.Render<Aspects>().Markup);
             Assert.Contains("About gemstones", ctx.Render<KundaliSuperApp.Views.Jyotish.Horoscope.Predictions.Gem.Intro>().Markup);
-            var yogas = ctx.Render<Yogas>().Markup;
+            var yogas = ctx.Render<KundaliSuperApp.Views.Jyotish.Horoscope.Predictions.Yogas>().Markup;
             Assert.Contains("Yoga " + yoga, yogas);
             Assert.DoesNotContain("No Yogas found", yogas);
         }
@@ -258,7 +258,7 @@ namespace KundaliSuperApp.Tests.App
         [InlineData(typeof(Aspects), true)]
         [InlineData(typeof(KundaliSuperApp.Views.Jyotish.Horoscope.Predictions.Nakshatra), true)]
         [InlineData(typeof(KundaliSuperApp.Views.Jyotish.Horoscope.Predictions.Gem.Intro), true)]
-        [InlineData(typeof(Yogas), true)]
+        [InlineData(typeof(KundaliSuperApp.Views.Jyotish.Horoscope.Predictions.Yogas), true)]
         [InlineData(typeof(SudarshanChakra), true)]
         public void WithNoPersonThePageRendersAndGoesToWelcome(Type page, bool goesToWelcome)
         {
