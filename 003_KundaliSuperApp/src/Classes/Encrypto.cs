@@ -2,7 +2,7 @@ namespace KundaliSuperApp.Classes
 {
     /// <summary>
     /// Stand-in for the language packs' text decoder. The packs' own encoding is not reproduced:
-    /// Decrypt returns the stored value as it is, so the packs this app reads carry plain text.
+    /// Decrypt returns the stored value as it is.
     /// </summary>
     public class Encrypto
     {
