@@ -2,9 +2,13 @@
 // next to each, a native date or time picker writes the value in the form the pages parse
 // ("dd-MM-yyyy", "hh:mm:ss AM|PM") and fires "change". Pages without these inputs are left alone.
 (function () {
-    // Art that is not part of this build leaves a blank space instead of a broken image.
+    // Art that is not part of this build leaves a blank, outlined space of the same size; where the
+    // picture is a button (edit, delete, settings, arrows) that space can still be clicked.
     document.addEventListener('error', function (e) {
-        if (e.target.tagName === 'IMG') e.target.style.visibility = 'hidden';
+        if (e.target.tagName !== 'IMG' || e.target.dataset.blank) return;
+        e.target.dataset.blank = '1';
+        e.target.src = 'data:image/gif;base64,R0lGODlhAQABAIAAAAAAAP///yH5BAEAAAAALAAAAAABAAEAAAIBRAA7';
+        e.target.style.outline = '1px dashed #ccc';
     }, true);
 
     function pad(n) { return (n < 10 ? '0' : '') + n; }
@@ -45,4 +49,10 @@
                 return pad(h % 12 || 12) + ':' + p[1] + ':' + (p[2] || '00') + (h < 12 ? ' AM' : ' PM');
             });
     };
+
+    // A page draws the inputs anew when it comes back from its place search, so the pickers are
+    // attached again whenever the inputs reappear.
+    new MutationObserver(function () {
+        if (document.getElementById('dtBirthDate')) window.setDateRollers();
+    }).observe(document.body, { childList: true, subtree: true });
 })();
