@@ -3,7 +3,6 @@ using Blazored.Modal;
 using KundaliSuperApp.Models;
 using KundaliSuperApp.Views.Components;
 using KundaliSuperApp.Views.People;
-using Microsoft.Extensions.DependencyInjection;
 using Xunit;
 
 namespace KundaliSuperApp.Tests.App
@@ -87,25 +86,21 @@ namespace KundaliSuperApp.Tests.App
             Assert.Equal(("India", 19), (today.PersonalData.Country, today.BirthData.LatDeg));
         }
 
-        [Theory]
-        [InlineData("daily.chogadia", "img[src='img/previous.png']", "/daily/rashifala")]
-        [InlineData("daily.chogadia", "img[src='img/forwardd.png']", "/daily/dailyhora")]
-        public void NavBarStepsWithinItsSection(string topic, string arrow, string expected)
-        {
-            using var ctx = PeopleTests.WithPeople(Rows);
-            var bar = ctx.Render<NavBar>(p => p.Add(n => n.Section, NavManager.Sections.Daily).Add(n => n.Topic, topic));
-            bar.Find(arrow).Click();
-            Assert.Equal(expected, ctx.Location);
-        }
-
         [Fact]
-        public void NavBarHidesTheArrowsAtTheEnds()
+        public void NavBarStepsWithinItsSection()
         {
             using var ctx = PeopleTests.WithPeople(Rows);
-            var first = ctx.Render<NavBar>(p => p.Add(n => n.Section, NavManager.Sections.Daily).Add(n => n.Topic, "daily.panchang"));
-            Assert.Empty(first.FindAll("img[src='img/previous.png']"));
-            var last = ctx.Render<NavBar>(p => p.Add(n => n.Section, NavManager.Sections.Daily).Add(n => n.Topic, "daily.rahukaal"));
-            Assert.Empty(last.FindAll("img[src='img/forwardd.png']"));
+            IRenderedComponent<NavBar> Bar(string topic) =>
+                ctx.Render<NavBar>(p => p.Add(n => n.Section, NavManager.Sections.Daily).Add(n => n.Topic, topic));
+
+            var bar = Bar("daily.chogadia");
+            bar.Find("img[src='img/previous.png']").Click();
+            Assert.Equal("/daily/rashifala", ctx.Location);
+            bar.Find("img[src='img/forwardd.png']").Click();
+            Assert.Equal("/daily/dailyhora", ctx.Location);
+            // No arrow past either end of the section.
+            Assert.Empty(Bar("daily.panchang").FindAll("img[src='img/previous.png']"));
+            Assert.Empty(Bar("daily.rahukaal").FindAll("img[src='img/forwardd.png']"));
         }
     }
 }

@@ -11,7 +11,6 @@ namespace KundaliSuperApp.Tests.App
         private static readonly (string, string, string, string)[] Rows =
         {
             ("cnvt", "General", "proceed", "Proceed"),
-            ("cnvt", "General", "yes", "Yes"),
             ("cnvt", "user", "cantDeleteLast", "The last profile cannot be deleted"),
         };
 
