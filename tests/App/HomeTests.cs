@@ -15,6 +15,7 @@ namespace KundaliSuperApp.Tests.App
             ("cnvt", "General", "no", "No"),
             ("cnvt", "General", "never", "Never"),
             ("cnvt", "topics", "daily.horas", "Horas"),
+            ("cnvt", "user", "invalidCountry", "Unknown country"),
         };
 
         /// <summary>
@@ -71,6 +72,9 @@ namespace KundaliSuperApp.Tests.App
             Assert.Equal("/people/dailyplace?topic=hora", ctx.Location);
 
             var place = ctx.Render<DailyPlace>();
+            place.Find("#country-select").Change("Atlantis");
+            place.Find("input[value=Proceed]").Click();
+            Assert.Equal("Unknown country", place.Find(".err-msg").TextContent);
             place.Find("#country-select").Input("Ind");
             place.Find("li").Click();
             place.Find("#city-select").Input("Mum");
