@@ -67,7 +67,6 @@ namespace KundaliSuperApp
         /// </summary>
         public static void AddServices(IServiceCollection services, string appDataDirectory, string packageDirectory, string langServerUrl)
         {
-            Directory.CreateDirectory(appDataDirectory);
             FileSystem.Configure(appDataDirectory, packageDirectory);
             if (!string.IsNullOrEmpty(langServerUrl))
             {

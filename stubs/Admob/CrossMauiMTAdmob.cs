@@ -29,8 +29,7 @@ namespace Plugin.MauiMTAdmob
             /// </summary>
             public void LoadInterstitial(string adUnit)
             {
-                _ = Task.Delay(100).ContinueWith(_ => OnInterstitialFailedToLoad?.Invoke(this,
-                    new MTEventArgs { AdUnitId = adUnit, ErrorMessage = "No ad service is reachable." }));
+                _ = Task.Delay(100).ContinueWith(_ => OnInterstitialFailedToLoad?.Invoke(this, new MTEventArgs()));
             }
 
             public void ShowInterstitial()

@@ -3,7 +3,5 @@ namespace Plugin.MauiMTAdmob.Extra
 {
     public class MTEventArgs : EventArgs
     {
-        public string AdUnitId { get; set; }
-        public string ErrorMessage { get; set; }
     }
 }

@@ -13,21 +13,13 @@ namespace Blazored.Modal
     {
         [Parameter] public ModalReference Modal { get; set; }
 
-        public Task CloseAsync() => CloseAsync(ModalResult.Ok());
-
-        public Task CloseAsync(ModalResult result)
+        public Task CloseAsync()
         {
-            Modal.Close(result);
+            Modal.Close();
             return Task.CompletedTask;
         }
 
-        public Task CancelAsync()
-        {
-            Modal.Close(ModalResult.Cancel());
-            return Task.CompletedTask;
-        }
-
-        private Task BackgroundClick() => Modal.Options.DisableBackgroundCancel == true ? Task.CompletedTask : CancelAsync();
+        private Task BackgroundClick() => Modal.Options.DisableBackgroundCancel == true ? Task.CompletedTask : CloseAsync();
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
@@ -54,7 +46,7 @@ namespace Blazored.Modal
                     builder.AddAttribute(12, "type", "button");
                     builder.AddAttribute(13, "class", "bm-close");
                     builder.AddAttribute(14, "aria-label", "close");
-                    builder.AddAttribute(15, "onclick", EventCallback.Factory.Create(this, CancelAsync));
+                    builder.AddAttribute(15, "onclick", EventCallback.Factory.Create(this, CloseAsync));
                     builder.AddContent(16, "×");
                     builder.CloseElement();
                 }

@@ -1,4 +1,4 @@
-// Stand-in for Blazored.Modal (not obtainable here): the options, parameters and result of a modal.
+// Stand-in for Blazored.Modal (not obtainable here): the options and parameters of a modal.
 using System.Collections;
 
 namespace Blazored.Modal
@@ -6,10 +6,6 @@ namespace Blazored.Modal
     public enum ModalPosition
     {
         Center,
-        TopLeft,
-        TopRight,
-        BottomLeft,
-        BottomRight,
         Custom,
         Middle
     }
@@ -40,15 +36,5 @@ namespace Blazored.Modal
         public IEnumerator<KeyValuePair<string, object>> GetEnumerator() => parameters.GetEnumerator();
 
         IEnumerator IEnumerable.GetEnumerator() => GetEnumerator();
-    }
-
-    public class ModalResult
-    {
-        public bool Cancelled { get; private set; }
-        public object Data { get; private set; }
-
-        public static ModalResult Ok(object data = null) => new ModalResult { Data = data };
-
-        public static ModalResult Cancel() => new ModalResult { Cancelled = true };
     }
 }

@@ -11,11 +11,11 @@ namespace Blazored.Modal.Services
         IModalReference Show<TComponent>(string title, ModalParameters parameters, ModalOptions options) where TComponent : IComponent;
     }
 
+    /// <summary>
+    /// What Show returns; the app reads nothing from it.
+    /// </summary>
     public interface IModalReference
     {
-        Task<ModalResult> Result { get; }
-
-        void Close();
     }
 
     public class ModalService : IModalService
@@ -37,13 +37,12 @@ namespace Blazored.Modal.Services
             return modal;
         }
 
-        internal void Close(ModalReference modal, ModalResult result)
+        internal void Close(ModalReference modal)
         {
             if (Modals.Remove(modal))
             {
                 OnChanged?.Invoke();
             }
-            modal.Completion.TrySetResult(result);
         }
     }
 
@@ -60,16 +59,11 @@ namespace Blazored.Modal.Services
             Options = options;
         }
 
-        internal TaskCompletionSource<ModalResult> Completion { get; } = new TaskCompletionSource<ModalResult>(TaskCreationOptions.RunContinuationsAsynchronously);
         internal Type ComponentType { get; }
         internal string Title { get; }
         internal ModalParameters Parameters { get; }
         internal ModalOptions Options { get; }
 
-        public Task<ModalResult> Result => Completion.Task;
-
-        public void Close() => Close(ModalResult.Ok());
-
-        internal void Close(ModalResult result) => service.Close(this, result);
+        internal void Close() => service.Close(this);
     }
 }

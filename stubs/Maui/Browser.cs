@@ -7,8 +7,7 @@ namespace Microsoft.Maui.ApplicationModel
 {
     public enum BrowserLaunchMode
     {
-        SystemPreferred = 0,
-        External = 1
+        SystemPreferred = 0
     }
 
     public interface IBrowser
