@@ -32,23 +32,9 @@ namespace Microsoft.Maui.Storage
         private sealed class FileSystemImplementation : IFileSystem
         {
             internal string appDataDirectory;
-            internal string packageDirectory = AppContext.BaseDirectory;
+            internal string packageDirectory;
 
-            public string AppDataDirectory
-            {
-                get
-                {
-                    // Unconfigured: a folder named after the program under the user's local application data.
-                    if (appDataDirectory == null)
-                    {
-                        string name = System.Reflection.Assembly.GetEntryAssembly()?.GetName().Name ?? "app";
-                        string dir = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), name);
-                        Directory.CreateDirectory(dir);
-                        appDataDirectory = dir;
-                    }
-                    return appDataDirectory;
-                }
-            }
+            public string AppDataDirectory => appDataDirectory;
 
             /// <summary>
             /// Returns an already completed task, so callers that block on .Result cannot deadlock.
