@@ -91,6 +91,21 @@ namespace KundaliSuperApp.Tests.App
         }
 
         [Fact]
+        public void LanguageWithAValidPackIsSetAtOnceAnotherIsDownloaded()
+        {
+            using var ctx = PeopleTests.WithPeople(Rows);
+            ctx.WritePack("hi", Rows);
+            var page = ctx.Render<Views.Misc.Languages>();
+            page.Find("#inte_hi").ParentElement.Click();
+            page.Find("input[type=button]").Click();
+            Assert.Equal(("hi", "/"), (ctx.Global.GetLang(), ctx.Location));
+
+            page.Find("#inte_ta").ParentElement.Click();
+            page.Find("input[type=button]").Click();
+            Assert.Equal(("hi", "/misc/downloading?lang=ta"), (ctx.Global.GetLang(), ctx.Location));
+        }
+
+        [Fact]
         public void NavBarStepsWithinItsSection()
         {
             using var ctx = PeopleTests.WithPeople(Rows);

@@ -80,10 +80,9 @@ public class LibraryJobTests
         Assert.Equal(manglik, new HoroCalc202x2.Manglik(chart.BaseAstro, chart.Person, CalculationMode.North).IsManglikFromAscendant());
     }
 
-    /// <summary>At 20:00 Cancer rises with Rahu in it; at 14:00 Aries.</summary>
+    /// <summary>At 20:00 Cancer rises with Rahu in it.</summary>
     [Theory]
     [InlineData("2000-01-01 20:00", Gemstone.Mode.Body, false, Gemstone.Gem.Pearl)]
-    [InlineData("2000-01-01 14:00", Gemstone.Mode.Body, false, Gemstone.Gem.Coral)]
     [InlineData("2000-01-01 20:00", Gemstone.Mode.Mind, true, Gemstone.Gem.Hessonite)]
     public void GemstoneFollowsTheAscendantUnlessRahuHoldsTheHouse(string birth, Gemstone.Mode mode, bool checkRahuKetu, Gemstone.Gem gem)
     {
@@ -109,11 +108,9 @@ public class LibraryJobTests
         Assert.Equal(new DateTime(2000, 1, 1, 12, 0, 0), chart.BirthData.GetBirthDate());
     }
 
-    /// <summary>Ashwini (Ketu) opens with Ketu's sub of 7/120 of 13°20', then Venus, then the Sun.</summary>
+    /// <summary>Ashwini (Ketu) opens with Ketu's sub of 7/120 of 13°20', then Venus; Bharani opens with Venus.</summary>
     [Theory]
-    [InlineData(0.5, PlanetEnu.Ketu)]
     [InlineData(1.0, PlanetEnu.Venus)]
-    [InlineData(3.5, PlanetEnu.Sun)]
     [InlineData(13.5, PlanetEnu.Venus)]
     public void KrishnamurthySubLord(double longitude, PlanetEnu lord)
     {

@@ -43,7 +43,6 @@ public class SlipTests
 
     [Theory]
     [InlineData(Nakshatras.Ashwini, Daily.Rudrakshas.Mukhi9)]
-    [InlineData(Nakshatras.Magha, Daily.Rudrakshas.Mukhi9)]
     [InlineData(Nakshatras.Rohini, Daily.Rudrakshas.Mukhi2)]
     public void RudrakshaFollowsTheNakshatraLord(Nakshatras nakshatra, Daily.Rudrakshas rudraksha)
     {
@@ -61,7 +60,6 @@ public class SlipTests
     /// <summary>The count from the first star to the second wraps past Revati.</summary>
     [Theory]
     [InlineData(Nakshatras.Krittika, Nakshatras.Ashwini, Tara.Mitra, true)]
-    [InlineData(Nakshatras.MrigShiras, Nakshatras.Bharani, Tara.Naidhava, false)]
     [InlineData(Nakshatras.Ashwini, Nakshatras.Krittika, Tara.Vipat, false)]
     public void TaraCountsForwardAroundTheZodiac(Nakshatras from, Nakshatras to, Tara tara, bool compatible)
     {

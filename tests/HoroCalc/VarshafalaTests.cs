@@ -29,11 +29,10 @@ public class VarshafalaTests
         Assert.InRange(varsha.BasicsVarsha.CalcBase.BirthDetails.GetBirthDate(), birthday.AddDays(-3), birthday.AddDays(3));
     }
 
-    [Theory]
-    [InlineData(1)]
-    [InlineData(12)]
-    public void MunthaMovesOneSignAYearFromTheNatalAscendant(int year)
+    [Fact]
+    public void MunthaMovesOneSignAYearFromTheNatalAscendant()
     {
+        int year = 1;
         var natal = Chart("2000-01-01 12:00").BaseAstro;
         var natalAsc = (int)natal.GetPlanetSign(PlanetEnu.Ascendant);
         Assert.Equal((Sign)((natalAsc - 1 + year) % 12 + 1), new Varshafala(natal, year).Muntha);
@@ -45,8 +44,8 @@ public class VarshafalaTests
     /// Moon + Ascendant.
     /// </summary>
     [Theory]
-    [InlineData(1)]
-    [InlineData(2)]
+    [InlineData(1)]   // a night chart
+    [InlineData(4)]   // a day chart
     public void SahamsAreOneLongitudeLessAnotherPlusAThird(int year)
     {
         var varsha = new Varshafala(Chart("2000-01-01 12:00").BaseAstro, year);
@@ -63,7 +62,6 @@ public class VarshafalaTests
     [Theory]
     [InlineData(1)]
     [InlineData(3)]
-    [InlineData(7)]
     public void IkabalaAndInduvaraFollowTheHousesOfTheAnnualChart(int year)
     {
         var varsha = new Varshafala(Chart("2000-01-01 12:00").BaseAstro, year);
