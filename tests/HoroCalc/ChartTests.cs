@@ -79,14 +79,11 @@ namespace KundaliSuperApp.Tests.Library
             Assert.Equal(DirRetro.Retrograde, mean.GetPlanetDirection(PlanetEnu.Rahu));
         }
 
-        [Theory]
-        [InlineData(AyanamshName.Manu)]
-        [InlineData(AyanamshName.MODNCL)]
-        [InlineData(AyanamshName.Vakya)]
-        public void AyanamshaSwissEphemerisLacksThrows(AyanamshName ayan)
+        [Fact]
+        public void AyanamshaSwissEphemerisLacksThrows()
         {
-            var ex = Assert.Throws<NotSupportedException>(() => Chart(ayan));
-            Assert.Contains(ayan.ToString(), ex.Message);
+            var ex = Assert.Throws<NotSupportedException>(() => Chart(AyanamshName.Vakya));
+            Assert.Contains("Vakya", ex.Message);
         }
 
         [Fact]

@@ -1,5 +1,5 @@
 using HoroCalc202x2;
-using HoroCalc202x2.Calculator;
+using KundaliSuperApp.Tests.HoroCalc;
 using Xunit;
 using static HoroCalc202x2.HoroCalc;
 
@@ -8,14 +8,7 @@ namespace KundaliSuperApp.Tests.Library
     public class DailyTests
     {
         // New Delhi, Saturday 2000-01-01: sunrise 7:13:29, sunset 17:35:17 IST.
-        private static BasicAstroFactors Chart(int hour, int minute)
-        {
-            var bd = new Calculation.BirthDetailsStru { Latitude = 28.61, Longitude = 77.21, GMTDiff = 5.5, Gender = Gender.Male };
-            bd.SetBirthDate(new DateTime(2000, 1, 1, hour, minute, 0));
-            var astro = new Astro { Person = new Person(new Person.PersonDetails(), bd), Ayanamsh = AyanamshName.NCLahiri };
-            astro.Calculate();
-            return astro.BaseAstro;
-        }
+        private static BasicAstroFactors Chart(int hour, int minute) => LibraryJobTests.Chart(new DateTime(2000, 1, 1, hour, minute, 0)).BaseAstro;
 
         [Fact]
         public void TwentyFourConsecutiveHorasFromSunriseTheFirstTheWeekdaysLord()

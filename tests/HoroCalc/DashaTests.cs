@@ -1,6 +1,6 @@
 using HoroCalc202x2;
-using HoroCalc202x2.Calculator;
 using HoroCalc202x2.Dashas;
+using KundaliSuperApp.Tests.HoroCalc;
 using Xunit;
 using static HoroCalc202x2.HoroCalc;
 
@@ -11,14 +11,7 @@ namespace KundaliSuperApp.Tests.Library
         private const double Year = 365.2564;
 
         // 2000-01-01 17:30 IST at New Delhi: Moon at 199.47° in Swati (lord Rahu), 0.53° before its end.
-        private static BasicAstroFactors Natal()
-        {
-            var bd = new Calculation.BirthDetailsStru { Latitude = 28.61, Longitude = 77.21, GMTDiff = 5.5, Gender = Gender.Male };
-            bd.SetBirthDate(new DateTime(2000, 1, 1, 17, 30, 0));
-            var astro = new Astro { Person = new Person(new Person.PersonDetails(), bd), Ayanamsh = AyanamshName.NCLahiri };
-            astro.Calculate();
-            return astro.BaseAstro;
-        }
+        private static BasicAstroFactors Natal() => LibraryJobTests.Chart("2000-01-01 17:30").BaseAstro;
 
         // Days of the part of Swati the Moon has still to cross, as a share of a period of the given years.
         private static double BalanceDays(BasicAstroFactors b, double years)
