@@ -112,6 +112,30 @@ namespace KundaliSuperApp.Tests.App
         }
 
         [Fact]
+        public void SunSignMatchingReadsTheMansThenTheWomansSunSign()
+        {
+            // The man's Sun in Cancer, the woman's in Aquarius.
+            using var ctx = Open(("suncompat", "Cancer", "Aquarius", "Cancer with Aquarius"), ("suncompat", "Aquarius", "Cancer", "Aquarius with Cancer"));
+            ctx.NavigateTo("/matching/index/sunsigns");
+            ctx.Render<MatchIndex>(p => p.Add(m => m.Mode, "sunsigns")).Find("input[type=button]").Click();
+            Assert.Equal("/matching/sunsigns/analysis", ctx.Location);
+
+            var page = ctx.Render<Views.Jyotish.Matching.Sunsigns.Analysis>();
+            Assert.Contains("Cancer with Aquarius", page.Markup);
+            Assert.DoesNotContain("Aquarius with Cancer", page.Markup);
+        }
+
+        [Fact]
+        public void KundliPredsReadsTheMunthaHouseOfTheYearInProgress()
+        {
+            using var ctx = Open();
+            int house = (int)ctx.Global.AstroPerson.Varshafala.MunthaHouse;
+            ctx.WritePack("hi", ("vphala", "", "Muntha" + house, "Muntha in house " + house));
+            ctx.Global.SetLang("hi");
+            Assert.Contains("Muntha in house " + house, ctx.Render<Views.Jyotish.Varshaphala.Predictions.KundliPreds>().Markup);
+        }
+
+        [Fact]
         public void TripatakaPlacesTheAnnualChartsPlanets()
         {
             string[] abbs = { "Su", "Me", "Ve", "Ma", "Ju", "Sa", "Mo", "Ra", "Ke", "Ur" };
