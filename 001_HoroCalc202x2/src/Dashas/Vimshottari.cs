@@ -23,7 +23,6 @@ namespace HoroCalc202x2.Dashas {
             /// In years.
             /// </summary>
             public double Duration { get; set; }
-            public int Depth { get; set; }
             public PlanetEnu Lord { get; set; }
             /// <summary>
             /// The nakshatra whose lord rules the period: the Moon's for the first major period,
@@ -32,7 +31,6 @@ namespace HoroCalc202x2.Dashas {
             public Nakshatras Nakshatra { get; set; }
         }
 
-        public YearOpt YearMode { get; set; }
         public double DaysInYear { get; set; }
         public BasicAstroFactors Basics { get; set; }
 
@@ -40,7 +38,6 @@ namespace HoroCalc202x2.Dashas {
         /// As in ShatTrimsha, Custom leaves DaysInYear at 0 until it is set afterwards.
         /// </summary>
         public Vimshottari(BasicAstroFactors basics, YearOpt yearMode) {
-            YearMode = yearMode;
             Basics = basics;
 
             if (yearMode == YearOpt.Year360) {
@@ -78,7 +75,6 @@ namespace HoroCalc202x2.Dashas {
                 var dur = duration * Basics.GetVimSotPeriods(subLord) / FULLSPAN;
                 var end = start.AddDays(dur * DaysInYear);
                 elements.Add(new Element {
-                    Depth = depth,
                     Duration = dur,
                     End = end,
                     Lord = subLord,

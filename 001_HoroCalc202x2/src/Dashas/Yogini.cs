@@ -53,12 +53,10 @@ namespace HoroCalc202x2.Dashas
             public DateTime End { get; set; }
             /// <summary>In years.</summary>
             public double Duration { get; set; }
-            public int Depth { get; set; }
             public PlanetEnu Lord { get; set; }
             public YoginiChakra Name { get; set; }
         }
 
-        public YearOpt YearMode { get; set; }
         public double DaysInYear { get; set; }
         public BasicAstroFactors Basics { get; set; }
 
@@ -67,7 +65,6 @@ namespace HoroCalc202x2.Dashas
         /// </summary>
         public Yogini(BasicAstroFactors basics, YearOpt yearMode)
         {
-            YearMode = yearMode;
             Basics = basics;
 
             if (yearMode == YearOpt.Year360)
@@ -99,7 +96,7 @@ namespace HoroCalc202x2.Dashas
             {
                 var n = (int)Functions.Expunger(yogini + i, 8);
                 end = start.AddDays(Periods[n] * DaysInYear);
-                elements.Add(new Element { Depth = 0, Duration = Periods[n], Start = start, End = end,
+                elements.Add(new Element { Duration = Periods[n], Start = start, End = end,
                     Lord = GetYoginiLord((YoginiChakra)n), Name = (YoginiChakra)n });
                 start = end;
             }
@@ -119,7 +116,7 @@ namespace HoroCalc202x2.Dashas
                 var n = (int)Functions.Expunger((int)parent.Name + i, 8);
                 var dur = parent.Duration * Periods[n] / FULLSPAN;
                 var end = start.AddDays(dur * DaysInYear);
-                elements.Add(new Element { Depth = depth, Duration = dur, Start = start, End = end,
+                elements.Add(new Element { Duration = dur, Start = start, End = end,
                     Lord = GetYoginiLord((YoginiChakra)n), Name = (YoginiChakra)n });
                 start = end;
             }
