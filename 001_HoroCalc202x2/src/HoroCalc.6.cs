@@ -14,9 +14,9 @@ namespace HoroCalc202x2
 
             /// <summary>
             /// Returns the Ascendant of a chart cast at a moment inside the birth day or night.
-            /// That day or night is split into eight equal parts, and dayBirthStart selects the
-            /// part, shifted by the birth weekday. Only the moment differs from the birth chart:
-            /// place, time zone, node mode and ayanamsha are carried over.
+            /// That day or night is split into eight equal parts, and dayBirthStart (nightBirthStart
+            /// by night) selects the part, shifted by the birth weekday. Only the moment differs from
+            /// the birth chart: place, time zone, node mode and ayanamsha are carried over.
             /// </summary>
             private double UpaCalcu(Int32 dayBirthStart, Int32 nightBirthStart)
             {
