@@ -216,8 +216,8 @@ public partial class HoroCalc
         }
 
         /// <summary>
-        /// Mandi is the Ascendant at a moment after sunrise set by the weekday: a fraction k/15 of
-        /// the duration, with k running 13, 11, 9 and so on down to 1 from Sunday to Saturday.
+        /// Mandi is the Ascendant at a moment after sunrise (by night, after sunset) set by the weekday:
+        /// a fraction k/15 of the duration, with k running 13, 11, 9 and so on down to 1 from Sunday to Saturday.
         /// </summary>
         public double Mandi
         {
