@@ -372,9 +372,7 @@ namespace HoroCalc202x2
         {
             get
             {
-                // TimeSpan.Minutes is only the minutes component, from 0 to 59, not the total
-                // elapsed minutes.
-                int diff = Math.Abs(GoPlanets.CalcBase.BirthDetails.GetBirthDate().Subtract(LastDate).Minutes);
+                int diff = (int)Math.Abs(GoPlanets.CalcBase.BirthDetails.GetBirthDate().Subtract(LastDate).TotalMinutes);
                 // Integer truncation makes the ascendant's 3.5 into 3. No entry in the table
                 // truncates to 0.
                 int avspeed = (int)PlanetSpeed(planet).AverageSpeed;

@@ -85,4 +85,16 @@ public class SlipTests
             CultureInfo.CurrentCulture = culture;
         }
     }
+
+    /// <summary>
+    /// Mars from 57° on 23 Jun 1998 first reaches 222.62° on 13 Sep 1999. On the way the search steps
+    /// 274 days back and Mars moves 104° without passing 0/360; a step that long allows more than 90°.
+    /// </summary>
+    [Fact]
+    public void TransitWeighsTheWholeStepBeforeCallingAJumpAPassThroughZero()
+    {
+        var result = new Transit(PlanetEnu.Mars, 222.62, 1, Chart("1998-06-23 12:00").BaseAstro).GetResult();
+        Assert.Equal(222.62, result.GetPlanetPos(PlanetEnu.Mars), 1 / 60.0);
+        Assert.Equal(new DateTime(1999, 9, 13), result.CalcBase.BirthDetails.GetBirthDate().Date);
+    }
 }
