@@ -250,9 +250,7 @@ namespace HoroCalc202x2
         /// <summary>The chart's clock time lies within today's Rahu Kaal, both ends included.</summary>
         public bool IsRahukaal()
         {
-            double now = Functions.TimeToDec(_basics.CalcBase.BirthDetails.GetBirthDate());
-            double start = GetRahuKaalStart();
-            return now >= start && now <= start + GetRahuKaalSpan(Sunrise, Sunset);
+            return _basics.IsBirthInRahukaal();
         }
     }
 }
