@@ -39,10 +39,11 @@ namespace KundaliSuperApp
             var global = app.Services.GetRequiredService<Globals>();
             app.Logger.LogInformation("App data in {AppData}; the app opens at {StartUrl}", appData, StartUrl(global));
 
-            // Opening the app at its root goes where the start says.
+            // Opening the app at its root goes where the start says, until a language is set
+            // and a person is saved (then the start would only set the same language again).
             app.Use(async (context, next) =>
             {
-                if (HttpMethods.IsGet(context.Request.Method) && context.Request.Path == "/")
+                if (HttpMethods.IsGet(context.Request.Method) && context.Request.Path == "/" && (global.Preds is null || global.Person is null))
                 {
                     string start = StartUrl(global);
                     if (start != "/")
