@@ -218,6 +218,8 @@ namespace KundaliSuperApp.Tests.App
                 var cell = cut.FindAll($"[class^=sc-{ring}-]").Single(c => c.QuerySelector("span").TextContent == "7");
                 Assert.Contains("☽", cell.QuerySelectorAll("span")[1].TextContent);
             }
+            // The 8th house's ages step by 12 from 8: 8, 20, ... 68, 80, 92, 104.
+            Assert.Equal("08/20/32/44/56/68/80/92/104", cut.Find(".sudarshan-chakra-ul-right").TextContent.Trim());
         }
 
         [Theory]
