@@ -547,7 +547,7 @@ namespace HoroCalc202x2
                     case 17: return YoniGroup.Hare;
                     case 18: return YoniGroup.Hare;
                     case 19: return YoniGroup.Dog;
-                    case 20: return YoniGroup.Mongoose;
+                    case 20: return YoniGroup.Monkey;
                     case 21: return YoniGroup.Mongoose;
                     case 22: return YoniGroup.Monkey;
                     case 23: return YoniGroup.Lion;

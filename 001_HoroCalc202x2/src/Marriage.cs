@@ -706,7 +706,7 @@ namespace HoroCalc202x2
             { 
                 new List<double>{5, 4, 0, 5, 5, 0, 5},
                 new List<double>{4, 5, 5, 0.5, 0.5, 4, 1},
-                new List<double>{0, 5, 5, 3, 0.5, 0.5, 0.5},
+                new List<double>{0, 5, 5, 3, 0.5, 5, 0.5},
                 new List<double>{5, 0.5, 3, 5, 5, 0.5, 4},
                 new List<double>{5, 0.5, 0.5, 5, 5, 3, 4},
                 new List<double>{0, 4, 5, 0.5, 3, 5, 0.5},
@@ -888,12 +888,12 @@ namespace HoroCalc202x2
                 new List<int> {7, 7, 0, 7, 0, 7, 7, 0, 0, 7, 0, 0},
                 new List<int> {0, 7, 7, 0, 7, 0, 7, 7, 0, 0, 7, 0},
                 new List<int> {0, 0, 7, 7, 0, 7, 0, 7, 7, 0, 0, 7},
-                new List<int> {7, 0, 7, 7, 0, 0, 7, 0, 0, 7, 7, 0},
+                new List<int> {7, 0, 0, 7, 7, 0, 7, 0, 7, 7, 0, 0},
                 new List<int> {0, 7, 0, 0, 7, 7, 0, 7, 0, 7, 7, 0},
                 new List<int> {0, 0, 7, 0, 0, 7, 7, 0, 7, 0, 7, 7},
                 new List<int> {7, 0, 0, 7, 0, 0, 7, 7, 0, 7, 0, 7},
                 new List<int> {7, 7, 0, 0, 7, 0, 0, 7, 7, 0, 7, 0},
-                new List<int> {0, 7, 7, 0, 0, 7, 0, 0, 7, 7, 0, 0}
+                new List<int> {0, 7, 7, 0, 0, 7, 0, 0, 7, 7, 0, 7}
             };
 
             public Rasi(BasicAstroFactors boyPl, BasicAstroFactors girlPl)
