@@ -29,6 +29,19 @@ public class VarshafalaTests
         Assert.InRange(varsha.BasicsVarsha.CalcBase.BirthDetails.GetBirthDate(), birthday.AddDays(-3), birthday.AddDays(3));
     }
 
+    /// <summary>Year n is cast n x (365 d 6 h 9 min 9.76 s) after birth; the table keeps it within seconds.</summary>
+    [Theory]
+    [InlineData(43)]
+    [InlineData(54)]
+    [InlineData(62)]
+    [InlineData(77)]
+    public void AnnualChartIsCastYearsOfSiderealYearsAfterBirth(int year)
+    {
+        var birth = new DateTime(2000, 1, 1, 12, 0, 0);
+        var varsha = new Varshafala(Chart(birth).BaseAstro, year);
+        Assert.Equal(birth.AddSeconds(year * (365 * 86400 + 6 * 3600 + 9 * 60 + 9.76)), varsha.BasicsVarsha.CalcBase.BirthDetails.GetBirthDate(), TimeSpan.FromSeconds(5));
+    }
+
     [Fact]
     public void MunthaMovesOneSignAYearFromTheNatalAscendant()
     {
