@@ -6,8 +6,8 @@ namespace HoroCalc202x2
     /// <summary>
     /// Divisions of the chart's day: chogadias (8 by day, 8 by night), horas (12 and 12) and
     /// Rahu Kaal, from the chart's sunrise and sunset on its date.
-    /// Unit: every start and span is in decimal hours of local clock time (9:30 is 9.5); starts
-    /// lie in [0, 24), so a night period after midnight starts at a small value.
+    /// Unit: every start and span is in decimal hours of local clock time (9:30 is 9.5); night
+    /// starts run on past 24, so a night period after midnight starts at 24 and more.
     /// </summary>
     public class Daily
     {
@@ -38,7 +38,7 @@ namespace HoroCalc202x2
         public double GetChogadiaStart(int i)
         {
             double start = i <= 8 ? Sunrise + (i - 1) * GetChogadiaSpan(i) : Sunset + (i - 9) * GetChogadiaSpan(i);
-            return start % 24;
+            return start;
         }
 
         /// <summary>
@@ -63,7 +63,7 @@ namespace HoroCalc202x2
         public double GetHoraStart(int i)
         {
             double start = i <= 12 ? Sunrise + (i - 1) * GetHoraSpan(i) : Sunset + (i - 13) * GetHoraSpan(i);
-            return start % 24;
+            return start;
         }
 
         /// <summary>The first hora is the day lord's; the rest follow the Hora enum's order.</summary>

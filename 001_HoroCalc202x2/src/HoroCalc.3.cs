@@ -239,6 +239,8 @@ namespace HoroCalc202x2
 
                 // Decimal hours, the scale of the start values from Daily: 9:30 is 9.5.
                 double bHr = birthDate.Hour + birthDate.Minute / 60.0;
+                // Before sunrise the time belongs to the previous weekday's night, past its 24.
+                if (bHr < o.GetChogadiaStart(1)) { bHr += 24; birthDate = birthDate.AddDays(-1); }
                 // Sixteen periods, eight by day then eight by night; the first whose start to end
                 // holds the birth time wins, so a time exactly on a boundary falls to the earlier
                 // one.
@@ -267,6 +269,7 @@ namespace HoroCalc202x2
                 DateTime birthDate = CalcBase.BirthDetails.GetBirthDate();
 
                 double bHr = birthDate.Hour + birthDate.Minute / 60.0;
+                if (bHr < o.GetHoraStart(1)) { bHr += 24; birthDate = birthDate.AddDays(-1); }
                 // Same boundary rule as the period search above: the earlier hour wins on an exact
                 // boundary.
                 for (int i = 1; i <= 24; i++)

@@ -31,6 +31,17 @@ namespace KundaliSuperApp.Tests.Library
             Assert.Equal(PlanetEnu.Mars, night[11].Planet);
         }
 
+        // Sunday 04:30 is in Saturday's night (17:35 to 07:13): its 10th hora of 1 h 8 min (Saturn's,
+        // the 22nd from Saturday's Saturn) and its 7th chogadia of 1 h 42 min (Laabh, Udveg, Shubh,
+        // Amrit, Chara, Rog, Kaal).
+        [Theory]
+        [InlineData("2000-01-02 04:30", Hora.Saturn, Chogadia.Kaal)]
+        public void HoursBeforeSunriseBelongToThePreviousNight(string time, Hora hora, Chogadia chogadia)
+        {
+            var b = LibraryJobTests.Chart(time).BaseAstro;
+            Assert.Equal((hora, chogadia), (b.GetHora(), b.GetChogadia()));
+        }
+
         [Theory]
         // Saturday's Rahu Kaal is the day's third eighth: about 9:49 to 11:07.
         [InlineData(10, 30, true)]
