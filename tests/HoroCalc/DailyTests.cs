@@ -61,6 +61,8 @@ namespace KundaliSuperApp.Tests.Library
             // is Janma tara (bad, 0).
             Assert.Equal(100, daily.GetScoreMoon(b));
             Assert.Equal(0, daily.GetTaraScore(b));
+            // On 8 January the Moon is in Capricorn, the 4th sign from the natal Moon in Libra (bad, 0).
+            Assert.Equal(0, new Daily(LibraryJobTests.Chart("2000-01-08 12:00").BaseAstro).GetScoreMoon(b));
             // Saturday is no benefic's day: the Weekday element's 7 of 15.
             Assert.Equal(46, daily.GetDayScore());
         }

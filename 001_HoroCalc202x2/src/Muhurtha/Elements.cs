@@ -108,11 +108,11 @@ public class Elements
         public MoonStrength(BasicAstroFactors muhurtha, BasicAstroFactors birth)
         {
             DEFSCORE = 15;
-            // Counts the muhurtha Moon's house from the natal Moon's house; 4, 8 and 12 subtract
+            // Counts the muhurtha Moon's sign from the natal Moon's sign; 4, 8 and 12 subtract
             // the full weight and any count not listed scores 0.
             switch (Functions.GetHouseCount(
-                        (int)birth.GetPlanetHouse(PlanetEnu.Moon),
-                        (int)muhurtha.GetPlanetHouse(PlanetEnu.Moon)))
+                        (int)birth.GetPlanetSign(PlanetEnu.Moon),
+                        (int)muhurtha.GetPlanetSign(PlanetEnu.Moon)))
             {
                 case 4:
                 case 8:
