@@ -134,6 +134,13 @@ public class LibraryJobTests
         Assert.Equal(lord, new Krishnamurthy(Chart("2000-01-01 12:00").BaseAstro).GetSubLord(longitude));
     }
 
+    /// <summary>Sub-sub 82 is Bharani's first (Venus of Venus): 13°20' + 13°20' x (20/120)².</summary>
+    [Fact]
+    public void KrishnamurthySubSubEnd()
+    {
+        Assert.Equal(40 / 3.0 * (1 + 1 / 36.0), Krishnamurthy.GetLongiFromSubSub(82), 1 / 3600.0);
+    }
+
     /// <summary>
     /// The marriage muhurtha search rates every 1.5 hours from 6:00 to 18:00 of each day against
     /// the couple's charts; the tithi factor gives its 15 only on a listed tithi.
