@@ -1517,7 +1517,7 @@ namespace HoroCalc202x2
         }
 
         /// <summary>
-        /// Sensitive points. Each one is a + b - c in degrees, computed from annual-chart positions
+        /// Sensitive points. Each one is a - b + c in degrees, computed from annual-chart positions
         /// taken when the object is built.
         /// </summary>
         public class Sahams
