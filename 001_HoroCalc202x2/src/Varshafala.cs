@@ -171,7 +171,7 @@ namespace HoroCalc202x2
             new List<int>(){ 1, 6, 6, 29},
             new List<int>(){ 2, 12, 15, 38},
             new List<int>(){ 3, 18, 24, 48},
-            new List<int>(){ 5, 00, 34, 58},
+            new List<int>(){ 5, 00, 33, 58},
             new List<int>(){ 6, 6, 43, 7 },
             new List<int>(){ 0, 12, 52, 17},
             new List<int>(){ 1, 19, 1, 27 },
@@ -182,17 +182,17 @@ namespace HoroCalc202x2
             new List<int>(){ 1, 1, 47, 16},
             new List<int>(){ 2, 7, 56, 25},
             new List<int>(){ 3, 14, 5, 35},
-            new List<int>(){ 4, 20, 40, 45},
+            new List<int>(){ 4, 20, 14, 45},
             new List<int>(){ 6, 2, 23, 55},
             new List<int>(){ 0, 8, 33, 5},
             new List<int>(){ 1, 14, 42, 14},
             new List<int>(){ 2, 20, 51, 24},
             new List<int>(){ 4, 3, 00, 34},
             new List<int>(){ 5, 9, 9, 43 },
-            new List<int>(){ 0, 8, 33, 5},
-            new List<int>(){ 1, 14, 42, 14},
-            new List<int>(){ 2, 20, 51, 24},
-            new List<int>(){ 4, 3, 00, 34},
+            new List<int>(){ 6, 15, 18, 53},
+            new List<int>(){ 0, 21, 28, 3},
+            new List<int>(){ 2, 3, 37, 12},
+            new List<int>(){ 3, 9, 46, 22},
             new List<int>(){ 4, 15, 55, 32},
             new List<int>(){ 5, 22, 4, 42},
             new List<int>(){ 0, 4, 13, 51},
@@ -205,7 +205,7 @@ namespace HoroCalc202x2
             new List<int>(){ 1, 23, 17, 59},
             new List<int>(){ 3, 5, 27, 9},
             new List<int>(){ 4, 11, 36, 19},
-            new List<int>(){ 5, 17, 45, 38},
+            new List<int>(){ 5, 17, 45, 28},
             new List<int>(){ 6, 23, 54, 38},
             new List<int>(){ 1, 6, 3, 48},
             new List<int>(){ 2, 12, 12, 58},
@@ -1517,7 +1517,7 @@ namespace HoroCalc202x2
         }
 
         /// <summary>
-        /// Sensitive points. Each one is a + b - c in degrees, computed from annual-chart positions
+        /// Sensitive points. Each one is a - b + c in degrees, computed from annual-chart positions
         /// taken when the object is built.
         /// </summary>
         public class Sahams

@@ -31,6 +31,17 @@ namespace KundaliSuperApp.Tests.Library
             Assert.Equal(PlanetEnu.Mars, night[11].Planet);
         }
 
+        // Sunday 04:30 is in Saturday's night (17:35 to 07:13): its 10th hora of 1 h 8 min (Saturn's,
+        // the 22nd from Saturday's Saturn) and its 7th chogadia of 1 h 42 min (Laabh, Udveg, Shubh,
+        // Amrit, Chara, Rog, Kaal).
+        [Theory]
+        [InlineData("2000-01-02 04:30", Hora.Saturn, Chogadia.Kaal)]
+        public void HoursBeforeSunriseBelongToThePreviousNight(string time, Hora hora, Chogadia chogadia)
+        {
+            var b = LibraryJobTests.Chart(time).BaseAstro;
+            Assert.Equal((hora, chogadia), (b.GetHora(), b.GetChogadia()));
+        }
+
         [Theory]
         // Saturday's Rahu Kaal is the day's third eighth: about 9:49 to 11:07.
         [InlineData(10, 30, true)]
@@ -50,6 +61,8 @@ namespace KundaliSuperApp.Tests.Library
             // is Janma tara (bad, 0).
             Assert.Equal(100, daily.GetScoreMoon(b));
             Assert.Equal(0, daily.GetTaraScore(b));
+            // On 8 January the Moon is in Capricorn, the 4th sign from the natal Moon in Libra (bad, 0).
+            Assert.Equal(0, new Daily(LibraryJobTests.Chart("2000-01-08 12:00").BaseAstro).GetScoreMoon(b));
             // Saturday is no benefic's day: the Weekday element's 7 of 15.
             Assert.Equal(46, daily.GetDayScore());
         }
