@@ -601,8 +601,8 @@ public partial class HoroCalc
                     pts = (int)ptsBasis;
                 else
                     pts = (int)ptsBasis + 1;
-                // The start is 4 for even-valued signs and 5 for odd ones.
-                return (Sign)Functions.Expunger12(((sg % 2 == 0) ? 4 : 5) + pts);
+                // The start is 3 for even-valued signs and 4 for odd ones, so part 1 is Cancer or Leo.
+                return (Sign)Functions.Expunger12(((sg % 2 == 0) ? 3 : 4) + pts);
             }
 
             //Saptvimshamsha//

@@ -97,4 +97,16 @@ public class SlipTests
         Assert.Equal(222.62, result.GetPlanetPos(PlanetEnu.Mars), 1 / 60.0);
         Assert.Equal(new DateTime(1999, 9, 13), result.CalcBase.BirthDetails.GetBirthDate().Date);
     }
+
+    /// <summary>
+    /// D24 parts are 1.25° wide, the 1st in Leo for odd signs and in Cancer for even ones. At noon on
+    /// 1 Jan 2000 Jupiter at 1.39° Aries is in the 2nd part (Virgo), Venus at 7.44° Scorpio in the 6th (Sagittarius).
+    /// </summary>
+    [Fact]
+    public void ChaturvimshamshaCountsOddSignsFromLeoAndEvenSignsFromCancer()
+    {
+        var chart = Chart("2000-01-01 12:00");
+        Assert.Equal(new[] { Sign.Virgo, Sign.Sagittarius },
+            new[] { PlanetEnu.Jupiter, PlanetEnu.Venus }.Select(p => chart.Planets.ShodashVargaSign(KundliVargas.Chaturvimshamsha, p)));
+    }
 }
