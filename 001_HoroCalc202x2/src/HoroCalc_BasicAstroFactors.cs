@@ -302,7 +302,7 @@ namespace HoroCalc202x2
                 var plSignInt = (int)GetPlanetSign(pl);
                 var foundSignInt = 0;
                 var retList = new List<PlanetEnu>();
-                for (PlanetEnu plTmp = PlanetEnu.Sun; plTmp <= PlanetEnu.Saturn; plTmp = (PlanetEnu)((int)plTmp + 1))
+                for (PlanetEnu plTmp = PlanetEnu.Sun; plTmp <= PlanetEnu.Moon; plTmp = (PlanetEnu)((int)plTmp + 1))
                 {
                     foundSignInt = (int)GetPlanetSign(plTmp);
                     if (plTmp != pl)

@@ -109,4 +109,11 @@ public class SlipTests
         Assert.Equal(new[] { Sign.Virgo, Sign.Sagittarius },
             new[] { PlanetEnu.Jupiter, PlanetEnu.Venus }.Select(p => chart.Planets.ShodashVargaSign(KundliVargas.Chaturvimshamsha, p)));
     }
+
+    /// <summary>At noon on 1 Jan 2000 only the Moon (Libra, the 7th) aspects Jupiter's Aries.</summary>
+    [Fact]
+    public void ParashariAspectsListTheMoon()
+    {
+        Assert.Equal(new[] { PlanetEnu.Moon }, Chart("2000-01-01 12:00").BaseAstro.GetPlanetsAspectedParashari(PlanetEnu.Jupiter));
+    }
 }
