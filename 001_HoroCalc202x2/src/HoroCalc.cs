@@ -419,7 +419,7 @@ namespace HoroCalc202x2
                     else if (nak == Nakshatras.Uttarashada)
                     {
                         newVal = 10;
-                        nakVal -= 276.6666666667;
+                        nakVal -= 266.6666666667;
                     }
                     else if (nak == Nakshatras.Shravana)
                     {

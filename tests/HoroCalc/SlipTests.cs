@@ -116,4 +116,11 @@ public class SlipTests
     {
         Assert.Equal(new[] { PlanetEnu.Moon }, Chart("2000-01-01 12:00").BaseAstro.GetPlanetsAspectedParashari(PlanetEnu.Jupiter));
     }
+
+    /// <summary>With Abhijit, Uttarashadha runs from 266°40' to 276°40' in quarters of 2°30', so 271.53° is in the 2nd.</summary>
+    [Fact]
+    public void UttarashadhaQuarterWithAbhijitCountsFromItsStart()
+    {
+        Assert.Equal(2, Chart("2000-01-01 12:00").BaseAstro.GetNakshatraPad(271.53, true));
+    }
 }
