@@ -30,7 +30,7 @@ namespace HoroCalc202x2
                 // The part index is scaled by duration / 8. For example, with a 12-hour day (43200
                 // s), a Sunday and dayBirthStart 3, the moment is 43200 * 3 / 8 = 16200 s, which
                 // is 4.5 h after sunrise.
-                Double wdDiff = Convert.ToDouble(dayBirthStart);
+                Double wdDiff = Convert.ToDouble(dayBirthStart) + (_mode == Mode.Kalidasa_Arambha ? 1 : 0);
                 if (_calc.DayBirth())
                 {
                     switch (dtStart)
@@ -65,7 +65,7 @@ namespace HoroCalc202x2
                 {
                     // The night is counted from its sunset with the night index; a birth before
                     // sunrise belongs to the night of the previous weekday.
-                    wdDiff = Convert.ToDouble(nightBirthStart);
+                    wdDiff = Convert.ToDouble(nightBirthStart) + (_mode == Mode.Kalidasa_Arambha ? 1 : 0);
                     if (_calc.BirthDetails.GetBirthDate() < dawnBirth) { dtStart = (DayOfWeek)(((int)dtStart + 6) % 7); dawnBirth = dawnBirth.AddSeconds(-nightBirthSec); }
                     else dawnBirth = dawnBirth.AddSeconds(dayBirthSec);
                     switch (dtStart)
@@ -93,6 +93,9 @@ namespace HoroCalc202x2
                             break;
                     }
                 }
+                // Arambha's index is a part's start: the end of that part (index + 1, which Expunger
+                // keeps in 1..7) less one part, so a start that wraps to 0 is sunrise (sunset) itself.
+                if (_mode == Mode.Kalidasa_Arambha) gmt3 = gmt3.AddSeconds(-(_calc.DayBirth() ? dayBirthSec : nightBirthSec) / 8);
 
                 // A separate birth record and Calculation are built so that the main chart in
                 // _calc is not changed by the shifted time.

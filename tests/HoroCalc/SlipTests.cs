@@ -123,4 +123,18 @@ public class SlipTests
     {
         Assert.Equal(2, Chart("2000-01-01 12:00").BaseAstro.GetNakshatraPad(271.53, true));
     }
+
+    /// <summary>
+    /// Kalidasa's Gulika is the Ascendant at the start of Saturn's part, which opens Saturday's day
+    /// and Tuesday's night (the night's parts begin with the lord of the fifth weekday, Saturday).
+    /// </summary>
+    [Theory]
+    [InlineData("2000-01-01 10:00", false)]
+    [InlineData("2000-01-04 21:00", true)]
+    public void KalidasaGulikaStartsWhereSaturnsPartOpensTheDayOrNight(string birth, bool night)
+    {
+        var chart = Chart(birth).BaseAstro;
+        var start = night ? chart.SunsetTime : chart.SunriseTime;
+        Assert.Equal(Chart(start).BaseAstro.GetPlanetPos(PlanetEnu.Ascendant), new Upagraha(chart, Upagraha.Mode.Kalidasa_Arambha).Gulika, 0.05);
+    }
 }
