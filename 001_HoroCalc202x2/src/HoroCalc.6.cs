@@ -191,7 +191,7 @@ namespace HoroCalc202x2
                     }
                     else
                     {
-                        birthTimeDuration = dateTimeBirth.TimeOfDay.Subtract(dateTimeBirthPrevDay.TimeOfDay);
+                        birthTimeDuration = dateTimeBirth.Subtract(dateTimeBirthPrevDay);
                     }
                     // The elapsed fraction times 4 gives a count of signs, and each sign is 30
                     // degrees. For example, a birth 6 h into a 24 h day gives 0.25 * 4 = 1, so 30

@@ -79,6 +79,18 @@ namespace KundaliSuperApp.Tests.Library
             Assert.Equal(DirRetro.Retrograde, mean.GetPlanetDirection(PlanetEnu.Rahu));
         }
 
+        /// <summary>
+        /// Mumbai, 7 Apr 1985 04:30, before the 06:27:39 sunrise: 22:01:32 of the 23:59:11 since the
+        /// previous sunrise is 3.673 signs (110.19°); with the Sun at 353.43° in a dual sign (+120°),
+        /// Pranapada is at 223.62°.
+        /// </summary>
+        [Fact]
+        public void PranapadaBeforeSunriseCountsFromThePreviousSunrise()
+        {
+            var b = Chart(lat: 19.076, lon: 72.8777, local: new DateTime(1985, 4, 7, 4, 30, 0)).BaseAstro;
+            Assert.Equal(223.62, new Upagraha(b, Upagraha.Mode.Parashara_Anta).Pranapada, 0.05);
+        }
+
         [Fact]
         public void AyanamshaSwissEphemerisLacksThrows()
         {
