@@ -325,10 +325,7 @@ namespace HoroCalc202x2
         public enum YogaSS { Vishkumbha = 1, Preeti = 2, Ayushman = 3, Saubhagya = 4, Sobhana = 5, Atiganda = 6,
             Sukarman = 7, Dhriti = 8, Shoola = 9, Ganda = 10, Vriddhi = 11, Dhruva = 12, Vyaghata = 13,
             Harshana = 14, Vajra = 15, Siddhi = 16, Vyatipata = 17, Variyan = 18, Parigha = 19, Shiva = 20,
-            /// <summary>
-            /// No member has the value 26.
-            /// </summary>
-            Siddha = 21, Sadhya = 22, Shubha = 23, Shukla = 24, Brahma = 25, Indra = 27, Vaidhriti = 28 };
+            Siddha = 21, Sadhya = 22, Shubha = 23, Shukla = 24, Brahma = 25, Indra = 26, Vaidhriti = 27 };
         public enum Yoni { Horse_M = 1, Elephant_M = 2, Sheep_F = 3, Serpent_M = 4, Serpent_F = 5, Dog_F = 6,
             Cat_F = 7, Sheep_M = 8, Cat_M = 9, Rat_M = 10, Rat_F = 11, Cow_M = 12, Buffalo_F = 13,
             Tiger_F = 14, Buffalo_M = 15, Tiger_M = 16, Mrig_F = 17, Mrig_M = 18, Dog_M = 19, Monkey_M = 20,

@@ -137,4 +137,16 @@ public class SlipTests
         var start = night ? chart.SunsetTime : chart.SunriseTime;
         Assert.Equal(Chart(start).BaseAstro.GetPlanetPos(PlanetEnu.Ascendant), new Upagraha(chart, Upagraha.Mode.Kalidasa_Arambha).Gulika, 0.05);
     }
+
+    /// <summary>
+    /// The yoga is the 13°20' part of Sun + Moon. Delhi noon, 19 Jan 2000: 274.62° + 67.70° = 342.32°,
+    /// the 26th (Indra); 20 Jan: 275.64° + 82.74° = 358.38°, the 27th (Vaidhriti), a bad yoga.
+    /// </summary>
+    [Fact]
+    public void YogasTwentySixAndTwentySevenAreIndraAndVaidhriti()
+    {
+        var vaidhriti = Chart("2000-01-20 12:00").BaseAstro;
+        Assert.Equal(new[] { YogaSS.Indra, YogaSS.Vaidhriti }, new[] { Chart("2000-01-19 12:00").BaseAstro.Yoga, vaidhriti.Yoga });
+        Assert.False(new Daily(vaidhriti).IsYogaAuspicious());
+    }
 }
