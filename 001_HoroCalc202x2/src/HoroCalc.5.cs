@@ -241,13 +241,8 @@ namespace HoroCalc202x2
                 int from = (int)GetPlanetSign(pl1);
                 int to = (int)sign;
                 int view;
-                // Counted between sign indexes with no wrap-around: the larger minus the smaller
-                // plus one. The result is the same whichever side the planet is on, so indexes 1
-                // and 7 give 7 in both directions.
-                if (from >= to)
-                    view = from - to + 1;
-                else
-                    view = to - from + 1;
+                // Counted from the planet's sign forward, wrapping past Pisces, as for houses above.
+                view = (int)Functions.Expunger12<int>(to - from + 1);
                 if (view == 7) return true;
                 if (pl1 == PlanetEnu.Mars)
                 {

@@ -149,4 +149,12 @@ public class SlipTests
         Assert.Equal(new[] { YogaSS.Indra, YogaSS.Vaidhriti }, new[] { Chart("2000-01-19 12:00").BaseAstro.Yoga, vaidhriti.Yoga });
         Assert.False(new Daily(vaidhriti).IsYogaAuspicious());
     }
+
+    /// <summary>Mars in Aquarius (noon, 1 Jan 2000) casts its 4th aspect on Taurus; Scorpio is its 10th.</summary>
+    [Fact]
+    public void PlanetAspectsASignCountedForwardFromItsOwn()
+    {
+        var chart = Chart("2000-01-01 12:00").BaseAstro;
+        Assert.Equal(new[] { true, false }, new[] { chart.IsPlanetAspecting(PlanetEnu.Mars, Sign.Taurus), chart.IsPlanetAspecting(PlanetEnu.Mars, Sign.Scorpio) });
+    }
 }
