@@ -85,8 +85,8 @@ namespace HoroCalc202x2
         {
             // from lag
             int lagRasi = (int)basic.GetVargaRashi(KundliVargas.Navamsha, PlanetEnu.Ascendant);
-            // Expunger12 is meant to fold the value back into the 1 to 12 house range.
-            int toHouse = (int)(Math.Abs((int)basic.GetVargaRashi(KundliVargas.Navamsha, PlanetEnu.Mars) - lagRasi) + 1).Expunger12();
+            // Counted forward from the ascendant; Expunger12 folds the count into the 1 to 12 house range.
+            int toHouse = (int)((int)basic.GetVargaRashi(KundliVargas.Navamsha, PlanetEnu.Mars) - lagRasi + 1).Expunger12();
             if (calcMode == CalculationMode.North)
             {
                 // 2, 4, 7, 8, 12   - south indian

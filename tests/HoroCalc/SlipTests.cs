@@ -157,4 +157,15 @@ public class SlipTests
         var chart = Chart("2000-01-01 12:00").BaseAstro;
         Assert.Equal(new[] { true, false }, new[] { chart.IsPlanetAspecting(PlanetEnu.Mars, Sign.Taurus), chart.IsPlanetAspecting(PlanetEnu.Mars, Sign.Scorpio) });
     }
+
+    /// <summary>
+    /// At 20:00 on 1 Jan 2000 the Ascendant (108.59°) is in the Sagittarius navamsha and Mars (304.19°)
+    /// in the Scorpio one, the 12th from it: Manglik.
+    /// </summary>
+    [Fact]
+    public void NavamshaManglikCountsForwardFromTheNavamshaAscendant()
+    {
+        var chart = Chart("2000-01-01 20:00");
+        Assert.True(new HoroCalc202x2.Manglik(chart.BaseAstro, chart.Person, CalculationMode.North).IsManglikNavamsha());
+    }
 }
