@@ -232,9 +232,8 @@ public partial class HoroCalc
 
                 DayOfWeek dow = _calc.BirthDetails.GetBirthDate().DayOfWeek;
 
-                // Night births use the night duration, counted from sunset, with the fraction of the
-                // fifth weekday on (Sunday night takes Thursday's 5/15); a birth before sunrise
-                // belongs to the night of the previous weekday.
+                // Night births use the night duration with the same weekday fractions, counted from
+                // sunset; a birth before sunrise belongs to the night of the previous weekday.
                 if (_calc.DayBirth())
                 {
                     switch (dow)
@@ -268,7 +267,6 @@ public partial class HoroCalc
                 {
                     if (_calc.BirthDetails.GetBirthDate() < sunrise) { dow = (DayOfWeek)(((int)dow + 6) % 7); sunrise = sunrise.AddSeconds(-nightdur); }
                     else sunrise = sunrise.AddSeconds(daydur);
-                    dow = (DayOfWeek)(((int)dow + 4) % 7);
                     switch (dow)
                     {
                         case DayOfWeek.Sunday:

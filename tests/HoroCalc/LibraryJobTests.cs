@@ -40,13 +40,13 @@ public class LibraryJobTests
     /// <summary>
     /// Gulika (Parashara, end of Saturn's eighth) and Mandi are the Ascendant at their moment: on
     /// Saturday 1 Jan 2000 Saturn's part is the 1st of the day and the 4th of the night, Mandi rises
-    /// 2 of the day's 30 ghatis and 14 of the night's. The night runs from Saturday's sunset to
+    /// 2 of the day's 30 ghatis and 2 of the night's. The night runs from Saturday's sunset to
     /// Sunday's sunrise, so a birth at 04:00 on Sunday belongs to it.
     /// </summary>
     [Theory]
     [InlineData("2000-01-01 12:00", false, 1 / 8.0, 1 / 15.0)]
-    [InlineData("2000-01-01 21:00", true, 4 / 8.0, 7 / 15.0)]
-    [InlineData("2000-01-02 04:00", true, 4 / 8.0, 7 / 15.0)]
+    [InlineData("2000-01-01 21:00", true, 4 / 8.0, 1 / 15.0)]
+    [InlineData("2000-01-02 04:00", true, 4 / 8.0, 1 / 15.0)]
     public void GulikaAndMandiAreTheAscendantAtTheirPartOfTheDayOrNight(string birth, bool night, double gulikaPart, double mandiPart)
     {
         var chart = Chart(birth);
