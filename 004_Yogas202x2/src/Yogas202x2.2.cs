@@ -1957,7 +1957,7 @@ namespace Yogas202x2
             for (PlanetEnu p = PlanetEnu.Sun; p <= PlanetEnu.Ketu; p++)
             {
                 // House.First is compared by enum value, not by number, so this exemption holds
-                // whatever integer H1 maps to.
+                // whatever integer House.First maps to.
                 if ((int)Basics.GetPlanetHouse(p) < 7 && Basics.GetPlanetHouse(p) != House.First)
                 {
                     f = false;
