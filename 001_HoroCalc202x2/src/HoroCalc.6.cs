@@ -30,7 +30,7 @@ namespace HoroCalc202x2
                 // The part index is scaled by duration / 8. For example, with a 12-hour day (43200
                 // s), a Sunday and dayBirthStart 3, the moment is 43200 * 3 / 8 = 16200 s, which
                 // is 4.5 h after sunrise.
-                Double wdDiff = Convert.ToDouble(dayBirthStart);
+                Double wdDiff = Convert.ToDouble(dayBirthStart) + (_mode == Mode.Kalidasa_Arambha ? 1 : 0);
                 if (_calc.DayBirth())
                 {
                     switch (dtStart)
@@ -65,7 +65,7 @@ namespace HoroCalc202x2
                 {
                     // The night is counted from its sunset with the night index; a birth before
                     // sunrise belongs to the night of the previous weekday.
-                    wdDiff = Convert.ToDouble(nightBirthStart);
+                    wdDiff = Convert.ToDouble(nightBirthStart) + (_mode == Mode.Kalidasa_Arambha ? 1 : 0);
                     if (_calc.BirthDetails.GetBirthDate() < dawnBirth) { dtStart = (DayOfWeek)(((int)dtStart + 6) % 7); dawnBirth = dawnBirth.AddSeconds(-nightBirthSec); }
                     else dawnBirth = dawnBirth.AddSeconds(dayBirthSec);
                     switch (dtStart)
@@ -93,6 +93,9 @@ namespace HoroCalc202x2
                             break;
                     }
                 }
+                // Arambha's index is a part's start: the end of that part (index + 1, which Expunger
+                // keeps in 1..7) less one part, so a start that wraps to 0 is sunrise (sunset) itself.
+                if (_mode == Mode.Kalidasa_Arambha) gmt3 = gmt3.AddSeconds(-(_calc.DayBirth() ? dayBirthSec : nightBirthSec) / 8);
 
                 // A separate birth record and Calculation are built so that the main chart in
                 // _calc is not changed by the shifted time.
@@ -188,7 +191,7 @@ namespace HoroCalc202x2
                     }
                     else
                     {
-                        birthTimeDuration = dateTimeBirth.TimeOfDay.Subtract(dateTimeBirthPrevDay.TimeOfDay);
+                        birthTimeDuration = dateTimeBirth.Subtract(dateTimeBirthPrevDay);
                     }
                     // The elapsed fraction times 4 gives a count of signs, and each sign is 30
                     // degrees. For example, a birth 6 h into a 24 h day gives 0.25 * 4 = 1, so 30
@@ -322,10 +325,7 @@ namespace HoroCalc202x2
         public enum YogaSS { Vishkumbha = 1, Preeti = 2, Ayushman = 3, Saubhagya = 4, Sobhana = 5, Atiganda = 6,
             Sukarman = 7, Dhriti = 8, Shoola = 9, Ganda = 10, Vriddhi = 11, Dhruva = 12, Vyaghata = 13,
             Harshana = 14, Vajra = 15, Siddhi = 16, Vyatipata = 17, Variyan = 18, Parigha = 19, Shiva = 20,
-            /// <summary>
-            /// No member has the value 26.
-            /// </summary>
-            Siddha = 21, Sadhya = 22, Shubha = 23, Shukla = 24, Brahma = 25, Indra = 27, Vaidhriti = 28 };
+            Siddha = 21, Sadhya = 22, Shubha = 23, Shukla = 24, Brahma = 25, Indra = 26, Vaidhriti = 27 };
         public enum Yoni { Horse_M = 1, Elephant_M = 2, Sheep_F = 3, Serpent_M = 4, Serpent_F = 5, Dog_F = 6,
             Cat_F = 7, Sheep_M = 8, Cat_M = 9, Rat_M = 10, Rat_F = 11, Cow_M = 12, Buffalo_F = 13,
             Tiger_F = 14, Buffalo_M = 15, Tiger_M = 16, Mrig_F = 17, Mrig_M = 18, Dog_M = 19, Monkey_M = 20,

@@ -97,4 +97,75 @@ public class SlipTests
         Assert.Equal(222.62, result.GetPlanetPos(PlanetEnu.Mars), 1 / 60.0);
         Assert.Equal(new DateTime(1999, 9, 13), result.CalcBase.BirthDetails.GetBirthDate().Date);
     }
+
+    /// <summary>
+    /// D24 parts are 1.25° wide, the 1st in Leo for odd signs and in Cancer for even ones. At noon on
+    /// 1 Jan 2000 Jupiter at 1.39° Aries is in the 2nd part (Virgo), Venus at 7.44° Scorpio in the 6th (Sagittarius).
+    /// </summary>
+    [Fact]
+    public void ChaturvimshamshaCountsOddSignsFromLeoAndEvenSignsFromCancer()
+    {
+        var chart = Chart("2000-01-01 12:00");
+        Assert.Equal(new[] { Sign.Virgo, Sign.Sagittarius },
+            new[] { PlanetEnu.Jupiter, PlanetEnu.Venus }.Select(p => chart.Planets.ShodashVargaSign(KundliVargas.Chaturvimshamsha, p)));
+    }
+
+    /// <summary>At noon on 1 Jan 2000 only the Moon (Libra, the 7th) aspects Jupiter's Aries.</summary>
+    [Fact]
+    public void ParashariAspectsListTheMoon()
+    {
+        Assert.Equal(new[] { PlanetEnu.Moon }, Chart("2000-01-01 12:00").BaseAstro.GetPlanetsAspectedParashari(PlanetEnu.Jupiter));
+    }
+
+    /// <summary>With Abhijit, Uttarashadha runs from 266°40' to 276°40' in quarters of 2°30', so 271.53° is in the 2nd.</summary>
+    [Fact]
+    public void UttarashadhaQuarterWithAbhijitCountsFromItsStart()
+    {
+        Assert.Equal(2, Chart("2000-01-01 12:00").BaseAstro.GetNakshatraPad(271.53, true));
+    }
+
+    /// <summary>
+    /// Kalidasa's Gulika is the Ascendant at the start of Saturn's part, which opens Saturday's day
+    /// and Tuesday's night (the night's parts begin with the lord of the fifth weekday, Saturday).
+    /// </summary>
+    [Theory]
+    [InlineData("2000-01-01 10:00", false)]
+    [InlineData("2000-01-04 21:00", true)]
+    public void KalidasaGulikaStartsWhereSaturnsPartOpensTheDayOrNight(string birth, bool night)
+    {
+        var chart = Chart(birth).BaseAstro;
+        var start = night ? chart.SunsetTime : chart.SunriseTime;
+        Assert.Equal(Chart(start).BaseAstro.GetPlanetPos(PlanetEnu.Ascendant), new Upagraha(chart, Upagraha.Mode.Kalidasa_Arambha).Gulika, 0.05);
+    }
+
+    /// <summary>
+    /// The yoga is the 13°20' part of Sun + Moon. Delhi noon, 19 Jan 2000: 274.62° + 67.70° = 342.32°,
+    /// the 26th (Indra); 20 Jan: 275.64° + 82.74° = 358.38°, the 27th (Vaidhriti), a bad yoga.
+    /// </summary>
+    [Fact]
+    public void YogasTwentySixAndTwentySevenAreIndraAndVaidhriti()
+    {
+        var vaidhriti = Chart("2000-01-20 12:00").BaseAstro;
+        Assert.Equal(new[] { YogaSS.Indra, YogaSS.Vaidhriti }, new[] { Chart("2000-01-19 12:00").BaseAstro.Yoga, vaidhriti.Yoga });
+        Assert.False(new Daily(vaidhriti).IsYogaAuspicious());
+    }
+
+    /// <summary>Mars in Aquarius (noon, 1 Jan 2000) casts its 4th aspect on Taurus; Scorpio is its 10th.</summary>
+    [Fact]
+    public void PlanetAspectsASignCountedForwardFromItsOwn()
+    {
+        var chart = Chart("2000-01-01 12:00").BaseAstro;
+        Assert.Equal(new[] { true, false }, new[] { chart.IsPlanetAspecting(PlanetEnu.Mars, Sign.Taurus), chart.IsPlanetAspecting(PlanetEnu.Mars, Sign.Scorpio) });
+    }
+
+    /// <summary>
+    /// At 20:00 on 1 Jan 2000 the Ascendant (108.59°) is in the Sagittarius navamsha and Mars (304.19°)
+    /// in the Scorpio one, the 12th from it: Manglik.
+    /// </summary>
+    [Fact]
+    public void NavamshaManglikCountsForwardFromTheNavamshaAscendant()
+    {
+        var chart = Chart("2000-01-01 20:00");
+        Assert.True(new HoroCalc202x2.Manglik(chart.BaseAstro, chart.Person, CalculationMode.North).IsManglikNavamsha());
+    }
 }
