@@ -16,6 +16,7 @@ namespace KundaliSuperApp.Tests.App
             ("cnvt", "General", "never", "Never"),
             ("cnvt", "topics", "daily.horas", "Horas"),
             ("cnvt", "user", "invalidCountry", "Unknown country"),
+            ("cnvt", "General", "horoscope", "Horoscope"),
         };
 
         /// <summary>
@@ -109,6 +110,9 @@ namespace KundaliSuperApp.Tests.App
         public void NavBarStepsWithinItsSection()
         {
             using var ctx = PeopleTests.WithPeople(Rows);
+            // The home page's horoscope tile opens the section's first kundli page of this build.
+            ctx.Render<ModalHost>(p => p.AddChildContent<Views.Index>()).Find(".item-con:contains('Horoscope')").Click();
+            Assert.Equal("/horoscope/lagnakundli", ctx.Location);
             IRenderedComponent<NavBar> Bar(string topic) =>
                 ctx.Render<NavBar>(p => p.Add(n => n.Section, NavManager.Sections.Daily).Add(n => n.Topic, topic));
 

@@ -268,7 +268,7 @@ public class Index : BaseComponent
 
         builder.OpenRegion(21);
         RenderSection(builder, "kundli-area side-space", Gen("horoscope"),
-            new Tile(Gen("horoscope"), () => Navigate("/horoscope/birthdetails")),
+            new Tile(Gen("horoscope"), () => Navigate("/horoscope/lagnakundli")),
             new Tile(Gen("dashas"), () => Navigate("/horoscope/dashas/vimshottari")),
             new Tile(Gen("analysis"), () => Navigate("/horoscope/predictions")),
             new Tile(Gen("housePreds"), () => Navigate("/horoscope/houses/index")),
