@@ -12,6 +12,7 @@ namespace KundaliSuperApp.Tests.App
         {
             ("cnvt", "General", "proceed", "Proceed"),
             ("cnvt", "user", "cantDeleteLast", "The last profile cannot be deleted"),
+            ("cnvt", "user", "noCountry", "No such country"),
         };
 
         /// <summary>
@@ -55,6 +56,8 @@ namespace KundaliSuperApp.Tests.App
             page.Find("#dtBirthDate").Change("01-02-2000");
             page.Find("#dtBirthTime").Change("06:15:00 PM");
             page.Find("#txtPlace").Click();
+            page.Find("#country-select").Input("Zzz");
+            Assert.Equal("No such country", page.Find(".err-msg").TextContent);
             page.Find("#country-select").Input("Nep");
             page.Find("li").Click();
             page.Find("#city-select").Input("Kath");

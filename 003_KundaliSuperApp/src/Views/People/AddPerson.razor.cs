@@ -381,9 +381,9 @@ namespace KundaliSuperApp.Views.People
         public void GetCities(ChangeEventArgs e)
         {
             // Runs on every keystroke in the city box.
+            ErrorMsg = string.Empty;
             GetCities(e.Value.ToString());
             isValidPlace = true;
-            ErrorMsg = string.Empty;
         }
 
         private void GetCities(string m)
@@ -414,10 +414,10 @@ namespace KundaliSuperApp.Views.People
 
         public void GetCountries(ChangeEventArgs e)
         {
+            ErrorMsg = string.Empty;
             GetCountries(e.Value.ToString());
             PlaceMode = CityCountryMode.CountryMode;
             isValidPlace = true;
-            ErrorMsg = string.Empty;
         }
 
         private void GetCountries(string m)

@@ -192,9 +192,9 @@ public class DailyPlace: BaseComponent
 
     public void GetCities(ChangeEventArgs e)
     {
+        ErrorMsg = string.Empty;
         GetCities(e.Value.ToString());
         IsValidPlace = true;
-        ErrorMsg = string.Empty;
     }
 
     /// <summary>
@@ -227,9 +227,9 @@ public class DailyPlace: BaseComponent
 
     public void GetCountries(ChangeEventArgs e)
     {
+        ErrorMsg = string.Empty;
         GetCountries(e.Value.ToString());
         IsValidPlace = true;
-        ErrorMsg = string.Empty;
     }
 
     private void GetCountries(string e)
