@@ -16,6 +16,7 @@ namespace KundaliSuperApp.Tests.App
             ("cnvt", "General", "never", "Never"),
             ("cnvt", "topics", "daily.horas", "Horas"),
             ("cnvt", "user", "invalidCountry", "Unknown country"),
+            ("cnvt", "General", "advanced", "Advanced"),
             ("cnvt", "General", "horoscope", "Horoscope"),
         };
 
@@ -80,6 +81,10 @@ namespace KundaliSuperApp.Tests.App
             place.Find("li").Click();
             place.Find("#city-select").Input("Mum");
             place.Find("li").Click();
+            // The advanced form opens on the picked city's latitude, Mumbai's 19 degrees north.
+            place.Find("input[value=Advanced]").Click();
+            Assert.Equal("19", place.Find(".form-control.mx-2").GetAttribute("value"));
+            place.Find("input[value=Proceed]").Click();
             place.Find("input[value=Proceed]").Click();
             Assert.Equal("/daily/dailyhora", ctx.Location);
 

@@ -480,8 +480,18 @@ public class DailyPlace: BaseComponent
         builder.CloseElement();
 
         builder.OpenElement(24, "div");
-        builder.AddAttribute(25, "class", "mt-2 ");
-        builder.OpenRegion(26);
+        builder.AddAttribute(25, "class", "text-end");
+        builder.OpenElement(26, "input");
+        builder.AddAttribute(27, "type", "button");
+        builder.AddAttribute(28, "class", "btn btn-link btn-sm text-decoration-none advance-birth me-1");
+        builder.AddAttribute(29, "value", Gen("advanced"));
+        builder.AddAttribute(30, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, ShowAdvanced));
+        builder.CloseElement();
+        builder.CloseElement();
+
+        builder.OpenElement(31, "div");
+        builder.AddAttribute(32, "class", "mt-2 ");
+        builder.OpenRegion(33);
         RenderButton(builder, Gen("proceed"), ProceedCity);
         builder.CloseRegion();
         builder.CloseElement();
