@@ -20,9 +20,9 @@ namespace KundaliSuperApp.Tests.App
             Latitude = 28.61m, Longitude = 77.21m, GmtDiff = 5.5m
         };
 
-        // Sun in Cancer, Moon in Libra (lord Venus).
+        // Sun in Cancer, Moon in Taurus (lord Venus) in Rohini.
         private static readonly Person Man = Delhi("Ravi", Gender.Man, new DateTime(1990, 8, 15, 14, 30, 0));
-        // Moon in Cancer (lord Moon).
+        // Moon in Aquarius (lord Saturn).
         private static readonly Person Woman = Delhi("Asha", Gender.Woman, new DateTime(1992, 3, 4, 9, 0, 0));
         // A Sunday.
         private static readonly DateTime Day = new DateTime(2024, 3, 10, 12, 0, 0);
@@ -85,10 +85,15 @@ namespace KundaliSuperApp.Tests.App
         {
             using var ctx = Open();
             string hora = ctx.Global.AstroToday.BaseAstro.GetHora().ToString();
-            ctx.WritePack("hi", ("cnvt", "Hora", hora, "Hora of " + hora));
+            ctx.WritePack("hi", ("cnvt", "Hora", hora, "Hora of " + hora), ("cnvt", "NAV", "4", "Kshema"));
             ctx.Global.SetLang("hi");
             var page = ctx.Render<Luckmeter>();
             Assert.Contains("Hora of " + hora, page.Markup);
+            // Rohini (4) to the day's Purva Bhadrapada (25) is the 22nd star: 22 = 2 x 9 + 4, the 4th tara.
+            Assert.Contains("Kshema", page.Markup);
+            // The 6th, 8th and 12th signs from Taurus (7, 9, 1) and from the day's Aquarius (4, 6, 10) leave
+            // 3, 12, 11 of the day's houses 1, 4, 7, 10, 5, 9, 2 from Gemini rising (3, 6, 9, 12, 7, 11, 4).
+            Assert.Contains("3, 12, 11", page.Markup);
             Assert.Matches(@"^\d+%$", page.Find(".skill").TextContent);
 
             page.FindAll("button")[1].Click();

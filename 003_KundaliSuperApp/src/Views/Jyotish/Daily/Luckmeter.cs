@@ -176,13 +176,13 @@ public class Luckmeter : BaseComponent
 
             // Signs 6th, 8th and 12th, counted first from the natal sign and then from today's
             // sign, are kept out of the lucky numbers.
-            fillColl((int)todaychart.GetSignCountingFromSign(ltgd, 6), donotWear);
-            fillColl((int)todaychart.GetSignCountingFromSign(ltgd, 8), donotWear);
-            fillColl((int)todaychart.GetSignCountingFromSign(ltgd, 12), donotWear);
+            fillColl((int)todaychart.GetSignCountingFromSign(ltgd, 5), donotWear);
+            fillColl((int)todaychart.GetSignCountingFromSign(ltgd, 7), donotWear);
+            fillColl((int)todaychart.GetSignCountingFromSign(ltgd, 11), donotWear);
 
-            fillColl((int)todaychart.GetSignCountingFromSign(ltgt, 6), donotWear);
-            fillColl((int)todaychart.GetSignCountingFromSign(ltgt, 8), donotWear);
-            fillColl((int)todaychart.GetSignCountingFromSign(ltgt, 12), donotWear);
+            fillColl((int)todaychart.GetSignCountingFromSign(ltgt, 5), donotWear);
+            fillColl((int)todaychart.GetSignCountingFromSign(ltgt, 7), donotWear);
+            fillColl((int)todaychart.GetSignCountingFromSign(ltgt, 11), donotWear);
 
             // The candidate numbers are the signs of today's houses, in this order. The order sets
             // the priority, so the first three that are not excluded win.
@@ -937,7 +937,7 @@ public class Luckmeter : BaseComponent
         RenderFactor(builder, 45, Gen("Day") + " : " + Gen("DAY", (int)AToday.BaseAstro.BirthDetails.GetBirthDate().DayOfWeek), DayScore, DayNarr);
         RenderFactor(builder, 46, Gen("Karan") + " : " + Gen("KARAN", (int)AToday.BaseAstro.Karan), KaranScore, KaranNarr);
         RenderFactor(builder, 47, Gen("Yoga") + " : " + Gen("Yoga", (int)AToday.BaseAstro.Yoga), YogaScore, YogaNarr);
-        RenderFactor(builder, 48, Gen("Tara") + " : " + Gen("NAV", (int)AToday.BaseAstro.Tara), TaraScore, TaraNarr);
+        RenderFactor(builder, 48, Gen("Tara") + " : " + Gen("NAV", (int)APer.BaseAstro.GetNavTara(AToday.BaseAstro.Nakshatra)), TaraScore, TaraNarr);
         RenderFactor(builder, 49, Gen("hora") + " : " + Gen("Hora", AToday.BaseAstro.GetHora().ToString()), HoraScore, HoraNarr);
         RenderFactor(builder, 50, Gen("panchak"), PanchakScore, PanchakNarr);
         RenderFactor(builder, 51, Gen("BhadraYoga"), BhadraScore, BhadraNarr);
