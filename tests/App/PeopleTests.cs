@@ -37,6 +37,8 @@ namespace KundaliSuperApp.Tests.App
         {
             using var ctx = WithPeople();
             Assert.Equal("Asha", ctx.Global.AstroPerson.Person.PersonalData.Name);
+            // Asha's 14:30 on the 12-hour clock that goes with AM/PM.
+            Assert.StartsWith("02:30", ctx.Render<Persons>().Find(".user-dob-time").TextContent);
 
             ctx.Render<Persons>().FindAll(".user-info-con")[1].Click();
 

@@ -140,7 +140,7 @@ namespace KundaliSuperApp.Views.People
 				builder.AddAttribute(12, "class", "user-email small");
 				builder.AddContent(13, Global.Person?.DateOfBirth.ToString("dd MMMM yyyy"));
 				builder.AddContent(14, ", ");
-				builder.AddContent(15, Global.Person.DateOfBirth.ToString("HH:mm tt"));
+				builder.AddContent(15, Global.Person.DateOfBirth.ToString("hh:mm tt"));
 				builder.CloseElement();
 				builder.CloseElement();
 				builder.CloseElement();
@@ -199,7 +199,7 @@ namespace KundaliSuperApp.Views.People
 					builder.AddMarkupContent(51, "\r\n                                ");
 					builder.OpenElement(52, "span");
 					builder.AddAttribute(53, "class", "user-dob-time ps-1 border-start");
-					builder.AddContent(54, person.DateOfBirth.ToString("HH:mm tt"));
+					builder.AddContent(54, person.DateOfBirth.ToString("hh:mm tt"));
 					builder.CloseElement();
 					builder.AddMarkupContent(55, "\r\n                                ");
 					builder.OpenElement(56, "span");
