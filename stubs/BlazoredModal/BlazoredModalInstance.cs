@@ -24,7 +24,7 @@ namespace Blazored.Modal
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {
             ModalOptions options = Modal.Options;
-            string position = "bm-" + (options.Position ?? ModalPosition.Center).ToString().ToLowerInvariant();
+            string position = "bm-" + options.Position.ToString().ToLowerInvariant();
 
             builder.OpenElement(0, "div");
             builder.AddAttribute(1, "class", ("bm-overlay " + options.OverlayCustomClass).Trim());

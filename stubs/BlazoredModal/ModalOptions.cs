@@ -5,7 +5,6 @@ namespace Blazored.Modal
 {
     public enum ModalPosition
     {
-        Center,
         Custom,
         Middle
     }

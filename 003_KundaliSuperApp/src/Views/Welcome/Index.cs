@@ -19,12 +19,7 @@ namespace KundaliSuperApp.Views.Welcome
     [Route("/welcome/index")]
     public class Index : BaseComponent
     {
-        [Inject] private Encrypto Encrypter { get; set; }
         [Inject] private Globals Global { get; set; }
-        [Inject] private NavManager Nav { get; set; }
-        [Inject] private Database Db { get; set; }
-        [Inject] private IJSRuntime JSRunTime { get; set; }
-        [Inject] private HttpClient HttpClient { get; set; }
         [Inject] private NavigationManager Navigation { get; set; }
 
         private JObject data;

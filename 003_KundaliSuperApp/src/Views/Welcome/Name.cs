@@ -16,12 +16,7 @@ namespace KundaliSuperApp.Views.Welcome
     [Route("/welcome/name")]
     public class Name : BaseComponent
     {
-        [Inject] private Encrypto Encrypter { get; set; }
         [Inject] private Globals Global { get; set; }
-        [Inject] private NavManager Nav { get; set; }
-        [Inject] private Database Db { get; set; }
-        [Inject] private IJSRuntime JSRunTime { get; set; }
-        [Inject] private HttpClient HttpClient { get; set; }
         [Inject] private NavigationManager Navigation { get; set; }
 
         public string PersonName { get; set; } = "";

@@ -106,10 +106,6 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
 
         public string AscResult { get; set; } = "";
         private string _lordHouse;
-        /// <summary>
-        /// Lord is read again on every access, and the heading reads it at render time.
-        /// </summary>
-        public int Lord => (int)APer.BaseAstro.GetHouseLord(House.First);
 
         protected override void OnParametersSet()
         {
