@@ -16,6 +16,8 @@ namespace KundaliSuperApp.Tests.App
             ("cnvt", "General", "never", "Never"),
             ("cnvt", "topics", "daily.horas", "Horas"),
             ("cnvt", "user", "invalidCountry", "Unknown country"),
+            ("cnvt", "General", "advanced", "Advanced"),
+            ("cnvt", "General", "horoscope", "Horoscope"),
         };
 
         /// <summary>
@@ -79,6 +81,10 @@ namespace KundaliSuperApp.Tests.App
             place.Find("li").Click();
             place.Find("#city-select").Input("Mum");
             place.Find("li").Click();
+            // The advanced form opens on the picked city's latitude, Mumbai's 19 degrees north.
+            place.Find("input[value=Advanced]").Click();
+            Assert.Equal("19", place.Find(".form-control.mx-2").GetAttribute("value"));
+            place.Find("input[value=Proceed]").Click();
             place.Find("input[value=Proceed]").Click();
             Assert.Equal("/daily/dailyhora", ctx.Location);
 
@@ -109,6 +115,9 @@ namespace KundaliSuperApp.Tests.App
         public void NavBarStepsWithinItsSection()
         {
             using var ctx = PeopleTests.WithPeople(Rows);
+            // The home page's horoscope tile opens the section's first kundli page of this build.
+            ctx.Render<ModalHost>(p => p.AddChildContent<Views.Index>()).Find(".item-con:contains('Horoscope')").Click();
+            Assert.Equal("/horoscope/lagnakundli", ctx.Location);
             IRenderedComponent<NavBar> Bar(string topic) =>
                 ctx.Render<NavBar>(p => p.Add(n => n.Section, NavManager.Sections.Daily).Add(n => n.Topic, topic));
 

@@ -12,6 +12,7 @@ namespace KundaliSuperApp.Tests.App
         {
             ("cnvt", "General", "proceed", "Proceed"),
             ("cnvt", "user", "cantDeleteLast", "The last profile cannot be deleted"),
+            ("cnvt", "user", "noCountry", "No such country"),
         };
 
         /// <summary>
@@ -36,6 +37,8 @@ namespace KundaliSuperApp.Tests.App
         {
             using var ctx = WithPeople();
             Assert.Equal("Asha", ctx.Global.AstroPerson.Person.PersonalData.Name);
+            // Asha's 14:30 on the 12-hour clock that goes with AM/PM.
+            Assert.StartsWith("02:30", ctx.Render<Persons>().Find(".user-dob-time").TextContent);
 
             ctx.Render<Persons>().FindAll(".user-info-con")[1].Click();
 
@@ -55,6 +58,8 @@ namespace KundaliSuperApp.Tests.App
             page.Find("#dtBirthDate").Change("01-02-2000");
             page.Find("#dtBirthTime").Change("06:15:00 PM");
             page.Find("#txtPlace").Click();
+            page.Find("#country-select").Input("Zzz");
+            Assert.Equal("No such country", page.Find(".err-msg").TextContent);
             page.Find("#country-select").Input("Nep");
             page.Find("li").Click();
             page.Find("#city-select").Input("Kath");
