@@ -71,7 +71,7 @@ namespace HoroCalc202x2
                     switch (dtStart)
                     {
                         case DayOfWeek.Sunday:
-                            gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (wdDiff / 8))));
+                            gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (Functions.Expunger<Double>(wdDiff, 7D) / 8))));
                             break;
                         case DayOfWeek.Monday:
                             gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (Functions.Expunger<Double>(wdDiff - 1D, 7D) / 8))));

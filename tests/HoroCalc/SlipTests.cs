@@ -126,16 +126,19 @@ public class SlipTests
 
     /// <summary>
     /// Kalidasa's Gulika is the Ascendant at the start of Saturn's part, which opens Saturday's day
-    /// and Tuesday's night (the night's parts begin with the lord of the fifth weekday, Saturday).
+    /// and Tuesday's night (the night's parts begin with the lord of the fifth weekday, Saturday);
+    /// Yama Kantaka's is Jupiter's part, which opens Sunday's night (Thursday's lord).
     /// </summary>
     [Theory]
-    [InlineData("2000-01-01 10:00", false)]
-    [InlineData("2000-01-04 21:00", true)]
-    public void KalidasaGulikaStartsWhereSaturnsPartOpensTheDayOrNight(string birth, bool night)
+    [InlineData("2000-01-01 10:00", false, nameof(Upagraha.Gulika))]
+    [InlineData("2000-01-04 21:00", true, nameof(Upagraha.Gulika))]
+    [InlineData("2000-01-02 21:00", true, nameof(Upagraha.YamaKantaka))]
+    public void KalidasaUpagrahaStartsWhereItsLordsPartOpensTheDayOrNight(string birth, bool night, string point)
     {
         var chart = Chart(birth).BaseAstro;
         var start = night ? chart.SunsetTime : chart.SunriseTime;
-        Assert.Equal(Chart(start).BaseAstro.GetPlanetPos(PlanetEnu.Ascendant), new Upagraha(chart, Upagraha.Mode.Kalidasa_Arambha).Gulika, 0.05);
+        var upagraha = new Upagraha(chart, Upagraha.Mode.Kalidasa_Arambha);
+        Assert.Equal(Chart(start).BaseAstro.GetPlanetPos(PlanetEnu.Ascendant), (double)typeof(Upagraha).GetProperty(point).GetValue(upagraha), 0.05);
     }
 
     /// <summary>
