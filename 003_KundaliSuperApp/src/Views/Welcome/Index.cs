@@ -1,12 +1,10 @@
 using System.Linq;
-using System.Net.Http;
 using System.Threading.Tasks;
 using KundaliSuperApp.Classes;
 using KundaliSuperApp.Models;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
-using Microsoft.JSInterop;
 using Newtonsoft.Json.Linq;
 
 namespace KundaliSuperApp.Views.Welcome

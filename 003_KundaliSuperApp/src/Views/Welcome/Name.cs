@@ -1,10 +1,8 @@
-using System.Net.Http;
 using KundaliSuperApp.Classes;
 using KundaliSuperApp.Models;
 using Microsoft.AspNetCore.Components;
 using Microsoft.AspNetCore.Components.Rendering;
 using Microsoft.AspNetCore.Components.Web;
-using Microsoft.JSInterop;
 
 namespace KundaliSuperApp.Views.Welcome
 {
