@@ -96,6 +96,35 @@ namespace KundaliSuperApp.Tests.App
         }
 
         [Fact]
+        public void TypingTheWholePartOverAWesternOrSouthernValueKeepsItsSideAndFraction()
+        {
+            using var ctx = WithPeople();
+            ctx.Db.PersonsMgr.Insert(new Person { Name = "Lucia", Gender = Gender.Woman, DateOfBirth = new DateTime(1992, 3, 4, 9, 0, 0),
+                City = "Buenos Aires", Country = "Argentina", Latitude = -34.6m, Longitude = -58.38m, GmtDiff = -3.5m, DateUpdated = DateTime.Now });
+            var edit = ctx.Render<EditPerson>(p => p.Add(e => e.PersonId, Stored(ctx, "Lucia").Id));
+            edit.Find(".advance-birth").Click();
+            // Latitude, longitude and time-zone whole parts: 33 over 34°36'S, 57 over 58.38 W, 4 over -3.5.
+            foreach (var (box, typed) in new[] { (0, "33"), (2, "57"), (4, "4") })
+            {
+                edit.FindAll("input.form-control.mx-2")[box].Change(typed);
+            }
+            edit.Find("input[value=Proceed]").Click();
+            edit.Find("input[value=Proceed]").Click();
+            var lucia = Stored(ctx, "Lucia");
+            Assert.Equal((-33.6m, -57.38m, -4.5m), (lucia.Latitude, lucia.Longitude, lucia.GmtDiff));
+
+            // Daily place, New York picked (74.006 W): 73 typed over the longitude reads back as 73 degrees.
+            var place = ctx.Render<DailyPlace>();
+            place.Find("#country-select").Input("United St");
+            place.Find("li").Click();
+            place.Find("#city-select").Input("New Y");
+            place.Find("li").Click();
+            place.Find(".advance-birth").Click();
+            place.FindAll("input.form-control.mx-2")[2].Change("73");
+            Assert.Equal("73", place.FindAll("input.form-control.mx-2")[2].GetAttribute("value"));
+        }
+
+        [Fact]
         public void DeletingTheCurrentPersonSelectsAnotherAndTheLastStays()
         {
             using var ctx = WithPeople();

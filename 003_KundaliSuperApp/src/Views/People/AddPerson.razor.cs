@@ -207,7 +207,7 @@ namespace KundaliSuperApp.Views.People
             // Replaces the whole-hour part and keeps the fraction: a Timezone of 5.5 with hour 3
             // gives 3.5. The field shows the unsigned hour, and the sign is set through
             // CustomTzPosNeg.
-            set => Timezone = Timezone - decimal.Truncate(Timezone) + value;
+            set => Timezone = Timezone - decimal.Truncate(Timezone) + (Timezone < 0 ? -value : value);
         }
 
         public int CustomTimezoneMinute
@@ -232,7 +232,7 @@ namespace KundaliSuperApp.Views.People
             get => Math.Abs((int)decimal.Truncate(Lat));
             // Replaces the whole degrees and keeps the fraction: a Lat of 12.5 with degree 20
             // gives 20.5.
-            set => Lat = Lat - decimal.Truncate(Lat) + value;
+            set => Lat = Lat - decimal.Truncate(Lat) + (Lat < 0 ? -value : value);
         }
 
         public int CustomLatMinute
@@ -258,7 +258,7 @@ namespace KundaliSuperApp.Views.People
         public int CustomLngDegree
         {
             get => Math.Abs((int)decimal.Truncate(Lng));
-            set => Lng = Lng - decimal.Truncate(Lng) + value;
+            set => Lng = Lng - decimal.Truncate(Lng) + (Lng < 0 ? -value : value);
         }
 
         public int CustomLngMinute

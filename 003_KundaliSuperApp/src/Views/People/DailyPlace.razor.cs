@@ -67,7 +67,7 @@ public class DailyPlace: BaseComponent
         get => (int)decimal.Truncate(Math.Abs(Timezone));
         // Replaces only the whole hours and keeps the fractional part of Timezone, so 5.5 with
         // hour set to 6 becomes 6.5.
-        set => Timezone = Timezone - decimal.Truncate(Timezone) + value;
+        set => Timezone = Timezone - decimal.Truncate(Timezone) + (Timezone < 0 ? -value : value);
     }
 
     public int CustomTimezoneMinute
@@ -85,12 +85,12 @@ public class DailyPlace: BaseComponent
         get => (int)decimal.Truncate(Math.Abs(Lat));
 
         // Replaces the whole degrees and keeps the existing fraction with its sign.
-        set => Lat = Lat - decimal.Truncate(Lat) + value;
+        set => Lat = Lat - decimal.Truncate(Lat) + (Lat < 0 ? -value : value);
     }
 
     public int CustomLatMinute
     {
-        get => (int)Math.Abs(Math.Round(60 * (Lat - decimal.Truncate(Lat)), 2));
+        get => (int)Math.Abs(Math.Round(60 * (Lat - decimal.Truncate(Lat))));
         // Latitude minutes become a fraction of a degree rounded to two places, so 27 degrees 42
         // minutes gives 27 + 0.70 = 27.70, which reads back as 60 * 0.70 = 42.
         set => Lat = CustomLatDegree + Math.Round((value / 60m), 2);
@@ -99,12 +99,12 @@ public class DailyPlace: BaseComponent
     public int CustomLngDegree
     {
         get => (int)decimal.Truncate(Math.Abs(Lng));
-        set => Lng = Lng - decimal.Truncate(Lng) + value;
+        set => Lng = Lng - decimal.Truncate(Lng) + (Lng < 0 ? -value : value);
     }
 
     public int CustomLngMinute
     {
-        get => (int)Math.Abs(Math.Round(60 * (Lng - decimal.Truncate(Lng)), 2));
+        get => (int)Math.Abs(Math.Round(60 * (Lng - decimal.Truncate(Lng))));
         set => Lng = CustomLngDegree + Math.Round((value / 60m), 2);
     }
 

@@ -258,7 +258,7 @@ namespace KundaliSuperApp.Views.People
             {
                 // Replaces the whole-hour part and keeps the fraction, so 5.5 set to 4 becomes
                 // 4.5.
-                Timezone = Timezone - decimal.Truncate(Timezone) + value;
+                Timezone = Timezone - decimal.Truncate(Timezone) + (Timezone < 0 ? -value : value);
             }
         }
 
@@ -299,7 +299,7 @@ namespace KundaliSuperApp.Views.People
             {
                 // Keeps the fractional part and swaps the whole degrees, so 28.5 set to 19 becomes
                 // 19.5.
-                Lat = Lat - decimal.Truncate(Lat) + value;
+                Lat = Lat - decimal.Truncate(Lat) + (Lat < 0 ? -value : value);
             }
         }
 
@@ -344,7 +344,7 @@ namespace KundaliSuperApp.Views.People
 
             set
             {
-                Lng = Lng - decimal.Truncate(Lng) + value;
+                Lng = Lng - decimal.Truncate(Lng) + (Lng < 0 ? -value : value);
             }
         }
 

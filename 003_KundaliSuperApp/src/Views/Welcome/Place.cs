@@ -78,7 +78,7 @@ namespace KundaliSuperApp.Views.Welcome
             // Returns the unsigned whole hours; the sign is shown by CustomTzPosNeg. The setter
             // replaces the whole hours and keeps the stored fraction, so 5.5 set to 3 gives 3.5.
             get => Math.Abs((int)decimal.Truncate(Timezone));
-            set { Timezone = Timezone - decimal.Truncate(Timezone) + value; }
+            set { Timezone = Timezone - decimal.Truncate(Timezone) + (Timezone < 0 ? -value : value); }
         }
 
         public int CustomTimezoneMinute
@@ -95,7 +95,7 @@ namespace KundaliSuperApp.Views.Welcome
             // Returns unsigned whole degrees; the hemisphere is held by CustomLatN. The setter
             // keeps the stored fraction.
             get => Math.Abs((int)decimal.Truncate(Lat));
-            set { Lat = Lat - decimal.Truncate(Lat) + value; }
+            set { Lat = Lat - decimal.Truncate(Lat) + (Lat < 0 ? -value : value); }
         }
 
         public int CustomLatMinute
@@ -120,7 +120,7 @@ namespace KundaliSuperApp.Views.Welcome
         public int CustomLngDegree
         {
             get => Math.Abs((int)decimal.Truncate(Lng));
-            set { Lng = Lng - decimal.Truncate(Lng) + value; }
+            set { Lng = Lng - decimal.Truncate(Lng) + (Lng < 0 ? -value : value); }
         }
 
         public int CustomLngMinute
