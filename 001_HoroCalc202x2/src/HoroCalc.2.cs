@@ -650,13 +650,13 @@ namespace HoroCalc202x2
             public SunAyan GetSunAyan()
             {
                 Sign sign = GetPlanetSign(PlanetEnu.Sun);
-                // Signs 10..12 and 1..4 give the northern course, so the range wraps past the end
-                // of the zodiac: Capricorn through Pisces, then Aries through Cancer. Signs 5..9
+                // Signs 10..12 and 1..3 give the northern course, so the range wraps past the end
+                // of the zodiac: Capricorn through Pisces, then Aries through Gemini. Signs 4..9
                 // and any value outside 1..12 fall through to DakshinaAyan.
                 if((int)sign >= 10 && (int)sign <= 12)
                 { return SunAyan.Uttarayan; }
 
-                else if((int)sign >= 1 && (int)sign <= 4)
+                else if((int)sign >= 1 && (int)sign <= 3)
                 { return SunAyan.Uttarayan; }
 
                 return SunAyan.DakshinaAyan;
