@@ -895,7 +895,7 @@ namespace HoroCalc202x2
             {
                 if (pl == PlanetEnu.Sun)
                 {
-                    if (sign == Sign.Gemini || sign == Sign.Cancer || sign == Sign.Virgo || sign == Sign.Scorpio || sign == Sign.Sagittarius || sign == Sign.Aquarius || sign == Sign.Taurus)
+                    if (sign == Sign.Gemini || sign == Sign.Cancer || sign == Sign.Virgo || sign == Sign.Scorpio || sign == Sign.Sagittarius)
                         return true;
                 }
                 else if (pl == PlanetEnu.Moon)
