@@ -831,10 +831,10 @@ namespace HoroCalc202x2
             /// </summary>
             public bool IsPlanetWithMalefic(PlanetEnu pl, bool useRahuKetu = true)
             {
-                if (GetPlanetSign(pl) == GetPlanetSign(PlanetEnu.Mars) ||
-                GetPlanetSign(pl) == GetPlanetSign(PlanetEnu.Saturn) ||
-                (GetPlanetSign(pl) == GetPlanetSign(PlanetEnu.Rahu) && useRahuKetu) ||
-                (GetPlanetSign(pl) == GetPlanetSign(PlanetEnu.Ketu) && useRahuKetu))
+                if ((pl != PlanetEnu.Mars && GetPlanetSign(pl) == GetPlanetSign(PlanetEnu.Mars)) ||
+                (pl != PlanetEnu.Saturn && GetPlanetSign(pl) == GetPlanetSign(PlanetEnu.Saturn)) ||
+                (pl != PlanetEnu.Rahu && GetPlanetSign(pl) == GetPlanetSign(PlanetEnu.Rahu) && useRahuKetu) ||
+                (pl != PlanetEnu.Ketu && GetPlanetSign(pl) == GetPlanetSign(PlanetEnu.Ketu) && useRahuKetu))
                 {
                     return true;
                 }
@@ -855,8 +855,8 @@ namespace HoroCalc202x2
             /// </summary>
             public bool IsPlanetWithBenefic(PlanetEnu pl)
             {
-                if (GetPlanetSign(pl) == GetPlanetSign(PlanetEnu.Jupiter) ||
-                GetPlanetSign(pl) == GetPlanetSign(PlanetEnu.Venus))
+                if ((pl != PlanetEnu.Jupiter && GetPlanetSign(pl) == GetPlanetSign(PlanetEnu.Jupiter)) ||
+                (pl != PlanetEnu.Venus && GetPlanetSign(pl) == GetPlanetSign(PlanetEnu.Venus)))
                 {
                     return true;
                 }
