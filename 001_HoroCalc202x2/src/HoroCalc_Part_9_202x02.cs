@@ -148,12 +148,12 @@ namespace HoroCalc202x2
         //temporary enemy - subtract
         else if (GetPlanetRelationshipTemporal(pl1, pl2) == Relationships.Enemy) rel = rel - 1;
 
-        //,-2 as Atimitra  , -1 as Enemy, 0 as Neutral, 1 as Friend, 2 as AtiShatru, otherwise Self
-        if (rel == -2) return Relationships.Atimitra;
+        //,-2 as AtiShatru  , -1 as Enemy, 0 as Neutral, 1 as Friend, 2 as Atimitra, otherwise Self
+        if (rel == -2) return Relationships.AtiShatru;
         if (rel == -1) return Relationships.Enemy;
         if (rel == 0) return Relationships.Neutral;
         if (rel == 1) return Relationships.Friend;
-        if (rel == 2) return Relationships.AtiShatru;
+        if (rel == 2) return Relationships.Atimitra;
 
         // Not reachable with two terms of at most one each, since rel always lies in -2..2.
         return Relationships.Self;
