@@ -622,11 +622,11 @@ public class Elements
                 deg = 20;
             }
 
-            // The weekday value times 24 is added to sunrise as whole units, and its fractional
-            // part over 60 is scaled into a hundredths-style remainder; e.g. deg 2 gives 48, so
-            // start is sunrise + 48 + 0.48.
+            // The weekday value times 24 gives minutes; their whole hours are added to sunrise,
+            // and the remaining minutes are scaled into a hundredths-style remainder; e.g. deg 2
+            // gives 48, so start is sunrise + 0 + 0.48.
             double deg2 = (deg * 24);
-            var ghatiStart = (sunRise + (int)deg2) + ((Functions.Fract(deg2 / 60) * 60.0) / 100.0);
+            var ghatiStart = (sunRise + (int)(deg2 / 60)) + ((Functions.Fract(deg2 / 60) * 60.0) / 100.0);
             // because around it is bad
             var ghatiEnd = ghatiStart + 1.6;
 
