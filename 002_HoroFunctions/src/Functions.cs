@@ -63,7 +63,7 @@ namespace HoroFunctions
         }
         public static double STRFract(double value)
         {
-            return Fix(value);
+            return Fract(value);
         }
         /// <summary>
         /// Works down from the given unit: each step adds the whole part, then turns the fraction
