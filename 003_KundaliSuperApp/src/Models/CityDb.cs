@@ -73,7 +73,9 @@ namespace KundaliSuperApp.Models
         /// </summary>
         public static void CopyCityDBFileToAppData()
         {
-            using (var writeStream = System.IO.File.OpenWrite(System.IO.Path.Combine(Microsoft.Maui.Storage.FileSystem.Current.AppDataDirectory, DB_NAME)))
+            string targetPath = System.IO.Path.Combine(Microsoft.Maui.Storage.FileSystem.Current.AppDataDirectory, DB_NAME);
+            string tempPath = targetPath + ".tmp";
+            using (var writeStream = System.IO.File.Create(tempPath))
             {
                 using (var readStream = Microsoft.Maui.Storage.FileSystem.Current.OpenAppPackageFileAsync(DB_NAME).Result)
                 {
@@ -99,7 +101,7 @@ namespace KundaliSuperApp.Models
                     }
                 }
             }
-
+            System.IO.File.Move(tempPath, targetPath, true);
         }
 
 
