@@ -56,7 +56,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Dashas
             // Moves the view one level down into the tapped row's sub-periods. This page has no
             // way back up; only a new parameter set, which reruns Calculate, restores the top
             // level.
-            ShatTriShow = elem.Children;
+            ShatTriShow = elem.Children ?? ShatTriShow;
             StateHasChanged();
         }
 
