@@ -171,4 +171,48 @@ public class SlipTests
         var chart = Chart("2000-01-01 20:00");
         Assert.True(new HoroCalc202x2.Manglik(chart.BaseAstro, chart.Person, CalculationMode.North).IsManglikNavamsha());
     }
+
+    /// <summary>The Sun's northern course runs Capricorn through Gemini; Cancer opens the southern one.</summary>
+    [Fact]
+    public void SunsNorthernCourseEndsWithGemini()
+    {
+        Assert.Equal(new[] { SunAyan.Uttarayan, SunAyan.DakshinaAyan },
+            new[] { Chart("2000-06-30 12:00").BaseAstro.GetSunAyan(), Chart("2000-08-01 12:00").BaseAstro.GetSunAyan() });
+    }
+
+    /// <summary>
+    /// The Sun's enemies Venus and Saturn own Taurus and Aquarius, which are no friendly signs. At noon
+    /// on 1 Jan 2000 Mars is alone in Aquarius and Jupiter shares Aries with Saturn: a planet is not its
+    /// own company.
+    /// </summary>
+    [Fact]
+    public void PlanetsAreNeitherFriendsOfTheirEnemiesSignsNorWithThemselves()
+    {
+        var chart = Chart("2000-01-01 12:00").BaseAstro;
+        Assert.False(chart.IsPlanetInFriendHouse(PlanetEnu.Sun, Sign.Taurus) || chart.IsPlanetInFriendHouse(PlanetEnu.Sun, Sign.Aquarius));
+        Assert.Equal(new[] { false, true, false }, new[] { chart.IsPlanetWithMalefic(PlanetEnu.Mars), chart.IsPlanetWithMalefic(PlanetEnu.Jupiter), chart.IsPlanetWithBenefic(PlanetEnu.Jupiter) });
+    }
+
+    /// <summary>Enemies both by nature and by place are great enemies; friends in both, great friends.</summary>
+    [Fact]
+    public void PanchadhaSumsToGreatEnemyOrGreatFriend()
+    {
+        var chart = Chart("2000-01-01 12:00").BaseAstro;
+        var great = new List<(Relationships, Relationships)>();
+        for (var p = PlanetEnu.Sun; p <= PlanetEnu.Saturn; p++)
+            for (var q = PlanetEnu.Sun; q <= PlanetEnu.Saturn; q++)
+            {
+                var permanent = chart.GetPlanetRelationshipPermanent(p, q);
+                if (permanent is Relationships.Friend or Relationships.Enemy && permanent == chart.GetPlanetRelationshipTemporal(p, q))
+                    great.Add((permanent, chart.GetPlanetRelationshipPanchadha(p, q)));
+            }
+        Assert.Equal(new[] { (Relationships.Friend, Relationships.Atimitra), (Relationships.Enemy, Relationships.AtiShatru) }, great.Distinct().OrderBy(r => r.Item1));
+    }
+
+    /// <summary>Monday's vish ghati starts 2 ghatis (48 minutes) after sunrise; times read as h.mm.</summary>
+    [Fact]
+    public void VishGhatiOfTheDayStartsItsGhatisAfterSunrise()
+    {
+        Assert.Equal(new[] { false, true }, new[] { 6.30, 7.00 }.Select(time => new HoroCalc202x2.Muhurtha.Elements.VishGhatiDay(6.00, DayOfWeek.Monday, time).ConditionMet));
+    }
 }
