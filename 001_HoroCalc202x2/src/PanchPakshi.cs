@@ -837,8 +837,8 @@ namespace HoroCalc202x2
             private List<DayActivity> GetNightActivities(double sunRise1, double sunset, double sunRise2, PanchPakshi.MoonStatus moon, DayOfWeek weekday, PanchPakshi.Bird bird, List<PanchPakshi.YamaTime> Yamas)
             {
                 var activities = new List<DayActivity>();
-                // The night watches are Yamas 5-9.
-                Yamas = Yamas.GetRange(5, 5);
+                // The night watches are Yamas 5-9, as many as the day's.
+                Yamas = Yamas.GetRange(YAMASINDINA, YAMASINDINA);
 
                 var FirstBird = PanchPakshi.GetFirstBirdForDay(weekday, moon, PanchPakshi.DayNight.Night);
 
