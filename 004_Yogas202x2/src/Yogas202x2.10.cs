@@ -241,10 +241,8 @@ public Yoga Arvind()
         {
             bool yogaFound = false;
 
-            // Takes the sign motion of the Sun's sign, not of the ascendant's sign as the
-            // Condition text puts it.
             if (
-                this.Basics.GetSignMotion(this.ygSignSun) == HoroCalc.SignMotion.Fixed &&
+                this.Basics.GetSignMotion(this.ygSignAscendant) == HoroCalc.SignMotion.Fixed &&
                 this.ygVenHouse == HoroCalc.House.Ninth)
             {
                 if (this.ygMoonHouse == HoroCalc.House.Fourth ||
@@ -497,7 +495,7 @@ public Yoga Arvind()
                 yogaFound = true;
             }
             else if (this.Basics.GetPlanetSign(HoroCalc.PlanetEnu.Sun) == HoroCalc.Sign.Leo &&
-                     this.ygSignSun == HoroCalc.Sign.Leo)
+                     this.ygSignAscendant == HoroCalc.Sign.Leo)
             {
                 yogaFound = true;
             }

@@ -295,9 +295,7 @@ namespace Yogas202x2;
             bool found = false;
 
             // Odd sign numbers are taken as odd signs, which depends on the Sign enum's numbering.
-            // The rule text names the Lagna, but the code tests ygSignSun and then the Sun's sign
-            // again.
-            if(Basics.CalcBase.BirthDetails.Gender == Gender.Male && Basics.IsDayBirth() && (int)ygSignSun%2==1
+            if(Basics.CalcBase.BirthDetails.Gender == Gender.Male && Basics.IsDayBirth() && (int)ygSignAscendant%2==1
                 && (int)Basics.GetPlanetSign(PlanetEnu.Sun) %2==1 && (int)ygSignMoon%2==1)
             {
                 found = true;
@@ -311,7 +309,7 @@ namespace Yogas202x2;
             bool found = false;
 
             // Mirror of MahabhagyaMale: a female chart, a night birth, and even sign values.
-            if (Basics.CalcBase.BirthDetails.Gender == Gender.Female && !Basics.IsDayBirth() && (int)ygSignSun % 2 ==0
+            if (Basics.CalcBase.BirthDetails.Gender == Gender.Female && !Basics.IsDayBirth() && (int)ygSignAscendant % 2 ==0
                 && (int)Basics.GetPlanetSign(PlanetEnu.Sun) % 2 == 0 && (int)ygSignMoon % 2 == 0)
             {
                 found = true;

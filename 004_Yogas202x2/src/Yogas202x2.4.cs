@@ -174,9 +174,8 @@ namespace Yogas202x2
         public Yoga Kusuma2()
         {
             bool found = false;
-            // The moveable-sign test is applied to the Sun's sign, not the ascendant's. The Moon
-            // is tested for trikona even though the condition text says kendra.
-            if (Basics.GetSignMotion(ygSignSun) == SignMotion.Moveable && ygPlKendraVenus && Basics.IsPlanetInTrikona(PlanetEnu.Moon) && Basics.IsPlanetWithBenefic(PlanetEnu.Moon) && ygSatHouse == House.Tenth)
+            // The Moon is tested for trikona even though the condition text says kendra.
+            if (Basics.GetSignMotion(ygSignAscendant) == SignMotion.Moveable && ygPlKendraVenus && Basics.IsPlanetInTrikona(PlanetEnu.Moon) && Basics.IsPlanetWithBenefic(PlanetEnu.Moon) && ygSatHouse == House.Tenth)
             {
                 found = true;
             }

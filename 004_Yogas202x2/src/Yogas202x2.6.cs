@@ -175,10 +175,10 @@ namespace Yogas202x2
         public Yoga Vayu3()
         {
             bool Found = false;
-            // Both the Sun's sign and the asc-lord's sign must be increasing before any aspecting
+            // Both the ascendant's sign and the asc-lord's sign must be increasing before any aspecting
             // planet is examined. One increasing aspecting planet is then enough.
             // "Increasing" is read as a moving (chara) sign: SignMotion.Moveable.
-            if (Basics.GetSignMotion(ygSignSun) == SignMotion.Moveable && Basics.GetSignMotion(Basics.GetPlanetSign(yglord1)) == SignMotion.Moveable)
+            if (Basics.GetSignMotion(ygSignAscendant) == SignMotion.Moveable && Basics.GetSignMotion(Basics.GetPlanetSign(yglord1)) == SignMotion.Moveable)
             {
                 List<PlanetEnu> plans274 = Basics.GetPlanetsAspectingPlanet(yglord1, false);
                 foreach (PlanetEnu p33 in plans274)
@@ -663,8 +663,8 @@ namespace Yogas202x2
         public Yoga Gandharv()
         {
             bool Found = false;
-            // Passes when the Sun's sign is one of the signs Venus owns.
-            if (Basics.GetPlanetOwnedSigns(PlanetEnu.Venus).Contains(ygSignSun))
+            // Passes when the ascendant's sign is one of the signs Venus owns.
+            if (Basics.GetPlanetOwnedSigns(PlanetEnu.Venus).Contains(ygSignAscendant))
             {
                 List<PlanetEnu> plans77 = Basics.GetPlanetsInKendras(false);
                 if (plans77.Contains(PlanetEnu.Venus) && plans77.Contains(PlanetEnu.Jupiter))
@@ -734,9 +734,8 @@ namespace Yogas202x2
         public Yoga Amitayu()
         {
             bool Found = false;
-            // The sign tested here is the Sun's sign, and the planets required in kendras are
-            // Mercury and Venus.
-            if (ygSignSun == Sign.Cancer)
+            // The planets required in kendras are Mercury and Venus.
+            if (ygSignAscendant == Sign.Cancer)
             {
                 List<PlanetEnu> plans942 = Basics.GetPlanetsInKendras(false);
                 if (plans942.Contains(PlanetEnu.Mercury) && plans942.Contains(PlanetEnu.Venus))

@@ -279,10 +279,10 @@ public partial class Yogas202x2 {
 
     public Yoga Suputra() {
         bool isFound = false;
-        HoroCalc.Sign signSun = ygSignSun;
+        HoroCalc.Sign ascSign = ygSignAscendant;
         if (yglord5hs == HoroCalc.House.Fifth) {
             isFound = true;
-        } else if (signSun == HoroCalc.Sign.Leo || (signSun == HoroCalc.Sign.Scorpio && Basics.GetPlanetStrength(HoroCalc.PlanetEnu.Sun) > 0)) {
+        } else if (ascSign == HoroCalc.Sign.Leo || (ascSign == HoroCalc.Sign.Scorpio && Basics.GetPlanetStrength(HoroCalc.PlanetEnu.Sun) > 0)) {
             isFound = true;
         }
         return new Yoga {
@@ -564,7 +564,7 @@ public partial class Yogas202x2 {
         HoroCalc.PlanetEnu lord7 = yglord7;
         if (Basics.GetPlanetDirection(lord7) == HoroCalc.DirRetro.Retrograde && Basics.IsPlanetInHouse(HoroCalc.PlanetEnu.Mars, HoroCalc.House.Eighth)) {
             isFound = true;
-        } else if (Basics.GetSignMotion(ygSignSun) == HoroCalc.SignMotion.Fixed && (ygSignMoon == HoroCalc.Sign.Cancer || ygSignMoon == HoroCalc.Sign.Libra || ygSignMoon == HoroCalc.Sign.Capricorn)) {
+        } else if (Basics.GetSignMotion(ygSignAscendant) == HoroCalc.SignMotion.Fixed && (ygSignMoon == HoroCalc.Sign.Cancer || ygSignMoon == HoroCalc.Sign.Libra || ygSignMoon == HoroCalc.Sign.Capricorn)) {
             isFound = true;
         } else if (Basics.IsPlanetInHouseCountingFromHouse(HoroCalc.House.Seventh, lord7, 6)
             || Basics.IsPlanetInHouseCountingFromHouse(HoroCalc.House.Seventh, lord7, 8)

@@ -407,8 +407,7 @@ namespace Yogas202x2
         {
             // Taurus/Pisces ascendant, Merc in 7th and not aspected by benefics
             bool found = false;
-            // The sign tested here is the Sun's sign field.
-            if (ygSignSun == Sign.Taurus || ygSignSun == Sign.Pisces)
+            if (ygSignAscendant == Sign.Taurus || ygSignAscendant == Sign.Pisces)
             {
                 // Mercury in the 7th qualifies only when no benefic aspects it.
                 if (Basics.IsPlanetInHouse(PlanetEnu.Mercury, House.Seventh) && !Basics.IsPlanetAspectedByBenefic(PlanetEnu.Mercury))
@@ -620,7 +619,7 @@ namespace Yogas202x2
         public Yoga Dev()
         {
             bool found = false;
-            var sign = ygSignSun;
+            var sign = ygSignAscendant;
             var moon = ygMoonHouse;
             var sun = ygSunHouse;
             var sat = ygSatHouse;
@@ -783,7 +782,7 @@ namespace Yogas202x2
                 goto foundYog;
             }
             // ascendant is pisces, Mars is exalted and Saturn is aquarius
-            if (ygSignSun == Sign.Pisces && Basics.IsPlanetExalted(PlanetEnu.Mars) && ygSignSaturn == Sign.Aquarius)
+            if (ygSignAscendant == Sign.Pisces && Basics.IsPlanetExalted(PlanetEnu.Mars) && ygSignSaturn == Sign.Aquarius)
             {
                 found = true;
                 goto foundYog;

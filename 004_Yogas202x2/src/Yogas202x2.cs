@@ -44,7 +44,7 @@ namespace Yogas202x2
         private HoroCalc.House yglord10hs;
         private HoroCalc.House yglord11hs;
         private HoroCalc.House yglord12hs;
-        private HoroCalc.Sign ygSignSun;
+        private HoroCalc.Sign ygSignAscendant;
         private HoroCalc.Sign ygSignMercury;
         private HoroCalc.Sign ygSignVenus;
         private HoroCalc.Sign ygSignMars;
@@ -130,7 +130,7 @@ namespace Yogas202x2
             yglord10hs = Basics.GetPlanetHouse(yglord10);
             yglord11hs = Basics.GetPlanetHouse(yglord11);
             yglord12hs = Basics.GetPlanetHouse(yglord12);
-            ygSignSun = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+            ygSignAscendant = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
             ygSignMercury = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Mercury); // Mercury
             ygSignVenus = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Venus); // Venus
             ygSignMars = Basics.GetPlanetSign(HoroCalc.PlanetEnu.Mars); // Mars
