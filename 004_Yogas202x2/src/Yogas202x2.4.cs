@@ -338,11 +338,11 @@ namespace Yogas202x2
         {
             bool found = false;
             House hs = ygJupHouse;
-            PlanetEnu plt1 = yglord4;
-            PlanetEnu plt4 = yglord1;
+            PlanetEnu lord4 = yglord4;
+            PlanetEnu ascLord = yglord1;
             // The ascendant lord must share Jupiter's house. An aspect alone does not satisfy this
             // check.
-            if (Basics.IsPlanetInKendraFromHouse(hs, plt1) && Basics.GetPlanetStrengthRating(plt4) > 0 && hs == Basics.GetPlanetHouse(plt4))
+            if (Basics.IsPlanetInKendraFromHouse(hs, lord4) && Basics.GetPlanetStrengthRating(ascLord) > 0 && hs == Basics.GetPlanetHouse(ascLord))
             {
                 found = true;
             }
@@ -352,13 +352,13 @@ namespace Yogas202x2
         public Yoga Kahal2()
         {
             bool found = false;
-            PlanetEnu plt1 = yglord9;
-            PlanetEnu plt4 = yglord1;
-            PlanetEnu plt2 = yglord4;
-            House house2 = Basics.GetPlanetHouse(plt2);
+            PlanetEnu lord9 = yglord9;
+            PlanetEnu ascLord = yglord1;
+            PlanetEnu lord4 = yglord4;
+            House lord4House = Basics.GetPlanetHouse(lord4);
             // The 9th lord is tested for kendra placement counted from the 4th lord's house, in
             // that one direction.
-            if (Basics.IsPlanetInKendraFromHouse(house2, plt1) && Basics.GetPlanetStrengthRating(plt4) > 0)
+            if (Basics.IsPlanetInKendraFromHouse(lord4House, lord9) && Basics.GetPlanetStrengthRating(ascLord) > 0)
             {
                 found = true;
             }
@@ -477,10 +477,10 @@ namespace Yogas202x2
             if (Basics.GetPlanetStrengthRating(plt) > 0)
             {
                 House hs = ygJupHouse;
-                PlanetEnu plt4 = yglord1;
+                PlanetEnu ascLord = yglord1;
                 // Venus and the ascendant lord must both be in kendras counted from Jupiter's
                 // house.
-                if (Basics.IsPlanetInKendraFromHouse(hs, PlanetEnu.Venus) && Basics.IsPlanetInKendraFromHouse(hs, plt4))
+                if (Basics.IsPlanetInKendraFromHouse(hs, PlanetEnu.Venus) && Basics.IsPlanetInKendraFromHouse(hs, ascLord))
                 {
                     found = true;
                 }
