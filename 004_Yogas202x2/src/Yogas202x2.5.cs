@@ -966,10 +966,10 @@ namespace Yogas202x2
             // each call.
             bool found = false;
             PlanetEnu L5 = yglord5;
-            House AH = yglord5hs;
+            House lord5House = yglord5hs;
             if (Basics.GetPlanetStrength(L5) > 0)
             {
-                if (AH == House.Tenth || AH == House.Eleventh)
+                if (lord5House == House.Tenth || lord5House == House.Eleventh)
                 {
                     found = true;
                 }
