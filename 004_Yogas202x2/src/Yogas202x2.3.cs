@@ -712,16 +712,16 @@ namespace Yogas202x2;
         {
             bool found = false;
 
-            PlanetEnu ln1 = PlanetEnu.Sun;
-            PlanetEnu ln2 = PlanetEnu.Moon;
-            PlanetEnu ln3 = PlanetEnu.Mars;
+            PlanetEnu sun = PlanetEnu.Sun;
+            PlanetEnu moon = PlanetEnu.Moon;
+            PlanetEnu mars = PlanetEnu.Mars;
 
             // Each pair must be 5 houses apart, running from Sun in either direction. With Sun in
             // house 1, Moon in 5 and Mars in 9, the first test passes.
-            if ((Basics.GetPlanetDistance(ln1, ln2) == House.Fifth && Basics.GetPlanetDistance(ln2, ln3) == House.Fifth) ||
-                (Basics.GetPlanetDistance(ln1, ln3) == House.Fifth && Basics.GetPlanetDistance(ln3, ln2) == House.Fifth))
+            if ((Basics.GetPlanetDistance(sun, moon) == House.Fifth && Basics.GetPlanetDistance(moon, mars) == House.Fifth) ||
+                (Basics.GetPlanetDistance(sun, mars) == House.Fifth && Basics.GetPlanetDistance(mars, moon) == House.Fifth))
             {
-                if (Basics.IsPlanetWithBenefic(ln1) && Basics.IsPlanetWithBenefic(ln2) && Basics.IsPlanetWithBenefic(ln3))
+                if (Basics.IsPlanetWithBenefic(sun) && Basics.IsPlanetWithBenefic(moon) && Basics.IsPlanetWithBenefic(mars))
                 {
                     found = true;
                 }
@@ -751,9 +751,9 @@ namespace Yogas202x2;
 
             // Lord of the 9th house counted from the Moon's house; both this lord and the natal
             // 9th lord must be in house 9.
-            var h1 = Basics.GetHouseLord(Basics.GetHouseFrom(ygMoonHouse, 9));
+            var lord9FromMoon = Basics.GetHouseLord(Basics.GetHouseFrom(ygMoonHouse, 9));
 
-            if (yglord9hs == House.Ninth && Basics.GetPlanetHouse(h1) == House.Ninth)
+            if (yglord9hs == House.Ninth && Basics.GetPlanetHouse(lord9FromMoon) == House.Ninth)
             {
                 found = true;
             }
@@ -830,16 +830,16 @@ namespace Yogas202x2;
         {
             bool found = false;
 
-            var ln1 = PlanetEnu.Sun;
+            var sun = PlanetEnu.Sun;
 
             // The first branch: Sun in 6 with malefic aspect or malefic company. The second
             // requires all four of its conditions together.
-            if(Basics.GetPlanetHouse(ln1) == House.Sixth
-                && (Basics.IsPlanetAspectedByMalefic(ln1, true) || Basics.IsPlanetWithMalefic(ln1, true)))
+            if(Basics.GetPlanetHouse(sun) == House.Sixth
+                && (Basics.IsPlanetAspectedByMalefic(sun, true) || Basics.IsPlanetWithMalefic(sun, true)))
             {
                 found = true;
             }
-            else if(Basics.IsPlanetDebilitated(ln1) && Basics.GetPlanetHouse(ln1) == House.Eighth &&
+            else if(Basics.IsPlanetDebilitated(sun) && Basics.GetPlanetHouse(sun) == House.Eighth &&
                 Basics.IsHouseHavingMalefics(House.Second) && Basics.IsPlanetDebilitated(PlanetEnu.Mars))
             {
                 found = true;
