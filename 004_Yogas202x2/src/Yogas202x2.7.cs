@@ -334,12 +334,12 @@ namespace Yogas202x2
                     case House.Eighth:
                     case House.Twelfth:
                         // Rahu is already with the Moon here; another malefic beside it is needed.
-                        var sat = Basics.GetPlanetsWithAPlanet(PlanetEnu.Moon);
+                        var moonCompanions = Basics.GetPlanetsWithAPlanet(PlanetEnu.Moon);
 
                         int malefics = 0;
-                        if (sat.Count > 0)
+                        if (moonCompanions.Count > 0)
                         {
-                            foreach (var p in sat)
+                            foreach (var p in moonCompanions)
                             {
                                 if (Basics.IsPlanetMalefic(p) && p != PlanetEnu.Rahu)
                                 {
