@@ -103,10 +103,10 @@ public partial class Yogas202x2 {
     public Yoga Moorakh() {
         bool isFound = false;
         if (Basics.IsHouseHavingMalefics(HoroCalc.House.Fifth)) {
-            List<HoroCalc.PlanetEnu> houseSixPlanets = Basics.GetPlanetsInAHouse(HoroCalc.House.Fifth);
+            List<HoroCalc.PlanetEnu> fifthHousePlanets = Basics.GetPlanetsInAHouse(HoroCalc.House.Fifth);
             // Only a planet in the 5th that is malefic, with an enemy and debilitated all at once
             // sets the result. The outer malefic test only skips the loop early.
-            foreach (var pl in houseSixPlanets) {
+            foreach (var pl in fifthHousePlanets) {
                 if (Basics.IsPlanetMalefic(pl) && Basics.IsPlanetWithEnemy(pl) && Basics.IsPlanetDebilitated(pl)) {
                     isFound = true;
                 }
@@ -119,11 +119,11 @@ public partial class Yogas202x2 {
 
     public Yoga Rajmanya() {
         bool isFound = false;
-        List<HoroCalc.PlanetEnu> houseSixPlanets = Basics.GetPlanetsInAHouse(HoroCalc.House.Tenth);
-        if (houseSixPlanets.Count > 2) {
+        List<HoroCalc.PlanetEnu> tenthHousePlanets = Basics.GetPlanetsInAHouse(HoroCalc.House.Tenth);
+        if (tenthHousePlanets.Count > 2) {
             // All three planets must be in the 10th together. Given that, the count test above can
             // only pass with at least three planets there.
-            if (houseSixPlanets.Contains(HoroCalc.PlanetEnu.Jupiter) && houseSixPlanets.Contains(HoroCalc.PlanetEnu.Venus) && houseSixPlanets.Contains(HoroCalc.PlanetEnu.Moon)) {
+            if (tenthHousePlanets.Contains(HoroCalc.PlanetEnu.Jupiter) && tenthHousePlanets.Contains(HoroCalc.PlanetEnu.Venus) && tenthHousePlanets.Contains(HoroCalc.PlanetEnu.Moon)) {
                 isFound = true;
             }
         }
