@@ -620,18 +620,18 @@ namespace Yogas202x2
         {
             bool found = false;
             var sign = ygSignAscendant;
-            var moon = ygMoonHouse;
-            var sun = ygSunHouse;
-            var sat = ygSatHouse;
-            var jup = ygJupHouse;
+            var moonHouse = ygMoonHouse;
+            var sunHouse = ygSunHouse;
+            var satHouse = ygSatHouse;
+            var jupHouse = ygJupHouse;
             // Taurus ascendant, Moon in ascendant, 4th has Sun, 7th has saturn and 10th has jupiter
-            if (sign == Sign.Taurus && moon == House.First && sun == House.Fourth && sat == House.Seventh && jup == House.Tenth)
+            if (sign == Sign.Taurus && moonHouse == House.First && sunHouse == House.Fourth && satHouse == House.Seventh && jupHouse == House.Tenth)
             {
                 found = true;
                 goto foundYog;
             }
             // Sun is exalted and is placed with moon in 7th and Moon is aspected by benefics
-            if (Basics.IsPlanetExalted(PlanetEnu.Sun) && moon == sun && moon == House.Seventh && Basics.IsPlanetAspectedByBenefic(PlanetEnu.Moon))
+            if (Basics.IsPlanetExalted(PlanetEnu.Sun) && moonHouse == sunHouse && moonHouse == House.Seventh && Basics.IsPlanetAspectedByBenefic(PlanetEnu.Moon))
             {
                 found = true;
                 goto foundYog;
@@ -652,7 +652,7 @@ namespace Yogas202x2
                 // not share one house. For example, the Sun in the 3rd with the Moon and Jupiter
                 // in the 9th passes.
                 var houses = new List<House> { House.Third, House.Ninth };
-                if (houses.Contains(sun) && houses.Contains(moon) && houses.Contains(jup))
+                if (houses.Contains(sunHouse) && houses.Contains(moonHouse) && houses.Contains(jupHouse))
                 {
                     found = true;
                     goto foundYog;
@@ -671,27 +671,27 @@ namespace Yogas202x2
         public Yoga Rudra()
         {
             bool found = false;
-            var jup = ygJupHouse;
-            var sat = ygSatHouse;
-            var sun = ygSunHouse;
+            var jupHouse = ygJupHouse;
+            var satHouse = ygSatHouse;
+            var sunHouse = ygSunHouse;
             var ascLord = yglord1;
             var h3lord = yglord3;
-            var merc = ygMercHouse;
+            var mercHouse = ygMercHouse;
 
             // Jup in 12th, Sat is the lord of 3 and in 11th
-            if (jup == House.Twelfth && h3lord == PlanetEnu.Saturn && sat == House.Eleventh)
+            if (jupHouse == House.Twelfth && h3lord == PlanetEnu.Saturn && satHouse == House.Eleventh)
             {
                 found = true;
                 goto foundYog;
             }
             // Sun in 11th and Jupiter is ascendant lord, placed in 12th
-            if (sun == House.Eleventh && ascLord == PlanetEnu.Jupiter && jup == House.Twelfth)
+            if (sunHouse == House.Eleventh && ascLord == PlanetEnu.Jupiter && jupHouse == House.Twelfth)
             {
                 found = true;
                 goto foundYog;
             }
             // Jup and Merc in together or Jup aspects Merc
-            if (jup == merc || Basics.IsPlanetAspecting(PlanetEnu.Jupiter, PlanetEnu.Mercury))
+            if (jupHouse == mercHouse || Basics.IsPlanetAspecting(PlanetEnu.Jupiter, PlanetEnu.Mercury))
             {
                 found = true;
                 goto foundYog;
