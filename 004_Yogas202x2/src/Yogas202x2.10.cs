@@ -197,32 +197,31 @@ public Yoga Arvind()
         {
             bool yogaFound = false;
 
-            // The names differ from the lords they hold: p5 holds the 4th lord and p7 holds the
-            // 6th lord. The second branch tests whether the 6th lord aspects the 4th lord.
-            var p8 = this.yglord8;
-            var p1 = this.yglord1;
-            var p5 = this.yglord4;
-            var p7 = this.yglord6;
+            // The second branch tests whether the 6th lord aspects the 4th lord.
+            var lord8 = this.yglord8;
+            var lord1 = this.yglord1;
+            var lord4 = this.yglord4;
+            var lord6 = this.yglord6;
 
             // A strength below zero counts as weak, so a strength of exactly zero fails this
             // branch.
-            if (this.Basics.GetPlanetStrength(p1) < 0 &&
-                this.Basics.IsPlanetAspecting(p8, p1) &&
+            if (this.Basics.GetPlanetStrength(lord1) < 0 &&
+                this.Basics.IsPlanetAspecting(lord8, lord1) &&
                 this.Basics.IsPlanetCombust(HoroCalc.PlanetEnu.Jupiter))
             {
                 yogaFound = true;
             }
             else if (this.yglord4hs == this.yglord8hs &&
-                     this.Basics.IsPlanetAspecting(p7, p5))
+                     this.Basics.IsPlanetAspecting(lord6, lord4))
             {
                 yogaFound = true;
             }
             else if (this.yglord10hs == HoroCalc.House.Fifth &&
-                     this.Basics.IsPlanetDebilitated(p1))
+                     this.Basics.IsPlanetDebilitated(lord1))
             {
                 yogaFound = true;
             }
-            else if (this.Basics.IsPlanetWithMalefic(p1) &&
+            else if (this.Basics.IsPlanetWithMalefic(lord1) &&
                      this.Basics.IsPlanetCombust(HoroCalc.PlanetEnu.Jupiter) &&
                      this.Basics.IsPlanetCombust(HoroCalc.PlanetEnu.Venus))
             {
@@ -285,9 +284,9 @@ public Yoga Arvind()
         {
             bool yogaFound = false;
 
-            var p12 = this.yglord12;
-            var p1 = this.yglord1;
-            var p7 = this.yglord7;
+            var lord12 = this.yglord12;
+            var lord1 = this.yglord1;
+            var lord7 = this.yglord7;
 
             // Strength below zero counts as weak for the 11th lord; zero does not.
             if (this.ygMoonHouse == HoroCalc.House.First &&
@@ -337,15 +336,15 @@ public Yoga Arvind()
             }
             else if (
                 this.yglord12hs == HoroCalc.House.First &&
-                this.Basics.GetPlanetHouse(p1) == HoroCalc.House.Twelfth)
+                this.Basics.GetPlanetHouse(lord1) == HoroCalc.House.Twelfth)
             {
                 // Either 7th-lord test sets the flag; the two branches differ only in which lord
                 // the 7th lord joins or aspects.
-                if (this.Basics.IsPlanetConjunctOrAspects(p7, p12))
+                if (this.Basics.IsPlanetConjunctOrAspects(lord7, lord12))
                 {
                     yogaFound = true;
                 }
-                else if (this.Basics.IsPlanetConjunctOrAspects(p7, p1))
+                else if (this.Basics.IsPlanetConjunctOrAspects(lord7, lord1))
                 {
                     yogaFound = true;
                 }
