@@ -797,12 +797,11 @@ public Yoga Arvind()
         public Yoga Vidyut()
         {
             bool yogaFound = false;
-            // Despite the name, this holds the 11th lord, not Venus.
-            var elVenus = this.yglord11;
+            var lord11 = this.yglord11;
 
             // The 11th lord counts as placed with Venus when the two share a house number; Venus
             // must also be in a kendra.
-            if (this.Basics.IsPlanetExalted(elVenus) &&
+            if (this.Basics.IsPlanetExalted(lord11) &&
                 this.ygPlKendraVenus &&
                 this.ygVenHouse == this.yglord11hs
             )
@@ -822,16 +821,16 @@ public Yoga Arvind()
         {
             bool yogaFound = false;
             // Jupiter's house, used as the base for the counts below.
-            var asRishi = this.ygJupHouse;
+            var jupHouse = this.ygJupHouse;
 
-            if (asRishi == HoroCalc.House.First)
+            if (jupHouse == HoroCalc.House.First)
             {
                 // Counts of 1, 4, 7 and 10 from Jupiter's house give the kendras from Jupiter;
                 // with Jupiter in the 1st these are houses 1, 4, 7 and 10.
-                if (this.ygMoonHouse == asRishi ||
-                    this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.Moon, 4) ||
-                    this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.Moon, 7) ||
-                    this.Basics.IsPlanetInHouseCountingFromHouse(asRishi, HoroCalc.PlanetEnu.Moon, 10)
+                if (this.ygMoonHouse == jupHouse ||
+                    this.Basics.IsPlanetInHouseCountingFromHouse(jupHouse, HoroCalc.PlanetEnu.Moon, 4) ||
+                    this.Basics.IsPlanetInHouseCountingFromHouse(jupHouse, HoroCalc.PlanetEnu.Moon, 7) ||
+                    this.Basics.IsPlanetInHouseCountingFromHouse(jupHouse, HoroCalc.PlanetEnu.Moon, 10)
                 )
                 {
                     // Rahu is taken as 2 from the Moon, then Sun and Mars as 3 from Rahu; all
