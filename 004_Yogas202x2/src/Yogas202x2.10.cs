@@ -39,21 +39,21 @@ public Yoga Arvind()
 {
     bool yogaFound = false;
     // The ascendant lord drives the first three branches; the fourth does not use it.
-    var aSclord = this.yglord1;
+    var ascLord = this.yglord1;
 
     // A strength above zero counts as strong; zero and below do not.
-    if (this.Basics.GetPlanetStrength(aSclord) > 0 &&
-        this.Basics.IsPlanetInKendra(aSclord) &&
-        this.Basics.IsPlanetAspectedByFriend(aSclord))
+    if (this.Basics.GetPlanetStrength(ascLord) > 0 &&
+        this.Basics.IsPlanetInKendra(ascLord) &&
+        this.Basics.IsPlanetAspectedByFriend(ascLord))
     {
         yogaFound = true;
     }
-    else if (this.Basics.IsPlanetExalted(aSclord) &&
-        this.Basics.IsPlanetAspecting(aSclord, HoroCalc.PlanetEnu.Moon))
+    else if (this.Basics.IsPlanetExalted(ascLord) &&
+        this.Basics.IsPlanetAspecting(ascLord, HoroCalc.PlanetEnu.Moon))
     {
         yogaFound = true;
     }
-    else if (this.Basics.IsPlanetInKendra(aSclord) &&
+    else if (this.Basics.IsPlanetInKendra(ascLord) &&
         this.ygPlKendraMoon &&
         this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Jupiter, HoroCalc.PlanetEnu.Moon) &&
         this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Venus, HoroCalc.PlanetEnu.Moon)
@@ -111,13 +111,13 @@ public Yoga Arvind()
                 }
             }
 
-            var asCLord = this.yglord1;
+            var ascLord = this.yglord1;
 
             // Only runs when every malefic sat in the 3rd, 6th or 11th; it then makes the result
             // hang on the benefic aspect to the ascendant lord.
             if (yogaFound)
             {
-                if (this.Basics.IsPlanetAspectedByBenefic(asCLord))
+                if (this.Basics.IsPlanetAspectedByBenefic(ascLord))
                 {
                     yogaFound = true;
                 }
@@ -151,10 +151,10 @@ public Yoga Arvind()
             else if (
                 this.ygSignMoon == HoroCalc.Sign.Taurus &&
                 this.ygSignJupiter == HoroCalc.Sign.Taurus &&
-                this.Basics.GetPlanetStrength(asCLord) > 0 &&
-                this.Basics.IsPlanetInTrikona(asCLord) &&
-                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Saturn, asCLord) &&
-                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Mars, asCLord)
+                this.Basics.GetPlanetStrength(ascLord) > 0 &&
+                this.Basics.IsPlanetInTrikona(ascLord) &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Saturn, ascLord) &&
+                this.Basics.IsPlanetAspecting(HoroCalc.PlanetEnu.Mars, ascLord)
             )
             {
                 yogaFound = true;
@@ -458,11 +458,11 @@ public Yoga Arvind()
         public Yoga Jada()
         {
             bool yogaFound = false;
-            var asP = this.yglord1;
+            var ascLord = this.yglord1;
 
             if (this.ygMoonHouse == HoroCalc.House.Fourth &&
                 this.Basics.IsHouseHavingMalefics(HoroCalc.House.Fourth) &&
-                this.Basics.GetPlanetHouse(asP) == HoroCalc.House.Sixth)
+                this.Basics.GetPlanetHouse(ascLord) == HoroCalc.House.Sixth)
             {
                 yogaFound = true;
             }
@@ -534,7 +534,7 @@ public Yoga Arvind()
         public Yoga Andh()
         {
             bool yogaFound = false;
-            var aSpnet = this.yglord1;
+            var ascLord = this.yglord1;
 
             if (this.ygMercHouse == HoroCalc.House.Second &&
                 this.ygMoonHouse == HoroCalc.House.Second)
@@ -542,7 +542,7 @@ public Yoga Arvind()
                 yogaFound = true;
             }
             else if (
-                this.Basics.GetPlanetHouse(aSpnet) == this.yglord2hs &&
+                this.Basics.GetPlanetHouse(ascLord) == this.yglord2hs &&
                 this.yglord2hs == this.ygSunHouse &&
                 this.ygSunHouse == HoroCalc.House.Second)
             {
