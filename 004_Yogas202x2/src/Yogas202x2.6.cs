@@ -67,15 +67,15 @@ namespace Yogas202x2
             plans.Add(PlanetEnu.Ketu);
             // Each list holds the planets in the 5th house counted from the reference point, with
             // the reference itself as 1. From H1 that is H5.
-            List<PlanetEnu> plans90 = Basics.GetPlanetsInHouseCountingFromHouse(House.First, 5);
-            List<PlanetEnu> plans93 = Basics.GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Sun, 5);
-            List<PlanetEnu> plans399 = Basics.GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Moon, 5);
-            foreach (PlanetEnu p33 in plans)
+            List<PlanetEnu> fifthFromAsc = Basics.GetPlanetsInHouseCountingFromHouse(House.First, 5);
+            List<PlanetEnu> fifthFromSun = Basics.GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Sun, 5);
+            List<PlanetEnu> fifthFromMoon = Basics.GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Moon, 5);
+            foreach (PlanetEnu planet in plans)
             {
-                House h = Basics.GetPlanetHouse(p33);
+                House h = Basics.GetPlanetHouse(planet);
                 // A planet passes if it lies in any one of the three reference frames. It does not
                 // need to be in all three.
-                if (!plans90.Contains(p33) && !plans93.Contains(p33) && !plans399.Contains(p33))
+                if (!fifthFromAsc.Contains(planet) && !fifthFromSun.Contains(planet) && !fifthFromMoon.Contains(planet))
                 {
                     Found = false;
                     break;
@@ -92,14 +92,14 @@ namespace Yogas202x2
         public Yoga Putrabhav()
         {
             bool Found = false;
-            PlanetEnu p33 = yglord5;
-            PlanetEnu p83 = yglord9;
-            House h78 = yglord5hs;
-            House h90 = yglord9hs;
+            PlanetEnu lord5 = yglord5;
+            PlanetEnu lord9 = yglord9;
+            House lord5House = yglord5hs;
+            House lord9House = yglord9hs;
             // Placement of the three planets is checked first. The stored houses of the 5th-lord
             // and 9th-lord are then each tested against 6, 8 and 12.
             if (ygMarsHouse == House.Second && ygSatHouse == House.Third && ygJupHouse == House.Ninth)
-                if ((h78 == House.Sixth || h78 == House.Eighth || h78 == House.Twelfth) && (h90 == House.Sixth || h90 == House.Eighth || h90 == House.Twelfth))
+                if ((lord5House == House.Sixth || lord5House == House.Eighth || lord5House == House.Twelfth) && (lord9House == House.Sixth || lord9House == House.Eighth || lord9House == House.Twelfth))
                     Found = true;
             Yoga y = new Yoga()
             {
@@ -130,18 +130,18 @@ namespace Yogas202x2
             // succeeds, the placement tests are not consulted.
             if (Basics.GetPlanetStrength(yglord1) > 0)
             {
-                PlanetEnu p33 = yglord1;
-                House h39= Basics.GetPlanetHouse(p33);
+                PlanetEnu ascLord = yglord1;
+                House ascLordHouse= Basics.GetPlanetHouse(ascLord);
                 // 12 counted from the asc-lord's house is the house before it, and 2 counted from
                 // it (below) is the house after it. These are the two adjoining houses tested for
                 // benefics.
-                House h88 = Basics.GetHouseFrom(h39, 12);
-                if (Basics.IsPlanetAspecting(PlanetEnu.Sun, h88))
+                House twelfthFromAscLord = Basics.GetHouseFrom(ascLordHouse, 12);
+                if (Basics.IsPlanetAspecting(PlanetEnu.Sun, twelfthFromAscLord))
                     Found = true;
-                else if (Basics.IsPlanetInKendraOrTrikona(p33) || Basics.IsPlanetInFriendSign(p33) || Basics.IsPlanetExalted(p33))
+                else if (Basics.IsPlanetInKendraOrTrikona(ascLord) || Basics.IsPlanetInFriendSign(ascLord) || Basics.IsPlanetExalted(ascLord))
                 {
-                    House h48 = Basics.GetHouseFrom(h39, 2);
-                    if (Basics.IsHouseHavingBenefics(h88) && Basics.IsHouseHavingBenefics(h48))
+                    House secondFromAscLord = Basics.GetHouseFrom(ascLordHouse, 2);
+                    if (Basics.IsHouseHavingBenefics(twelfthFromAscLord) && Basics.IsHouseHavingBenefics(secondFromAscLord))
                         Found = true;
                 }
             }
@@ -156,13 +156,13 @@ namespace Yogas202x2
         public Yoga Vayu2()
         {
             bool Found = false;
-            List<House> hs471 = Basics.GetHousesAspectedByPlanet(PlanetEnu.Jupiter);
-            List<House> hs472 = Basics.GetHousesAspectedByPlanet(PlanetEnu.Moon);
-            List<House> hs13 = Basics.GetHousesAspectedByPlanet(PlanetEnu.Venus);
+            List<House> jupiterAspects = Basics.GetHousesAspectedByPlanet(PlanetEnu.Jupiter);
+            List<House> moonAspects = Basics.GetHousesAspectedByPlanet(PlanetEnu.Moon);
+            List<House> venusAspects = Basics.GetHousesAspectedByPlanet(PlanetEnu.Venus);
             // Each of the three planets needs to aspect only one of H2 or H6, not both.
-            if ((hs471.Contains(House.Second) || hs471.Contains(House.Sixth)))
-                if ((hs472.Contains(House.Second) || hs472.Contains(House.Sixth)))
-                    if ((hs13.Contains(House.Second) || hs13.Contains(House.Sixth)))
+            if ((jupiterAspects.Contains(House.Second) || jupiterAspects.Contains(House.Sixth)))
+                if ((moonAspects.Contains(House.Second) || moonAspects.Contains(House.Sixth)))
+                    if ((venusAspects.Contains(House.Second) || venusAspects.Contains(House.Sixth)))
                         Found = true;
             Yoga y = new Yoga()
             {
@@ -180,10 +180,10 @@ namespace Yogas202x2
             // "Increasing" is read as a moving (chara) sign: SignMotion.Moveable.
             if (Basics.GetSignMotion(ygSignAscendant) == SignMotion.Moveable && Basics.GetSignMotion(Basics.GetPlanetSign(yglord1)) == SignMotion.Moveable)
             {
-                List<PlanetEnu> plans274 = Basics.GetPlanetsAspectingPlanet(yglord1, false);
-                foreach (PlanetEnu p33 in plans274)
+                List<PlanetEnu> planetsAspectingAscLord = Basics.GetPlanetsAspectingPlanet(yglord1, false);
+                foreach (PlanetEnu planet in planetsAspectingAscLord)
                 {
-                    if (Basics.GetPlanetSignMotion(p33) == SignMotion.Moveable)
+                    if (Basics.GetPlanetSignMotion(planet) == SignMotion.Moveable)
                     {
                         Found = true;
                         break;
@@ -216,9 +216,9 @@ namespace Yogas202x2
         public Yoga Navesh()
         {
             bool Found = false;
-            PlanetEnu p33 = yglord9;
+            PlanetEnu lord9 = yglord9;
             // Every part of the test must hold. The malefic-aspect check is called with true.
-            if (Basics.GetPlanetStrength(p33) > 0 && Basics.IsPlanetInKendra(p33) && Basics.IsPlanetAspectedByBenefic(p33) && !Basics.IsPlanetAspectedByMalefic(p33, true))
+            if (Basics.GetPlanetStrength(lord9) > 0 && Basics.IsPlanetInKendra(lord9) && Basics.IsPlanetAspectedByBenefic(lord9) && !Basics.IsPlanetAspectedByMalefic(lord9, true))
                 Found = true;
             Yoga y = new Yoga()
             {
@@ -231,11 +231,11 @@ namespace Yogas202x2
         public Yoga Abhinaya()
         {
             bool Found = false;
-            PlanetEnu p33 = yglord2;
-            PlanetEnu p83 = yglord5;
+            PlanetEnu lord2 = yglord2;
+            PlanetEnu lord5 = yglord5;
             // Venus in its own house and sharing a house with the 5th-lord, with the 2nd-lord
             // aspecting Venus.
-            if (Basics.IsPlanetInOwnHouse(PlanetEnu.Venus) && ygVenHouse == Basics.GetPlanetHouse(yglord5) && Basics.IsPlanetAspecting(p33, PlanetEnu.Venus))
+            if (Basics.IsPlanetInOwnHouse(PlanetEnu.Venus) && ygVenHouse == Basics.GetPlanetHouse(yglord5) && Basics.IsPlanetAspecting(lord2, PlanetEnu.Venus))
                 Found = true;
             Yoga y = new Yoga()
             {
@@ -271,9 +271,9 @@ namespace Yogas202x2
         public Yoga Bhagwati()
         {
             bool Found = false;
-            PlanetEnu p33 = yglord9;
+            PlanetEnu lord9 = yglord9;
             // The Moon shares the 9th-lord's house, the 9th-lord aspects H9, and Venus sits in H9.
-            if (ygMoonHouse == yglord9hs && Basics.IsPlanetAspecting(p33, House.Ninth) && ygVenHouse == House.Ninth)
+            if (ygMoonHouse == yglord9hs && Basics.IsPlanetAspecting(lord9, House.Ninth) && ygVenHouse == House.Ninth)
             {
                 Found = true;
             }
@@ -288,20 +288,20 @@ namespace Yogas202x2
         public Yoga Mukut()
         {
             bool Found = false;
-            PlanetEnu p33 = yglord9;
-            House h78 = yglord9hs;
+            PlanetEnu lord9 = yglord9;
+            House lord9House = yglord9hs;
             if (ygSatHouse == House.Tenth)
             {
                 // Jupiter must be in the 9th house counted from the house of the 9th-lord. That
                 // house is taken as 1, so a 9th-lord in H1 means Jupiter must be in H9.
-                if (Basics.GetPlanetsInHouseCountingFromHouse(h78, 9).Contains(PlanetEnu.Jupiter))
+                if (Basics.GetPlanetsInHouseCountingFromHouse(lord9House, 9).Contains(PlanetEnu.Jupiter))
                 {
                     // A single benefic in the 9th from Jupiter is enough, and the loop stops at
                     // the first one.
-                    List<PlanetEnu> plans111 = Basics.GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Jupiter, 9);
-                    foreach (PlanetEnu p83 in plans111)
+                    List<PlanetEnu> ninthFromJupiter = Basics.GetPlanetsInHouseCountingFromPlanet(PlanetEnu.Jupiter, 9);
+                    foreach (PlanetEnu planet in ninthFromJupiter)
                     {
-                        if (Basics.IsPlanetBenefic(p83))
+                        if (Basics.IsPlanetBenefic(planet))
                         {
                             Found = true;
                             break;
@@ -320,16 +320,16 @@ namespace Yogas202x2
         public Yoga Rinn()
         {
             bool Found = false;
-            PlanetEnu p33 = yglord6;
-            PlanetEnu p83 = yglord11;
-            PlanetEnu p78 = yglord2;
-            House h90 = yglord6hs;
-            House h111 = yglord11hs;
-            House h51 = yglord2hs;
+            PlanetEnu lord6 = yglord6;
+            PlanetEnu lord11 = yglord11;
+            PlanetEnu lord2 = yglord2;
+            House lord6House = yglord6hs;
+            House lord11House = yglord11hs;
+            House lord2House = yglord2hs;
             // && binds tighter than ||, so this is true when the 6th and 11th lords occupy each
             // other's signs, or the 6th, 11th and 2nd lords share one house, or the 2nd lord is in
             // 6 with the 6th lord in 11 and the 11th lord in 2.
-            if (Basics.IsPlanetInSignOfAnotherPlanet(p33, p83) && Basics.IsPlanetInSignOfAnotherPlanet(p83, p33) || (h90 == h111 && h90 == h51 || (h51 == House.Sixth && h90 == House.Eleventh && h111 == House.Second)))
+            if (Basics.IsPlanetInSignOfAnotherPlanet(lord6, lord11) && Basics.IsPlanetInSignOfAnotherPlanet(lord11, lord6) || (lord6House == lord11House && lord6House == lord2House || (lord2House == House.Sixth && lord6House == House.Eleventh && lord11House == House.Second)))
                 Found = true;
             Yoga y = new Yoga()
             {
@@ -342,31 +342,31 @@ namespace Yogas202x2
         public Yoga Karak()
         {
             bool Found = false;
-            List<PlanetEnu> plans352 = Basics.GetPlanetsInKendras(false);
+            List<PlanetEnu> kendraPlanets = Basics.GetPlanetsInKendras(false);
             // A pair needs at least two kendra planets. With fewer, the mutual-kendra scan cannot
             // succeed, so it is skipped.
-            if (plans352.Count >= 2)
+            if (kendraPlanets.Count >= 2)
             {
                 List<PlanetEnu> planlist = new List<PlanetEnu>();
-                foreach (PlanetEnu p33 in plans352)
+                foreach (PlanetEnu planet in kendraPlanets)
                 {
-                    if (Basics.IsPlanetInOwnSign(p33) || Basics.IsPlanetExalted(p33))
+                    if (Basics.IsPlanetInOwnSign(planet) || Basics.IsPlanetExalted(planet))
                     {
-                        planlist.Add(p33);
+                        planlist.Add(planet);
                     }
                 }
                 // The same two-planet minimum is checked again after filtering down to planets in
                 // own sign or exalted.
                 if (planlist.Count >= 2)
                 {
-                    foreach (PlanetEnu p33 in planlist)
+                    foreach (PlanetEnu planet in planlist)
                     {
-                        foreach (PlanetEnu p83 in planlist)
+                        foreach (PlanetEnu otherPlanet in planlist)
                         {
                             // Only ordered pairs of distinct planets are tested. The break leaves
                             // only the inner loop, so the outer loop keeps going, but Found stays
                             // true once set.
-                            if (p33 != p83 && Basics.IsPlanetInKendraFromHouse(Basics.GetPlanetHouse(p33), p83))
+                            if (planet != otherPlanet && Basics.IsPlanetInKendraFromHouse(Basics.GetPlanetHouse(planet), otherPlanet))
                             {
                                 Found = true;
                                 break;
@@ -386,16 +386,16 @@ namespace Yogas202x2
         public Yoga Marutveg()
         {
             bool Found = false;
-            PlanetEnu p33 = yglord1;
+            PlanetEnu ascLord = yglord1;
             // Counting 12 from the asc-lord's house gives the house just behind it. If the
             // asc-lord is in H1, this gives H12.
-            House h88 = Basics.GetHouseFrom(Basics.GetPlanetHouse(p33), 12);
-            List<PlanetEnu> plans136 = Basics.GetPlanetsInAHouse(h88);
-            if (plans136.Count > 0)
+            House twelfthFromAscLord = Basics.GetHouseFrom(Basics.GetPlanetHouse(ascLord), 12);
+            List<PlanetEnu> twelfthFromAscLordPlanets = Basics.GetPlanetsInAHouse(twelfthFromAscLord);
+            if (twelfthFromAscLordPlanets.Count > 0)
             {
-                foreach (PlanetEnu p83 in plans136)
+                foreach (PlanetEnu planet in twelfthFromAscLordPlanets)
                 {
-                    if (Basics.IsPlanetExalted(p83) || Basics.IsPlanetInOwnSign(p83))
+                    if (Basics.IsPlanetExalted(planet) || Basics.IsPlanetInOwnSign(planet))
                     {
                         Found = true;
                         break;
@@ -406,12 +406,12 @@ namespace Yogas202x2
             // failed. The first success decides the result.
             if (!Found)
             {
-                List<PlanetEnu> plans139 = Basics.GetPlanetsAspectingPlanet(p33, false);
-                if (plans139.Count > 0)
+                List<PlanetEnu> planetsAspectingAscLord = Basics.GetPlanetsAspectingPlanet(ascLord, false);
+                if (planetsAspectingAscLord.Count > 0)
                 {
-                    foreach (PlanetEnu p83 in plans139)
+                    foreach (PlanetEnu planet in planetsAspectingAscLord)
                     {
-                        if (Basics.IsPlanetExalted(p83))
+                        if (Basics.IsPlanetExalted(planet))
                         {
                             Found = true;
                             break;
@@ -423,13 +423,13 @@ namespace Yogas202x2
             {
                 // This checks whether any natural friend of the asc-lord sits in a sign the
                 // asc-lord owns. The break leaves only the inner loop.
-                List<Sign> signs12 = Basics.GetPlanetOwnedSigns(p33);
-                List<PlanetEnu> plans145 = Basics.GetPlanetNaturalFriends(p33);
-                foreach (PlanetEnu p83 in plans145)
+                List<Sign> ascLordSigns = Basics.GetPlanetOwnedSigns(ascLord);
+                List<PlanetEnu> ascLordFriends = Basics.GetPlanetNaturalFriends(ascLord);
+                foreach (PlanetEnu planet in ascLordFriends)
                 {
-                    foreach (Sign s111 in signs12)
+                    foreach (Sign sign in ascLordSigns)
                     {
-                        if (Basics.GetPlanetSign(p83) == s111)
+                        if (Basics.GetPlanetSign(planet) == sign)
                         {
                             Found = true;
                             break;
@@ -448,14 +448,14 @@ namespace Yogas202x2
         public Yoga Dheergayu2()
         {
             bool Found = false;
-            PlanetEnu p33 = yglord1;
-            House h78 = Basics.GetPlanetHouse(p33);
-            List<House> hs83 = Basics.GetTrikonas();
+            PlanetEnu ascLord = yglord1;
+            House ascLordHouse = Basics.GetPlanetHouse(ascLord);
+            List<House> trikonas = Basics.GetTrikonas();
             // The 1st is a trikona, so the asc-lord itself is skipped: a second planet is needed.
-            foreach (House h51 in hs83)
+            foreach (House trikona in trikonas)
             {
-                PlanetEnu p83 = Basics.GetHouseLord(h51);
-                if (p83 != p33 && Basics.GetPlanetHouse(p83) == h78)
+                PlanetEnu trikonaLord = Basics.GetHouseLord(trikona);
+                if (trikonaLord != ascLord && Basics.GetPlanetHouse(trikonaLord) == ascLordHouse)
                 {
                     Found = true;
                     break;
@@ -472,11 +472,11 @@ namespace Yogas202x2
         public Yoga Alpayu()
         {
             bool Found = false;
-            PlanetEnu p33 = yglord8;
-            PlanetEnu p83 = yglord1;
+            PlanetEnu lord8 = yglord8;
+            PlanetEnu ascLord = yglord1;
             // This compares the asc-lord's house with the stored house of the 8th-lord, meaning
             // the two lords share a house.
-            if (Basics.GetPlanetHouse(p83) == yglord8hs)
+            if (Basics.GetPlanetHouse(ascLord) == yglord8hs)
             {
                 Found = true;
             }
@@ -520,14 +520,14 @@ namespace Yogas202x2
         public Yoga Pret()
         {
             bool Found = false;
-            House h33 = ygRahuHouse;
-            House h78 = Basics.GetPlanetHouse(yglord1);
-            House h13 = ygMoonHouse;
-            // Rahu must be in the ascendant first. Comparing against h33 then means the Moon or
+            House rahuHouse = ygRahuHouse;
+            House ascLordHouse = Basics.GetPlanetHouse(yglord1);
+            House moonHouse = ygMoonHouse;
+            // Rahu must be in the ascendant first. Comparing against rahuHouse then means the Moon or
             // the asc-lord is also in H1.
-            if (h33 == House.First)
+            if (rahuHouse == House.First)
             {
-                if (h33 == h13 || h33 == h78)
+                if (rahuHouse == moonHouse || rahuHouse == ascLordHouse)
                 {
                     Found = true;
                 }
@@ -543,14 +543,14 @@ namespace Yogas202x2
         public Yoga Pret2()
         {
             bool Found = false;
-            PlanetEnu p33 = yglord10;
-            House h78 = yglord10hs;
+            PlanetEnu lord10 = yglord10;
+            House lord10House = yglord10hs;
             // The lord of the house the 10th-lord occupies, so the lord of H8 or H11, must aspect
             // the 10th-lord.
-            if (h78 == House.Eighth || h78 == House.Eleventh)
+            if (lord10House == House.Eighth || lord10House == House.Eleventh)
             {
-                PlanetEnu p83 = Basics.GetHouseLord(h78);
-                if (Basics.IsPlanetAspecting(p83, p33))
+                PlanetEnu lord10HouseLord = Basics.GetHouseLord(lord10House);
+                if (Basics.IsPlanetAspecting(lord10HouseLord, lord10))
                 {
                     Found = true;
                 }
@@ -569,9 +569,9 @@ namespace Yogas202x2
             // An empty 8th house is required for both placements of the 7th-lord.
             if (Basics.IsHouseEmpty(House.Eighth))
             {
-                PlanetEnu p83 = yglord7;
-                House h78 = yglord7hs;
-                if (h78 == House.Seventh || h78 == House.Ninth)
+                PlanetEnu lord7 = yglord7;
+                House lord7House = yglord7hs;
+                if (lord7House == House.Seventh || lord7House == House.Ninth)
                 {
                     Found = true;
                 }
@@ -587,13 +587,13 @@ namespace Yogas202x2
         public Yoga Bhagyawaan()
         {
             bool Found = false;
-            PlanetEnu p33 = yglord4;
-            House h78 = yglord4hs;
-            PlanetEnu p83 = yglord5;
-            PlanetEnu p90 = yglord9;
+            PlanetEnu lord4 = yglord4;
+            House lord4House = yglord4hs;
+            PlanetEnu lord5 = yglord5;
+            PlanetEnu lord9 = yglord9;
             // The 4th-lord must be in a kendra, and the 5th and 9th lords must be in that same
             // house.
-            if (Basics.IsPlanetInKendra(p33) && h78 == yglord5hs && h78 == yglord9hs)
+            if (Basics.IsPlanetInKendra(lord4) && lord4House == yglord5hs && lord4House == yglord9hs)
             {
                 Found = true;
             }
@@ -624,11 +624,11 @@ namespace Yogas202x2
         public Yoga Lakshmiprapti()
         {
             bool Found = false;
-            PlanetEnu p33 = yglord5;
-            PlanetEnu p78 = yglord9;
+            PlanetEnu lord5 = yglord5;
+            PlanetEnu lord9 = yglord9;
             // Both lords must be in their own houses and must aspect each other in both
             // directions.
-            if (yglord5hs == House.Fifth && yglord9hs == House.Ninth && Basics.IsPlanetAspecting(p33, p78) && Basics.IsPlanetAspecting(p78, p33))
+            if (yglord5hs == House.Fifth && yglord9hs == House.Ninth && Basics.IsPlanetAspecting(lord5, lord9) && Basics.IsPlanetAspecting(lord9, lord5))
             {
                 Found = true;
             }
@@ -643,13 +643,13 @@ namespace Yogas202x2
         public Yoga Parschsagar()
         {
             bool Found = false;
-            PlanetEnu p33 = yglord5;
-            PlanetEnu p83 = yglord9;
+            PlanetEnu lord5 = yglord5;
+            PlanetEnu lord9 = yglord9;
             // Only the 5th-lord and 9th-lord sharing a house decides the result. The friend check
             // stores its value, but that value is never used.
             if (yglord5hs == yglord9hs)
             {
-                bool b273 = Basics.IsPlanetWithFriend(p33);
+                bool withFriend = Basics.IsPlanetWithFriend(lord5);
                 Found = true;
             }
             Yoga y = new Yoga()
@@ -666,8 +666,8 @@ namespace Yogas202x2
             // Passes when the ascendant's sign is one of the signs Venus owns.
             if (Basics.GetPlanetOwnedSigns(PlanetEnu.Venus).Contains(ygSignAscendant))
             {
-                List<PlanetEnu> plans77 = Basics.GetPlanetsInKendras(false);
-                if (plans77.Contains(PlanetEnu.Venus) && plans77.Contains(PlanetEnu.Jupiter))
+                List<PlanetEnu> kendraPlanets = Basics.GetPlanetsInKendras(false);
+                if (kendraPlanets.Contains(PlanetEnu.Venus) && kendraPlanets.Contains(PlanetEnu.Jupiter))
                 {
                     Found = true;
                 }
@@ -737,19 +737,19 @@ namespace Yogas202x2
             // The planets required in kendras are Mercury and Venus.
             if (ygSignAscendant == Sign.Cancer)
             {
-                List<PlanetEnu> plans942 = Basics.GetPlanetsInKendras(false);
-                if (plans942.Contains(PlanetEnu.Mercury) && plans942.Contains(PlanetEnu.Venus))
+                List<PlanetEnu> kendraPlanets = Basics.GetPlanetsInKendras(false);
+                if (kendraPlanets.Contains(PlanetEnu.Mercury) && kendraPlanets.Contains(PlanetEnu.Venus))
                 {
                     // Set before the scan and cleared by any planet outside H3, H6 or H11. The
                     // loop walks the enum from Sun to Ketu, so it depends on that enum order.
                     Found = true;
                     // Mercury and Venus are exempt, as they were already required to be in kendras
                     // above.
-                    for (PlanetEnu p33 = PlanetEnu.Sun; p33 <= PlanetEnu.Ketu; p33++)
+                    for (PlanetEnu planet = PlanetEnu.Sun; planet <= PlanetEnu.Ketu; planet++)
                     {
-                        if (p33 != PlanetEnu.Mercury && p33 != PlanetEnu.Venus)
+                        if (planet != PlanetEnu.Mercury && planet != PlanetEnu.Venus)
                         {
-                            switch (Basics.GetPlanetHouse(p33))
+                            switch (Basics.GetPlanetHouse(planet))
                             {
                                 case House.Third:
                                 case House.Sixth:
