@@ -1918,7 +1918,7 @@ namespace Yogas202x2
             bool f = true;
             for (PlanetEnu p = PlanetEnu.Sun; p <= PlanetEnu.Ketu; p++)
             {
-                if ((int)Basics.GetPlanetHouse(p) > 7)
+                if (Basics.GetPlanetHouse(p) > House.Seventh)
                 {
                     f = false;
                     break;
@@ -1936,7 +1936,7 @@ namespace Yogas202x2
             bool f = true;
             for (PlanetEnu p = PlanetEnu.Sun; p <= PlanetEnu.Ketu; p++)
             {
-                if ((int)Basics.GetPlanetHouse(p) < 4 || (int)Basics.GetPlanetHouse(p) > 10)
+                if (Basics.GetPlanetHouse(p) < House.Fourth || Basics.GetPlanetHouse(p) > House.Tenth)
                 {
                     f = false;
                     break;
@@ -1958,7 +1958,7 @@ namespace Yogas202x2
             {
                 // House.First is compared by enum value, not by number, so this exemption holds
                 // whatever integer House.First maps to.
-                if ((int)Basics.GetPlanetHouse(p) < 7 && Basics.GetPlanetHouse(p) != House.First)
+                if (Basics.GetPlanetHouse(p) < House.Seventh && Basics.GetPlanetHouse(p) != House.First)
                 {
                     f = false;
                     break;
@@ -1977,7 +1977,7 @@ namespace Yogas202x2
             bool f = true;
             for (PlanetEnu p = PlanetEnu.Sun; p <= PlanetEnu.Ketu; p++)
             {
-                if ((int)Basics.GetPlanetHouse(p) < 10 && (int)Basics.GetPlanetHouse(p) > 4)
+                if (Basics.GetPlanetHouse(p) < House.Tenth && Basics.GetPlanetHouse(p) > House.Fourth)
                 {
                     f = false;
                     break;

@@ -111,10 +111,10 @@ namespace Yogas202x2
             // The loop runs from SUN to MOON inclusive, the seven planets without the shadow planets.
             for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Moon; pl++)
             {
-                // The cast compares House by its underlying integer. The 4..7 window relies on
+                // House values are compared by their underlying integer. The 4..7 window relies on
                 // House values being numbered so that 4 through 7 mean the 4th through 7th houses.
                 // One planet outside the window is enough to clear found.
-                if (((int)Basics.GetPlanetHouse(pl) > 7) || ((int)Basics.GetPlanetHouse(pl) < 4))
+                if ((Basics.GetPlanetHouse(pl) > House.Seventh) || (Basics.GetPlanetHouse(pl) < House.Fourth))
                 {
                     found = false;
                 }
