@@ -1,4 +1,4 @@
-// Stand-in for Blazored.Modal's modal service (not obtainable here). The host component ModalHost cascades
+// Stand-in for Blazored.Modal's modal service (not obtainable here). The host component CascadingBlazoredModal cascades
 // it and shows the modals it holds; register it with AddScoped<IModalService, ModalService>().
 using Microsoft.AspNetCore.Components;
 

@@ -92,7 +92,7 @@ namespace KundaliSuperApp.Tests.App
             Assert.NotNull(ctx.Global.AstroPerson.BaseAstro);
 
             Assert.Equal("/", Program.StartUrl(ctx.Global));
-            var home = ctx.Render<Blazored.Modal.ModalHost>(p => p.AddChildContent<Views.Index>());
+            var home = ctx.Render<Blazored.Modal.CascadingBlazoredModal>(p => p.AddChildContent<Views.Index>());
             Assert.Contains("Asha", home.Markup);
         }
 

@@ -40,7 +40,7 @@ namespace KundaliSuperApp.Tests.App
 
         private static bool RateUsShown(AppTest ctx)
         {
-            return ctx.Render<ModalHost>(p => p.AddChildContent<Views.Index>()).FindAll(".modal-review").Count > 0;
+            return ctx.Render<CascadingBlazoredModal>(p => p.AddChildContent<Views.Index>()).FindAll(".modal-review").Count > 0;
         }
 
         [Fact]
@@ -50,13 +50,13 @@ namespace KundaliSuperApp.Tests.App
             Assert.False(RateUsShown(first));
 
             using var second = NextRun(first);
-            var home = second.Render<ModalHost>(p => p.AddChildContent<Views.Index>());
+            var home = second.Render<CascadingBlazoredModal>(p => p.AddChildContent<Views.Index>());
             home.Find(".modal-review button:contains('No')").Click();
             Assert.Empty(home.FindAll(".modal-review"));
             Assert.False(RateUsShown(second));
 
             using var third = NextRun(second);
-            home = third.Render<ModalHost>(p => p.AddChildContent<Views.Index>());
+            home = third.Render<CascadingBlazoredModal>(p => p.AddChildContent<Views.Index>());
             home.Find(".modal-review button:contains('Never')").Click();
             Assert.Empty(home.FindAll(".modal-review"));
 
@@ -69,7 +69,7 @@ namespace KundaliSuperApp.Tests.App
         public void DailyTopicAsksForThePlaceThenGoesOn()
         {
             using var ctx = PeopleTests.WithPeople(Rows);
-            var home = ctx.Render<ModalHost>(p => p.AddChildContent<Views.Index>());
+            var home = ctx.Render<CascadingBlazoredModal>(p => p.AddChildContent<Views.Index>());
             home.Find(".item-con:contains('Horas')").Click();
             Assert.Equal("/people/dailyplace?topic=hora", ctx.Location);
 
@@ -116,7 +116,7 @@ namespace KundaliSuperApp.Tests.App
         {
             using var ctx = PeopleTests.WithPeople(Rows);
             // The home page's horoscope tile opens the section's first kundli page of this build.
-            ctx.Render<ModalHost>(p => p.AddChildContent<Views.Index>()).Find(".item-con:contains('Horoscope')").Click();
+            ctx.Render<CascadingBlazoredModal>(p => p.AddChildContent<Views.Index>()).Find(".item-con:contains('Horoscope')").Click();
             Assert.Equal("/horoscope/lagnakundli", ctx.Location);
             IRenderedComponent<NavBar> Bar(string topic) =>
                 ctx.Render<NavBar>(p => p.Add(n => n.Section, NavManager.Sections.Daily).Add(n => n.Topic, topic));

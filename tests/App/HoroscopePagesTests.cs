@@ -192,7 +192,7 @@ namespace KundaliSuperApp.Tests.App
             Assert.DoesNotContain("No Yogas found", yogas);
         }
 
-        // Births in New Delhi whose report reads a paragraph the rules pick, and not the one a slip picked.
+        // Births in New Delhi whose report reads the paragraph the rules pick.
         [Theory]
         [InlineData("1956-09-03 10:37", "Travel", "SUCC+FIXED", null)]      // five succedent planets in fixed signs
         [InlineData("2005-11-25 17:11", "Prof", "B", "SB")]                 // a planet in the 24th nakshatra counts

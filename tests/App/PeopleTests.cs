@@ -128,7 +128,7 @@ namespace KundaliSuperApp.Tests.App
         public void DeletingTheCurrentPersonSelectsAnotherAndTheLastStays()
         {
             using var ctx = WithPeople();
-            var page = ctx.Render<ModalHost>(p => p.AddChildContent<Persons>());
+            var page = ctx.Render<CascadingBlazoredModal>(p => p.AddChildContent<Persons>());
 
             page.FindAll(".user-delete img")[0].Click();
             page.Find(".delete-modal button").Click();

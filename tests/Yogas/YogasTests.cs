@@ -41,7 +41,7 @@ namespace KundaliSuperApp.Tests.Yogas
 
             Assert.NotEmpty(yogas);
             Assert.All(yogas, y => Assert.True(y.Found));
-            // The app looks each one up by Identifier: none is listed twice (Damini was called twice).
+            // The app looks each one up by Identifier: none is listed twice.
             Assert.Equal(ids.Distinct().Count(), ids.Count);
 
             int moonToJupiter = ((int)b.GetPlanetHouse(PlanetEnu.Jupiter) - (int)b.GetPlanetHouse(PlanetEnu.Moon) + 12) % 12;

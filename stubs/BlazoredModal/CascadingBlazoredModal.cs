@@ -6,7 +6,7 @@ using Microsoft.AspNetCore.Components.Rendering;
 
 namespace Blazored.Modal
 {
-    public class ModalHost : ComponentBase, IDisposable
+    public class CascadingBlazoredModal : ComponentBase, IDisposable
     {
         [Inject] private IModalService ModalService { get; set; }
 
