@@ -22,42 +22,42 @@ namespace HoroCalc202x2
             {
                 // All seven weekdays have a case in both branches, so this default value is always
                 // overwritten before use.
-                System.DateTime gmt3 = new System.DateTime();
-                System.DateTime dawnBirth = _calc.GetSunriseTime();
+                System.DateTime partMoment = new System.DateTime();
+                System.DateTime periodStart = _calc.GetSunriseTime();
                 double dayBirthSec = _calc.DayDuration().TotalSeconds;
                 double nightBirthSec = _calc.NightDuration().TotalSeconds;
-                System.DayOfWeek dtStart = _calc.BirthDetails.GetBirthDate().DayOfWeek;
+                System.DayOfWeek weekday = _calc.BirthDetails.GetBirthDate().DayOfWeek;
                 // The part index is scaled by duration / 8. For example, with a 12-hour day (43200
                 // s), a Sunday and dayBirthStart 3, the moment is 43200 * 3 / 8 = 16200 s, which
                 // is 4.5 h after sunrise.
-                Double wdDiff = Convert.ToDouble(dayBirthStart) + (_mode == Mode.Kalidasa_Arambha ? 1 : 0);
+                Double partIndex = Convert.ToDouble(dayBirthStart) + (_mode == Mode.Kalidasa_Arambha ? 1 : 0);
                 if (_calc.DayBirth())
                 {
-                    switch (dtStart)
+                    switch (weekday)
                     {
                         case DayOfWeek.Sunday:
                             // Sunday uses the index as given. The other weekdays subtract their
                             // weekday number before Expunger with 7. The (int) cast drops
                             // fractional seconds.
-                            gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(dayBirthSec * (wdDiff / 8))));
+                            partMoment = periodStart.Add(new TimeSpan(0, 0, (int)(dayBirthSec * (partIndex / 8))));
                             break;
                         case DayOfWeek.Monday:
-                            gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(dayBirthSec * (Functions.Expunger<Double>(wdDiff - 1D, 7D) / 8))));
+                            partMoment = periodStart.Add(new TimeSpan(0, 0, (int)(dayBirthSec * (Functions.Expunger<Double>(partIndex - 1D, 7D) / 8))));
                             break;
                         case DayOfWeek.Tuesday:
-                            gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(dayBirthSec * (Functions.Expunger<Double>(wdDiff - 2D, 7D) / 8))));
+                            partMoment = periodStart.Add(new TimeSpan(0, 0, (int)(dayBirthSec * (Functions.Expunger<Double>(partIndex - 2D, 7D) / 8))));
                             break;
                         case DayOfWeek.Wednesday:
-                            gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(dayBirthSec * (Functions.Expunger<Double>(wdDiff - 3D, 7D) / 8))));
+                            partMoment = periodStart.Add(new TimeSpan(0, 0, (int)(dayBirthSec * (Functions.Expunger<Double>(partIndex - 3D, 7D) / 8))));
                             break;
                         case DayOfWeek.Thursday:
-                            gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(dayBirthSec * (Functions.Expunger<Double>(wdDiff - 4D, 7D) / 8))));
+                            partMoment = periodStart.Add(new TimeSpan(0, 0, (int)(dayBirthSec * (Functions.Expunger<Double>(partIndex - 4D, 7D) / 8))));
                             break;
                         case DayOfWeek.Friday:
-                            gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(dayBirthSec * (Functions.Expunger<Double>(wdDiff - 5D, 7D) / 8))));
+                            partMoment = periodStart.Add(new TimeSpan(0, 0, (int)(dayBirthSec * (Functions.Expunger<Double>(partIndex - 5D, 7D) / 8))));
                             break;
                         case DayOfWeek.Saturday:
-                            gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(dayBirthSec * (Functions.Expunger<Double>(wdDiff - 6D, 7D) / 8))));
+                            partMoment = periodStart.Add(new TimeSpan(0, 0, (int)(dayBirthSec * (Functions.Expunger<Double>(partIndex - 6D, 7D) / 8))));
                             break;
                     }
                 }
@@ -65,42 +65,42 @@ namespace HoroCalc202x2
                 {
                     // The night is counted from its sunset with the night index; a birth before
                     // sunrise belongs to the night of the previous weekday.
-                    wdDiff = Convert.ToDouble(nightBirthStart) + (_mode == Mode.Kalidasa_Arambha ? 1 : 0);
-                    if (_calc.BirthDetails.GetBirthDate() < dawnBirth) { dtStart = (DayOfWeek)(((int)dtStart + 6) % 7); dawnBirth = dawnBirth.AddSeconds(-nightBirthSec); }
-                    else dawnBirth = dawnBirth.AddSeconds(dayBirthSec);
-                    switch (dtStart)
+                    partIndex = Convert.ToDouble(nightBirthStart) + (_mode == Mode.Kalidasa_Arambha ? 1 : 0);
+                    if (_calc.BirthDetails.GetBirthDate() < periodStart) { weekday = (DayOfWeek)(((int)weekday + 6) % 7); periodStart = periodStart.AddSeconds(-nightBirthSec); }
+                    else periodStart = periodStart.AddSeconds(dayBirthSec);
+                    switch (weekday)
                     {
                         case DayOfWeek.Sunday:
-                            gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (Functions.Expunger<Double>(wdDiff, 7D) / 8))));
+                            partMoment = periodStart.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (Functions.Expunger<Double>(partIndex, 7D) / 8))));
                             break;
                         case DayOfWeek.Monday:
-                            gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (Functions.Expunger<Double>(wdDiff - 1D, 7D) / 8))));
+                            partMoment = periodStart.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (Functions.Expunger<Double>(partIndex - 1D, 7D) / 8))));
                             break;
                         case DayOfWeek.Tuesday:
-                            gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (Functions.Expunger<Double>(wdDiff - 2D, 7D) / 8))));
+                            partMoment = periodStart.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (Functions.Expunger<Double>(partIndex - 2D, 7D) / 8))));
                             break;
                         case DayOfWeek.Wednesday:
-                            gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (Functions.Expunger<Double>(wdDiff - 3D, 7D) / 8))));
+                            partMoment = periodStart.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (Functions.Expunger<Double>(partIndex - 3D, 7D) / 8))));
                             break;
                         case DayOfWeek.Thursday:
-                            gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (Functions.Expunger<Double>(wdDiff - 4D, 7D) / 8))));
+                            partMoment = periodStart.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (Functions.Expunger<Double>(partIndex - 4D, 7D) / 8))));
                             break;
                         case DayOfWeek.Friday:
-                            gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (Functions.Expunger<Double>(wdDiff - 5D, 7D) / 8))));
+                            partMoment = periodStart.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (Functions.Expunger<Double>(partIndex - 5D, 7D) / 8))));
                             break;
                         case DayOfWeek.Saturday:
-                            gmt3 = dawnBirth.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (Functions.Expunger<Double>(wdDiff - 6D, 7D) / 8))));
+                            partMoment = periodStart.Add(new TimeSpan(0, 0, (int)(nightBirthSec * (Functions.Expunger<Double>(partIndex - 6D, 7D) / 8))));
                             break;
                     }
                 }
                 // Arambha's index is a part's start: the end of that part (index + 1, which Expunger
                 // keeps in 1..7) less one part, so a start that wraps to 0 is sunrise (sunset) itself.
-                if (_mode == Mode.Kalidasa_Arambha) gmt3 = gmt3.AddSeconds(-(_calc.DayBirth() ? dayBirthSec : nightBirthSec) / 8);
+                if (_mode == Mode.Kalidasa_Arambha) partMoment = partMoment.AddSeconds(-(_calc.DayBirth() ? dayBirthSec : nightBirthSec) / 8);
 
                 // A separate birth record and Calculation are built so that the main chart in
                 // _calc is not changed by the shifted time.
                 var s = new Calculator.Calculation.BirthDetailsStru();
-                s.SetBirthDate(gmt3);
+                s.SetBirthDate(partMoment);
                 s.Lati = _calc.BirthDetails.Lati;
                 s.Longi = _calc.BirthDetails.Longi;
                 s.GMTDiff = _calc.BirthDetails.GMTDiff;
@@ -196,21 +196,21 @@ namespace HoroCalc202x2
                     // The elapsed fraction times 4 gives a count of signs, and each sign is 30
                     // degrees. For example, a birth 6 h into a 24 h day gives 0.25 * 4 = 1, so 30
                     // degrees. Larger counts go through Expunger12 before scaling.
-                    double diff_secs = Functions.Expunger12<double>((double)birthTimeDuration.TotalSeconds / (double)birthDuration.TotalSeconds * 4) * 30D;
+                    double offsetDegrees = Functions.Expunger12<double>(birthTimeDuration.TotalSeconds / birthDuration.TotalSeconds * 4) * 30D;
                     double longi = 0D;
                     // Chara signs add nothing extra, Sthira signs add 240 degrees and Ubhaya signs
                     // add 120 degrees. Each result is passed through Expunger360.
                     if (_basics.GetSignClass(PlanetEnu.Sun) == SignClass.Chara)
                     {
-                        longi = Functions.Expunger360<double>(_basics.GetPlanetPos(PlanetEnu.Sun) + diff_secs);
+                        longi = Functions.Expunger360<double>(_basics.GetPlanetPos(PlanetEnu.Sun) + offsetDegrees);
                     }
                     else if (_basics.GetSignClass(PlanetEnu.Sun) == SignClass.Sthira)
                     {
-                        longi = Functions.Expunger360<double>(_basics.GetPlanetPos(PlanetEnu.Sun) + (diff_secs) + 240D);
+                        longi = Functions.Expunger360<double>(_basics.GetPlanetPos(PlanetEnu.Sun) + (offsetDegrees) + 240D);
                     }
                     else
                     {
-                        longi = Functions.Expunger360<double>(_basics.GetPlanetPos(PlanetEnu.Sun) + (diff_secs) + 120D);
+                        longi = Functions.Expunger360<double>(_basics.GetPlanetPos(PlanetEnu.Sun) + (offsetDegrees) + 120D);
                     }
                     return longi;
                 }
