@@ -226,7 +226,7 @@ public partial class HoroCalc
                 // Every weekday sets currentdate in both switches below, so this default value is
                 // never returned.
                 DateTime currentdate = new DateTime();
-                DateTime sunrise = _calc.GetSunriseTime(0);
+                DateTime periodStart = _calc.GetSunriseTime(0);
                 double daydur = _calc.DayDuration().TotalSeconds;
                 double nightdur = _calc.NightDuration().TotalSeconds;
 
@@ -241,54 +241,54 @@ public partial class HoroCalc
                         case DayOfWeek.Sunday:
                             // Seconds are truncated. A 12-hour Wednesday gives 43200 × 7/15 =
                             // 20160 s, which is 5 h 36 min after sunrise.
-                            currentdate = sunrise.Add(new TimeSpan(0, 0, (int)(daydur * (13.0 / 15.0))));
+                            currentdate = periodStart.Add(new TimeSpan(0, 0, (int)(daydur * (13.0 / 15.0))));
                             break;
                         case DayOfWeek.Monday:
-                            currentdate = sunrise.Add(new TimeSpan(0, 0, (int)(daydur * (11.0 / 15.0))));
+                            currentdate = periodStart.Add(new TimeSpan(0, 0, (int)(daydur * (11.0 / 15.0))));
                             break;
                         case DayOfWeek.Tuesday:
-                            currentdate = sunrise.Add(new TimeSpan(0, 0, (int)(daydur * (9.0 / 15.0))));
+                            currentdate = periodStart.Add(new TimeSpan(0, 0, (int)(daydur * (9.0 / 15.0))));
                             break;
                         case DayOfWeek.Wednesday:
-                            currentdate = sunrise.Add(new TimeSpan(0, 0, (int)(daydur * (7.0 / 15.0))));
+                            currentdate = periodStart.Add(new TimeSpan(0, 0, (int)(daydur * (7.0 / 15.0))));
                             break;
                         case DayOfWeek.Thursday:
-                            currentdate = sunrise.Add(new TimeSpan(0, 0, (int)(daydur * (5.0 / 15.0))));
+                            currentdate = periodStart.Add(new TimeSpan(0, 0, (int)(daydur * (5.0 / 15.0))));
                             break;
                         case DayOfWeek.Friday:
-                            currentdate = sunrise.Add(new TimeSpan(0, 0, (int)(daydur * (3.0 / 15.0))));
+                            currentdate = periodStart.Add(new TimeSpan(0, 0, (int)(daydur * (3.0 / 15.0))));
                             break;
                         case DayOfWeek.Saturday:
-                            currentdate = sunrise.Add(new TimeSpan(0, 0, (int)(daydur * (1.0 / 15.0))));
+                            currentdate = periodStart.Add(new TimeSpan(0, 0, (int)(daydur * (1.0 / 15.0))));
                             break;
                     }
                 }
                 else
                 {
-                    if (_calc.BirthDetails.GetBirthDate() < sunrise) { dow = (DayOfWeek)(((int)dow + 6) % 7); sunrise = sunrise.AddSeconds(-nightdur); }
-                    else sunrise = sunrise.AddSeconds(daydur);
+                    if (_calc.BirthDetails.GetBirthDate() < periodStart) { dow = (DayOfWeek)(((int)dow + 6) % 7); periodStart = periodStart.AddSeconds(-nightdur); }
+                    else periodStart = periodStart.AddSeconds(daydur);
                     switch (dow)
                     {
                         case DayOfWeek.Sunday:
-                            currentdate = sunrise.Add(new TimeSpan(0, 0, (int)(nightdur * (13.0 / 15.0))));
+                            currentdate = periodStart.Add(new TimeSpan(0, 0, (int)(nightdur * (13.0 / 15.0))));
                             break;
                         case DayOfWeek.Monday:
-                            currentdate = sunrise.Add(new TimeSpan(0, 0, (int)(nightdur * (11.0 / 15.0))));
+                            currentdate = periodStart.Add(new TimeSpan(0, 0, (int)(nightdur * (11.0 / 15.0))));
                             break;
                         case DayOfWeek.Tuesday:
-                            currentdate = sunrise.Add(new TimeSpan(0, 0, (int)(nightdur * (9.0 / 15.0))));
+                            currentdate = periodStart.Add(new TimeSpan(0, 0, (int)(nightdur * (9.0 / 15.0))));
                             break;
                         case DayOfWeek.Wednesday:
-                            currentdate = sunrise.Add(new TimeSpan(0, 0, (int)(nightdur * (7.0 / 15.0))));
+                            currentdate = periodStart.Add(new TimeSpan(0, 0, (int)(nightdur * (7.0 / 15.0))));
                             break;
                         case DayOfWeek.Thursday:
-                            currentdate = sunrise.Add(new TimeSpan(0, 0, (int)(nightdur * (5.0 / 15.0))));
+                            currentdate = periodStart.Add(new TimeSpan(0, 0, (int)(nightdur * (5.0 / 15.0))));
                             break;
                         case DayOfWeek.Friday:
-                            currentdate = sunrise.Add(new TimeSpan(0, 0, (int)(nightdur * (3.0 / 15.0))));
+                            currentdate = periodStart.Add(new TimeSpan(0, 0, (int)(nightdur * (3.0 / 15.0))));
                             break;
                         case DayOfWeek.Saturday:
-                            currentdate = sunrise.Add(new TimeSpan(0, 0, (int)(nightdur * (1.0 / 15.0))));
+                            currentdate = periodStart.Add(new TimeSpan(0, 0, (int)(nightdur * (1.0 / 15.0))));
                             break;
                     }
                 }
