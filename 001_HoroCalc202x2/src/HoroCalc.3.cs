@@ -230,10 +230,10 @@ namespace HoroCalc202x2
             public Chogadia GetChogadia()
             {
                 var o = new Daily(this);
-                var quart1 = o.GetChogadiaSpan(1);
+                var dayPeriodSpan = o.GetChogadiaSpan(1);
                 // Day periods take the span from Daily; the night periods share what remains of 24
                 // hours equally among eight.
-                var quart2 = (24 - quart1 * 8) / 8;
+                var nightPeriodSpan = (24 - dayPeriodSpan * 8) / 8;
 
                 DateTime birthDate = CalcBase.BirthDetails.GetBirthDate();
 
@@ -248,7 +248,7 @@ namespace HoroCalc202x2
                 {
                     var n = o.GetChogadiaName(i, birthDate.DayOfWeek);
                     var start = o.GetChogadiaStart(i);
-                    var end = start + (i <= 8 ? quart1 : quart2);
+                    var end = start + (i <= 8 ? dayPeriodSpan : nightPeriodSpan);
                     if (bHr >= start && bHr <= end)
                     {
 
@@ -358,29 +358,29 @@ namespace HoroCalc202x2
             }
             public PlanetEnu GetPanchamamshaLord(PlanetEnu pl)
             {
-                double longitude = (double)Planets.Position(pl);
-                double panchamamsha = GetKrishamsha(longitude);
-                bool oddOrEven;
+                double longitude = Planets.Position(pl);
+                double degreeInSign = GetKrishamsha(longitude);
+                bool isOddSign;
                 // Even sign numbers are treated as even signs, odd numbers as odd signs, with the
                 // five lords reversed between them.
                 if ((int)Planets.Sign(pl) % 2 == 0)
-                    oddOrEven = false;
-                else oddOrEven = true;
-                if (oddOrEven)
+                    isOddSign = false;
+                else isOddSign = true;
+                if (isOddSign)
                 {
                     // Five bands of six degrees across the 30-degree sign; 7.5 degrees in an odd
                     // sign gives Saturn.
-                    if (panchamamsha <= 6) return PlanetEnu.Mars;
-                    if (panchamamsha <= 12) return PlanetEnu.Saturn;
-                    if (panchamamsha <= 18) return PlanetEnu.Jupiter;
-                    if (panchamamsha <= 24) return PlanetEnu.Mercury;
+                    if (degreeInSign <= 6) return PlanetEnu.Mars;
+                    if (degreeInSign <= 12) return PlanetEnu.Saturn;
+                    if (degreeInSign <= 18) return PlanetEnu.Jupiter;
+                    if (degreeInSign <= 24) return PlanetEnu.Mercury;
                     return PlanetEnu.Venus;
                 }
 
-                if (panchamamsha <= 6) return PlanetEnu.Venus;
-                if (panchamamsha <= 12) return PlanetEnu.Mercury;
-                if (panchamamsha <= 18) return PlanetEnu.Jupiter;
-                if (panchamamsha <= 24) return PlanetEnu.Saturn;
+                if (degreeInSign <= 6) return PlanetEnu.Venus;
+                if (degreeInSign <= 12) return PlanetEnu.Mercury;
+                if (degreeInSign <= 18) return PlanetEnu.Jupiter;
+                if (degreeInSign <= 24) return PlanetEnu.Saturn;
                 return PlanetEnu.Mars;
             }
             public double GetKrishamsha(double deg)
@@ -430,8 +430,8 @@ namespace HoroCalc202x2
                 // Checks run in order, so an exalted planet is Jagrata even when also in an enemy
                 // house.
                 if (IsPlanetExalted(pl) || IsPlanetInOwnHouse(pl)) return Avastha3.Jagrata;
-                if (IsPlanetInFriendHouse(pl, (Sign)sign) || IsPlanetInNeutralSign(pl, (Sign)sign)) return Avastha3.Swapna;
-                if (IsPlanetInEnemyHouse(pl, (Sign)sign) || IsPlanetDebilitated(pl)) return Avastha3.Supta;
+                if (IsPlanetInFriendHouse(pl, sign) || IsPlanetInNeutralSign(pl, sign)) return Avastha3.Swapna;
+                if (IsPlanetInEnemyHouse(pl, sign) || IsPlanetDebilitated(pl)) return Avastha3.Supta;
                 return Avastha3.None;
             }
             public Avastha5 GetPlanetAvastha5(PlanetEnu pl)
@@ -512,8 +512,8 @@ namespace HoroCalc202x2
                 var s = CalcBase.GetPlanetPos(pl) - CalcBase.GetPlanetPos(PlanetEnu.Sun);
                 // Sun-relative distance is not wrapped around 360, so a planet behind the Sun
                 // gives a negative value and matches no band.
-                var merOrVen = (pl == PlanetEnu.Mercury || pl == PlanetEnu.Venus) ? ((s >= 7 && s <= 8)) : (pl == PlanetEnu.Mars) ? (s >= 8 && s <= 9) : (pl == PlanetEnu.Jupiter || pl == PlanetEnu.Saturn) ? (s >= 9 && s <= 10) : pl == PlanetEnu.Moon ? (s >= 12 && s <= 13) : false;
-                if (merOrVen) return Avastha10.Shakta;
+                var isShaktaDistance = (pl == PlanetEnu.Mercury || pl == PlanetEnu.Venus) ? ((s >= 7 && s <= 8)) : (pl == PlanetEnu.Mars) ? (s >= 8 && s <= 9) : (pl == PlanetEnu.Jupiter || pl == PlanetEnu.Saturn) ? (s >= 9 && s <= 10) : pl == PlanetEnu.Moon ? (s >= 12 && s <= 13) : false;
+                if (isShaktaDistance) return Avastha10.Shakta;
 
                 if (GetPlanetSign(pl) == GetPlanetSign(PlanetEnu.Mars) || GetPlanetSign(pl) == GetPlanetSign(PlanetEnu.Saturn) ||
                     GetPlanetSign(pl) == GetPlanetSign(PlanetEnu.Rahu) || GetPlanetSign(pl) == GetPlanetSign(PlanetEnu.Ketu)) return Avastha10.Peedita;
@@ -531,14 +531,14 @@ namespace HoroCalc202x2
                 // The day runs from the previous day's sunrise to this day's sunrise, both at the
                 // birth latitude and longitude with minutes scaled by 100 rather than 60 (30
                 // minutes adds 0.30).
-                DateTime y = CalcBase.GetPlanetRiseTime(CalcBase.BirthDetails.GetBirthDate().AddDays(-1), CalcBase.BirthDetails.LatDeg + (CalcBase.BirthDetails.LatMT / 100d), CalcBase.BirthDetails.LongDeg + (CalcBase.BirthDetails.LongMT / 100d), PlanetEnu.Sun);
-                DateTime f = CalcBase.GetPlanetRiseTime(CalcBase.BirthDetails.GetBirthDate(), CalcBase.BirthDetails.LatDeg + (CalcBase.BirthDetails.LatMT / 100d), CalcBase.BirthDetails.LongDeg + (CalcBase.BirthDetails.LongMT / 100d), PlanetEnu.Sun);
+                DateTime prevSunrise = CalcBase.GetPlanetRiseTime(CalcBase.BirthDetails.GetBirthDate().AddDays(-1), CalcBase.BirthDetails.LatDeg + (CalcBase.BirthDetails.LatMT / 100d), CalcBase.BirthDetails.LongDeg + (CalcBase.BirthDetails.LongMT / 100d), PlanetEnu.Sun);
+                DateTime sunrise = CalcBase.GetPlanetRiseTime(CalcBase.BirthDetails.GetBirthDate(), CalcBase.BirthDetails.LatDeg + (CalcBase.BirthDetails.LatMT / 100d), CalcBase.BirthDetails.LongDeg + (CalcBase.BirthDetails.LongMT / 100d), PlanetEnu.Sun);
 
-                double nh = (f.Subtract(y)).TotalHours;
-                double tx = CalcBase.BirthDetails.GetBirthDate().Subtract(y).TotalHours;
+                double dayHours = (sunrise.Subtract(prevSunrise)).TotalHours;
+                double hoursSincePrevSunrise = CalcBase.BirthDetails.GetBirthDate().Subtract(prevSunrise).TotalHours;
                 // Fraction of that span elapsed at birth, scaled to 60 parts; 6 of 24 hours
                 // elapsed gives 15.
-                res = ((tx / nh)) * 60;
+                res = ((hoursSincePrevSunrise / dayHours)) * 60;
                 // Any fractional part rounds up, so 15.2 becomes 16; an exact whole number is
                 // kept.
                 if (res != (int)res) res = (int)res + 1;
@@ -549,7 +549,7 @@ namespace HoroCalc202x2
                 var pada = (int)(Functions.ExpungeCustom(CalcBase.GetPlanetPos(pl), 30) / 3.3333333333333335) + 1;
                 // Product of mansion, serial and part, plus the rounded day fraction and the sign
                 // number, truncated to an integer.
-                tres = (int)((int)pNak * (int)astroSerial * (int)pada + (res + (int)GetPlanetSign(pl)));
+                tres = (int)((int)pNak * astroSerial * pada + (res + (int)GetPlanetSign(pl)));
                 // Reduced by twelve; a remainder of zero maps to 12 so the result stays within 1
                 // to 12.
                 tres = (int)Functions.ExpungeCustom(tres, 12);
