@@ -22,7 +22,7 @@ namespace HoroCalc202x2
             /// gives 5.08, so day 6. The value is cached only when it is positive. A zero gap
             /// yields 0, so it is recomputed on every read.
             /// </summary>
-            public int TithiNum { get { if (_TithiNum <= 0) { Int32 moontithi, rem; double a = (CalcBase.GetPlanetPos(PlanetEnu.Moon) - CalcBase.GetPlanetPos(PlanetEnu.Sun)) / 12.0; if (a < 0) a += 30; rem = (Int32)(a); moontithi = rem == a ? rem : rem + 1; _TithiNum = moontithi; } return _TithiNum; }
+            public int TithiNum { get { if (_TithiNum <= 0) { Int32 moontithi, whole; double a = (CalcBase.GetPlanetPos(PlanetEnu.Moon) - CalcBase.GetPlanetPos(PlanetEnu.Sun)) / 12.0; if (a < 0) a += 30; whole = (Int32)(a); moontithi = whole == a ? whole : whole + 1; _TithiNum = moontithi; } return _TithiNum; }
 
                 set { _TithiNum = value; }
             }
@@ -211,26 +211,26 @@ namespace HoroCalc202x2
                 get
                 {
                     double moondiff;
-                    int scnt = 0;
+                    int karanNum = 0;
                     moondiff = Functions.Expunger360(CalcBase.GetPlanetPos(PlanetEnu.Moon) - CalcBase.GetPlanetPos(PlanetEnu.Sun));
                     // Bands of the Moon–Sun gap. The first 6 degrees map to 11. Each 6-degree step
                     // after that cycles through 1 to 7, and the last three 6-degree steps map to
                     // 8, 9 and 10. For example, a gap of 20 gives (20-6)/6 = 2.33, which gives 3.
                     // Each band includes its upper bound.
                     if (moondiff <= 6)  // 0 to 6
-                        scnt = 11;
+                        karanNum = 11;
                     else if (moondiff > 6 & moondiff <= 342) // 6 to 342
                     {
                         moondiff = moondiff - 6;
-                        scnt = (int)Functions.ExpungeCustom(moondiff / 6, 7) + 1;
+                        karanNum = (int)Functions.ExpungeCustom(moondiff / 6, 7) + 1;
                     }
                     else if (moondiff > 342 & moondiff <= 348) // 342 to 348
-                        scnt = 8;
+                        karanNum = 8;
                     else if (moondiff > 348 & moondiff <= 354) // 348 to 354
-                        scnt = 9;
+                        karanNum = 9;
                     else if (moondiff > 354 & moondiff <= 360) // 354 to 360
-                        scnt = 10;
-                    return (Karan)scnt;
+                        karanNum = 10;
+                    return (Karan)karanNum;
                 }
                 // Assignments are ignored, and the value is always derived from positions.
                 set { }
