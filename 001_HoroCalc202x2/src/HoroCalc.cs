@@ -312,14 +312,14 @@ namespace HoroCalc202x2
                     // The Ascendant has no second entry to compare against. A separate Calculation
                     // is therefore built from a copy of the birth data and moved two hours later.
                     // Copying keeps CalcBase's own birth details unchanged.
-                    Calculation.BirthDetailsStru BD = new Calculation.BirthDetailsStru();
-                    DateTime bD = CalcBase.BirthDetails.GetBirthDate();
-                    BD.SetBirthDate(bD);
-                    BD.SetLatitude(CalcBase.BirthDetails.Latitude);
-                    BD.SetLongitude(CalcBase.BirthDetails.Longitude);
-                    BD.GMTDiff = CalcBase.BirthDetails.GMTDiff;
-                    BD.Gender = CalcBase.BirthDetails.Gender;
-                    Calculation Calc = new Calculation(BD, CalcBase.RahuKetuMode, CalcBase.AyanType);
+                    Calculation.BirthDetailsStru detailsCopy = new Calculation.BirthDetailsStru();
+                    DateTime birthDate = CalcBase.BirthDetails.GetBirthDate();
+                    detailsCopy.SetBirthDate(birthDate);
+                    detailsCopy.SetLatitude(CalcBase.BirthDetails.Latitude);
+                    detailsCopy.SetLongitude(CalcBase.BirthDetails.Longitude);
+                    detailsCopy.GMTDiff = CalcBase.BirthDetails.GMTDiff;
+                    detailsCopy.Gender = CalcBase.BirthDetails.Gender;
+                    Calculation Calc = new Calculation(detailsCopy, CalcBase.RahuKetuMode, CalcBase.AyanType);
                     // The two-hour shift is applied after the Calculation is constructed and
                     // before Calculate runs, so the later time is the one used.
                     Calc.BirthDetails.SetBirthDate(Calc.BirthDetails.GetBirthDate().AddHours(2));
@@ -550,8 +550,7 @@ namespace HoroCalc202x2
 
                     default: return 0;
                 }
-                Sign Asc2 = Asc;
-                return (House)Functions.Expunger12((int)planetSign - (int)Asc2 + 1);
+                return (House)Functions.Expunger12((int)planetSign - (int)Asc + 1);
             }
             /// <summary>
             /// Takes the nine-step lord cycle directly: TaraNum 1 gives Ketu and 9 gives Mercury.
