@@ -719,12 +719,12 @@ namespace HoroCalc202x2
                 // The house lord is the ruler of the sign on the house. The lord sitting in its
                 // own house is skipped, and every other occupant is judged by how it regards the
                 // lord.
-                PlanetEnu rulor = GetSignLord(GetHouseSign(house));
+                PlanetEnu houseLord = GetSignLord(GetHouseSign(house));
                 for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Rahu; pl++)
                 {
-                    if (GetPlanetHouse(pl) == house && pl != rulor)
+                    if (GetPlanetHouse(pl) == house && pl != houseLord)
                     {
-                        if (GetPlanetRelationshipPermanent(pl, rulor) == Relationships.Friend)
+                        if (GetPlanetRelationshipPermanent(pl, houseLord) == Relationships.Friend)
                         {
                             return true;
                         }
@@ -735,12 +735,12 @@ namespace HoroCalc202x2
 
             public bool IsHouseHavingEnemyPlanet(House house)
             {
-                PlanetEnu rulor = GetSignLord(GetHouseSign(house));
+                PlanetEnu houseLord = GetSignLord(GetHouseSign(house));
                 for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Rahu; pl++)
                 {
-                    if (GetPlanetHouse(pl) == house && pl != rulor)
+                    if (GetPlanetHouse(pl) == house && pl != houseLord)
                     {
-                        if (GetPlanetRelationshipPermanent(pl, rulor) == Relationships.Enemy)
+                        if (GetPlanetRelationshipPermanent(pl, houseLord) == Relationships.Enemy)
                         {
                             return true;
                         }
@@ -750,7 +750,7 @@ namespace HoroCalc202x2
             }
             public bool IsHouseHavingRetroGradePlanet(House house)
             {
-                PlanetEnu rulor = GetSignLord(GetHouseSign(house));
+                PlanetEnu houseLord = GetSignLord(GetHouseSign(house));
                 for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Rahu; pl++)
                 {
                     if (GetPlanetHouse(pl) == house && GetPlanetDirection(pl) == DirRetro.Retrograde)
@@ -868,13 +868,13 @@ namespace HoroCalc202x2
                 // The planet compared against is the lord of the sign the planet occupies. A sign
                 // distance of 1, 2, 3, 9, 10 or 11 makes a temporal friend. A great friend needs
                 // both that and a permanent friendship.
-                PlanetEnu planet = GetSignLord(GetPlanetSign(pl));
-                int dist = (int)Functions.Expunger12<int>((int)GetPlanetSign(pl) - (int)GetPlanetSign(planet));
+                PlanetEnu signLord = GetSignLord(GetPlanetSign(pl));
+                int dist = (int)Functions.Expunger12<int>((int)GetPlanetSign(pl) - (int)GetPlanetSign(signLord));
                 if (dist == 1 || dist == 2 || dist == 3 || dist == 9 || dist == 10 || dist == 11)
                     value = true;
                 else value = false;
                 if (!value) return false;
-                if (GetPlanetRelationshipPermanent(pl, planet) == Relationships.Friend)
+                if (GetPlanetRelationshipPermanent(pl, signLord) == Relationships.Friend)
                 {
                     return true;
                 }
@@ -885,13 +885,13 @@ namespace HoroCalc202x2
                 bool value = false;
                 // This mirrors the great-friend test: any distance outside that set, combined with
                 // a permanent enmity.
-                PlanetEnu planet = GetSignLord(GetPlanetSign(pl));
-                int dist = (int)Functions.Expunger12<int>((int)GetPlanetSign(pl) - (int)GetPlanetSign(planet));
+                PlanetEnu signLord = GetSignLord(GetPlanetSign(pl));
+                int dist = (int)Functions.Expunger12<int>((int)GetPlanetSign(pl) - (int)GetPlanetSign(signLord));
                 if (dist == 1 || dist == 2 || dist == 3 || dist == 9 || dist == 10 || dist == 11)
                     value = false;
                 else value = true;
                 if (!value) return false;
-                if (GetPlanetRelationshipPermanent(pl, planet) == Relationships.Enemy)
+                if (GetPlanetRelationshipPermanent(pl, signLord) == Relationships.Enemy)
                 {
                     return true;
                 }
