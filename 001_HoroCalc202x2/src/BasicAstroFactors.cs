@@ -61,9 +61,9 @@ public partial class HoroCalc
         /// </summary>
         public bool IsHouseHavingBenefics(House house)
         {
-            List<PlanetEnu> focusant = GetPlanetsInAHouse(house);
-            if (focusant.Contains(PlanetEnu.Jupiter) || focusant.Contains(PlanetEnu.Mercury) ||
-                focusant.Contains(PlanetEnu.Venus))
+            List<PlanetEnu> occupants = GetPlanetsInAHouse(house);
+            if (occupants.Contains(PlanetEnu.Jupiter) || occupants.Contains(PlanetEnu.Mercury) ||
+                occupants.Contains(PlanetEnu.Venus))
             {
                 return true;
             }
@@ -75,10 +75,10 @@ public partial class HoroCalc
         /// </summary>
         public bool IsHouseHavingMalefics(House house)
         {
-            List<PlanetEnu> focusant = GetPlanetsInAHouse(house);
-            if (focusant.Contains(PlanetEnu.Saturn) || focusant.Contains(PlanetEnu.Mars) ||
-                focusant.Contains(PlanetEnu.Rahu) ||
-                focusant.Contains(PlanetEnu.Ketu))
+            List<PlanetEnu> occupants = GetPlanetsInAHouse(house);
+            if (occupants.Contains(PlanetEnu.Saturn) || occupants.Contains(PlanetEnu.Mars) ||
+                occupants.Contains(PlanetEnu.Rahu) ||
+                occupants.Contains(PlanetEnu.Ketu))
             {
                 return true;
             }
@@ -157,9 +157,9 @@ public partial class HoroCalc
 
         public bool IsSignHavingBenefic(Sign sign)
         {
-            List<PlanetEnu> focusant = GetPlanetsInASign(sign);
-            if (focusant.Contains(PlanetEnu.Jupiter) || focusant.Contains(PlanetEnu.Mercury) ||
-                focusant.Contains(PlanetEnu.Venus))
+            List<PlanetEnu> occupants = GetPlanetsInASign(sign);
+            if (occupants.Contains(PlanetEnu.Jupiter) || occupants.Contains(PlanetEnu.Mercury) ||
+                occupants.Contains(PlanetEnu.Venus))
             {
                 return true;
             }
@@ -168,10 +168,10 @@ public partial class HoroCalc
 
         public bool IsSignHavingMalefic(Sign sign)
         {
-            List<PlanetEnu> focusant = GetPlanetsInASign(sign);
-            if (focusant.Contains(PlanetEnu.Saturn) || focusant.Contains(PlanetEnu.Mars) ||
-                focusant.Contains(PlanetEnu.Rahu) ||
-                focusant.Contains(PlanetEnu.Ketu))
+            List<PlanetEnu> occupants = GetPlanetsInASign(sign);
+            if (occupants.Contains(PlanetEnu.Saturn) || occupants.Contains(PlanetEnu.Mars) ||
+                occupants.Contains(PlanetEnu.Rahu) ||
+                occupants.Contains(PlanetEnu.Ketu))
             {
                 return true;
             }
@@ -423,18 +423,18 @@ public partial class HoroCalc
         {
             Sign returnSign;
 
-            double lng_pln = CalcBase.GetPlanetPos(planet);
-            double lng_hs_pln = lng_pln / 30;
-            double lngpln = 0;
+            double longitude = CalcBase.GetPlanetPos(planet);
+            double lng_hs_pln = longitude / 30;
+            double degreeInSign = 0;
             int sg;
-            int hs;
+            int wholeSigns;
 
-            // hs is the zero-based count of whole signs in the full longitude (95° gives 3). sg is
+            // wholeSigns is the zero-based count of whole signs in the full longitude (95° gives 3). sg is
             // the Sign enum value. Each varga below uses one or the other.
-            hs = (int)lng_hs_pln;
+            wholeSigns = (int)lng_hs_pln;
             sg = (int)GetPlanetSign(planet);
-            // lngpln is the degree within the sign that most vargas split into parts.
-            lngpln = Functions.ExpungeCustom(lng_pln, 30);
+            // degreeInSign is the degree within the sign that most vargas split into parts.
+            degreeInSign = Functions.ExpungeCustom(longitude, 30);
             returnSign = GetPlanetSign(planet);
 
             //Lagna Varga//
@@ -450,13 +450,13 @@ public partial class HoroCalc
                 // odd-valued signs give the reverse. Exactly 15° belongs to the first half.
                 if (sg % 2 == 0)
                 {
-                    if (lngpln <= 15)
+                    if (degreeInSign <= 15)
                         return Sign.Cancer;
                     return Sign.Leo;
                 }
                 else
                 {
-                    if (lngpln <= 15)
+                    if (degreeInSign <= 15)
                         return Sign.Leo;
                     return Sign.Cancer;
                 }
@@ -466,19 +466,19 @@ public partial class HoroCalc
             if (varga == KundliVargas.Drekkana)
             {
                 //0-10 same//
-                if (lngpln <= 10)
+                if (degreeInSign <= 10)
                 {
                     return returnSign;
                 }
                 //10-20 5th house//
-                if (lngpln > 10 && lngpln <= 20)
+                if (degreeInSign > 10 && degreeInSign <= 20)
                 {
                     // Adding 4 or 8 gives the 5th or 9th sign, counting the own sign as first. The
                     // sum can pass twelve, so it goes through Expunger12.
                     return (Sign)Functions.Expunger12(sg + 4);
                 }
                 //20-30 9th house//
-                if (lngpln > 20 && lngpln <= 30)
+                if (degreeInSign > 20 && degreeInSign <= 30)
                 {
                     return (Sign)Functions.Expunger12(sg + 8);
                 }
@@ -488,25 +488,25 @@ public partial class HoroCalc
             if (varga == KundliVargas.Chaturthamsha)
             {
                 //0-7:30 same//
-                if (lngpln > 0 && lngpln <= 7.5)
+                if (degreeInSign > 0 && degreeInSign <= 7.5)
                 {
                     // Each quarter includes its upper bound, so exactly 7.5° stays in the own
                     // sign.
                     return returnSign;
                 }
                 //7:30-15 4th house//
-                if (lngpln > 7.5 && lngpln <= 15)
+                if (degreeInSign > 7.5 && degreeInSign <= 15)
                 {
                     // Offsets 3, 6 and 9 give the 4th, 7th and 10th signs from the own sign.
                     return (Sign)Functions.Expunger12(sg + 3);
                 }
                 //15-22:30 7th house//
-                if (lngpln > 15 && lngpln <= 22.5)
+                if (degreeInSign > 15 && degreeInSign <= 22.5)
                 {
                     return (Sign)Functions.Expunger12(sg + 6);
                 }
                 //22:30-30 10th house//
-                if (lngpln > 22.5 && lngpln <= 30)
+                if (degreeInSign > 22.5 && degreeInSign <= 30)
                 {
                     return (Sign)Functions.Expunger12(sg + 9);
                 }
@@ -517,42 +517,42 @@ public partial class HoroCalc
             {
                 // Sevenths are counted from 0° of the zodiac, not from the sign: 100° gives
                 // (int)(700 / 30) + 1 = 24 before Expunger12.
-                return (Sign)Functions.Expunger12((int)((lng_pln * 7) / 30) + 1);
+                return (Sign)Functions.Expunger12((int)((longitude * 7) / 30) + 1);
             }
 
             //Ashtamamsha//
             if (varga == KundliVargas.Ashtamamsha)
             {
-                return (Sign)Functions.Expunger12((int)((lng_pln * 8) / 30) + 1);
+                return (Sign)Functions.Expunger12((int)((longitude * 8) / 30) + 1);
             }
 
             //Navamsha//
             if (varga == KundliVargas.Navamsha)
             {
                 // Same scheme in ninths: 100° gives (int)(900 / 30) + 1 = 31 before Expunger12.
-                return (Sign)Functions.Expunger12((int)((lng_pln * 9) / 30) + 1);
+                return (Sign)Functions.Expunger12((int)((longitude * 9) / 30) + 1);
             }
 
             //Dashamamsha//
             if (varga == KundliVargas.Dashamamsha)
             {
-                // points is the tenth of the sign, 0 to 9. starsign adds 1 for even hs and 9 for
-                // odd hs. At 45°, hs is 1 and points is 5, so 1 + 5 + 9 = 15 goes to Expunger12.
-                int points = (int)(10 * Functions.Fract(lng_pln / 30));
-                int starsign = 0;
-                if (hs % 2 == 0)
-                    starsign = 1;
+                // points is the tenth of the sign, 0 to 9. startOffset adds 1 for even wholeSigns and 9 for
+                // odd wholeSigns. At 45°, wholeSigns is 1 and points is 5, so 1 + 5 + 9 = 15 goes to Expunger12.
+                int points = (int)(10 * Functions.Fract(longitude / 30));
+                int startOffset = 0;
+                if (wholeSigns % 2 == 0)
+                    startOffset = 1;
                 else
-                    starsign = 9;
-                return (Sign)Functions.Expunger12(hs + points + starsign);
+                    startOffset = 9;
+                return (Sign)Functions.Expunger12(wholeSigns + points + startOffset);
             }
 
             //Dwadashamamsha//
             if (varga == KundliVargas.DwaDashamamsha)
             {
-                // points is the twelfth of the sign, 0 to 11: at 45°, hs 1 and points 6 give 8.
-                int points = (int)(12 * Functions.Fract(lng_pln / 30));
-                return (Sign)Functions.Expunger12(hs + points + 1);
+                // points is the twelfth of the sign, 0 to 11: at 45°, wholeSigns 1 and points 6 give 8.
+                int points = (int)(12 * Functions.Fract(longitude / 30));
+                return (Sign)Functions.Expunger12(wholeSigns + points + 1);
             }
 
             //Shodashamamsha//
@@ -560,11 +560,11 @@ public partial class HoroCalc
             {
                 // Sixteenths counted from 0° of the zodiac: 45° gives (int)(24 + 1) = 25 before
                 // Expunger12.
-                return (Sign)Functions.Expunger12(((int)(((lng_pln / 30) * 16) + 1)));
+                return (Sign)Functions.Expunger12(((int)(((longitude / 30) * 16) + 1)));
             }
 
             //Vimshamsha//
-            int PTS = (int)(lngpln / 1.5);
+            int PTS = (int)(degreeInSign / 1.5);
             // PTS counts 1.5° parts within the sign and is set here whatever the varga. It is
             // overwritten before Saptvimshamsha, Khavedamsha and Akshavedamsha, so each of those
             // blocks must stay after its own assignment.
@@ -595,7 +595,7 @@ public partial class HoroCalc
             {
                 // Parts are 1.25° wide (times 0.8), rounded up unless whole: 10° gives 8, and
                 // 10.1° gives 8.08 and so 9.
-                double ptsBasis = lngpln * 0.8;
+                double ptsBasis = degreeInSign * 0.8;
                 int pts = 0;
                 if (ptsBasis % 1 == 0)
                     pts = (int)ptsBasis;
@@ -606,7 +606,7 @@ public partial class HoroCalc
             }
 
             //Saptvimshamsha//
-            PTS = (int)(lngpln / (30.0 / 27.0));
+            PTS = (int)(degreeInSign / (30.0 / 27.0));
             // PTS now counts 30/27 ≈ 1.11° parts, with start offsets 1, 4, 7 and 10 by sign group.
             if (varga == KundliVargas.Saptvimshamsha)
             {
@@ -644,15 +644,15 @@ public partial class HoroCalc
                     case Sign.Libra:
                     case Sign.Sagittarius:
                     case Sign.Aquarius:
-                        if (lngpln <= 5)
+                        if (degreeInSign <= 5)
                             return Sign.Aries;
-                        if (lngpln > 5 && lngpln <= 10)
+                        if (degreeInSign > 5 && degreeInSign <= 10)
                             return Sign.Aquarius;
-                        if (lngpln > 10 && lngpln <= 18)
+                        if (degreeInSign > 10 && degreeInSign <= 18)
                             return Sign.Sagittarius;
-                        if (lngpln > 18 && lngpln <= 25)
+                        if (degreeInSign > 18 && degreeInSign <= 25)
                             return Sign.Gemini;
-                        if (lngpln > 25 && lngpln <= 30)
+                        if (degreeInSign > 25 && degreeInSign <= 30)
                             return Sign.Libra;
                         break;
                     case Sign.Taurus:
@@ -661,22 +661,22 @@ public partial class HoroCalc
                     case Sign.Scorpio:
                     case Sign.Capricorn:
                     case Sign.Pisces:
-                        if (lngpln <= 5)
+                        if (degreeInSign <= 5)
                             return Sign.Taurus;
-                        if (lngpln > 5 && lngpln <= 12)
+                        if (degreeInSign > 5 && degreeInSign <= 12)
                             return Sign.Virgo;
-                        if (lngpln > 12 && lngpln <= 20)
+                        if (degreeInSign > 12 && degreeInSign <= 20)
                             return Sign.Pisces;
-                        if (lngpln > 20 && lngpln <= 25)
+                        if (degreeInSign > 20 && degreeInSign <= 25)
                             return Sign.Capricorn;
-                        if (lngpln > 25 && lngpln <= 30)
+                        if (degreeInSign > 25 && degreeInSign <= 30)
                             return Sign.Scorpio;
                         break;
                 }
             }
 
             //Khavedamsha//
-            PTS = (int)(lngpln / (30.0 / 40.0));
+            PTS = (int)(degreeInSign / (30.0 / 40.0));
             // PTS now counts 0.75° parts, 40 per sign, with a start of 1 or 7 by sign group.
             if (varga == KundliVargas.Khavedamsha)
             {
@@ -700,7 +700,7 @@ public partial class HoroCalc
             }
 
             //Akshavedamsha//
-            PTS = (int)(lngpln / (30.0 / 45.0));
+            PTS = (int)(degreeInSign / (30.0 / 45.0));
             // PTS now counts 2/3° parts, 45 per sign, with a start of 1, 5 or 9 by sign group.
             if (varga == KundliVargas.Akshavedamsha)
             {
@@ -727,7 +727,7 @@ public partial class HoroCalc
             //Shashtiamsha//
             if (varga == KundliVargas.Shashtiamsha)
             {
-                int pts = (int)((Functions.ExpungeCustom(lngpln, 6) * 2) + 1);
+                int pts = (int)((Functions.ExpungeCustom(degreeInSign, 6) * 2) + 1);
                 // Counts pts - 1 signs onward from the own sign.
                 return (Sign)Functions.Expunger12(sg + (pts - 1));
             }
@@ -737,7 +737,7 @@ public partial class HoroCalc
             {
                 // Parts are 30/11 ≈ 2.73° wide, numbered from 1 and counted backwards from sg.
                 // Sign 2 at 10° gives PTS 4, so 2 - 4 = -2 is passed to Expunger12.
-                PTS = (int)(lngpln / (30.0 / 11.0)) + 1;
+                PTS = (int)(degreeInSign / (30.0 / 11.0)) + 1;
                 return (Sign)Functions.Expunger12(sg - PTS);
             }
 
