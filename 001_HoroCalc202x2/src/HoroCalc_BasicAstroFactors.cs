@@ -416,11 +416,11 @@ namespace HoroCalc202x2
             }
             public Sign GetSignCountingHouseFromPlanet(PlanetEnu pl, int housesToCount)
             {
-                var retsignInt = GetPlanetSign(pl);
+                var sign = GetPlanetSign(pl);
                 // The offset is added straight to the 1-based sign number, so housesToCount = 6
                 // lands on the 7th sign counted from the planet's sign.
-                retsignInt = (Sign)Functions.Expunger12<int>((int)retsignInt + housesToCount);
-                return retsignInt;
+                sign = (Sign)Functions.Expunger12<int>((int)sign + housesToCount);
+                return sign;
             }
 
             public string GetStringPlanetNameShort(PlanetEnu pl)
