@@ -178,17 +178,17 @@ namespace HoroCalc202x2
             Nakshatras nakshatra = BasicAstroFactors.GetNakshatra(longi);
             PlanetEnu lord = Basics.GetNakshatraLord(nakshatra);
             // One nakshatra covers 360 / 27 = 13.333°.
-            double degreesPerSubdivision = 13.333333333333333333333333333333;
-            double longiInNakshatra = longi.ExpungeCustom(degreesPerSubdivision);
-            double longiRates = 0d;
-            double planetSubAry = 0;
+            double nakshatraSpan = 13.333333333333333333333333333333;
+            double longiInNakshatra = longi.ExpungeCustom(nakshatraSpan);
+            double subEnd = 0d;
+            double subSpan = 0;
             PlanetEnu planetIter = lord;
             for (int i = 1; i <= 9; i++)
             {
-                planetSubAry = PlanetData.GetPlanetSubArea(planetIter);
-                longiRates += planetSubAry;
+                subSpan = PlanetData.GetPlanetSubArea(planetIter);
+                subEnd += subSpan;
                 // Uses >=, so a longitude exactly on a sub boundary belongs to the earlier sub.
-                if (longiRates >= longiInNakshatra)
+                if (subEnd >= longiInNakshatra)
                     break;
                 planetIter = PlanetData.GetNextPlanet(planetIter);
             }
@@ -204,30 +204,30 @@ namespace HoroCalc202x2
         {
             Nakshatras nakshatra = BasicAstroFactors.GetNakshatra(longi);
             PlanetEnu lord = Basics.GetNakshatraLord(nakshatra);
-            double degreesPerSubdivision = 13.333333333333333333333333333333;
-            double longiInNakshatra = longi.ExpungeCustom(degreesPerSubdivision);
+            double nakshatraSpan = 13.333333333333333333333333333333;
+            double longiInNakshatra = longi.ExpungeCustom(nakshatraSpan);
 
             double longiRatesBeforeSubSub = 0d;
             double longiRatesAfterSubSub = 0d;
-            double planetSubAry = 0;
+            double subSpan = 0;
             PlanetEnu planetIterSub = lord;
             PlanetEnu planetIterSubSub = lord;
             for (int i = 1; i <= 9; i++)
             {
-                planetSubAry = PlanetData.GetPlanetSubArea(planetIterSub);
-                longiRatesBeforeSubSub += planetSubAry;
+                subSpan = PlanetData.GetPlanetSubArea(planetIterSub);
+                longiRatesBeforeSubSub += subSpan;
 
                 if (longiRatesBeforeSubSub >= longiInNakshatra)
                 {
                     // Rewinds to the start of the found sub, so the inner sums measure from the
                     // sub's beginning rather than its end.
-                    longiRatesAfterSubSub = longiRatesBeforeSubSub - planetSubAry;
+                    longiRatesAfterSubSub = longiRatesBeforeSubSub - subSpan;
                     // Sub-subs begin with the sub's planet and follow the same cyclic order.
                     planetIterSubSub = planetIterSub;
 
                     for (int j = 1; j <= 9; j++)
                     {
-                        longiRatesAfterSubSub += PlanetData.GetPlanetSubSubArea(planetIterSubSub, planetSubAry);
+                        longiRatesAfterSubSub += PlanetData.GetPlanetSubSubArea(planetIterSubSub, subSpan);
                         if (longiRatesAfterSubSub >= longiInNakshatra)
                             break;
                         planetIterSubSub = PlanetData.GetNextPlanet(planetIterSubSub);
