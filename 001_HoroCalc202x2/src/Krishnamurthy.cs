@@ -127,8 +127,7 @@ namespace HoroCalc202x2
             public static double GetPlanetSubArea(PlanetEnu pl)
             {
                 double premAllNakshatra = (20d / 3) * (double)PlanetData.GetPlanetDashaYears(pl) / 100;
-                double retVal = (5d / 3) * premAllNakshatra;
-                return retVal;
+                return (5d / 3) * premAllNakshatra;
             }
 
             /// <summary>
