@@ -904,16 +904,16 @@ namespace HoroCalc202x2
 
                 var FirstBird = PanchPakshi.GetFirstBirdForDay(weekday, moon, PanchPakshi.DayNight.Day);
 
-                var order = GetBirdOrder(PanchPakshi.DayNight.Day, moon);
+                var birdOrder = GetBirdOrder(PanchPakshi.DayNight.Day, moon);
 
-                var orderActi = GetActivityOrder(PanchPakshi.DayNight.Day, moon);
+                var order = GetActivityOrder(PanchPakshi.DayNight.Day, moon);
 
-                var refActivity = orderActi[0];
+                var refActivity = order[0];
 
                 // A negative offset is fine, because GetActivityByRefPos wraps it.
-                int birdPos = GetBirdPosition(FirstBird, bird, order);
+                int birdPos = GetBirdPosition(FirstBird, bird, birdOrder);
 
-                var mainActivity = GetActivityByRefPos(birdPos, refActivity, orderActi);
+                var mainActivity = GetActivityByRefPos(birdPos, refActivity, order);
 
                 // Ruling and Immune are set here as a side effect, and set again when the night
                 // watches are built.
@@ -931,7 +931,7 @@ namespace HoroCalc202x2
 
                 var dura = Yamas[0].EndTime - Yamas[0].StartTime;
 
-                main.ActivitiesSub = GetSubActivities(mainActivity, Yamas[0], bird, PanchPakshi.DayNight.Day, moon, orderActi, order,
+                main.ActivitiesSub = GetSubActivities(mainActivity, Yamas[0], bird, PanchPakshi.DayNight.Day, moon, order, birdOrder,
                                                               Yamas[0].StartTime, dura);
 
 
@@ -945,7 +945,7 @@ namespace HoroCalc202x2
                 var i = 1;
                 for (; i <= 4; i++)
                 {
-                    main.ActivityMain.Activity = GetActivityByRefPos(i + birdPos, refActivity, orderActi);
+                    main.ActivityMain.Activity = GetActivityByRefPos(i + birdPos, refActivity, order);
                     main.ActivityMain.Bird = bird;
                     main.ActivityMain.Start = Yamas[i].StartTime;
                     main.ActivityMain.End = Yamas[i].EndTime;
@@ -954,8 +954,8 @@ namespace HoroCalc202x2
 
                     dura = Yamas[i].EndTime - Yamas[i].StartTime;
 
-                    main.ActivitiesSub = GetSubActivities(main.ActivityMain.Activity, Yamas[i], bird, PanchPakshi.DayNight.Day, moon, orderActi,
-                                                                  order, time, dura);
+                    main.ActivitiesSub = GetSubActivities(main.ActivityMain.Activity, Yamas[i], bird, PanchPakshi.DayNight.Day, moon, order,
+                                                                  birdOrder, time, dura);
 
 
 
