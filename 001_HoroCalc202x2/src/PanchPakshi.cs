@@ -580,12 +580,12 @@ namespace HoroCalc202x2
             List<PanchPakshi.YamaTime> yamas = new List<YamaTime>();
             double timeday = sunset - sunRise1;
             double timeDNight = (sunRise2+24) - sunset;
-            double partDay = timeday / 5;
-            double partNight = timeDNight / 5;
+            double partDay = timeday / YAMASINDINA;
+            double partNight = timeDNight / YAMASINDINA;
             double time=sunRise1;
 
             int i = 1;
-            for (; i <= 5; i++)
+            for (; i <= YAMASINDINA; i++)
             {
                 PanchPakshi.YamaTime yama;
                 yama.StartTime = time;
@@ -595,7 +595,7 @@ namespace HoroCalc202x2
             }
 
             time = sunset;
-            for (i = 1; i <= 5; i++)
+            for (i = 1; i <= YAMASINDINA; i++)
             {
                 PanchPakshi.YamaTime yama;
                 yama.StartTime = time;
@@ -871,7 +871,7 @@ namespace HoroCalc202x2
                 activities.Add(main);
 
                 var i = 1;
-                for (; i <= 4; i++)
+                for (; i < YAMASINDINA; i++)
                 {
                     main.ActivityMain.Activity = GetActivityByRefPos(i + birdPos, refActivity, order);
                     main.ActivityMain.Bird = bird;
@@ -943,7 +943,7 @@ namespace HoroCalc202x2
                 activities.Add(main);
 
                 var i = 1;
-                for (; i <= 4; i++)
+                for (; i < YAMASINDINA; i++)
                 {
                     main.ActivityMain.Activity = GetActivityByRefPos(i + birdPos, refActivity, order);
                     main.ActivityMain.Bird = bird;
@@ -978,7 +978,7 @@ namespace HoroCalc202x2
                 var activities = new List<BirdActivity>();
                 
 
-                for (int i = 0; i <= 4; i++)
+                for (int i = 0; i < ACTIVITYCOUNT; i++)
                 {
                     BirdActivity subActivity;
                     
