@@ -13,7 +13,7 @@ namespace HoroCalc202x2
         private double SoughtDeg;
         private double AccuNeeded;
         private double LastDegree;
-        private readonly BasicAstroFactors OrigPlanet;
+        private readonly BasicAstroFactors BaseChart;
         private int RecursionCounter;
         private DateTime LastDate;
         private double LastFactor;
@@ -35,7 +35,7 @@ namespace HoroCalc202x2
         {
             ClearEverything();
             // A new Calculation is built from the base chart's settings so that moving the search
-            // time leaves BasePlanets where it was. It is still kept in OrigPlanet as the
+            // time leaves BasePlanets where it was. It is still kept in BaseChart as the
             // reference for position and date.
             Calculator.Calculation NewCalc = new(BasePlanets.CalcBase.BirthDetails, BasePlanets.CalcBase.RahuKetuMode, BasePlanets.CalcBase.AyanType);
             // Custom ayanamsha is not part of the constructor arguments, so it has to be copied
@@ -44,7 +44,7 @@ namespace HoroCalc202x2
 
             GoPlanets = new(NewCalc);
 
-            OrigPlanet = BasePlanets;
+            BaseChart = BasePlanets;
             planet = PlanetName;
             SoughtDeg = WantedDeg;
             AccuNeeded = AccuToMinute;
@@ -350,17 +350,17 @@ namespace HoroCalc202x2
         /// </summary>
         private double GetFactorSpeed()
         {
-            double onFactor = 0;
+            double observedSpeed = 0;
 
             if (LastDegree != 0.0)
             {
                 // Division by Factor gives infinity when Factor is 0. Math.Abs(60 / infinity) is
                 // then 0.
-                onFactor = ((LastDegree - DegVal) * 60) / Factor;
-                onFactor = Math.Abs(60 / onFactor);
+                observedSpeed = ((LastDegree - DegVal) * 60) / Factor;
+                observedSpeed = Math.Abs(60 / observedSpeed);
             }
 
-            return onFactor;
+            return observedSpeed;
         }
 
         /// <summary>
@@ -376,20 +376,20 @@ namespace HoroCalc202x2
                 // Integer truncation makes the ascendant's 3.5 into 3. No entry in the table
                 // truncates to 0.
                 int avspeed = (int)PlanetSpeed(planet).AverageSpeed;
-                int DifRateForSpeed = diff / avspeed;
+                int jumpThreshold = diff / avspeed;
 
                 if (planet == PlanetEnu.Mercury)
                 {
-                    if (DifRateForSpeed < 90) DifRateForSpeed = 90;
-                    if (DifRateForSpeed > 150) DifRateForSpeed = 150;
+                    if (jumpThreshold < 90) jumpThreshold = 90;
+                    if (jumpThreshold > 150) jumpThreshold = 150;
                 }
                 else
                 {
-                    if (DifRateForSpeed < 60) DifRateForSpeed = 90;
-                    if (DifRateForSpeed > 150) DifRateForSpeed = 150;
+                    if (jumpThreshold < 60) jumpThreshold = 90;
+                    if (jumpThreshold > 150) jumpThreshold = 150;
                 }
 
-                return DifRateForSpeed;
+                return jumpThreshold;
             }
         }
 
@@ -401,7 +401,7 @@ namespace HoroCalc202x2
         {
             get
             {
-                if (OrigPlanet.GetPlanetPos(planet) > SoughtDeg)
+                if (BaseChart.GetPlanetPos(planet) > SoughtDeg)
                 {
                     return true;
                 }
@@ -422,14 +422,14 @@ namespace HoroCalc202x2
                 {
                     if (GoPlanets.GetPlanetPos(planet) > LastDegree + CrossOverFactor)
                     {
-                        if (GoPlanets.CalcBase.BirthDetails.GetBirthDate() > OrigPlanet.CalcBase.BirthDetails.GetBirthDate()) NotinZone = false;
+                        if (GoPlanets.CalcBase.BirthDetails.GetBirthDate() > BaseChart.CalcBase.BirthDetails.GetBirthDate()) NotinZone = false;
                     }
                 }
                 else
                 {
                     if (GoPlanets.GetPlanetPos(planet) > LastDegree + CrossOverFactor)
                     {
-                        if (GoPlanets.CalcBase.BirthDetails.GetBirthDate() > OrigPlanet.CalcBase.BirthDetails.GetBirthDate()) NotinZone = false;
+                        if (GoPlanets.CalcBase.BirthDetails.GetBirthDate() > BaseChart.CalcBase.BirthDetails.GetBirthDate()) NotinZone = false;
                     }
                 }
             }
@@ -437,11 +437,11 @@ namespace HoroCalc202x2
             {
                 if (!NegativeEffect)
                 {
-                    if (GoPlanets.GetPlanetPos(planet) < LastDegree - CrossOverFactor && GoPlanets.CalcBase.BirthDetails.GetBirthDate() > OrigPlanet.CalcBase.BirthDetails.GetBirthDate()) return true;
+                    if (GoPlanets.GetPlanetPos(planet) < LastDegree - CrossOverFactor && GoPlanets.CalcBase.BirthDetails.GetBirthDate() > BaseChart.CalcBase.BirthDetails.GetBirthDate()) return true;
                 }
                 else
                 {
-                    if (GoPlanets.GetPlanetPos(planet) > LastDegree + CrossOverFactor && GoPlanets.CalcBase.BirthDetails.GetBirthDate() < OrigPlanet.CalcBase.BirthDetails.GetBirthDate()) return true;
+                    if (GoPlanets.GetPlanetPos(planet) > LastDegree + CrossOverFactor && GoPlanets.CalcBase.BirthDetails.GetBirthDate() < BaseChart.CalcBase.BirthDetails.GetBirthDate()) return true;
                 }
             }
 
