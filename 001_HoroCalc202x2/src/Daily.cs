@@ -37,8 +37,7 @@ namespace HoroCalc202x2
         /// <summary>Start of chogadia i, from sunrise (1-8) or sunset (9-16).</summary>
         public double GetChogadiaStart(int i)
         {
-            double start = i <= 8 ? Sunrise + (i - 1) * GetChogadiaSpan(i) : Sunset + (i - 9) * GetChogadiaSpan(i);
-            return start;
+            return i <= 8 ? Sunrise + (i - 1) * GetChogadiaSpan(i) : Sunset + (i - 9) * GetChogadiaSpan(i);
         }
 
         /// <summary>
@@ -62,8 +61,7 @@ namespace HoroCalc202x2
         /// <summary>Start of hora i, from sunrise (1-12) or sunset (13-24).</summary>
         public double GetHoraStart(int i)
         {
-            double start = i <= 12 ? Sunrise + (i - 1) * GetHoraSpan(i) : Sunset + (i - 13) * GetHoraSpan(i);
-            return start;
+            return i <= 12 ? Sunrise + (i - 1) * GetHoraSpan(i) : Sunset + (i - 13) * GetHoraSpan(i);
         }
 
         /// <summary>The first hora is the day lord's; the rest follow the Hora enum's order.</summary>
