@@ -46,8 +46,8 @@ namespace HoroFunctions
 
         public static double Fract(double Value)
         {
-            double converter = Fix(Value);
-            return Value - converter;
+            double whole = Fix(Value);
+            return Value - whole;
         }
         public static double ExpungeCustom(double ExpungeFrom, double Expunger)
         {
@@ -111,12 +111,12 @@ namespace HoroFunctions
 
         public static double Expunger<T>(T arg, double expVal)
         {
-            double digits = Convert.ToDouble(arg);
-            while (digits > expVal)
-                digits -= expVal;
-            while (digits <= 0)
-                digits += expVal;
-            return digits;
+            double value = Convert.ToDouble(arg);
+            while (value > expVal)
+                value -= expVal;
+            while (value <= 0)
+                value += expVal;
+            return value;
         }
 
         public static string DecToDeg(double ConvertMe)
@@ -178,9 +178,9 @@ namespace HoroFunctions
             // The closing tag is built by putting "/" after the first character of the tag, so
             // "<b>" looks for "</b>". The search starts at 0, not after the opening tag, so a
             // closing tag placed first gives a negative length.
-            int endpostEndTagStart = content.IndexOf(tag.Substring(0, 1) + "/" + tag.Substring(1), 0, StringComparison.OrdinalIgnoreCase);
-            if (endpostEndTagStart != -1)
-                return content.Substring(startpos + tag.Length, endpostEndTagStart - startpos - tag.Length);
+            int closeTagStart = content.IndexOf(tag.Substring(0, 1) + "/" + tag.Substring(1), 0, StringComparison.OrdinalIgnoreCase);
+            if (closeTagStart != -1)
+                return content.Substring(startpos + tag.Length, closeTagStart - startpos - tag.Length);
             return "";
         }
 
@@ -293,13 +293,11 @@ namespace HoroFunctions
 
         public static double DegFractToDec(double degf)
         {
-            double dou = (int)degf + (Fract(degf) / 60) * 100;
-            return dou;
+            return (int)degf + (Fract(degf) / 60) * 100;
         }
         public static double DecFractToDeg(double hourDec)
         {
-            double dou = (int)hourDec + Fract(hourDec) * .6;
-            return dou;
+            return (int)hourDec + Fract(hourDec) * .6;
         }
 
         public static double TimeToDec(DateTime time)
