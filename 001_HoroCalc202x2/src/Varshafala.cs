@@ -449,7 +449,7 @@ namespace HoroCalc202x2
 
             // Starting index into the 9-lord cycle. It is taken from the birth nakshatra moved
             // forward by VarshaYear - 2, then wrapped with Expunger(9).
-            int nakSun = (int)(((int)(BasicsBirth.Nakshatra) + VarshaYear - 2 ).Expunger(9));
+            int cycleStart = (int)(((int)(BasicsBirth.Nakshatra) + VarshaYear - 2 ).Expunger(9));
 
             PlanetEnu planetLord;
             
@@ -459,7 +459,7 @@ namespace HoroCalc202x2
             // first starts at the annual moment.
             for (int i = 0; i <= 8; i++)
             {
-                SotStartIndex = (int)(nakSun + i).Expunger(9);
+                SotStartIndex = (int)(cycleStart + i).Expunger(9);
                 planetLord = BasicsVarsha.GetVimSotPlanetLord(SotStartIndex);
                 // Three times the lord's period length, scaled by 1.0146011. That scale makes the
                 // nine periods add up to a sidereal-year length instead of 360. Example: a lord
@@ -483,7 +483,7 @@ namespace HoroCalc202x2
         {
             // Uses % 8 here but Expunger(8) inside the loop, so the starting value may be 0. The
             // starting offset is +3, not the -2 used in GetMuddaVimShot.
-            var nakSun = (((int)(BasicsBirth.Nakshatra) + VarshaYear + 3 ) % 8);
+            var cycleStart = (((int)(BasicsBirth.Nakshatra) + VarshaYear + 3 ) % 8);
             int num = 0;
             PlanetEnu planet;
             Yogini.YoginiChakra yogini;
@@ -494,7 +494,7 @@ namespace HoroCalc202x2
 
             for (int i = 0; i <=7; i++)
             {
-                num = (int)(nakSun + i).Expunger(8);
+                num = (int)(cycleStart + i).Expunger(8);
                 yogini = (Yogini.YoginiChakra)num;
                 planet = Yogini.GetYoginiLord(yogini);
                 // Ten days for each unit of Yogini.Periods, using the same sidereal scale factor.
