@@ -546,13 +546,13 @@ namespace HoroCalc202x2
             // add up to this value, so each share divided by it is a fraction of 365.2564 days. If
             // every point sat at 0 this would divide by zero. The code assumes exactly eight
             // points.
-            double sum = order.ElementAt(7).Value;
+            double maxDegree = order.ElementAt(7).Value;
 
             for (int i = 0; i <= degrees.Count() - 1; i++)
             {
                 // Example: shares of 3, 5, ... with a maximum of 28 give 3 * 365.2564 / 28 = 39.1
                 // days for the first.
-                var span = degrees.ElementAt(i).Value * 365.2564 / sum;
+                var span = degrees.ElementAt(i).Value * 365.2564 / maxDegree;
 
                 MuddaStru entry = new MuddaStru()
                 {
