@@ -909,7 +909,7 @@ namespace HoroCalc202x2
 
             public double GetUcchaBala(PlanetEnu pl)
             {
-                double planet = _varsha.BasicsVarsha.Planets.Position(pl);
+                double position = _varsha.BasicsVarsha.Planets.Position(pl);
                 // Distance from the debilitation degree folded into 0..180, then divided by 9, so
                 // the range is 0..20. The debilitation degree is read from the birth factors.
                 // Example: position 100 and debilitation degree 280 give 180 / 9 = 20.
@@ -917,14 +917,14 @@ namespace HoroCalc202x2
                 double result;
                 // Adding 360 keeps the difference positive when the planet is below the
                 // debilitation degree.
-                if (planet >= deep)
+                if (position >= deep)
                 {
-                    result = planet - deep;
+                    result = position - deep;
                 }
                 else
                 {
-                    planet += 360;
-                    result = planet - deep;
+                    position += 360;
+                    result = position - deep;
                 }
                 if (result > 180)
                 {
@@ -935,44 +935,44 @@ namespace HoroCalc202x2
 
             public double GetHuddaBala(PlanetEnu pl)
             {
-                double planet = _varsha.BasicsVarsha.Planets.Position(pl);
+                double position = _varsha.BasicsVarsha.Planets.Position(pl);
                 PlanetEnu huddaLord;
 
                 // Absolute-longitude ranges, open at the lower end and closed at the upper end. A
                 // position in none of the first four lists gets Saturn.
-                if ((planet > 20 && planet <= 25) || (planet > 57 && planet <= 60) || 
-                    (planet > 77 && planet <= 84) || (planet > 90 && planet <= 97) ||
-                    (planet > 144 && planet <= 150) || (planet > 171 && planet <= 178) ||
-                    (planet > 208 && planet <= 217) || (planet > 261 && planet <= 266) ||
-                    (planet > 296 && planet <= 300) || (planet > 320 && planet <= 325) ||
-                    (planet > 349 && planet <= 358))
+                if ((position > 20 && position <= 25) || (position > 57 && position <= 60) || 
+                    (position > 77 && position <= 84) || (position > 90 && position <= 97) ||
+                    (position > 144 && position <= 150) || (position > 171 && position <= 178) ||
+                    (position > 208 && position <= 217) || (position > 261 && position <= 266) ||
+                    (position > 296 && position <= 300) || (position > 320 && position <= 325) ||
+                    (position > 349 && position <= 358))
                 {
                     huddaLord = PlanetEnu.Mars;
                 }
-                else if ((planet > 12 && planet <= 20) || (planet > 38 && planet <= 44) || 
-                    (planet > 60 && planet <= 66) || (planet > 103 && planet <= 109) ||
-                    (planet > 138 && planet <= 144) || (planet > 150 && planet <= 157) ||
-                    (planet > 186 && planet <= 194) || (planet > 221 && planet <= 229) ||
-                    (planet > 257 && planet <= 261) || (planet > 270 && planet <= 277) ||
-                    (planet > 300 && planet <= 307) || (planet > 346 && planet <= 349))
+                else if ((position > 12 && position <= 20) || (position > 38 && position <= 44) || 
+                    (position > 60 && position <= 66) || (position > 103 && position <= 109) ||
+                    (position > 138 && position <= 144) || (position > 150 && position <= 157) ||
+                    (position > 186 && position <= 194) || (position > 221 && position <= 229) ||
+                    (position > 257 && position <= 261) || (position > 270 && position <= 277) ||
+                    (position > 300 && position <= 307) || (position > 346 && position <= 349))
                 {
                     huddaLord = PlanetEnu.Mercury;
                 }
-                else if ((planet > 0 && planet <= 6) || (planet > 44 && planet <= 52) || 
-                    (planet > 72 && planet <= 77) || (planet > 109 && planet <= 116) ||
-                    (planet > 120 && planet <= 126) || (planet > 167 && planet <= 171) ||
-                    (planet > 194 && planet <= 201) || (planet > 229 && planet <= 234) ||
-                    (planet > 240 && planet <= 252) || (planet > 277 && planet <= 284) ||
-                    (planet > 313 && planet <= 320) || (planet > 342 && planet <= 346))
+                else if ((position > 0 && position <= 6) || (position > 44 && position <= 52) || 
+                    (position > 72 && position <= 77) || (position > 109 && position <= 116) ||
+                    (position > 120 && position <= 126) || (position > 167 && position <= 171) ||
+                    (position > 194 && position <= 201) || (position > 229 && position <= 234) ||
+                    (position > 240 && position <= 252) || (position > 277 && position <= 284) ||
+                    (position > 313 && position <= 320) || (position > 342 && position <= 346))
                 {
                     huddaLord = PlanetEnu.Jupiter;
                 }
-                else if ((planet > 6 && planet <= 12) || (planet > 30 && planet <= 38) || 
-                    (planet > 66 && planet <= 72) || (planet > 97 && planet <= 103) ||
-                    (planet > 126 && planet <= 131) || (planet > 157 && planet <= 167) ||
-                    (planet > 201 && planet <= 208) || (planet > 217 && planet <= 221) ||
-                    (planet > 252 && planet <= 257) || (planet > 284 && planet <= 292) ||
-                    (planet > 307 && planet <= 313) || (planet > 330 && planet <= 342))
+                else if ((position > 6 && position <= 12) || (position > 30 && position <= 38) || 
+                    (position > 66 && position <= 72) || (position > 97 && position <= 103) ||
+                    (position > 126 && position <= 131) || (position > 157 && position <= 167) ||
+                    (position > 201 && position <= 208) || (position > 217 && position <= 221) ||
+                    (position > 252 && position <= 257) || (position > 284 && position <= 292) ||
+                    (position > 307 && position <= 313) || (position > 330 && position <= 342))
                 {
                     huddaLord = PlanetEnu.Venus;
                 }
