@@ -1846,15 +1846,15 @@ namespace HoroCalc202x2
                 {
                     if (_manmatha == 0)
                     {
-                        var lagna = _planets.HouseLord(House.First);
-                        var lagnaDeg = _planets.Position(lagna);
+                        var lagnaLord = _planets.HouseLord(House.First);
+                        var lagnaLordDeg = _planets.Position(lagnaLord);
                         if (_basicsVarsha.IsDayBirth())
                         {
-                            _manmatha = Calc(_moon, lagnaDeg, _asc);
+                            _manmatha = Calc(_moon, lagnaLordDeg, _asc);
                         }
                         else
                         {
-                            _manmatha = Calc(lagnaDeg, _moon, _asc);
+                            _manmatha = Calc(lagnaLordDeg, _moon, _asc);
                         }
                     }
                     return _manmatha;
@@ -1922,10 +1922,10 @@ namespace HoroCalc202x2
                 {
                     // The cusp position is fetched on every read, even when the cached value is
                     // returned.
-                    double lagna4bhavDeg = _basicsVarsha.CalcBase.GetBhavaBeginDeg(8);
+                    double cuspDeg = _basicsVarsha.CalcBase.GetBhavaBeginDeg(8);
                     if (_mrityu == 0)
                     {
-                        _mrityu = Calc(lagna4bhavDeg, _saturn, _asc);
+                        _mrityu = Calc(cuspDeg, _saturn, _asc);
                     }
                     return _mrityu;
                 }
@@ -1936,10 +1936,10 @@ namespace HoroCalc202x2
             {
                 get
                 {
-                    double lagna4bhavDeg = _basicsVarsha.CalcBase.GetBhavaBeginDeg(9);
+                    double cuspDeg = _basicsVarsha.CalcBase.GetBhavaBeginDeg(9);
                     if (_deshantar == 0)
                     {
-                        _deshantar = Calc(lagna4bhavDeg, _saturn, _asc);
+                        _deshantar = Calc(cuspDeg, _saturn, _asc);
                     }
                     return _deshantar;
                 }
@@ -1950,10 +1950,10 @@ namespace HoroCalc202x2
             {
                 get
                 {
-                    double lagna4bhavDeg = _basicsVarsha.CalcBase.GetBhavaBeginDeg(2);
+                    double cuspDeg = _basicsVarsha.CalcBase.GetBhavaBeginDeg(2);
                     if (_artha == 0)
                     {
-                        _artha = Calc(lagna4bhavDeg, _saturn, _asc);
+                        _artha = Calc(cuspDeg, _saturn, _asc);
                     }
                     return _artha;
                 }
@@ -2069,10 +2069,10 @@ namespace HoroCalc202x2
             {
                 get
                 {
-                    double lagna4bhavDeg = _basicsVarsha.CalcBase.GetBhavaBeginDeg(6);
+                    double cuspDeg = _basicsVarsha.CalcBase.GetBhavaBeginDeg(6);
                     if (_santaapa == 0)
                     {
-                        _santaapa = Calc(_saturn, _moon, lagna4bhavDeg);
+                        _santaapa = Calc(_saturn, _moon, cuspDeg);
                     }
                     return _santaapa;
                 }
