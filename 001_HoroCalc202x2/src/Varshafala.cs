@@ -2302,7 +2302,7 @@ namespace HoroCalc202x2
                         {
                             double pl_speed = Speeds[pl];
                             double pl_orb = Orbs[pl];
-                            double sum_of_orbs = (var_orb + pl_orb)/2;
+                            double meanOrb = (var_orb + pl_orb)/2;
                             double pl_krish = _varPlanets.Krishamsha(pl);
                             // A position of 29 or more within the sign is treated as 1 degree and
                             // marks the pair as Rashyant.
@@ -2318,11 +2318,11 @@ namespace HoroCalc202x2
                             }
                             if(pl != varshesh && _varPlanets.IsMutualAspect(pl, varshesh ))
                             {
-                                if(Math.Abs(var_krish - pl_krish) <= sum_of_orbs )
+                                if(Math.Abs(var_krish - pl_krish) <= meanOrb )
                                 {
                                     // Because orbs here are at least 7, the averaged orb is never
                                     // 1 or less. Any mutual-aspect pair within orb gets Vartaman.
-                                    if(sum_of_orbs <= 1 && result != ItthashalaTypes.Rashyant)
+                                    if(meanOrb <= 1 && result != ItthashalaTypes.Rashyant)
                                     {
                                         result = ItthashalaTypes.Poorna;
                                     }
@@ -2348,7 +2348,7 @@ namespace HoroCalc202x2
                                     }
                                 }
                             }
-                            else if(result == ItthashalaTypes.Rashyant && Math.Abs(var_krish - pl_krish) <= sum_of_orbs)
+                            else if(result == ItthashalaTypes.Rashyant && Math.Abs(var_krish - pl_krish) <= meanOrb)
                             {
                                 if(var_speed > pl_speed)
                                 {
@@ -2383,14 +2383,14 @@ namespace HoroCalc202x2
                 {
                     double pl_speed = Speeds[pl];
                     double pl_orb = Orbs[pl];
-                    double sum_of_orbs = (var_orb + pl_orb) / 2;
+                    double meanOrb = (var_orb + pl_orb) / 2;
                     double pl_krish = _varPlanets.Krishamsha(pl);
                     if(pl != varshesh && _varPlanets.IsMutualAspect(pl, varshesh))
                     {
                         double krish_diff = Math.Abs(var_krish - pl_krish);
                         // Separating: at least 1 degree apart but within orb, and the faster
                         // planet is already ahead. Returns on the first match.
-                        if(krish_diff >= 1 && krish_diff <= sum_of_orbs)
+                        if(krish_diff >= 1 && krish_diff <= meanOrb)
                         {
                             if(var_speed > pl_speed)
                             {
@@ -2423,12 +2423,12 @@ namespace HoroCalc202x2
                 {
                     double pl1_speed = Speeds[pl];
                     double pl1_orb = Orbs[pl];
-                    double sum_of_orbs = (var_orb + pl1_orb) / 2;
+                    double meanOrb = (var_orb + pl1_orb) / 2;
                     double pl1_krish = _varPlanets.Krishamsha(pl);
                     // pl is within orb of varshesh. A third planet, faster than both, links them
                     // through mutual aspect with each. The result lists varshesh, the linking
                     // planet, then pl.
-                    if (Math.Abs(var_krish - pl1_krish) <= sum_of_orbs)
+                    if (Math.Abs(var_krish - pl1_krish) <= meanOrb)
                     {
                         for (PlanetEnu pl2 = PlanetEnu.Sun; pl2 <= PlanetEnu.Saturn; pl2++)
                         {
@@ -2437,14 +2437,14 @@ namespace HoroCalc202x2
                                 double pl2_speed = Speeds[pl2];
                                 double pl2_orb = Orbs[pl2];
                                 double pl2_krish = _varPlanets.Krishamsha(pl2);
-                                double sum_of_orbs1 = (var_orb + pl2_orb)/2;
-                                double sum_of_orbs2 = (pl1_orb + pl2_orb)/2;
+                                double meanOrb1 = (var_orb + pl2_orb)/2;
+                                double meanOrb2 = (pl1_orb + pl2_orb)/2;
                                 // pl itself can equal varshesh here.
                                 if(pl2_speed > var_speed &&  pl2_speed > pl1_speed)
                                 {
                                     if(_varPlanets.IsMutualAspect(pl2, varshesh) && _varPlanets.IsMutualAspect(pl2, pl ))
                                     {
-                                        if(Math.Abs(var_krish - pl2_krish) <= sum_of_orbs1  || Math.Abs(pl1_krish - pl2_krish ) <= sum_of_orbs2)
+                                        if(Math.Abs(var_krish - pl2_krish) <= meanOrb1  || Math.Abs(pl1_krish - pl2_krish ) <= meanOrb2)
                                         {
                                             result.Add((varshesh, pl2, pl));
                                         }
@@ -2468,9 +2468,9 @@ namespace HoroCalc202x2
                 {
                     double pl1_speed = Speeds[pl];
                     double pl1_orb = Orbs[pl];
-                    double sum_of_orbs = (var_orb + pl1_orb) / 2;
+                    double meanOrb = (var_orb + pl1_orb) / 2;
                     double pl1_krish = _varPlanets.Krishamsha(pl);
-                    if (Math.Abs(var_krish - pl1_krish) <= sum_of_orbs)
+                    if (Math.Abs(var_krish - pl1_krish) <= meanOrb)
                     {
                         for (PlanetEnu pl2 = PlanetEnu.Sun; pl2 <= PlanetEnu.Saturn; pl2++)
                         {
@@ -2479,15 +2479,15 @@ namespace HoroCalc202x2
                                 double pl2_speed = Speeds[pl2];
                                 double pl2_orb = Orbs[pl2];
                                 double pl2_krish = _varPlanets.Krishamsha(pl2);
-                                double sum_of_orbs1 = (var_orb + pl2_orb) / 2;
-                                double sum_of_orbs2 = (pl1_orb + pl2_orb) / 2;
+                                double meanOrb1 = (var_orb + pl2_orb) / 2;
+                                double meanOrb2 = (pl1_orb + pl2_orb) / 2;
                                 // Same as Nakta, except the linking planet must be slower than
                                 // both.
                                 if (pl2_speed < var_speed && pl2_speed < pl1_speed)
                                 {
                                     if (_varPlanets.IsMutualAspect(pl2, varshesh) && _varPlanets.IsMutualAspect(pl2, pl))
                                     {
-                                        if (Math.Abs(var_krish - pl2_krish) <= sum_of_orbs1 || Math.Abs(pl1_krish - pl2_krish) <= sum_of_orbs2)
+                                        if (Math.Abs(var_krish - pl2_krish) <= meanOrb1 || Math.Abs(pl1_krish - pl2_krish) <= meanOrb2)
                                         {
                                             result.Add((varshesh, pl2, pl));
                                         }
@@ -2548,16 +2548,16 @@ namespace HoroCalc202x2
                     var krish_m = _varPlanets.Krishamsha(m);
                     if(_varPlanets.IsMutualAspect ( pl1, m ))
                     {
-                        double sum_orb = (orb_m + Orbs[pl1]) / 2;
-                        if (Math.Abs(var_krish -  krish_m) <= sum_orb)
+                        double meanOrb = (orb_m + Orbs[pl1]) / 2;
+                        if (Math.Abs(var_krish -  krish_m) <= meanOrb)
                         {
                             return true;
                         }
                     }
                     if(_varPlanets.IsMutualAspect ( pl2, m ))
                     {
-                        double sum_orb = (orb_m + Orbs[ pl2 ]) / 2;
-                        if(Math.Abs(pl_krish - krish_m) <= sum_orb)
+                        double meanOrb = (orb_m + Orbs[ pl2 ]) / 2;
+                        if(Math.Abs(pl_krish - krish_m) <= meanOrb)
                         {
                             return true;
                         }
