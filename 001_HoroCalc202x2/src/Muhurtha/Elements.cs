@@ -968,19 +968,19 @@ public class Elements
 
             // Transit counts use signs, not houses, counted inclusively from the natal Moon sign,
             // so the same sign gives 1.
-            var birthMoonHouse = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
-            var muhuSunHouse = (int)muhuBasics.GetPlanetSign(PlanetEnu.Sun);
+            var natalMoonSign = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
+            var muhuSunSign = (int)muhuBasics.GetPlanetSign(PlanetEnu.Sun);
 
             var diffCalc = 0;
             // Wraps the count around the zodiac; e.g. natal Moon 10 and Sun 2 gives 12 - 8 + 1 =
             // 5, while 2 and 10 gives 9.
-            if (birthMoonHouse > muhuSunHouse)
+            if (natalMoonSign > muhuSunSign)
             {
-                diffCalc = (12 - (birthMoonHouse - muhuSunHouse)) + 1;
+                diffCalc = (12 - (natalMoonSign - muhuSunSign)) + 1;
             }
             else
             {
-                diffCalc = (muhuSunHouse - birthMoonHouse) + 1;
+                diffCalc = (muhuSunSign - natalMoonSign) + 1;
             }
 
             // Outside these counts Score and ResultID keep their defaults (0 and null) and
@@ -1008,17 +1008,17 @@ public class Elements
         {
             DEFSCORE = 5;
 
-            var birthMoonHouse = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
-            var muhuMoonHouse = (int)muhuBasics.GetPlanetSign(PlanetEnu.Moon);
+            var natalMoonSign = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
+            var muhuMoonSign = (int)muhuBasics.GetPlanetSign(PlanetEnu.Moon);
 
             var diffCalc = 0;
-            if (birthMoonHouse > muhuMoonHouse)
+            if (natalMoonSign > muhuMoonSign)
             {
-                diffCalc = (12 - (birthMoonHouse - muhuMoonHouse)) + 1;
+                diffCalc = (12 - (natalMoonSign - muhuMoonSign)) + 1;
             }
             else
             {
-                diffCalc = (muhuMoonHouse - birthMoonHouse) + 1;
+                diffCalc = (muhuMoonSign - natalMoonSign) + 1;
             }
 
             if (diffCalc is 1 or 3 or 6 or 7 or 10 or 11)
@@ -1044,17 +1044,17 @@ public class Elements
         {
             DEFSCORE = 5;
 
-            var birthMoonHouse = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
-            var muhuMarsHouse = (int)muhuBasics.GetPlanetSign(PlanetEnu.Mars);
+            var natalMoonSign = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
+            var muhuMarsSign = (int)muhuBasics.GetPlanetSign(PlanetEnu.Mars);
 
             var diffCalc = 0;
-            if (birthMoonHouse > muhuMarsHouse)
+            if (natalMoonSign > muhuMarsSign)
             {
-                diffCalc = (12 - (birthMoonHouse - muhuMarsHouse)) + 1;
+                diffCalc = (12 - (natalMoonSign - muhuMarsSign)) + 1;
             }
             else
             {
-                diffCalc = (muhuMarsHouse - birthMoonHouse) + 1;
+                diffCalc = (muhuMarsSign - natalMoonSign) + 1;
             }
 
             // Unlike the Sun, Saturn, Rahu and Ketu checks, a miss here is reported as BAD with
@@ -1088,17 +1088,17 @@ public class Elements
         {
             DEFSCORE = 5;
 
-            var birthMoonHouse = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
-            var muhuMarsHouse = (int)muhuBasics.GetPlanetSign(PlanetEnu.Mars);
+            var natalMoonSign = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
+            var muhuMarsSign = (int)muhuBasics.GetPlanetSign(PlanetEnu.Mars);
 
             var diffCalc = 0;
-            if (birthMoonHouse > muhuMarsHouse)
+            if (natalMoonSign > muhuMarsSign)
             {
-                diffCalc = (12 - (birthMoonHouse - muhuMarsHouse)) + 1;
+                diffCalc = (12 - (natalMoonSign - muhuMarsSign)) + 1;
             }
             else
             {
-                diffCalc = (muhuMarsHouse - birthMoonHouse) + 1;
+                diffCalc = (muhuMarsSign - natalMoonSign) + 1;
             }
 
             if (diffCalc is 3 or 6 or 11)
@@ -1130,17 +1130,17 @@ public class Elements
         {
             DEFSCORE = 5;
 
-            var birthMoonHouse = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
-            var muhuSaturnHouse = (int)muhuBasics.GetPlanetSign(PlanetEnu.Saturn);
+            var natalMoonSign = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
+            var muhuSaturnSign = (int)muhuBasics.GetPlanetSign(PlanetEnu.Saturn);
 
             var diffCalc = 0;
-            if (birthMoonHouse > muhuSaturnHouse)
+            if (natalMoonSign > muhuSaturnSign)
             {
-                diffCalc = (12 - (birthMoonHouse - muhuSaturnHouse)) + 1;
+                diffCalc = (12 - (natalMoonSign - muhuSaturnSign)) + 1;
             }
             else
             {
-                diffCalc = (muhuSaturnHouse - birthMoonHouse) + 1;
+                diffCalc = (muhuSaturnSign - natalMoonSign) + 1;
             }
 
             if (diffCalc is 3 or 6 or 11)
@@ -1167,17 +1167,17 @@ public class Elements
         {
             DEFSCORE = 5;
 
-            var birthMoonHouse = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
-            var muhuRahuHouse = (int)muhuBasics.GetPlanetSign(PlanetEnu.Rahu);
+            var natalMoonSign = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
+            var muhuRahuSign = (int)muhuBasics.GetPlanetSign(PlanetEnu.Rahu);
 
             var diffCalc = 0;
-            if (birthMoonHouse > muhuRahuHouse)
+            if (natalMoonSign > muhuRahuSign)
             {
-                diffCalc = (12 - (birthMoonHouse - muhuRahuHouse)) + 1;
+                diffCalc = (12 - (natalMoonSign - muhuRahuSign)) + 1;
             }
             else
             {
-                diffCalc = (muhuRahuHouse - birthMoonHouse) + 1;
+                diffCalc = (muhuRahuSign - natalMoonSign) + 1;
             }
 
             if (diffCalc is 3 or 6 or 11)
@@ -1204,17 +1204,17 @@ public class Elements
         {
             DEFSCORE = 5;
 
-            var birthMoonHouse = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
-            var muhuKetuHouse = (int)muhuBasics.GetPlanetSign(PlanetEnu.Ketu);
+            var natalMoonSign = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
+            var muhuKetuSign = (int)muhuBasics.GetPlanetSign(PlanetEnu.Ketu);
 
             var diffCalc = 0;
-            if (birthMoonHouse > muhuKetuHouse)
+            if (natalMoonSign > muhuKetuSign)
             {
-                diffCalc = (12 - (birthMoonHouse - muhuKetuHouse)) + 1;
+                diffCalc = (12 - (natalMoonSign - muhuKetuSign)) + 1;
             }
             else
             {
-                diffCalc = (muhuKetuHouse - birthMoonHouse) + 1;
+                diffCalc = (muhuKetuSign - natalMoonSign) + 1;
             }
 
             if (diffCalc is 3 or 6 or 11)
@@ -1240,17 +1240,17 @@ public class Elements
         {
             DEFSCORE = 5;
 
-            var birthMoonHouse = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
-            var muhuMercuryHouse = (int)muhuBasics.GetPlanetSign(PlanetEnu.Mercury);
+            var natalMoonSign = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
+            var muhuMercurySign = (int)muhuBasics.GetPlanetSign(PlanetEnu.Mercury);
 
             var diffCalc = 0;
-            if (birthMoonHouse > muhuMercuryHouse)
+            if (natalMoonSign > muhuMercurySign)
             {
-                diffCalc = (12 - (birthMoonHouse - muhuMercuryHouse)) + 1;
+                diffCalc = (12 - (natalMoonSign - muhuMercurySign)) + 1;
             }
             else
             {
-                diffCalc = (muhuMercuryHouse - birthMoonHouse) + 1;
+                diffCalc = (muhuMercurySign - natalMoonSign) + 1;
             }
 
             // Mercury favours the even counts 2 to 10 plus 11; other counts leave ResultID null.
@@ -1278,17 +1278,17 @@ public class Elements
         {
             DEFSCORE = 5;
 
-            var birthMoonHouse = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
-            var muhuJupiterHouse = (int)muhuBasics.GetPlanetSign(PlanetEnu.Jupiter);
+            var natalMoonSign = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
+            var muhuJupiterSign = (int)muhuBasics.GetPlanetSign(PlanetEnu.Jupiter);
 
             var diffCalc = 0;
-            if (birthMoonHouse > muhuJupiterHouse)
+            if (natalMoonSign > muhuJupiterSign)
             {
-                diffCalc = (12 - (birthMoonHouse - muhuJupiterHouse)) + 1;
+                diffCalc = (12 - (natalMoonSign - muhuJupiterSign)) + 1;
             }
             else
             {
-                diffCalc = (muhuJupiterHouse - birthMoonHouse) + 1;
+                diffCalc = (muhuJupiterSign - natalMoonSign) + 1;
             }
 
             // Jupiter favours counts 2, 5, 7, 9 and 11, which differs from the 3, 6, 11 set used
@@ -1316,17 +1316,17 @@ public class Elements
         {
             DEFSCORE = 5;
 
-            var birthMoonHouse = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
-            var muhuVenusHouse = (int)muhuBasics.GetPlanetSign(PlanetEnu.Venus);
+            var natalMoonSign = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
+            var muhuVenusSign = (int)muhuBasics.GetPlanetSign(PlanetEnu.Venus);
 
             var diffCalc = 0;
-            if (birthMoonHouse > muhuVenusHouse)
+            if (natalMoonSign > muhuVenusSign)
             {
-                diffCalc = (12 - (birthMoonHouse - muhuVenusHouse)) + 1;
+                diffCalc = (12 - (natalMoonSign - muhuVenusSign)) + 1;
             }
             else
             {
-                diffCalc = (muhuVenusHouse - birthMoonHouse) + 1;
+                diffCalc = (muhuVenusSign - natalMoonSign) + 1;
             }
 
             // Counts 6, 7 and 10 fall to the default branch and give BAD with score 0;
@@ -1369,17 +1369,17 @@ public class Elements
         {
             DEFSCORE = 5;
 
-            var birthMoonHouse = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
-            var muhuVenusHouse = (int)muhuBasics.GetPlanetSign(PlanetEnu.Venus);
+            var natalMoonSign = (int)birthBasics.GetPlanetSign(PlanetEnu.Moon);
+            var muhuVenusSign = (int)muhuBasics.GetPlanetSign(PlanetEnu.Venus);
 
             var diffCalc = 0;
-            if (birthMoonHouse > muhuVenusHouse)
+            if (natalMoonSign > muhuVenusSign)
             {
-                diffCalc = (12 - (birthMoonHouse - muhuVenusHouse)) + 1;
+                diffCalc = (12 - (natalMoonSign - muhuVenusSign)) + 1;
             }
             else
             {
-                diffCalc = (muhuVenusHouse - birthMoonHouse) + 1;
+                diffCalc = (muhuVenusSign - natalMoonSign) + 1;
             }
 
             switch (diffCalc)
