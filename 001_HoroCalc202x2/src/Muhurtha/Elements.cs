@@ -925,8 +925,8 @@ public class Elements
 
             // The ascendant lord's own house is checked too, so a lord in the 6th or 8th fails the
             // chart.
-            var muhuLagnaEnu = muhuBasics.GetHouseLord(House.First);
-            var muhuLagna = (int)muhuBasics.GetPlanetHouse(muhuLagnaEnu);
+            var lagnaLord = muhuBasics.GetHouseLord(House.First);
+            var lagnaLordHouse = (int)muhuBasics.GetPlanetHouse(lagnaLord);
 
             // Any single placement listed here marks the chart bad; the checks are not weighted
             // against one another.
@@ -939,7 +939,7 @@ public class Elements
                 (muhuSaturn is 1 or 7 or 12) ||
                 (muhuRahu is 1 or 7) ||
                 (muhuKetu is 1 or 7) ||
-                (muhuLagna is 6 or 8))
+                (lagnaLordHouse is 6 or 8))
             {
                 ResultID = "BAD";
                 ConditionMet = true;
