@@ -585,48 +585,48 @@ public class Elements
         public VishGhatiDay(double sunRise, DayOfWeek day, double time)
         {
             DEFSCORE = -10;
-            // Every DayOfWeek value is covered below, so deg is never left at 0 for a valid day.
-            var deg = 0;
+            // Every DayOfWeek value is covered below, so ghati is never left at 0 for a valid day.
+            var ghati = 0;
             if (day == DayOfWeek.Sunday)
             {
-                deg = 20;
+                ghati = 20;
             }
 
             if (day == DayOfWeek.Monday)
             {
-                deg = 2;
+                ghati = 2;
             }
 
             if (day == DayOfWeek.Tuesday)
             {
-                deg = 12;
+                ghati = 12;
             }
 
             if (day == DayOfWeek.Wednesday)
             {
-                deg = 10;
+                ghati = 10;
             }
 
             if (day == DayOfWeek.Thursday)
             {
-                deg = 7;
+                ghati = 7;
             }
 
             if (day == DayOfWeek.Friday)
             {
-                deg = 5;
+                ghati = 5;
             }
 
             if (day == DayOfWeek.Saturday)
             {
-                deg = 20;
+                ghati = 20;
             }
 
-            // The weekday value times 24 gives minutes; their whole hours are added to sunrise,
-            // and the remaining minutes are scaled into a hundredths-style remainder; e.g. deg 2
+            // The weekday's ghati times 24 gives minutes; their whole hours are added to sunrise,
+            // and the remaining minutes are scaled into a hundredths-style remainder; e.g. ghati 2
             // gives 48, so start is sunrise + 0 + 0.48.
-            double deg2 = (deg * 24);
-            var ghatiStart = (sunRise + (int)(deg2 / 60)) + ((Functions.Fract(deg2 / 60) * 60.0) / 100.0);
+            double minutes = (ghati * 24);
+            var ghatiStart = (sunRise + (int)(minutes / 60)) + ((Functions.Fract(minutes / 60) * 60.0) / 100.0);
             // because around it is bad
             var ghatiEnd = ghatiStart + 1.6;
 
