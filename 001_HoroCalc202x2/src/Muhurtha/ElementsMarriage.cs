@@ -24,7 +24,7 @@ namespace HoroCalc202x2.Muhurtha
 			public Latta(BasicAstroFactors muhurtha)
 			{
 				DEFSCORE = -5;
-				bool mctBad = false;
+				bool lattaFound = false;
 				// Each planet's nakshatra is cast to its enum index so a fixed offset can be added
 				// and wrapped with Expunger against 27. Sun, Saturn, Jupiter and Mars count
 				// forward from the planet (12, 8, 6 and 3 places). Mercury, Rahu, Venus and Ketu
@@ -44,30 +44,30 @@ namespace HoroCalc202x2.Muhurtha
 				int ketNak = (int)(muhurtha.GetPlanetNakshatra(PlanetEnu.Ketu));
 				//sun
 				if (moonNak == Functions.Expunger<int>(sunNak + 12 + 1, 27))
-				{ mctBad = true; }
+				{ lattaFound = true; }
 				//sat
 				if (moonNak == Functions.Expunger<int>(satNak + 8 + 1, 27))
-				{ mctBad = true; }
+				{ lattaFound = true; }
 				//jup
 				if (moonNak == Functions.Expunger<int>(jupNak + 6 + 1, 27))
-				{ mctBad = true; }
+				{ lattaFound = true; }
 				//mars
 				if (moonNak == Functions.Expunger<int>(marNak + 3 + 1, 27))
-				{ mctBad = true; }
+				{ lattaFound = true; }
 				//mercury
                 if (moonNak == Functions.Expunger<int>(mercNak - 7 + 1, 27))
-                { mctBad = true; }
+                { lattaFound = true; }
                 //rahu
                 if (moonNak == Functions.Expunger<int>(rahNak - 9 + 1, 27))
-                { mctBad = true; }
+                { lattaFound = true; }
                 //venus
                 if (moonNak == Functions.Expunger<int>(venNak - 5 + 1, 27))
-                { mctBad = true; }
+                { lattaFound = true; }
                 //special
                 if ((muhurtha.GetPlanetPos(PlanetEnu.Moon) <= 180.00) && moonNak == Functions.Expunger<int>(ketNak - 22 + 1, 27))
-                { mctBad = true; }
+                { lattaFound = true; }
                 // The flag is the only thing that sets a result here. BAD gives DEFSCORE (-5).
-                if (mctBad)
+                if (lattaFound)
                 {
                     ResultID = "BAD";
                     Score = DEFSCORE;
