@@ -193,8 +193,8 @@ namespace HoroCalc202x2.Muhurtha {
                         var sunrise = muhuBasics.SunriseTime.Hour + muhuBasics.SunriseTime.Minute / 100.0;
                         // The candidate moment is stored as the birth date of the calculation
                         // base, so this reads the time being scored.
-                        var hour = muhuBasics.CalcBase.BirthDetails.GetBirthDate();
-                        var time = hour.Hour + hour.Minute / 100.0;
+                        var moment = muhuBasics.CalcBase.BirthDetails.GetBirthDate();
+                        var time = moment.Hour + moment.Minute / 100.0;
                         var vish = new Elements.VishGhatiDay(sunrise, muhuBasics.CalcBase.BirthDetails.GetBirthDate().DayOfWeek, time);
                         muhurtha.Elements.Add(vish);
                         break;
