@@ -319,7 +319,7 @@ namespace HoroCalc202x2.Muhurtha {
             // otherwise truncate to 44.
             var m = (int)Math.Ceiling((hour - h) * 100.0);
             if (m > 59) {
-                m = (int)(m / 60) * 100;
+                m = (m / 60) * 100;
             }
             dt = new DateTime(dt.Year, dt.Month, dt.Day, h, m, dt.Second);
             return dt;
