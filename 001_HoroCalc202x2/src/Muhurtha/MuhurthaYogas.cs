@@ -33,7 +33,7 @@ namespace HoroCalc202x2.Muhurtha
         /// Tithi number folded into the range 1..15 so that both lunar halves share one table, e.g.
         /// 20 becomes 5 and 30 becomes 15.
         /// </summary>
-        int TitiRedu { get; set; }
+        int TithiInPaksha { get; set; }
 
         /// <summary>
         /// Caches the tithi, its type, the weekday and the nakshatra that every yoga rule below
@@ -49,12 +49,12 @@ namespace HoroCalc202x2.Muhurtha
 
             // Values of 15 or less are kept as they are, so tithi 15 stays 15 and only 16..30 are
             // shifted down.
-            TitiRedu = (int)Tithi;
+            TithiInPaksha = (int)Tithi;
             //Reduce to a max value of 15 if over 15
-            if (TitiRedu > 15)
+            if (TithiInPaksha > 15)
             {
                 //Intentionally subtracting the value by 15
-                TitiRedu -= 15;
+                TithiInPaksha -= 15;
             }
         }
 
@@ -142,13 +142,13 @@ namespace HoroCalc202x2.Muhurtha
 
                 if 
                     (
-                    (TitiRedu == 12 && Day == DayOfWeek.Sunday) ||
-                    (TitiRedu == 11 && Day == DayOfWeek.Monday) ||
-                    (TitiRedu == 5 && Day == DayOfWeek.Tuesday) ||
-                    (TitiRedu == 3 && Day == DayOfWeek.Wednesday) ||
-                    (TitiRedu == 6 && Day == DayOfWeek.Thursday) ||
-                    (TitiRedu == 8 && Day == DayOfWeek.Friday) 
-                    || (TitiRedu == 9 && Day == DayOfWeek.Saturday)
+                    (TithiInPaksha == 12 && Day == DayOfWeek.Sunday) ||
+                    (TithiInPaksha == 11 && Day == DayOfWeek.Monday) ||
+                    (TithiInPaksha == 5 && Day == DayOfWeek.Tuesday) ||
+                    (TithiInPaksha == 3 && Day == DayOfWeek.Wednesday) ||
+                    (TithiInPaksha == 6 && Day == DayOfWeek.Thursday) ||
+                    (TithiInPaksha == 8 && Day == DayOfWeek.Friday) 
+                    || (TithiInPaksha == 9 && Day == DayOfWeek.Saturday)
                     )
                 {
                     return true;
@@ -177,13 +177,13 @@ namespace HoroCalc202x2.Muhurtha
 
                 if 
                     (
-                    (TitiRedu == 4 && Day == DayOfWeek.Sunday) ||
-                    (TitiRedu == 6 && Day == DayOfWeek.Monday) ||
-                    (TitiRedu == 7 && Day == DayOfWeek.Tuesday) ||
-                    (TitiRedu == 2 && Day == DayOfWeek.Wednesday) ||
-                    (TitiRedu == 8 && Day == DayOfWeek.Thursday) ||
-                    (TitiRedu == 9 && Day == DayOfWeek.Friday) ||
-                    (TitiRedu == 7 && Day == DayOfWeek.Saturday)
+                    (TithiInPaksha == 4 && Day == DayOfWeek.Sunday) ||
+                    (TithiInPaksha == 6 && Day == DayOfWeek.Monday) ||
+                    (TithiInPaksha == 7 && Day == DayOfWeek.Tuesday) ||
+                    (TithiInPaksha == 2 && Day == DayOfWeek.Wednesday) ||
+                    (TithiInPaksha == 8 && Day == DayOfWeek.Thursday) ||
+                    (TithiInPaksha == 9 && Day == DayOfWeek.Friday) ||
+                    (TithiInPaksha == 7 && Day == DayOfWeek.Saturday)
                     )
                 {
                     return true;
@@ -250,15 +250,15 @@ namespace HoroCalc202x2.Muhurtha
 
                 if 
                     (
-                    (Day == DayOfWeek.Sunday && TitiRedu == 7) ||
-                    (Day == DayOfWeek.Sunday && TitiRedu == 12) ||
-                    (Day == DayOfWeek.Monday && TitiRedu == 11) ||
-                    (Day == DayOfWeek.Tuesday && TitiRedu == 10) ||
-                    (Day == DayOfWeek.Wednesday && TitiRedu == 1) ||
-                    (Day == DayOfWeek.Wednesday && TitiRedu == 9) ||
-                    (Day == DayOfWeek.Thursday && TitiRedu == 8) ||
-                    (Day == DayOfWeek.Friday && TitiRedu == 7) ||
-                    (Day == DayOfWeek.Saturday && TitiRedu == 6)
+                    (Day == DayOfWeek.Sunday && TithiInPaksha == 7) ||
+                    (Day == DayOfWeek.Sunday && TithiInPaksha == 12) ||
+                    (Day == DayOfWeek.Monday && TithiInPaksha == 11) ||
+                    (Day == DayOfWeek.Tuesday && TithiInPaksha == 10) ||
+                    (Day == DayOfWeek.Wednesday && TithiInPaksha == 1) ||
+                    (Day == DayOfWeek.Wednesday && TithiInPaksha == 9) ||
+                    (Day == DayOfWeek.Thursday && TithiInPaksha == 8) ||
+                    (Day == DayOfWeek.Friday && TithiInPaksha == 7) ||
+                    (Day == DayOfWeek.Saturday && TithiInPaksha == 6)
                 )
                 {
                     return true;
@@ -323,13 +323,13 @@ namespace HoroCalc202x2.Muhurtha
 
                 if 
                     (
-                    (Day == DayOfWeek.Sunday && TitiRedu == 4) ||
-                    (Day == DayOfWeek.Monday && TitiRedu == 6) ||
-                    (Day == DayOfWeek.Tuesday && TitiRedu == 7) ||
-                    (Day == DayOfWeek.Wednesday && TitiRedu == 2) ||
-                    (Day == DayOfWeek.Thursday && TitiRedu == 8) ||
-                    (Day == DayOfWeek.Friday && TitiRedu == 9) ||
-                    (Day == DayOfWeek.Saturday && TitiRedu == 7)
+                    (Day == DayOfWeek.Sunday && TithiInPaksha == 4) ||
+                    (Day == DayOfWeek.Monday && TithiInPaksha == 6) ||
+                    (Day == DayOfWeek.Tuesday && TithiInPaksha == 7) ||
+                    (Day == DayOfWeek.Wednesday && TithiInPaksha == 2) ||
+                    (Day == DayOfWeek.Thursday && TithiInPaksha == 8) ||
+                    (Day == DayOfWeek.Friday && TithiInPaksha == 9) ||
+                    (Day == DayOfWeek.Saturday && TithiInPaksha == 7)
                     )
                 {
                     return true;
@@ -359,13 +359,13 @@ namespace HoroCalc202x2.Muhurtha
                 //Saturday 11
                 if 
                     (
-                    (Day == DayOfWeek.Sunday && TitiRedu == 12) ||
-                    (Day == DayOfWeek.Monday && TitiRedu == 6) ||
-                    (Day == DayOfWeek.Tuesday && TitiRedu == 7) ||
-                    (Day == DayOfWeek.Wednesday && TitiRedu == 8) ||
-                    (Day == DayOfWeek.Thursday && TitiRedu == 9) ||
-                    (Day == DayOfWeek.Friday && TitiRedu == 10) ||
-                    (Day == DayOfWeek.Saturday && TitiRedu == 11)
+                    (Day == DayOfWeek.Sunday && TithiInPaksha == 12) ||
+                    (Day == DayOfWeek.Monday && TithiInPaksha == 6) ||
+                    (Day == DayOfWeek.Tuesday && TithiInPaksha == 7) ||
+                    (Day == DayOfWeek.Wednesday && TithiInPaksha == 8) ||
+                    (Day == DayOfWeek.Thursday && TithiInPaksha == 9) ||
+                    (Day == DayOfWeek.Friday && TithiInPaksha == 10) ||
+                    (Day == DayOfWeek.Saturday && TithiInPaksha == 11)
                     )
                 {
                     return true;
@@ -393,13 +393,13 @@ namespace HoroCalc202x2.Muhurtha
                 //Saturday 6
                 if 
                     (
-                    (Day == DayOfWeek.Sunday && TitiRedu == 12) ||
-                    (Day == DayOfWeek.Monday && TitiRedu == 11) ||
-                    (Day == DayOfWeek.Tuesday && TitiRedu == 10) ||
-                    (Day == DayOfWeek.Wednesday && TitiRedu == 9) ||
-                    (Day == DayOfWeek.Thursday && TitiRedu == 8) ||
-                    (Day == DayOfWeek.Friday && TitiRedu == 7) ||
-                    (Day == DayOfWeek.Saturday && TitiRedu == 6)
+                    (Day == DayOfWeek.Sunday && TithiInPaksha == 12) ||
+                    (Day == DayOfWeek.Monday && TithiInPaksha == 11) ||
+                    (Day == DayOfWeek.Tuesday && TithiInPaksha == 10) ||
+                    (Day == DayOfWeek.Wednesday && TithiInPaksha == 9) ||
+                    (Day == DayOfWeek.Thursday && TithiInPaksha == 8) ||
+                    (Day == DayOfWeek.Friday && TithiInPaksha == 7) ||
+                    (Day == DayOfWeek.Saturday && TithiInPaksha == 6)
                     )
                 {
                     return true;
@@ -428,13 +428,13 @@ namespace HoroCalc202x2.Muhurtha
                 //Saturday 11, Rohini
                 if 
                     (
-                    (Day == DayOfWeek.Sunday && TitiRedu == 5 && Nakshatra == Nakshatras.Hasta) ||
-                    (Day == DayOfWeek.Monday && TitiRedu == 6 && Nakshatra == Nakshatras.MrigShiras) ||
-                    (Day == DayOfWeek.Tuesday && TitiRedu == 7 && Nakshatra == Nakshatras.Ashwini) ||
-                    (Day == DayOfWeek.Wednesday && TitiRedu == 8 && Nakshatra == Nakshatras.Anuradha) ||
-                    (Day == DayOfWeek.Thursday && TitiRedu == 9 && Nakshatra == Nakshatras.Pushya) ||
-                    (Day == DayOfWeek.Friday && TitiRedu == 10 && Nakshatra == Nakshatras.Revati) ||
-                    (Day == DayOfWeek.Saturday && TitiRedu == 11 && Nakshatra == Nakshatras.Rohini)
+                    (Day == DayOfWeek.Sunday && TithiInPaksha == 5 && Nakshatra == Nakshatras.Hasta) ||
+                    (Day == DayOfWeek.Monday && TithiInPaksha == 6 && Nakshatra == Nakshatras.MrigShiras) ||
+                    (Day == DayOfWeek.Tuesday && TithiInPaksha == 7 && Nakshatra == Nakshatras.Ashwini) ||
+                    (Day == DayOfWeek.Wednesday && TithiInPaksha == 8 && Nakshatra == Nakshatras.Anuradha) ||
+                    (Day == DayOfWeek.Thursday && TithiInPaksha == 9 && Nakshatra == Nakshatras.Pushya) ||
+                    (Day == DayOfWeek.Friday && TithiInPaksha == 10 && Nakshatra == Nakshatras.Revati) ||
+                    (Day == DayOfWeek.Saturday && TithiInPaksha == 11 && Nakshatra == Nakshatras.Rohini)
                     )
                 {
                     return true;
