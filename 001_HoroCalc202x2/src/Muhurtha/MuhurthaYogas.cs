@@ -805,16 +805,16 @@ namespace HoroCalc202x2.Muhurtha
                 int birthNak = (int)Nakshatra;
 
                 //One extra position after 21 makes a scale of 28
-                int nakScale = 21;
+                int gapAfterNak = 21;
 
                 // Positions above 21 move up by one, leaving slot 22 empty so that 27 nakshatras
                 // spread over 28 places, e.g. 25 becomes 26.
-                if (sunNak > nakScale)
+                if (sunNak > gapAfterNak)
                 {
                     sunNak++;
                 }
 
-                if (birthNak > nakScale)
+                if (birthNak > gapAfterNak)
                 {
                     birthNak++;
                 }
@@ -889,15 +889,15 @@ namespace HoroCalc202x2.Muhurtha
                 int birthNak = (int)Nakshatra;
 
                 //One extra position after 21 makes a scale of 28
-                int nakScale = 21;
+                int gapAfterNak = 21;
 
                 // Same shift as in VidalYoga: positions above 21 move up by one.
-                if(sunNak > nakScale)
+                if(sunNak > gapAfterNak)
                 {
                     sunNak++;
                 }
 
-                if(birthNak > nakScale)
+                if(birthNak > gapAfterNak)
                 {
                     birthNak++;
                 }
