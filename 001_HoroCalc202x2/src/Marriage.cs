@@ -1136,16 +1136,16 @@ namespace HoroCalc202x2
                 _Girl = BasicGirl.Nakshatra;
                 _Type = MarriageKutas.Mahendra;
 
-                int mahenStrentgh = 0;
+                int starCount = 0;
 
                 // Inclusive count from the boy's star forward to the girl's, in the range 2..28.
                 // For example, boy 2 and girl 5 give 4, which scores 1.
-                if (Girl > Boy) { mahenStrentgh = (int)Girl - (int)Boy + 1; }
-                else { mahenStrentgh = (int)Girl + 27 - (int)Boy + 1; }
+                if (Girl > Boy) { starCount = (int)Girl - (int)Boy + 1; }
+                else { starCount = (int)Girl + 27 - (int)Boy + 1; }
 
                 // Only counts 4, 7, 10 and so on in steps of 3 up to 25 score 1. Equal stars fall
                 // into the else branch and give 28, which is not listed, so they score 0.
-                switch (mahenStrentgh)
+                switch (starCount)
                 {
                     case 4: case 7: case 10: case 13: case 16: case 19: case 22: case 25:
                         {
@@ -1229,16 +1229,16 @@ namespace HoroCalc202x2
                 _Girl = BasicGirl.Nakshatra;
                 _Type = MarriageKutas.StreeDeergh;
 
-                int strStrentgh = 0;
+                int starCount = 0;
 
                 // The same inclusive forward count as in Mahen. For example, boy 20 and girl 3
                 // give 3 + 27 - 20 + 1 = 11. Equal stars give 28.
-                if (Girl > Boy) { strStrentgh = (int)Girl - (int)Boy + 1; }
-                    else { strStrentgh = (int)Girl + 27 - (int)Boy + 1; }
+                if (Girl > Boy) { starCount = (int)Girl - (int)Boy + 1; }
+                    else { starCount = (int)Girl + 27 - (int)Boy + 1; }
 
                 // The score is 1 only when the count exceeds 7, which includes the equal-star
                 // value of 28.
-                if (strStrentgh > 7) { _Score = 1; }
+                if (starCount > 7) { _Score = 1; }
                 else { _Score = 0; }
             }
 
