@@ -274,7 +274,7 @@ namespace HoroCalc202x2
                 if (BasicBoy.GetVarna(CalculationMode.North) <=
                     BasicGirl.GetVarna(CalculationMode.North))
                 {
-                    _Score = 1;
+                    _Score = _MAXSCORE;
                 }
                 else
                 {
@@ -988,7 +988,7 @@ namespace HoroCalc202x2
                 if (Boy == Girl) 
                 { _Score = 0; }
                 else
-                { _Score = 8; }
+                { _Score = _MAXSCORE; }
             }
 
             public HoroCalc.Nadi Boy
@@ -1062,7 +1062,7 @@ namespace HoroCalc202x2
                 if (Boy == Girl) 
                 { _Score = 0; }
                 else
-                { _Score = 1; }
+                { _Score = _MAXSCORE; }
             }
 
             public HoroCalc.Rajju Boy
@@ -1149,7 +1149,7 @@ namespace HoroCalc202x2
                 {
                     case 4: case 7: case 10: case 13: case 16: case 19: case 22: case 25:
                         {
-                            _Score = 1; 
+                            _Score = _MAXSCORE; 
                             break;
                         }
                         default :
@@ -1238,7 +1238,7 @@ namespace HoroCalc202x2
 
                 // The score is 1 only when the count exceeds 7, which includes the equal-star
                 // value of 28.
-                if (starCount > 7) { _Score = 1; }
+                if (starCount > 7) { _Score = _MAXSCORE; }
                 else { _Score = 0; }
             }
 
