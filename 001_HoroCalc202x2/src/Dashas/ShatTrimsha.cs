@@ -179,13 +179,13 @@ namespace HoroCalc202x2.Dashas {
         /// </summary>
         private void CalcChildren(ref Element elem, int depth) {
             var div = elem.Duration / FULLSPAN;
-            var maint = (int)elem.Name;
+            var mainIndex = (int)elem.Name;
             var start = elem.Start;
             for (int i = 1; i <= 8; i++) {
                 var el = new Element();
                 // The sequence starts from the parent's own chakra and continues in chakra order,
                 // expunged by 8 to stay within the eight chakras.
-                var antarshat = (int)(maint + i - 1).Expunger(8);
+                var antarshat = (int)(mainIndex + i - 1).Expunger(8);
                 var adur = Periods[antarshat] * div;
                 el.Depth = depth;
                 el.Start = start;
@@ -211,12 +211,12 @@ namespace HoroCalc202x2.Dashas {
         /// </summary>
         public List<Element> CalcDasha(Element elem, int depth) {
             var div = elem.Duration / FULLSPAN;
-            var maint = (int)elem.Name;
+            var mainIndex = (int)elem.Name;
             var start = elem.Start;
             List<Element> elems = new List<Element>();
             for (int i = 1; i <= 8; i++) {
                 var el = new Element();
-                var antarshat = (int)(maint + i - 1).Expunger(8);
+                var antarshat = (int)(mainIndex + i - 1).Expunger(8);
                 var adur = Periods[antarshat] * div;
                 el.Depth = depth;
                 el.Start = start;
