@@ -327,7 +327,7 @@ namespace HoroCalc202x2.Dashas {
         public static double GetBalanceOfDasha(double degree, ShatTrimshaChakra dasha, BasicAstroFactors basics) {
             var nakshatra = BasicAstroFactors.GetNakshatra(degree);
             double val = 360.0 / 27.0;
-            var degreesLeft = (((double)(int)nakshatra) * val) - degree;
+            var degreesLeft = (((int)nakshatra) * val) - degree;
             return (Periods[(int)dasha] / val) * degreesLeft;
         }
 

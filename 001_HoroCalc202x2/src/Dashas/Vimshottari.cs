@@ -94,7 +94,7 @@ namespace HoroCalc202x2.Dashas {
         public static double GetBalanceOfDasha(double degree, BasicAstroFactors basics) {
             var nakshatra = BasicAstroFactors.GetNakshatra(degree);
             double val = 360.0 / 27.0;
-            var degreesLeft = (((double)(int)nakshatra) * val) - degree;
+            var degreesLeft = (((int)nakshatra) * val) - degree;
             return basics.GetVimSotPeriods(basics.GetNakshatraLord(nakshatra)) / val * degreesLeft;
         }
     }
