@@ -552,7 +552,7 @@ namespace HoroCalc202x2
             {
                 // Example: shares of 3, 5, ... with a maximum of 28 give 3 * 365.2564 / 28 = 39.1
                 // days for the first.
-                var span = degrees.ElementAt(i).Value * 365.2564 / maxDegree;
+                var span = degrees.ElementAt(i).Value * Functions.YEARSPAN / maxDegree;
 
                 MuddaStru entry = new MuddaStru()
                 {

@@ -61,7 +61,7 @@ namespace HoroCalc202x2.Dashas {
                 DaysInYear = 360.0;
             }
             else if (yearMode == YearOpt.Year365) {
-                DaysInYear = 365.2564;
+                DaysInYear = Functions.YEARSPAN;
             }
         }
 

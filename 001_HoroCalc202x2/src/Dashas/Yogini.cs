@@ -73,7 +73,7 @@ namespace HoroCalc202x2.Dashas
             }
             else if (yearMode == YearOpt.Year365)
             {
-                DaysInYear = 365.2564;
+                DaysInYear = Functions.YEARSPAN;
             }
         }
 
