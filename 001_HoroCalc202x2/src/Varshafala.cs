@@ -449,7 +449,7 @@ namespace HoroCalc202x2
 
             // Starting index into the 9-lord cycle. It is taken from the birth nakshatra moved
             // forward by VarshaYear - 2, then wrapped with Expunger(9).
-            int nakSun = (int)(((int)(BasicsBirth.Nakshatra) + VarshaYear - 2 ).Expunger(9));
+            int cycleStart = (int)(((int)(BasicsBirth.Nakshatra) + VarshaYear - 2 ).Expunger(9));
 
             PlanetEnu planetLord;
             
@@ -459,7 +459,7 @@ namespace HoroCalc202x2
             // first starts at the annual moment.
             for (int i = 0; i <= 8; i++)
             {
-                SotStartIndex = (int)(nakSun + i).Expunger(9);
+                SotStartIndex = (int)(cycleStart + i).Expunger(9);
                 planetLord = BasicsVarsha.GetVimSotPlanetLord(SotStartIndex);
                 // Three times the lord's period length, scaled by 1.0146011. That scale makes the
                 // nine periods add up to a sidereal-year length instead of 360. Example: a lord
@@ -483,7 +483,7 @@ namespace HoroCalc202x2
         {
             // Uses % 8 here but Expunger(8) inside the loop, so the starting value may be 0. The
             // starting offset is +3, not the -2 used in GetMuddaVimShot.
-            var nakSun = (((int)(BasicsBirth.Nakshatra) + VarshaYear + 3 ) % 8);
+            var cycleStart = (((int)(BasicsBirth.Nakshatra) + VarshaYear + 3 ) % 8);
             int num = 0;
             PlanetEnu planet;
             Yogini.YoginiChakra yogini;
@@ -494,7 +494,7 @@ namespace HoroCalc202x2
 
             for (int i = 0; i <=7; i++)
             {
-                num = (int)(nakSun + i).Expunger(8);
+                num = (int)(cycleStart + i).Expunger(8);
                 yogini = (Yogini.YoginiChakra)num;
                 planet = Yogini.GetYoginiLord(yogini);
                 // Ten days for each unit of Yogini.Periods, using the same sidereal scale factor.
@@ -546,13 +546,13 @@ namespace HoroCalc202x2
             // add up to this value, so each share divided by it is a fraction of 365.2564 days. If
             // every point sat at 0 this would divide by zero. The code assumes exactly eight
             // points.
-            double sum = order.ElementAt(7).Value;
+            double maxDegree = order.ElementAt(7).Value;
 
             for (int i = 0; i <= degrees.Count() - 1; i++)
             {
                 // Example: shares of 3, 5, ... with a maximum of 28 give 3 * 365.2564 / 28 = 39.1
                 // days for the first.
-                var span = degrees.ElementAt(i).Value * 365.2564 / sum;
+                var span = degrees.ElementAt(i).Value * Functions.YEARSPAN / maxDegree;
 
                 MuddaStru entry = new MuddaStru()
                 {
@@ -909,7 +909,7 @@ namespace HoroCalc202x2
 
             public double GetUcchaBala(PlanetEnu pl)
             {
-                double planet = _varsha.BasicsVarsha.Planets.Position(pl);
+                double position = _varsha.BasicsVarsha.Planets.Position(pl);
                 // Distance from the debilitation degree folded into 0..180, then divided by 9, so
                 // the range is 0..20. The debilitation degree is read from the birth factors.
                 // Example: position 100 and debilitation degree 280 give 180 / 9 = 20.
@@ -917,14 +917,14 @@ namespace HoroCalc202x2
                 double result;
                 // Adding 360 keeps the difference positive when the planet is below the
                 // debilitation degree.
-                if (planet >= deep)
+                if (position >= deep)
                 {
-                    result = planet - deep;
+                    result = position - deep;
                 }
                 else
                 {
-                    planet += 360;
-                    result = planet - deep;
+                    position += 360;
+                    result = position - deep;
                 }
                 if (result > 180)
                 {
@@ -935,44 +935,44 @@ namespace HoroCalc202x2
 
             public double GetHuddaBala(PlanetEnu pl)
             {
-                double planet = _varsha.BasicsVarsha.Planets.Position(pl);
+                double position = _varsha.BasicsVarsha.Planets.Position(pl);
                 PlanetEnu huddaLord;
 
                 // Absolute-longitude ranges, open at the lower end and closed at the upper end. A
                 // position in none of the first four lists gets Saturn.
-                if ((planet > 20 && planet <= 25) || (planet > 57 && planet <= 60) || 
-                    (planet > 77 && planet <= 84) || (planet > 90 && planet <= 97) ||
-                    (planet > 144 && planet <= 150) || (planet > 171 && planet <= 178) ||
-                    (planet > 208 && planet <= 217) || (planet > 261 && planet <= 266) ||
-                    (planet > 296 && planet <= 300) || (planet > 320 && planet <= 325) ||
-                    (planet > 349 && planet <= 358))
+                if ((position > 20 && position <= 25) || (position > 57 && position <= 60) || 
+                    (position > 77 && position <= 84) || (position > 90 && position <= 97) ||
+                    (position > 144 && position <= 150) || (position > 171 && position <= 178) ||
+                    (position > 208 && position <= 217) || (position > 261 && position <= 266) ||
+                    (position > 296 && position <= 300) || (position > 320 && position <= 325) ||
+                    (position > 349 && position <= 358))
                 {
                     huddaLord = PlanetEnu.Mars;
                 }
-                else if ((planet > 12 && planet <= 20) || (planet > 38 && planet <= 44) || 
-                    (planet > 60 && planet <= 66) || (planet > 103 && planet <= 109) ||
-                    (planet > 138 && planet <= 144) || (planet > 150 && planet <= 157) ||
-                    (planet > 186 && planet <= 194) || (planet > 221 && planet <= 229) ||
-                    (planet > 257 && planet <= 261) || (planet > 270 && planet <= 277) ||
-                    (planet > 300 && planet <= 307) || (planet > 346 && planet <= 349))
+                else if ((position > 12 && position <= 20) || (position > 38 && position <= 44) || 
+                    (position > 60 && position <= 66) || (position > 103 && position <= 109) ||
+                    (position > 138 && position <= 144) || (position > 150 && position <= 157) ||
+                    (position > 186 && position <= 194) || (position > 221 && position <= 229) ||
+                    (position > 257 && position <= 261) || (position > 270 && position <= 277) ||
+                    (position > 300 && position <= 307) || (position > 346 && position <= 349))
                 {
                     huddaLord = PlanetEnu.Mercury;
                 }
-                else if ((planet > 0 && planet <= 6) || (planet > 44 && planet <= 52) || 
-                    (planet > 72 && planet <= 77) || (planet > 109 && planet <= 116) ||
-                    (planet > 120 && planet <= 126) || (planet > 167 && planet <= 171) ||
-                    (planet > 194 && planet <= 201) || (planet > 229 && planet <= 234) ||
-                    (planet > 240 && planet <= 252) || (planet > 277 && planet <= 284) ||
-                    (planet > 313 && planet <= 320) || (planet > 342 && planet <= 346))
+                else if ((position > 0 && position <= 6) || (position > 44 && position <= 52) || 
+                    (position > 72 && position <= 77) || (position > 109 && position <= 116) ||
+                    (position > 120 && position <= 126) || (position > 167 && position <= 171) ||
+                    (position > 194 && position <= 201) || (position > 229 && position <= 234) ||
+                    (position > 240 && position <= 252) || (position > 277 && position <= 284) ||
+                    (position > 313 && position <= 320) || (position > 342 && position <= 346))
                 {
                     huddaLord = PlanetEnu.Jupiter;
                 }
-                else if ((planet > 6 && planet <= 12) || (planet > 30 && planet <= 38) || 
-                    (planet > 66 && planet <= 72) || (planet > 97 && planet <= 103) ||
-                    (planet > 126 && planet <= 131) || (planet > 157 && planet <= 167) ||
-                    (planet > 201 && planet <= 208) || (planet > 217 && planet <= 221) ||
-                    (planet > 252 && planet <= 257) || (planet > 284 && planet <= 292) ||
-                    (planet > 307 && planet <= 313) || (planet > 330 && planet <= 342))
+                else if ((position > 6 && position <= 12) || (position > 30 && position <= 38) || 
+                    (position > 66 && position <= 72) || (position > 97 && position <= 103) ||
+                    (position > 126 && position <= 131) || (position > 157 && position <= 167) ||
+                    (position > 201 && position <= 208) || (position > 217 && position <= 221) ||
+                    (position > 252 && position <= 257) || (position > 284 && position <= 292) ||
+                    (position > 307 && position <= 313) || (position > 330 && position <= 342))
                 {
                     huddaLord = PlanetEnu.Venus;
                 }
@@ -1846,15 +1846,15 @@ namespace HoroCalc202x2
                 {
                     if (_manmatha == 0)
                     {
-                        var lagna = _planets.HouseLord(House.First);
-                        var lagnaDeg = _planets.Position(lagna);
+                        var lagnaLord = _planets.HouseLord(House.First);
+                        var lagnaLordDeg = _planets.Position(lagnaLord);
                         if (_basicsVarsha.IsDayBirth())
                         {
-                            _manmatha = Calc(_moon, lagnaDeg, _asc);
+                            _manmatha = Calc(_moon, lagnaLordDeg, _asc);
                         }
                         else
                         {
-                            _manmatha = Calc(lagnaDeg, _moon, _asc);
+                            _manmatha = Calc(lagnaLordDeg, _moon, _asc);
                         }
                     }
                     return _manmatha;
@@ -1922,10 +1922,10 @@ namespace HoroCalc202x2
                 {
                     // The cusp position is fetched on every read, even when the cached value is
                     // returned.
-                    double lagna4bhavDeg = _basicsVarsha.CalcBase.GetBhavaBeginDeg(8);
+                    double cuspDeg = _basicsVarsha.CalcBase.GetBhavaBeginDeg(8);
                     if (_mrityu == 0)
                     {
-                        _mrityu = Calc(lagna4bhavDeg, _saturn, _asc);
+                        _mrityu = Calc(cuspDeg, _saturn, _asc);
                     }
                     return _mrityu;
                 }
@@ -1936,10 +1936,10 @@ namespace HoroCalc202x2
             {
                 get
                 {
-                    double lagna4bhavDeg = _basicsVarsha.CalcBase.GetBhavaBeginDeg(9);
+                    double cuspDeg = _basicsVarsha.CalcBase.GetBhavaBeginDeg(9);
                     if (_deshantar == 0)
                     {
-                        _deshantar = Calc(lagna4bhavDeg, _saturn, _asc);
+                        _deshantar = Calc(cuspDeg, _saturn, _asc);
                     }
                     return _deshantar;
                 }
@@ -1950,10 +1950,10 @@ namespace HoroCalc202x2
             {
                 get
                 {
-                    double lagna4bhavDeg = _basicsVarsha.CalcBase.GetBhavaBeginDeg(2);
+                    double cuspDeg = _basicsVarsha.CalcBase.GetBhavaBeginDeg(2);
                     if (_artha == 0)
                     {
-                        _artha = Calc(lagna4bhavDeg, _saturn, _asc);
+                        _artha = Calc(cuspDeg, _saturn, _asc);
                     }
                     return _artha;
                 }
@@ -2069,10 +2069,10 @@ namespace HoroCalc202x2
             {
                 get
                 {
-                    double lagna4bhavDeg = _basicsVarsha.CalcBase.GetBhavaBeginDeg(6);
+                    double cuspDeg = _basicsVarsha.CalcBase.GetBhavaBeginDeg(6);
                     if (_santaapa == 0)
                     {
-                        _santaapa = Calc(_saturn, _moon, lagna4bhavDeg);
+                        _santaapa = Calc(_saturn, _moon, cuspDeg);
                     }
                     return _santaapa;
                 }
@@ -2302,7 +2302,7 @@ namespace HoroCalc202x2
                         {
                             double pl_speed = Speeds[pl];
                             double pl_orb = Orbs[pl];
-                            double sum_of_orbs = (var_orb + pl_orb)/2;
+                            double meanOrb = (var_orb + pl_orb)/2;
                             double pl_krish = _varPlanets.Krishamsha(pl);
                             // A position of 29 or more within the sign is treated as 1 degree and
                             // marks the pair as Rashyant.
@@ -2318,11 +2318,11 @@ namespace HoroCalc202x2
                             }
                             if(pl != varshesh && _varPlanets.IsMutualAspect(pl, varshesh ))
                             {
-                                if(Math.Abs(var_krish - pl_krish) <= sum_of_orbs )
+                                if(Math.Abs(var_krish - pl_krish) <= meanOrb )
                                 {
                                     // Because orbs here are at least 7, the averaged orb is never
                                     // 1 or less. Any mutual-aspect pair within orb gets Vartaman.
-                                    if(sum_of_orbs <= 1 && result != ItthashalaTypes.Rashyant)
+                                    if(meanOrb <= 1 && result != ItthashalaTypes.Rashyant)
                                     {
                                         result = ItthashalaTypes.Poorna;
                                     }
@@ -2348,7 +2348,7 @@ namespace HoroCalc202x2
                                     }
                                 }
                             }
-                            else if(result == ItthashalaTypes.Rashyant && Math.Abs(var_krish - pl_krish) <= sum_of_orbs)
+                            else if(result == ItthashalaTypes.Rashyant && Math.Abs(var_krish - pl_krish) <= meanOrb)
                             {
                                 if(var_speed > pl_speed)
                                 {
@@ -2383,14 +2383,14 @@ namespace HoroCalc202x2
                 {
                     double pl_speed = Speeds[pl];
                     double pl_orb = Orbs[pl];
-                    double sum_of_orbs = (var_orb + pl_orb) / 2;
+                    double meanOrb = (var_orb + pl_orb) / 2;
                     double pl_krish = _varPlanets.Krishamsha(pl);
                     if(pl != varshesh && _varPlanets.IsMutualAspect(pl, varshesh))
                     {
                         double krish_diff = Math.Abs(var_krish - pl_krish);
                         // Separating: at least 1 degree apart but within orb, and the faster
                         // planet is already ahead. Returns on the first match.
-                        if(krish_diff >= 1 && krish_diff <= sum_of_orbs)
+                        if(krish_diff >= 1 && krish_diff <= meanOrb)
                         {
                             if(var_speed > pl_speed)
                             {
@@ -2423,12 +2423,12 @@ namespace HoroCalc202x2
                 {
                     double pl1_speed = Speeds[pl];
                     double pl1_orb = Orbs[pl];
-                    double sum_of_orbs = (var_orb + pl1_orb) / 2;
+                    double meanOrb = (var_orb + pl1_orb) / 2;
                     double pl1_krish = _varPlanets.Krishamsha(pl);
                     // pl is within orb of varshesh. A third planet, faster than both, links them
                     // through mutual aspect with each. The result lists varshesh, the linking
                     // planet, then pl.
-                    if (Math.Abs(var_krish - pl1_krish) <= sum_of_orbs)
+                    if (Math.Abs(var_krish - pl1_krish) <= meanOrb)
                     {
                         for (PlanetEnu pl2 = PlanetEnu.Sun; pl2 <= PlanetEnu.Saturn; pl2++)
                         {
@@ -2437,14 +2437,14 @@ namespace HoroCalc202x2
                                 double pl2_speed = Speeds[pl2];
                                 double pl2_orb = Orbs[pl2];
                                 double pl2_krish = _varPlanets.Krishamsha(pl2);
-                                double sum_of_orbs1 = (var_orb + pl2_orb)/2;
-                                double sum_of_orbs2 = (pl1_orb + pl2_orb)/2;
+                                double meanOrb1 = (var_orb + pl2_orb)/2;
+                                double meanOrb2 = (pl1_orb + pl2_orb)/2;
                                 // pl itself can equal varshesh here.
                                 if(pl2_speed > var_speed &&  pl2_speed > pl1_speed)
                                 {
                                     if(_varPlanets.IsMutualAspect(pl2, varshesh) && _varPlanets.IsMutualAspect(pl2, pl ))
                                     {
-                                        if(Math.Abs(var_krish - pl2_krish) <= sum_of_orbs1  || Math.Abs(pl1_krish - pl2_krish ) <= sum_of_orbs2)
+                                        if(Math.Abs(var_krish - pl2_krish) <= meanOrb1  || Math.Abs(pl1_krish - pl2_krish ) <= meanOrb2)
                                         {
                                             result.Add((varshesh, pl2, pl));
                                         }
@@ -2468,9 +2468,9 @@ namespace HoroCalc202x2
                 {
                     double pl1_speed = Speeds[pl];
                     double pl1_orb = Orbs[pl];
-                    double sum_of_orbs = (var_orb + pl1_orb) / 2;
+                    double meanOrb = (var_orb + pl1_orb) / 2;
                     double pl1_krish = _varPlanets.Krishamsha(pl);
-                    if (Math.Abs(var_krish - pl1_krish) <= sum_of_orbs)
+                    if (Math.Abs(var_krish - pl1_krish) <= meanOrb)
                     {
                         for (PlanetEnu pl2 = PlanetEnu.Sun; pl2 <= PlanetEnu.Saturn; pl2++)
                         {
@@ -2479,15 +2479,15 @@ namespace HoroCalc202x2
                                 double pl2_speed = Speeds[pl2];
                                 double pl2_orb = Orbs[pl2];
                                 double pl2_krish = _varPlanets.Krishamsha(pl2);
-                                double sum_of_orbs1 = (var_orb + pl2_orb) / 2;
-                                double sum_of_orbs2 = (pl1_orb + pl2_orb) / 2;
+                                double meanOrb1 = (var_orb + pl2_orb) / 2;
+                                double meanOrb2 = (pl1_orb + pl2_orb) / 2;
                                 // Same as Nakta, except the linking planet must be slower than
                                 // both.
                                 if (pl2_speed < var_speed && pl2_speed < pl1_speed)
                                 {
                                     if (_varPlanets.IsMutualAspect(pl2, varshesh) && _varPlanets.IsMutualAspect(pl2, pl))
                                     {
-                                        if (Math.Abs(var_krish - pl2_krish) <= sum_of_orbs1 || Math.Abs(pl1_krish - pl2_krish) <= sum_of_orbs2)
+                                        if (Math.Abs(var_krish - pl2_krish) <= meanOrb1 || Math.Abs(pl1_krish - pl2_krish) <= meanOrb2)
                                         {
                                             result.Add((varshesh, pl2, pl));
                                         }
@@ -2548,16 +2548,16 @@ namespace HoroCalc202x2
                     var krish_m = _varPlanets.Krishamsha(m);
                     if(_varPlanets.IsMutualAspect ( pl1, m ))
                     {
-                        double sum_orb = (orb_m + Orbs[pl1]) / 2;
-                        if (Math.Abs(var_krish -  krish_m) <= sum_orb)
+                        double meanOrb = (orb_m + Orbs[pl1]) / 2;
+                        if (Math.Abs(var_krish -  krish_m) <= meanOrb)
                         {
                             return true;
                         }
                     }
                     if(_varPlanets.IsMutualAspect ( pl2, m ))
                     {
-                        double sum_orb = (orb_m + Orbs[ pl2 ]) / 2;
-                        if(Math.Abs(pl_krish - krish_m) <= sum_orb)
+                        double meanOrb = (orb_m + Orbs[ pl2 ]) / 2;
+                        if(Math.Abs(pl_krish - krish_m) <= meanOrb)
                         {
                             return true;
                         }
