@@ -10,8 +10,8 @@ namespace HoroCalc202x2
     public static class Functions
     {
         /// <summary>
-        /// Days per year used only when AddDecValToDate spreads the fraction of a year; 0.5 years
-        /// adds 182 whole days, then the remaining 0.6282 day goes on as hours.
+        /// Days per year, for the dashas and when AddDecValToDate spreads the fraction of a year; 0.5
+        /// years adds 182 whole days, then the remaining 0.6282 day goes on as hours.
         /// </summary>
         public const double YEARSPAN = 365.2564;
         /// <summary>
