@@ -137,14 +137,14 @@ namespace KundaliSuperApp.Classes
             birthDetails.Seconds = (person.DateOfBirth.Second);
             birthDetails.Year = person.DateOfBirth.Year;
             birthDetails.Gender = person.Gender == KundaliSuperApp.Models.PersonsManager.Gender.Man ? HoroCalc.Gender.Male : HoroCalc.Gender.Female;
-            HoroCalc202x2.Person h = new()
+            HoroCalc202x2.Person horoPerson = new()
             {
                 PersonalData = persDetails,
                 BirthData = birthDetails
             };
             Astro astro = new()
             {
-                Person = h,
+                Person = horoPerson,
                 Ayanamsh = this.Ayanamsh,
                 RahuKetuMode = this.RahuKetuMotion
             };
@@ -246,14 +246,14 @@ namespace KundaliSuperApp.Classes
             RunCount++;
             Db.SettingsMgr.Update("RunCount", RunCount);
 
-            int minOff = 40;
+            int adPercentage = 40;
             // The first two runs get 40 and later runs get 70. The number is passed to Ads as its
             // second argument.
             if (RunCount > 2)
             {
-                minOff = 70;
+                adPercentage = 70;
             }
-            Ads = new Ads("ca-app-pub-0000000000000000/0000000000", minOff);
+            Ads = new Ads("ca-app-pub-0000000000000000/0000000000", adPercentage);
         }
 
         public bool InitApp(Models.Database db)
