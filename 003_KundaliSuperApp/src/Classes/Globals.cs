@@ -126,7 +126,7 @@ namespace KundaliSuperApp.Classes
 
             HoroCalc202x2.Calculator.Calculation.BirthDetailsStru birthDetails = new();
 
-            birthDetails.Day = Convert.ToInt32(person.DateOfBirth.Day);
+            birthDetails.Day = person.DateOfBirth.Day;
             birthDetails.GMTDiff = (double)person.GmtDiff;
             // Signed decimal degrees; degrees, minutes and hemispheres are derived from them.
             birthDetails.Latitude = (double)person.Latitude;
