@@ -289,7 +289,6 @@ namespace KundaliSuperApp.Classes
             // The chosen language is saved before the prediction texts are loaded for it.
             Db.SettingsMgr.Update("langInterface", lang);
             Preds = new Langs.Preds(lang);
-            Preds = Preds;            
         }
 
         public bool IsLangValid(string langCode)
