@@ -39,29 +39,29 @@ public class Luckmeter : BaseComponent
     {
         get
         {
-            List<int> els = new();
-            List<int> diete = new();
+            List<int> chartScores = new();
+            List<int> calendarScores = new();
             List<int> negative = new();
-            List<int> muhu = new();
+            List<int> yogaBonuses = new();
 
             List<List<int>> lls = new();
 
             var a = AToday.BaseAstro;
 
-            els.Add(MoonScore);
-            els.Add(TaraScore);
-            els.Add(DashaScore);
-            els.Add(JupiterScore);
-            els.Add(SaturnScore);
-            els.Add(MarsScore);
-            els.Add(MercuryScore);
+            chartScores.Add(MoonScore);
+            chartScores.Add(TaraScore);
+            chartScores.Add(DashaScore);
+            chartScores.Add(JupiterScore);
+            chartScores.Add(SaturnScore);
+            chartScores.Add(MarsScore);
+            chartScores.Add(MercuryScore);
 
-            diete.Add(DayScore);
-            diete.Add(TithiScore);
-            diete.Add(KaranScore);
-            diete.Add(YogaScore);
-            diete.Add(ChogadiaScore);
-            diete.Add(HoraScore);
+            calendarScores.Add(DayScore);
+            calendarScores.Add(TithiScore);
+            calendarScores.Add(KaranScore);
+            calendarScores.Add(YogaScore);
+            calendarScores.Add(ChogadiaScore);
+            calendarScores.Add(HoraScore);
 
             negative.Add(RahukaalScore);
             negative.Add(BhadraScore);
@@ -71,44 +71,44 @@ public class Luckmeter : BaseComponent
             // list can be empty.
             if (MuhuYogas.SarvarthSiddhi)
             {
-                muhu.Add(100);
+                yogaBonuses.Add(100);
             }
 
             if (MuhuYogas.AmritSiddhi)
             {
-                muhu.Add(100);
+                yogaBonuses.Add(100);
             }
 
             if (MuhuYogas.Ravi)
             {
-                muhu.Add(100);
+                yogaBonuses.Add(100);
             }
 
             if (MuhuYogas.DwiPushkar)
             {
-                muhu.Add(100);
+                yogaBonuses.Add(100);
             }
 
             if (MuhuYogas.TriPushkar)
             {
-                muhu.Add(100);
+                yogaBonuses.Add(100);
             }
 
-            lls.Add(els);
-            lls.Add(diete);
+            lls.Add(chartScores);
+            lls.Add(calendarScores);
             lls.Add(negative);
-            lls.Add(muhu);
+            lls.Add(yogaBonuses);
 
             decimal scoreobtained = 0;
             // percent = (score / maxscore) * 100
 
-            foreach (var ls in els)
+            foreach (var ls in chartScores)
             {
                 // A transit or chart score weighs 1.25 times as much as a calendar score.
                 scoreobtained += ls * 1.25m;
             }
 
-            foreach (var ls in diete)
+            foreach (var ls in calendarScores)
             {
                 scoreobtained += ls;
             }
@@ -120,7 +120,7 @@ public class Luckmeter : BaseComponent
                 scoreobtained -= ls * 2;
             }
 
-            foreach (var ls in muhu)
+            foreach (var ls in yogaBonuses)
             {
                 // Each auspicious yoga adds 200 points. With five possible yogas, these bonuses
                 // alone can add 1000.
@@ -131,7 +131,7 @@ public class Luckmeter : BaseComponent
             // in all. It ignores the 1.25 weight, the penalties and the yoga bonuses, so the raw
             // ratio can go past 100%. Seven transit scores of 100 alone give 875, and all thirteen
             // at 100 give 1475, about 113%.
-            var maxscore = (els.Count + diete.Count) * 100;
+            var maxscore = (chartScores.Count + calendarScores.Count) * 100;
 
             // Example: transit scores all at 50 give 437.5, calendar scores all at 50 give 300,
             // and one negative factor takes away 200. Then 537.5 / 1300 * 100 is 41.35, and the
@@ -154,19 +154,19 @@ public class Luckmeter : BaseComponent
     {
         get
         {
-            List<int> donotWear = new();
-            List<int> wear = new();
+            List<int> excludedSigns = new();
+            List<int> candidateSigns = new();
             string str = "";
 
-            var pernachart = APer.BaseAstro;
+            var natalChart = APer.BaseAstro;
             var todaychart = AToday.BaseAstro;
 
-            var ltgd = pernachart.Sign;
-            var ltgt = todaychart.Sign;
+            var natalSign = natalChart.Sign;
+            var todaySign = todaychart.Sign;
 
             // Adds a sign number only once, so a sign reached from both charts, or by two houses,
             // is not listed twice.
-            Action<int, List<int>> fillColl = (signum, coll) =>
+            Action<int, List<int>> addOnce = (signum, coll) =>
             {
                 if (!coll.Contains(signum))
                 {
@@ -176,29 +176,29 @@ public class Luckmeter : BaseComponent
 
             // Signs 6th, 8th and 12th, counted first from the natal sign and then from today's
             // sign, are kept out of the lucky numbers.
-            fillColl((int)todaychart.GetSignCountingFromSign(ltgd, 5), donotWear);
-            fillColl((int)todaychart.GetSignCountingFromSign(ltgd, 7), donotWear);
-            fillColl((int)todaychart.GetSignCountingFromSign(ltgd, 11), donotWear);
+            addOnce((int)todaychart.GetSignCountingFromSign(natalSign, 5), excludedSigns);
+            addOnce((int)todaychart.GetSignCountingFromSign(natalSign, 7), excludedSigns);
+            addOnce((int)todaychart.GetSignCountingFromSign(natalSign, 11), excludedSigns);
 
-            fillColl((int)todaychart.GetSignCountingFromSign(ltgt, 5), donotWear);
-            fillColl((int)todaychart.GetSignCountingFromSign(ltgt, 7), donotWear);
-            fillColl((int)todaychart.GetSignCountingFromSign(ltgt, 11), donotWear);
+            addOnce((int)todaychart.GetSignCountingFromSign(todaySign, 5), excludedSigns);
+            addOnce((int)todaychart.GetSignCountingFromSign(todaySign, 7), excludedSigns);
+            addOnce((int)todaychart.GetSignCountingFromSign(todaySign, 11), excludedSigns);
 
             // The candidate numbers are the signs of today's houses, in this order. The order sets
             // the priority, so the first three that are not excluded win.
-            fillColl((int)todaychart.GetHouseSign(HoroCalc.House.First), wear);
-            fillColl((int)todaychart.GetHouseSign(HoroCalc.House.Fourth), wear);
-            fillColl((int)todaychart.GetHouseSign(HoroCalc.House.Seventh), wear);
-            fillColl((int)todaychart.GetHouseSign(HoroCalc.House.Tenth), wear);
-            fillColl((int)todaychart.GetHouseSign(HoroCalc.House.Fifth), wear);
-            fillColl((int)todaychart.GetHouseSign(HoroCalc.House.Ninth), wear);
-            fillColl((int)todaychart.GetHouseSign(HoroCalc.House.Second), wear);
+            addOnce((int)todaychart.GetHouseSign(HoroCalc.House.First), candidateSigns);
+            addOnce((int)todaychart.GetHouseSign(HoroCalc.House.Fourth), candidateSigns);
+            addOnce((int)todaychart.GetHouseSign(HoroCalc.House.Seventh), candidateSigns);
+            addOnce((int)todaychart.GetHouseSign(HoroCalc.House.Tenth), candidateSigns);
+            addOnce((int)todaychart.GetHouseSign(HoroCalc.House.Fifth), candidateSigns);
+            addOnce((int)todaychart.GetHouseSign(HoroCalc.House.Ninth), candidateSigns);
+            addOnce((int)todaychart.GetHouseSign(HoroCalc.House.Second), candidateSigns);
 
             var nums = new List<int>();
 
-            foreach (var w in wear)
+            foreach (var w in candidateSigns)
             {
-                if (!donotWear.Contains(w))
+                if (!excludedSigns.Contains(w))
                 {
                     nums.Add(w);
                     // Only the second and later numbers get the ", " separator; the first one
