@@ -23,9 +23,9 @@ public partial class Rashifala : BaseComponent
         {
             // The key pairs the moon sign from APer with the moon sign from AToday, in that order,
             // for example "Aries-Leo".
-            string TransMood = APer.BaseAstro.GetPlanetSign(PlanetEnu.Moon).ToString();
-            string CurrMood = AToday.BaseAstro.GetPlanetSign(PlanetEnu.Moon).ToString();
-            return $"{TransMood}-{CurrMood}";
+            string natalMoonSign = APer.BaseAstro.GetPlanetSign(PlanetEnu.Moon).ToString();
+            string todayMoonSign = AToday.BaseAstro.GetPlanetSign(PlanetEnu.Moon).ToString();
+            return $"{natalMoonSign}-{todayMoonSign}";
         }
     }
 
@@ -46,8 +46,8 @@ public partial class Rashifala : BaseComponent
         {
             // The sun sign comes from APer and the weekday from AToday, both upper-cased, for
             // example "LEO-MONDAY".
-            string PlanetSign = APer.BaseAstro.GetPlanetSign(PlanetEnu.Sun).ToString().ToUpper();
-            return $"{PlanetSign}-{AToday.BaseAstro.BirthDetails.GetBirthDate().DayOfWeek.ToString().ToUpper()}";
+            string sunSign = APer.BaseAstro.GetPlanetSign(PlanetEnu.Sun).ToString().ToUpper();
+            return $"{sunSign}-{AToday.BaseAstro.BirthDetails.GetBirthDate().DayOfWeek.ToString().ToUpper()}";
         }
     }
 
@@ -65,17 +65,17 @@ public partial class Rashifala : BaseComponent
     {
         get
         {
-            int TithiPada = AToday.BaseAstro.TithiNum;
+            int tithi = AToday.BaseAstro.TithiNum;
             // Tithi numbers 16 to 29 map onto 1 to 14, so the two lunar fortnights share one set
             // of readings (for example, 20 gives "5"). Tithi 15 and tithi 30 fall outside that
             // range and keep their own numbers and texts.
-            if (TithiPada > 15 && TithiPada < 30)
+            if (tithi > 15 && tithi < 30)
             {
-                var tp2 = TithiPada - 15;
+                var tp2 = tithi - 15;
                 return $"{tp2.ToString()}";
             }
 
-            return $"{TithiPada.ToString()}";
+            return $"{tithi.ToString()}";
         }
     }
 
