@@ -65,7 +65,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Dashas
             // One header row for each opened parent, in order from outermost to innermost.
             for (int i = 0; i <= ParentElements.Count - 1; i++)
             {
-                var pare = ParentElements[i];
+                var parent = ParentElements[i];
                 // d copies i because a for-loop variable is shared by all iterations. Without the
                 // copy, every handler would see the final value of i.
                 var d = i;
@@ -79,11 +79,11 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Dashas
                 __builder.AddAttribute(37, "b-nuk6ew10uh");
                 __builder.OpenElement(38, "h6");
                 __builder.AddAttribute(39, "b-nuk6ew10uh");
-                __builder.AddContent(40, PlaImg(pare.Lord));
+                __builder.AddContent(40, PlaImg(parent.Lord));
                 __builder.AddContent(41, " ");
-                __builder.AddContent(42, Gen("PLANETS", (int)pare.Lord));
+                __builder.AddContent(42, Gen("PLANETS", (int)parent.Lord));
                 __builder.AddContent(43, " ");
-                __builder.AddContent(44, pare.End.ToString("dd MMM yyyy HH:mm"));
+                __builder.AddContent(44, parent.End.ToString("dd MMM yyyy HH:mm"));
                 __builder.CloseElement();
                 __builder.CloseElement();
                 __builder.CloseElement();
@@ -94,28 +94,28 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Dashas
             __builder.AddAttribute(47, "b-nuk6ew10uh");
             // A foreach variable is new on each iteration, so each row's handler captures its own
             // element.
-            foreach (var vimshot in ShatTrimshaDasha)
+            foreach (var period in ShatTrimshaDasha)
             {
                 __builder.OpenElement(48, "tr");
                 __builder.AddAttribute(49, "b-nuk6ew10uh");
                 __builder.OpenElement(50, "td");
                 __builder.AddAttribute(51, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, 
-                    () => ShowInner(vimshot)
+                    () => ShowInner(period)
                 ));
                 __builder.AddAttribute(52, "class", "vim-row-title fs-17");
                 __builder.AddAttribute(53, "b-nuk6ew10uh");
-                __builder.AddContent(54, PlaImg(vimshot.Lord));
+                __builder.AddContent(54, PlaImg(period.Lord));
                 __builder.AddContent(55, " ");
-                __builder.AddContent(56, Gen("PLANETS", (int)vimshot.Lord));
+                __builder.AddContent(56, Gen("PLANETS", (int)period.Lord));
                 __builder.CloseElement();
                 __builder.AddMarkupContent(57, "\r\n                                ");
                 __builder.OpenElement(58, "td");
                 __builder.AddAttribute(59, "onclick", Microsoft.AspNetCore.Components.EventCallback.Factory.Create<Microsoft.AspNetCore.Components.Web.MouseEventArgs>(this, 
-                    () => ShowInner(vimshot)
+                    () => ShowInner(period)
                 ));
                 __builder.AddAttribute(60, "class", "fs-16");
                 __builder.AddAttribute(61, "b-nuk6ew10uh");
-                __builder.AddContent(62, vimshot.End.ToString("dd MMM yyyy HH:mm"));
+                __builder.AddContent(62, period.End.ToString("dd MMM yyyy HH:mm"));
                 __builder.CloseElement();
                 __builder.CloseElement();
             }
