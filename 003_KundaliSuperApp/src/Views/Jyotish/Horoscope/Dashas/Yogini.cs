@@ -36,8 +36,8 @@ Calculate ();
 } catch { Navigation.NavigateTo("/welcome/index"); }
 }
 private void Calculate()
-{HoroCalc202x2.Dashas.Yogini.YearOpt yy = (HoroCalc202x2.Dashas.Yogini.YearOpt)Enum.Parse(typeof(HoroCalc202x2.Dashas.Yogini.YearOpt), Db.SettingsMgr.Get("vimsotDay","Year365").Value);
-yogCalc = new (APer.BaseAstro, yy);
+{HoroCalc202x2.Dashas.Yogini.YearOpt yearOption = (HoroCalc202x2.Dashas.Yogini.YearOpt)Enum.Parse(typeof(HoroCalc202x2.Dashas.Yogini.YearOpt), Db.SettingsMgr.Get("vimsotDay","Year365").Value);
+yogCalc = new (APer.BaseAstro, yearOption);
 YoginiDasha = yogCalc.Compute ();
 Depth = 0;
 SetTitle ();
@@ -125,22 +125,22 @@ b.CloseElement ();
 
 seq = 300;
 OpenScoped (b, ref seq, "tbody");
-foreach (HoroCalc202x2.Dashas.Yogini.Element antar in YoginiDasha)
+foreach (HoroCalc202x2.Dashas.Yogini.Element period in YoginiDasha)
 {int s = seq;
 OpenScoped (b, ref s, "tr");
 b.OpenElement (s++, "td");
-b.AddAttribute (s++, "onclick", EventCallback.Factory.Create<MouseEventArgs> (this, () => ShowInner (antar)));
+b.AddAttribute (s++, "onclick", EventCallback.Factory.Create<MouseEventArgs> (this, () => ShowInner (period)));
 b.AddAttribute (s++, "class", "vim-row-title fs-17");
 b.AddAttribute (s++, ScopeAttr);
-b.AddContent (s++, PlaImg (antar.Lord));
+b.AddContent (s++, PlaImg (period.Lord));
 b.AddContent (s++, " ");
-b.AddContent (s++, Gen ("PLANETS", (int)antar.Lord));
+b.AddContent (s++, Gen ("PLANETS", (int)period.Lord));
 b.CloseElement ();
 b.OpenElement (s++, "td");
-b.AddAttribute (s++, "onclick", EventCallback.Factory.Create<MouseEventArgs> (this, () => ShowInner (antar)));
+b.AddAttribute (s++, "onclick", EventCallback.Factory.Create<MouseEventArgs> (this, () => ShowInner (period)));
 b.AddAttribute (s++, "class", "fs-16");
 b.AddAttribute (s++, ScopeAttr);
-b.AddContent (s++, antar.End.ToString (DateFormat));
+b.AddContent (s++, period.End.ToString (DateFormat));
 b.CloseElement ();
 b.CloseElement ();
 }
