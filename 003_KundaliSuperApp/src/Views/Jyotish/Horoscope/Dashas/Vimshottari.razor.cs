@@ -54,8 +54,8 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Dashas
                 // Reads the year option by enum name, defaulting to Year365. An unknown stored
                 // name makes Enum.Parse throw, and the catch below turns that into a jump to the
                 // root page.
-                var dayOpt = Enum.Parse(typeof(HoroCalc202x2.Dashas.Vimshottari.YearOpt), Db.SettingsMgr.Get("vimsotDay", "Year365").Value);
-                vimCalc = new(APer.BaseAstro, (HoroCalc202x2.Dashas.Vimshottari.YearOpt)dayOpt);
+                var yearOption = Enum.Parse(typeof(HoroCalc202x2.Dashas.Vimshottari.YearOpt), Db.SettingsMgr.Get("vimsotDay", "Year365").Value);
+                vimCalc = new(APer.BaseAstro, (HoroCalc202x2.Dashas.Vimshottari.YearOpt)yearOption);
                 VimshotDasha = vimCalc.Compute();
                 Depth = 0;
                 SetTitle();
