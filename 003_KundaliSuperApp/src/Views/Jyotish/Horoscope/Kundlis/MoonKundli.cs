@@ -59,11 +59,11 @@ public class MoonKundli : BaseComponent
         for (PlanetEnu planet = PlanetEnu.Ascendant; planet <= PlanetEnu.Ketu; planet++)
         {
             var moonSign = APer.Planets.Sign(PlanetEnu.Moon);
-            var lagnaSign = APer.Planets.Sign(planet);
-            var house = (House)Functions.Expunger12((int)lagnaSign - (int)moonSign + 1);
+            var planetSign = APer.Planets.Sign(planet);
+            var house = (House)Functions.Expunger12((int)planetSign - (int)moonSign + 1);
 
             HousePlanets[house].Add(planet);
-            SignPlanets[lagnaSign].Add(planet);
+            SignPlanets[planetSign].Add(planet);
         }
 
         LagnaNum = (int)APer.Planets.Sign(PlanetEnu.Moon);
