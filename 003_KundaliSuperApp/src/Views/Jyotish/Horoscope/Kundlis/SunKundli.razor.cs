@@ -71,18 +71,18 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Kundlis
             }
 
             SignPlanets = new Dictionary<HoroCalc.Sign, List<HoroCalc.PlanetEnu>>();
-            for (HoroCalc.Sign ho = HoroCalc.Sign.Aries; ho <= HoroCalc.Sign.Pisces; ho++)
+            for (HoroCalc.Sign sign = HoroCalc.Sign.Aries; sign <= HoroCalc.Sign.Pisces; sign++)
             {
-                SignPlanets.Add(ho, new List<HoroCalc.PlanetEnu>());
+                SignPlanets.Add(sign, new List<HoroCalc.PlanetEnu>());
             }
 
             // Lagna is included, so the ascendant is also placed by its distance from the Sun.
             for (HoroCalc.PlanetEnu pl = HoroCalc.PlanetEnu.Ascendant; pl <= HoroCalc.PlanetEnu.Ketu; pl++)
             {
                 // The Sun's sign acts as house one for every planet in the loop.
-                var lagnaSign = APer.Planets.Sign(HoroCalc.PlanetEnu.Sun);
+                var sunSign = APer.Planets.Sign(HoroCalc.PlanetEnu.Sun);
                 HoroCalc.Sign sign = APer.Planets.Sign(pl);
-                HoroCalc.House house = (HoroCalc.House)(int)Functions.Expunger12((int)sign - (int)lagnaSign + 1);
+                HoroCalc.House house = (HoroCalc.House)(int)Functions.Expunger12((int)sign - (int)sunSign + 1);
 
                 HousePlanets[house].Add(pl);
                 SignPlanets[sign].Add(pl);
