@@ -140,9 +140,9 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Kundlis
             }
 
             SignPlanets = new Dictionary<HoroCalc.Sign, List<HoroCalc.PlanetEnu>>();
-            for (HoroCalc.Sign ho = HoroCalc.Sign.Aries; ho <= HoroCalc.Sign.Pisces; ho++)
+            for (HoroCalc.Sign sign = HoroCalc.Sign.Aries; sign <= HoroCalc.Sign.Pisces; sign++)
             {
-                SignPlanets.Add(ho, new List<HoroCalc.PlanetEnu>());
+                SignPlanets.Add(sign, new List<HoroCalc.PlanetEnu>());
             }
 
             // The numeric value of the Lagna's sign in this varga is what Kundli receives as
