@@ -58,31 +58,31 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Misc
             // not placed.
             for (PlanetEnu pl = PlanetEnu.Ascendant; (int)pl <= 12; pl++)
             {
-                int pSgn = (int)APer.Planets.Sign(pl);
+                int planetSign = (int)APer.Planets.Sign(pl);
                 // The markup counts all three rings backwards, so key 3 sits beside SunSign - 2.
                 // For example, with SunSign 5, a planet in sign 3 gets key 5 - 3 + 1 = 3.
-                int nLgnSgn = (int)Functions.Expunger12(LagnaSign - pSgn + 1);
-                int nSunSgn = (int)Functions.Expunger12(SunSign - pSgn + 1);
-                int nMonSgn = (int)Functions.Expunger12(MoonSign - pSgn + 1);
+                int lagnaKey = (int)Functions.Expunger12(LagnaSign - planetSign + 1);
+                int sunKey = (int)Functions.Expunger12(SunSign - planetSign + 1);
+                int moonKey = (int)Functions.Expunger12(MoonSign - planetSign + 1);
 
-                string lgsgn = LagnaKundli[nLgnSgn];
-                string smsgn = SunKundli[nSunSgn];
-                string mnsgn = MoonKundli[nMonSgn];
-                string plap = PlaImg(pl);
+                string lagnaCell = LagnaKundli[lagnaKey];
+                string sunCell = SunKundli[sunKey];
+                string moonCell = MoonKundli[moonKey];
+                string glyph = PlaImg(pl);
                 if (pl == PlanetEnu.Ascendant)
                 {
                     // "A" matches the first entry of the legend table.
-                    plap = "A";
+                    glyph = "A";
                 }
                 // Trim drops the leading space when the cell was empty, so several planets in one
                 // cell end up separated by single spaces.
-                lgsgn = $"{lgsgn} {plap}".Trim();
-                smsgn = $"{smsgn} {plap}".Trim();
-                mnsgn = $"{mnsgn} {plap}".Trim();
+                lagnaCell = $"{lagnaCell} {glyph}".Trim();
+                sunCell = $"{sunCell} {glyph}".Trim();
+                moonCell = $"{moonCell} {glyph}".Trim();
 
-                LagnaKundli[nLgnSgn] = lgsgn;
-                SunKundli[nSunSgn] = smsgn;
-                MoonKundli[nMonSgn] = mnsgn;
+                LagnaKundli[lagnaKey] = lagnaCell;
+                SunKundli[sunKey] = sunCell;
+                MoonKundli[moonKey] = moonCell;
             }
         }
 
