@@ -165,38 +165,39 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             return s;
         }
         /// <summary>
-        /// Counts the planets from Sun through Pluto by house type and by sign motion. count holds
-        /// angular, cadent and succeedent totals in that order. Spta[0] counts Moveable or DualMoveable,
-        /// Spta[1] counts Fixed or DualFixed, and Spta[2] counts DualFixed or DualMoveable, so a
+        /// Counts the planets from Sun through Pluto by house type and by sign motion.
+        /// houseTypeCounts holds angular, cadent and succeedent totals in that order.
+        /// signMotionCounts[0] counts Moveable or DualMoveable, signMotionCounts[1] counts Fixed or
+        /// DualFixed, and signMotionCounts[2] counts DualFixed or DualMoveable, so a
         /// dual planet is counted in two buckets.
         /// </summary>
         private string GetTravel()
         {
             var s = "";
 
-            int[] count = new int[3], Spta = new int[3];
+            int[] houseTypeCounts = new int[3], signMotionCounts = new int[3];
             // The loop relies on the enum being contiguous from Sun to Pluto; any member placed
             // between them in HoroCalc.PlanetEnu would also be counted.
             for (HoroCalc.PlanetEnu p = HoroCalc.PlanetEnu.Sun; p <= HoroCalc.PlanetEnu.Pluto; p++)
             {
                 HoroCalc.HouseTypes hType = APer.BaseAstro.GetHouseType(APer.BaseAstro.GetPlanetHouse(p));
-                if (hType == HoroCalc.HouseTypes.Angle) count[0]++; else if (hType == HoroCalc.HouseTypes.Cadent) count[1]++; else if (hType == HoroCalc.HouseTypes.Succedent) count[2]++;
+                if (hType == HoroCalc.HouseTypes.Angle) houseTypeCounts[0]++; else if (hType == HoroCalc.HouseTypes.Cadent) houseTypeCounts[1]++; else if (hType == HoroCalc.HouseTypes.Succedent) houseTypeCounts[2]++;
 
-                if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Moveable || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualMoveable) Spta[0]++;
-                else if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Fixed || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualFixed) Spta[1]++;
+                if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Moveable || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualMoveable) signMotionCounts[0]++;
+                else if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Fixed || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualFixed) signMotionCounts[1]++;
 
-                if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualFixed || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualMoveable) Spta[2]++;
+                if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualFixed || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualMoveable) signMotionCounts[2]++;
             }
             // A tie between movable and fixed counts falls to the fixed text.
-            if (Spta[0] > Spta[1]) s += (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "Moveable"));
+            if (signMotionCounts[0] > signMotionCounts[1]) s += (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "Moveable"));
             else s += (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "Fixed"));
             // At most one extra paragraph is added. The checks run in order, so when several
             // combinations pass the threshold of five or more, the angular one wins. For example,
             // six angular and five movable gives "Ang+Move" even if the succeedent condition also
             // holds.
-            if (count[0] > 4 && Spta[0] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "Ang+Move"));
-            else if (count[2] > 4 && Spta[1] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "SUCC+FIXED"));
-            else if (count[1] > 4 && Spta[2] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "CAD+COM"));
+            if (houseTypeCounts[0] > 4 && signMotionCounts[0] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "Ang+Move"));
+            else if (houseTypeCounts[2] > 4 && signMotionCounts[1] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "SUCC+FIXED"));
+            else if (houseTypeCounts[1] > 4 && signMotionCounts[2] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "CAD+COM"));
 
 
 
