@@ -205,104 +205,101 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
         }
 
         /// <summary>
-        /// Scores the marriage outlook from sign positions. The local names do not match the
-        /// planets they hold: rPosSun holds Jupiter, rPosMoon Venus, rPosMars Ketu, rPosMercury
-        /// Saturn, rPosJupiter the ascendant and rPosVenus the Moon. Each test below checks whether
-        /// a planet falls in the reference sign or in any sign an even number of signs away from
-        /// it.
+        /// Scores the marriage outlook from sign positions. Each test below checks whether a planet
+        /// falls in the reference sign or in any sign an even number of signs away from it.
         /// </summary>
         private string GetMarriage()
         {
             var bAstro = APer.BaseAstro;
-            var rPosSun = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
-            var rPosMoon = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
-            var rPosMars = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ketu);
-            var rPosMercury = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
-            var rPosJupiter = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
-            var rPosVenus = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+            var jupiterSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
+            var venusSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+            var ketuSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ketu);
+            var saturnSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+            var ascSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+            var moonSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
 
-            var malMars = false;
-            var malMercury = false;
-            var malJupiter = false;
-            var malVenus = false;
-            var malMoon_marriage = false;
+            var firstMaleficMatch = false;
+            var ketuMatchesAsc = false;
+            var saturnMatchesMoon = false;
+            var jupiterMatchesMoon = false;
+            var venusMatchesMoon = false;
             var ascScore = 0;
 
             // Each of these long tests is true when the two signs have the same parity, that is,
             // when their distance is 0, 2, 4, 6, 8 or 10. This assumes Expunger12 wraps values
             // back into 1..12.
-            if (rPosSun == rPosJupiter || rPosSun == Functions.Expunger12(rPosJupiter + 2) || rPosSun == Functions.Expunger12(rPosJupiter + 4) || rPosSun == Functions.Expunger12(rPosJupiter + 6) || rPosSun == Functions.Expunger12(rPosJupiter + 8) || rPosSun == Functions.Expunger12(rPosJupiter + 10))
+            if (jupiterSign == ascSign || jupiterSign == Functions.Expunger12(ascSign + 2) || jupiterSign == Functions.Expunger12(ascSign + 4) || jupiterSign == Functions.Expunger12(ascSign + 6) || jupiterSign == Functions.Expunger12(ascSign + 8) || jupiterSign == Functions.Expunger12(ascSign + 10))
             {
                 ascScore += 2;
             }
-            if (rPosMoon == rPosJupiter || rPosMoon == Functions.Expunger12(rPosJupiter + 2) || rPosMoon == Functions.Expunger12(rPosJupiter + 4) || rPosMoon == Functions.Expunger12(rPosJupiter + 6) || rPosMoon == Functions.Expunger12(rPosJupiter + 8) || rPosMoon == Functions.Expunger12(rPosJupiter + 10))
+            if (venusSign == ascSign || venusSign == Functions.Expunger12(ascSign + 2) || venusSign == Functions.Expunger12(ascSign + 4) || venusSign == Functions.Expunger12(ascSign + 6) || venusSign == Functions.Expunger12(ascSign + 8) || venusSign == Functions.Expunger12(ascSign + 10))
             {
                 // A second hit on the ascendant doubles the reward: 2 alone, 2 + 4 = 6 when both
                 // the first and second tests match.
                 if (ascScore == 2) ascScore += 4;
                 else ascScore += 2;
             }
-            if (rPosMercury == rPosJupiter || rPosMercury == Functions.Expunger12(rPosJupiter + 2) || rPosMercury == Functions.Expunger12(rPosJupiter + 4) || rPosMercury == Functions.Expunger12(rPosJupiter + 6) || rPosMercury == Functions.Expunger12(rPosJupiter + 8) || rPosMercury == Functions.Expunger12(rPosJupiter + 10))
+            if (saturnSign == ascSign || saturnSign == Functions.Expunger12(ascSign + 2) || saturnSign == Functions.Expunger12(ascSign + 4) || saturnSign == Functions.Expunger12(ascSign + 6) || saturnSign == Functions.Expunger12(ascSign + 8) || saturnSign == Functions.Expunger12(ascSign + 10))
             {
                 ascScore -= 2;
-                malMars = true;
+                firstMaleficMatch = true;
             }
-            if (rPosMars == rPosJupiter || rPosMars == Functions.Expunger12(rPosJupiter + 2) || rPosMars == Functions.Expunger12(rPosJupiter + 4) || rPosMars == Functions.Expunger12(rPosJupiter + 6) || rPosMars == Functions.Expunger12(rPosJupiter + 8) || rPosMars == Functions.Expunger12(rPosJupiter + 10))
+            if (ketuSign == ascSign || ketuSign == Functions.Expunger12(ascSign + 2) || ketuSign == Functions.Expunger12(ascSign + 4) || ketuSign == Functions.Expunger12(ascSign + 6) || ketuSign == Functions.Expunger12(ascSign + 8) || ketuSign == Functions.Expunger12(ascSign + 10))
             {
                 ascScore -= 2;
-                malMercury = true;
+                ketuMatchesAsc = true;
             }
             // When both penalising tests against the ascendant match, an extra −2 is added, for a
             // total of −6.
-            if (malMars && malMercury) ascScore -= 2;
+            if (firstMaleficMatch && ketuMatchesAsc) ascScore -= 2;
 
-            if (rPosSun == rPosVenus || rPosSun == Functions.Expunger12(rPosVenus + 2) || rPosSun == Functions.Expunger12(rPosVenus + 4) || rPosSun == Functions.Expunger12(rPosVenus + 6) || rPosSun == Functions.Expunger12(rPosVenus + 8) || rPosSun == Functions.Expunger12(rPosVenus + 10))
+            if (jupiterSign == moonSign || jupiterSign == Functions.Expunger12(moonSign + 2) || jupiterSign == Functions.Expunger12(moonSign + 4) || jupiterSign == Functions.Expunger12(moonSign + 6) || jupiterSign == Functions.Expunger12(moonSign + 8) || jupiterSign == Functions.Expunger12(moonSign + 10))
             {
                 ascScore++;
-                malVenus = true;
+                jupiterMatchesMoon = true;
             }
-            if (rPosMoon == rPosVenus || rPosMoon == Functions.Expunger12(rPosVenus + 2) || rPosMoon == Functions.Expunger12(rPosVenus + 4) || rPosMoon == Functions.Expunger12(rPosVenus + 6) || rPosMoon == Functions.Expunger12(rPosVenus + 8) || rPosMoon == Functions.Expunger12(rPosVenus + 10))
+            if (venusSign == moonSign || venusSign == Functions.Expunger12(moonSign + 2) || venusSign == Functions.Expunger12(moonSign + 4) || venusSign == Functions.Expunger12(moonSign + 6) || venusSign == Functions.Expunger12(moonSign + 8) || venusSign == Functions.Expunger12(moonSign + 10))
             {
                 ascScore++;
-                malMoon_marriage = true;
+                venusMatchesMoon = true;
             }
-            if (malVenus && malMoon_marriage) ascScore++;
-            // The flags are reset so the comparison against rPosVenus starts fresh. malMercury and
-            // malMoon_marriage are not reset, but they are not read again.
-            malMars = false;
-            malVenus = false;
+            if (jupiterMatchesMoon && venusMatchesMoon) ascScore++;
+            // The flags are reset so the comparison against moonSign starts fresh. ketuMatchesAsc and
+            // venusMatchesMoon are not reset, but they are not read again.
+            firstMaleficMatch = false;
+            jupiterMatchesMoon = false;
 
-            if (rPosMars == rPosVenus || rPosMars == Functions.Expunger12(rPosVenus + 2) || rPosMars == Functions.Expunger12(rPosVenus + 4) || rPosMars == Functions.Expunger12(rPosVenus + 6) || rPosMars == Functions.Expunger12(rPosVenus + 8) || rPosMars == Functions.Expunger12(rPosVenus + 10))
+            if (ketuSign == moonSign || ketuSign == Functions.Expunger12(moonSign + 2) || ketuSign == Functions.Expunger12(moonSign + 4) || ketuSign == Functions.Expunger12(moonSign + 6) || ketuSign == Functions.Expunger12(moonSign + 8) || ketuSign == Functions.Expunger12(moonSign + 10))
             {
                 ascScore--;
-                malMars = true;
+                firstMaleficMatch = true;
             }
 
-            if (rPosMercury == rPosVenus || rPosMercury == Functions.Expunger12(rPosVenus + 2) || rPosMercury == Functions.Expunger12(rPosVenus + 4) || rPosMercury == Functions.Expunger12(rPosVenus + 6) || rPosMercury == Functions.Expunger12(rPosVenus + 8) || rPosMercury == Functions.Expunger12(rPosVenus + 10))
+            if (saturnSign == moonSign || saturnSign == Functions.Expunger12(moonSign + 2) || saturnSign == Functions.Expunger12(moonSign + 4) || saturnSign == Functions.Expunger12(moonSign + 6) || saturnSign == Functions.Expunger12(moonSign + 8) || saturnSign == Functions.Expunger12(moonSign + 10))
             {
                 ascScore--;
-                malJupiter = true;
+                saturnMatchesMoon = true;
             }
-            if (malMars && malJupiter) ascScore--;
+            if (firstMaleficMatch && saturnMatchesMoon) ascScore--;
 
 
 
-            string hsG5 = "";
+            string scoreKey = "";
 
-            string antString = "";
+            string aspectKey = "";
 
 
-            string marP = "";
+            string marriageText = "";
 
             // Maps the score to a text key, each key the lowest score of its band; the bands
             // cover every value.
-            if (ascScore >= 4) hsG5 = "4";
-            else if (ascScore >= 2 && ascScore < 4) hsG5 = "2";
-            else if (ascScore >= -1 && ascScore < 2) hsG5 = "-1";
-            else if (ascScore < -1 && ascScore >= -3) hsG5 = "-3";
-            else if (ascScore < -3) hsG5 = "-6";
+            if (ascScore >= 4) scoreKey = "4";
+            else if (ascScore >= 2 && ascScore < 4) scoreKey = "2";
+            else if (ascScore >= -1 && ascScore < 2) scoreKey = "-1";
+            else if (ascScore < -1 && ascScore >= -3) scoreKey = "-3";
+            else if (ascScore < -3) scoreKey = "-6";
 
-            marP += (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", hsG5));
+            marriageText += (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", scoreKey));
 
 
             var lord1 = bAstro.GetHouseLord(HoroCalc.House.First);
@@ -328,76 +325,76 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
                 {
                     marPart = "M";
                 }
-                marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", marPart));
+                marriageText = marriageText + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", marPart));
             }
             else
             {
                 if (result != HoroCalc.AspectDegree.None)
                 {
-                    antString = bAstro.GetStringForAspectDegree(result);
-                    marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", antString));
+                    aspectKey = bAstro.GetStringForAspectDegree(result);
+                    marriageText = marriageText + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", aspectKey));
                 }
             }
             // The Moon-based fallback runs only when the lord-based step produced no aspect
             // string. This happens when that aspect was Quincunx or None.
             // Both paths can then add a paragraph.
-            if (string.IsNullOrEmpty(antString))
+            if (string.IsNullOrEmpty(aspectKey))
             {
-                var lord1Speacial = bAstro.GetSignLord(bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon));
+                var moonSignLord = bAstro.GetSignLord(bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon));
                 // This is the lord of the sign that is seventh when counted from the Moon, paired
                 // with the lord of the Moon's sign.
-                var lordCountingPositionSpeaical = bAstro.GetSignLord(bAstro.GetSignCountingHouseFromPlanet(HoroCalc.PlanetEnu.Moon, (int)HoroCalc.House.Seventh));
-                var resultSpecial = bAstro.GetPlanetAspectDegree(lord1Speacial, lordCountingPositionSpeaical);
-                if (bAstro.IsPlanetBenefic(lord1Speacial) != bAstro.IsPlanetBenefic(lordCountingPositionSpeaical))
+                var moonSeventhLord = bAstro.GetSignLord(bAstro.GetSignCountingHouseFromPlanet(HoroCalc.PlanetEnu.Moon, (int)HoroCalc.House.Seventh));
+                var resultSpecial = bAstro.GetPlanetAspectDegree(moonSignLord, moonSeventhLord);
+                if (bAstro.IsPlanetBenefic(moonSignLord) != bAstro.IsPlanetBenefic(moonSeventhLord))
                 {
                     if (resultSpecial == HoroCalc.AspectDegree.Quincunx)
                     {
-                        antString = bAstro.GetStringForAspectDegree(resultSpecial) + "N";
+                        aspectKey = bAstro.GetStringForAspectDegree(resultSpecial) + "N";
                     }
                     else
                     {
-                        antString = bAstro.GetStringForAspectDegree(resultSpecial);
+                        aspectKey = bAstro.GetStringForAspectDegree(resultSpecial);
                     }
                 }
-                else if (bAstro.IsPlanetBenefic(lord1Speacial) && bAstro.IsPlanetBenefic(lord1Speacial))
+                else if (bAstro.IsPlanetBenefic(moonSignLord) && bAstro.IsPlanetBenefic(moonSignLord))
                 {
                     if (resultSpecial == HoroCalc.AspectDegree.Quincunx)
                     {
-                        antString = bAstro.GetStringForAspectDegree(resultSpecial) + "B";
+                        aspectKey = bAstro.GetStringForAspectDegree(resultSpecial) + "B";
                     }
                     else
                     {
-                        antString = bAstro.GetStringForAspectDegree(resultSpecial);
+                        aspectKey = bAstro.GetStringForAspectDegree(resultSpecial);
                     }
                 }
-                else if (!bAstro.IsPlanetBenefic(lord1Speacial) && !bAstro.IsPlanetBenefic(lordCountingPositionSpeaical))
+                else if (!bAstro.IsPlanetBenefic(moonSignLord) && !bAstro.IsPlanetBenefic(moonSeventhLord))
                 {
                     if (resultSpecial == HoroCalc.AspectDegree.Quincunx)
                     {
-                        antString = bAstro.GetStringForAspectDegree(resultSpecial) + "M";
+                        aspectKey = bAstro.GetStringForAspectDegree(resultSpecial) + "M";
                     }
                     else
                     {
-                        antString = bAstro.GetStringForAspectDegree(resultSpecial);
+                        aspectKey = bAstro.GetStringForAspectDegree(resultSpecial);
                     }
                 }
 
                 // If GetStringForAspectDegree returns an empty string, the remaining branches pick
                 // a fallback. No aspect (None) ends in the neutral "N" paragraph.
-                if (!string.IsNullOrEmpty(antString))
+                if (!string.IsNullOrEmpty(aspectKey))
                 {
-                    marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", antString));
+                    marriageText = marriageText + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", aspectKey));
                 }
                 else if (resultSpecial != HoroCalc.AspectDegree.None)
                 {
-                    marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", bAstro.GetStringForAspectDegree(resultSpecial)));
+                    marriageText = marriageText + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", bAstro.GetStringForAspectDegree(resultSpecial)));
                 }
                 else if (resultSpecial == HoroCalc.AspectDegree.None)
                 {
-                    marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", "N"));
+                    marriageText = marriageText + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", "N"));
                 }
             }
-            return marP;
+            return marriageText;
         }
         /// <summary>
         /// Wealth text is three paragraphs, each keyed by the house that a lord occupies, counted
