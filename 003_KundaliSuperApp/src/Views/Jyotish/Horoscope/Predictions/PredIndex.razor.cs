@@ -423,33 +423,32 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
         {
             int score = 0;
             string s = "";
-            // Despite the name, this holds the ascendant's sign. It is the key that every per-sign
-            // table below uses.
-            var rPosLord1 = APer.BaseAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+            // The ascendant's sign is the key that every per-sign table below uses.
+            var ascSign = APer.BaseAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
             var bAstro = APer.BaseAstro;
 
-            score += (GetAscLordScore(rPosLord1));
-            score += (GetAscLord2Score(rPosLord1));
-            score += (GetAscLord4Score(rPosLord1));
-            score += (GetAscLord5Score(rPosLord1));
-            score += (GetAscLord9Score(rPosLord1));
-            score += (GetAscLord10Score(rPosLord1));
-            score += (GetAscLord11Score(rPosLord1));
-            score += (GetMercuryScore(rPosLord1));
-            score += (GetJupiterScore(rPosLord1));
-            score += (GetVenusScore(rPosLord1));
-            score += (GetMoonScore(rPosLord1));
-            score += (GetNakLordScore(rPosLord1));
+            score += (GetAscLordScore(ascSign));
+            score += (GetAscLord2Score(ascSign));
+            score += (GetAscLord4Score(ascSign));
+            score += (GetAscLord5Score(ascSign));
+            score += (GetAscLord9Score(ascSign));
+            score += (GetAscLord10Score(ascSign));
+            score += (GetAscLord11Score(ascSign));
+            score += (GetMercuryScore(ascSign));
+            score += (GetJupiterScore(ascSign));
+            score += (GetVenusScore(ascSign));
+            score += (GetMoonScore(ascSign));
+            score += (GetNakLordScore(ascSign));
 
 
-            var rPosLord2 = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+            var mercurySign = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
             int carmesha, pos, saama;
 
             // Both branches compute the same carmesha value from the ascendant degree within its
             // sign, split into 1.25-degree parts. Only the offset differs: +4 for odd signs, +3
             // for even. Example: 17.5° gives 17.5 / 1.25 = 14, and 14 + 1 = 15 wraps to 3, so an
             // odd sign yields 7.
-            if ((int)rPosLord1 % 2 == 1)
+            if ((int)ascSign % 2 == 1)
             {
                 carmesha = (int)Functions.Expunger12((int)((Functions.Expunger(bAstro.GetPlanetPos(HoroCalc.PlanetEnu.Ascendant), 30)) / (1.25)) + 1);
                 pos = (int)Functions.Expunger12(carmesha + 4);
@@ -469,7 +468,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
 
 
             // Parity is taken from Mercury's sign here, and the lord is found from saama.
-            if ((int)rPosLord2 % 2 == 1)
+            if ((int)mercurySign % 2 == 1)
             {
                 saama = (int)Functions.Expunger12((int)Functions.Expunger(bAstro.GetPlanetPos(HoroCalc.PlanetEnu.Ascendant) / 1.25, 30) + 1);
                 pos = (int)Functions.Expunger12(saama + 4);
