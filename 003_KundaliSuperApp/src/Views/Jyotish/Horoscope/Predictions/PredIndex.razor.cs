@@ -543,75 +543,75 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
 
 
             var bAstro = APer.BaseAstro;
-            var rPos1 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
-            var rPos4 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
-            var rPos7 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
-            var rPos8 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Rahu);
+            var sunSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+            var marsSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+            var moonSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+            var rahuSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Rahu);
 
-            var rPosLagna = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+            var ascSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
 
-            var hsG13 = 0;
-            var gName1 = "";
-            var gName3 = "";
-            var gName4 = "";
+            var placementScore = 0;
+            var houseMarker = "";
+            var nakshatraMarker = "";
+            var rangeMarker = "";
 
-            if (rPos1 == Functions.Expunger12(rPosLagna + 3) || rPos1 == Functions.Expunger12(rPosLagna + 4) || rPos1 == Functions.Expunger12(rPosLagna + 5))
+            if (sunSign == Functions.Expunger12(ascSign + 3) || sunSign == Functions.Expunger12(ascSign + 4) || sunSign == Functions.Expunger12(ascSign + 5))
             {
-                hsG13 = hsG13 + 2;
+                placementScore = placementScore + 2;
             }
-            if (rPos7 == Functions.Expunger12(rPosLagna + 3) || rPos7 == Functions.Expunger12(rPosLagna + 4) || rPos7 == Functions.Expunger12(rPosLagna + 5))
+            if (moonSign == Functions.Expunger12(ascSign + 3) || moonSign == Functions.Expunger12(ascSign + 4) || moonSign == Functions.Expunger12(ascSign + 5))
             {
-                hsG13 = hsG13 + 1;
+                placementScore = placementScore + 1;
             }
-            if (rPos4 == Functions.Expunger12(rPosLagna + 3) || rPos4 == Functions.Expunger12(rPosLagna + 4) || rPos4 == Functions.Expunger12(rPosLagna + 5))
+            if (marsSign == Functions.Expunger12(ascSign + 3) || marsSign == Functions.Expunger12(ascSign + 4) || marsSign == Functions.Expunger12(ascSign + 5))
             {
-                hsG13 = hsG13 + 1;
+                placementScore = placementScore + 1;
             }
-            if (rPos8 == Functions.Expunger12(rPosLagna + 3) || rPos8 == Functions.Expunger12(rPosLagna + 4) || rPos8 == Functions.Expunger12(rPosLagna + 5))
+            if (rahuSign == Functions.Expunger12(ascSign + 3) || rahuSign == Functions.Expunger12(ascSign + 4) || rahuSign == Functions.Expunger12(ascSign + 5))
             {
-                hsG13 = hsG13 + 1;
+                placementScore = placementScore + 1;
             }
 
-            if (hsG13 >= 2) gName1 = "S";
+            if (placementScore >= 2) houseMarker = "S";
 
-            hsG13 = 0;
+            placementScore = 0;
 
             // A pipe-separated list of nakshatra numbers. A match is tested as the number followed
             // by "|", so every entry, the last included, ends in "|". The "|" suffix does stop "2"
             // from matching inside "12" or "22", because those entries contain "2|" only at their end.
-            String hs2 = new string("3|12|21|4|13|22|5|14|23|6|15|24|");
+            String nakshatraList = new string("3|12|21|4|13|22|5|14|23|6|15|24|");
 
             var pCountNak7 = 0;
             for (HoroCalc.PlanetEnu p = HoroCalc.PlanetEnu.Sun; p <= HoroCalc.PlanetEnu.Pluto; p++)
             {
-                string hs3 = ((int)bAstro.GetPlanetNakshatra(p)).ToString();
-                if (hs2.Contains(hs3 + "|")) pCountNak7++;
+                string nakshatraNum = ((int)bAstro.GetPlanetNakshatra(p)).ToString();
+                if (nakshatraList.Contains(nakshatraNum + "|")) pCountNak7++;
             }
-            if (pCountNak7 <= 3) gName3 = "S";
-            if (pCountNak7 == 4) gName3 = "SB";
-            if (pCountNak7 > 4) gName3 = "B";
+            if (pCountNak7 <= 3) nakshatraMarker = "S";
+            if (pCountNak7 == 4) nakshatraMarker = "SB";
+            if (pCountNak7 > 4) nakshatraMarker = "B";
 
             // The range compares raw sign numbers after wrapping, so when the range crosses Pisces
             // back to Aries, the lower bound is larger than the upper and no sign passes.
-            if ((rPos1 >= Functions.Expunger12(rPosLagna + 6)) && (rPos1 <= Functions.Expunger12(rPosLagna + 11))) hsG13++;
-            if ((rPos7 >= Functions.Expunger12(rPosLagna + 6)) && (rPos7 <= Functions.Expunger12(rPosLagna + 11))) hsG13++;
-            if ((rPos4 >= Functions.Expunger12(rPosLagna + 6)) && (rPos4 <= Functions.Expunger12(rPosLagna + 11))) hsG13++;
-            if ((rPos8 >= Functions.Expunger12(rPosLagna + 6)) && (rPos8 <= Functions.Expunger12(rPosLagna + 11))) hsG13++;
-            if (hsG13 > 2) gName4 = "B";
+            if ((sunSign >= Functions.Expunger12(ascSign + 6)) && (sunSign <= Functions.Expunger12(ascSign + 11))) placementScore++;
+            if ((moonSign >= Functions.Expunger12(ascSign + 6)) && (moonSign <= Functions.Expunger12(ascSign + 11))) placementScore++;
+            if ((marsSign >= Functions.Expunger12(ascSign + 6)) && (marsSign <= Functions.Expunger12(ascSign + 11))) placementScore++;
+            if ((rahuSign >= Functions.Expunger12(ascSign + 6)) && (rahuSign <= Functions.Expunger12(ascSign + 11))) placementScore++;
+            if (placementScore > 2) rangeMarker = "B";
 
-            hsG13 = 0;
+            placementScore = 0;
             // Lagna + 9 wraps above Lagna + 2 for every ascendant except 1 to 3 (for example, 11
             // gives 8 and 1). In those cases the condition can never hold.
-            if ((rPos1 >= Functions.Expunger12(rPosLagna + 9)) && (rPos1 <= Functions.Expunger12(rPosLagna + 2))) hsG13++;
-            if ((rPos7 >= Functions.Expunger12(rPosLagna + 9)) && (rPos7 <= Functions.Expunger12(rPosLagna + 2))) hsG13++;
-            if ((rPos4 >= Functions.Expunger12(rPosLagna + 9)) && (rPos4 <= Functions.Expunger12(rPosLagna + 2))) hsG13++;
-            if ((rPos8 >= Functions.Expunger12(rPosLagna + 9)) && (rPos8 <= Functions.Expunger12(rPosLagna + 2))) hsG13++;
-            if (hsG13 >= 2) gName4 = "B";
-            string hsG14 = gName1 + gName3 + gName4;
+            if ((sunSign >= Functions.Expunger12(ascSign + 9)) && (sunSign <= Functions.Expunger12(ascSign + 2))) placementScore++;
+            if ((moonSign >= Functions.Expunger12(ascSign + 9)) && (moonSign <= Functions.Expunger12(ascSign + 2))) placementScore++;
+            if ((marsSign >= Functions.Expunger12(ascSign + 9)) && (marsSign <= Functions.Expunger12(ascSign + 2))) placementScore++;
+            if ((rahuSign >= Functions.Expunger12(ascSign + 9)) && (rahuSign <= Functions.Expunger12(ascSign + 2))) placementScore++;
+            if (placementScore >= 2) rangeMarker = "B";
+            string markers = houseMarker + nakshatraMarker + rangeMarker;
             string s = "";
-            if (hsG14.Contains("S") && hsG14.Contains("B")) s = Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Prof", "SB"));
-            else if (hsG14.Contains("B")) s = Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Prof", "B"));
-            else if (hsG14.Contains("S")) s = Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Prof", "S"));
+            if (markers.Contains("S") && markers.Contains("B")) s = Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Prof", "SB"));
+            else if (markers.Contains("B")) s = Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Prof", "B"));
+            else if (markers.Contains("S")) s = Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Prof", "S"));
 
             return s;
         }
