@@ -617,106 +617,106 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
         }
         /// <summary>
         /// Builds a pipe-joined list of subject tags, then looks each one up under "Education".
-        /// Because hs begins with "|", element 0 of the split is always empty and is skipped by
-        /// starting at 1. A tag can appear twice, as "Arts-Lit" and "Med" can be added from
-        /// different branches, and then its paragraph is repeated.
+        /// Because subjectTags begins with "|", element 0 of the split is always empty and is
+        /// skipped by starting at 1. A tag can appear twice, as "Arts-Lit" and "Med" can be added
+        /// from different branches, and then its paragraph is repeated.
         /// </summary>
         private string GetEduLine()
         {
             var bAstro = APer.BaseAstro;
-            var rPos1 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
-            var rPos4 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
-            var rPos6 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
-            var rPos7 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
-            var rPos3 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
-            var rPos8 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Rahu);
-            var rPos9 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ketu);
+            var sunSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+            var marsSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+            var saturnSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+            var moonSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+            var venusSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+            var rahuSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Rahu);
+            var ketuSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ketu);
 
-            var hs = "";
-            var hsG14 = "";
+            var subjectTags = "";
+            var educationText = "";
 
             var L4 = (int)bAstro.GetPlanetSign(bAstro.GetHouseLord(HoroCalc.House.Fourth));
             var L5 = (int)bAstro.GetPlanetSign(bAstro.GetHouseLord(HoroCalc.House.Fifth));
 
-            var rPosLagna = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+            var ascSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
 
-            if (L4 == Functions.Expunger12(rPosLagna + 1) || L4 == Functions.Expunger12(rPosLagna + 3) || L4 == Functions.Expunger12(rPosLagna + 4))
+            if (L4 == Functions.Expunger12(ascSign + 1) || L4 == Functions.Expunger12(ascSign + 3) || L4 == Functions.Expunger12(ascSign + 4))
             {
                 // Both Mercury and Jupiter have to share the fourth lord's sign.
                 if (L4 == (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury) && L4 == (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter))
                 {
-                    hs = hs + ("|Acc");
+                    subjectTags = subjectTags + ("|Acc");
                 }
             }
 
             // The literal 7 is compared as a raw sign number, not as a house counted from the
             // ascendant.
-            if (L4 == Functions.Expunger12(rPosLagna + 6) || L4 == 7 || L5 == Functions.Expunger12(rPosLagna + 6) || L5 == 7)
+            if (L4 == Functions.Expunger12(ascSign + 6) || L4 == 7 || L5 == Functions.Expunger12(ascSign + 6) || L5 == 7)
             {
-                hs = hs + ("|Law");
+                subjectTags = subjectTags + ("|Law");
             }
 
-            if (rPos1 == 1 || rPos1 == 5)
+            if (sunSign == 1 || sunSign == 5)
             {
-                if (rPos1 == rPosLagna || rPos1 == (int)Functions.Expunger12(rPosLagna + 9) || rPos1 == Functions.Expunger12(rPosLagna + 4))
+                if (sunSign == ascSign || sunSign == (int)Functions.Expunger12(ascSign + 9) || sunSign == Functions.Expunger12(ascSign + 4))
                 {
-                    hs = hs + ("|Mar");
+                    subjectTags = subjectTags + ("|Mar");
                 }
             }
 
-            if (L4 == Functions.Expunger12(rPosLagna + 4) || L5 == Functions.Expunger12(rPosLagna + 3) || L4 == L5)
+            if (L4 == Functions.Expunger12(ascSign + 4) || L5 == Functions.Expunger12(ascSign + 3) || L4 == L5)
             {
-                hs = hs + ("|App");
+                subjectTags = subjectTags + ("|App");
             }
 
 
             if (bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars) == bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn))
             {
-                hs = hs + ("|Eng-Tech");
+                subjectTags = subjectTags + ("|Eng-Tech");
             }
-            if ((int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn) == (int)Functions.Expunger12(rPos4 + 3) || (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn) == (int)Functions.Expunger12(rPos4 + 6) || (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn) == (int)Functions.Expunger12(rPos4 + 7))
+            if ((int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn) == (int)Functions.Expunger12(marsSign + 3) || (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn) == (int)Functions.Expunger12(marsSign + 6) || (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn) == (int)Functions.Expunger12(marsSign + 7))
             {
-                hs = hs + ("|Engg");
+                subjectTags = subjectTags + ("|Engg");
             }
-            if (rPos4 == Functions.Expunger12(rPos6 + 2) || rPos4 == Functions.Expunger12(rPos6 + 6) || rPos4 == Functions.Expunger12(rPos6 + 9))
+            if (marsSign == Functions.Expunger12(saturnSign + 2) || marsSign == Functions.Expunger12(saturnSign + 6) || marsSign == Functions.Expunger12(saturnSign + 9))
             {
-                hs = hs + ("|Tech");
+                subjectTags = subjectTags + ("|Tech");
             }
 
-            if ((rPos7 == 4 || rPos7 == 2) && (rPos7 == Functions.Expunger12(rPosLagna + 3) || rPos7 == Functions.Expunger12(rPosLagna + 4)))
+            if ((moonSign == 4 || moonSign == 2) && (moonSign == Functions.Expunger12(ascSign + 3) || moonSign == Functions.Expunger12(ascSign + 4)))
             {
-                hs = hs + ("|Arts-Lit");
+                subjectTags = subjectTags + ("|Arts-Lit");
             }
-            else if (rPos3 == 2 || rPos3 == 7 || rPos3 == 12)
+            else if (venusSign == 2 || venusSign == 7 || venusSign == 12)
             {
-                if (rPos3 == Functions.Expunger12(rPosLagna + 3) || rPos3 == Functions.Expunger12(rPosLagna + 4))
+                if (venusSign == Functions.Expunger12(ascSign + 3) || venusSign == Functions.Expunger12(ascSign + 4))
                 {
-                    hs = hs + ("|Arts-Lit");
+                    subjectTags = subjectTags + ("|Arts-Lit");
                 }
             }
-            if (rPos7 == Functions.Expunger12(rPosLagna + 3) || rPos7 == Functions.Expunger12(rPosLagna + 4) || rPos7 == Functions.Expunger12(rPosLagna + 8))
+            if (moonSign == Functions.Expunger12(ascSign + 3) || moonSign == Functions.Expunger12(ascSign + 4) || moonSign == Functions.Expunger12(ascSign + 8))
             {
-                if (rPos1 == 1 || rPos1 == 5 || rPos4 == 1 || rPos4 == 8 || rPos4 == 10 || rPos6 == 10 || rPos6 == 11 || rPos6 == 7 || rPos8 == 2 || rPos8 == 11)
+                if (sunSign == 1 || sunSign == 5 || marsSign == 1 || marsSign == 8 || marsSign == 10 || saturnSign == 10 || saturnSign == 11 || saturnSign == 7 || rahuSign == 2 || rahuSign == 11)
                 {
-                    hs = hs + ("|Med");
+                    subjectTags = subjectTags + ("|Med");
                 }
-                else if (rPos1 == rPos8 || rPos1 == rPos9 || rPos4 == rPos8 || rPos4 == rPos9 || rPos1 == Functions.Expunger12(rPos8 + 4) || rPos1 == Functions.Expunger12(rPos8 + 8) || rPos1 == Functions.Expunger12(rPos9 + 4) || rPos1 == Functions.Expunger12(rPos9 + 8) || rPos4 == Functions.Expunger12(rPos8 + 4) || rPos4 == Functions.Expunger12(rPos8 + 8) || rPos4 == Functions.Expunger12(rPos9 + 4) || rPos4 == Functions.Expunger12(rPos9 + 8) || rPos6 == Functions.Expunger12(rPos8 + 4) || rPos6 == Functions.Expunger12(rPos8 + 8))
+                else if (sunSign == rahuSign || sunSign == ketuSign || marsSign == rahuSign || marsSign == ketuSign || sunSign == Functions.Expunger12(rahuSign + 4) || sunSign == Functions.Expunger12(rahuSign + 8) || sunSign == Functions.Expunger12(ketuSign + 4) || sunSign == Functions.Expunger12(ketuSign + 8) || marsSign == Functions.Expunger12(rahuSign + 4) || marsSign == Functions.Expunger12(rahuSign + 8) || marsSign == Functions.Expunger12(ketuSign + 4) || marsSign == Functions.Expunger12(ketuSign + 8) || saturnSign == Functions.Expunger12(rahuSign + 4) || saturnSign == Functions.Expunger12(rahuSign + 8))
                 {
-                    hs = hs + ("|Med");
+                    subjectTags = subjectTags + ("|Med");
                 }
             }
-            // An empty hs still splits into one empty element, so the guard is always true. The
-            // loop then runs zero times and an empty string is returned.
-            string[] hA17 = hs.Split('|');
+            // An empty subjectTags still splits into one empty element, so the guard is always
+            // true. The loop then runs zero times and an empty string is returned.
+            string[] tags = subjectTags.Split('|');
 
-            if (Enumerable.Count<string>(hA17) > 0)
+            if (Enumerable.Count<string>(tags) > 0)
             {
-                for (int i = 1; i <= Enumerable.Count<string>(hA17) - 1; i++)
+                for (int i = 1; i <= Enumerable.Count<string>(tags) - 1; i++)
                 {
-                    hsG14 = hsG14 + (Functions.GetEnter(2)) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Education", hA17[i].Trim()));
+                    educationText = educationText + (Functions.GetEnter(2)) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Education", tags[i].Trim()));
                 }
             }
-            return hsG14;
+            return educationText;
         }
 
         /// <summary>
