@@ -1533,9 +1533,9 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             var res = 0;
             var bAstro = APer.BaseAstro;
             var lord = bAstro.GetNakshatraLord(bAstro.GetPlanetNakshatra(HoroCalc.PlanetEnu.Mercury));
-            int rPos1 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
-            int rPos2 = (int)bAstro.GetPlanetSign(lord);
-            if (rPos2 == Functions.Expunger12(rPos1 + 5) || rPos2 == Functions.Expunger12(rPos1 + 7) || rPos2 == Functions.Expunger12(rPos1 + 11))
+            int ascSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+            int nakLordSign = (int)bAstro.GetPlanetSign(lord);
+            if (nakLordSign == Functions.Expunger12(ascSign + 5) || nakLordSign == Functions.Expunger12(ascSign + 7) || nakLordSign == Functions.Expunger12(ascSign + 11))
             {
                 res = 0;
             }
