@@ -1551,87 +1551,87 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
         {
             var res = 0;
             var bAstro = APer.BaseAstro;
-            var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+            var moonSign = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
             if (rashi == HoroCalc.Sign.Aries)
             {
-                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aries)
+                if (moonSign == HoroCalc.Sign.Taurus || moonSign == HoroCalc.Sign.Cancer || moonSign == HoroCalc.Sign.Leo || moonSign == HoroCalc.Sign.Scorpio || moonSign == HoroCalc.Sign.Sagittarius || moonSign == HoroCalc.Sign.Aries)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Taurus)
             {
-                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                if (moonSign == HoroCalc.Sign.Taurus || moonSign == HoroCalc.Sign.Gemini || moonSign == HoroCalc.Sign.Leo || moonSign == HoroCalc.Sign.Virgo || moonSign == HoroCalc.Sign.Sagittarius || moonSign == HoroCalc.Sign.Aquarius || moonSign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Gemini)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                if (moonSign == HoroCalc.Sign.Gemini || moonSign == HoroCalc.Sign.Cancer || moonSign == HoroCalc.Sign.Virgo || moonSign == HoroCalc.Sign.Libra || moonSign == HoroCalc.Sign.Aquarius || moonSign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Cancer)
             {
-                if (lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus)
+                if (moonSign == HoroCalc.Sign.Cancer || moonSign == HoroCalc.Sign.Leo || moonSign == HoroCalc.Sign.Libra || moonSign == HoroCalc.Sign.Scorpio || moonSign == HoroCalc.Sign.Aquarius || moonSign == HoroCalc.Sign.Pisces || moonSign == HoroCalc.Sign.Taurus)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Leo)
             {
-                if (lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                if (moonSign == HoroCalc.Sign.Leo || moonSign == HoroCalc.Sign.Virgo || moonSign == HoroCalc.Sign.Scorpio || moonSign == HoroCalc.Sign.Sagittarius || moonSign == HoroCalc.Sign.Pisces || moonSign == HoroCalc.Sign.Taurus || moonSign == HoroCalc.Sign.Gemini)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Virgo)
             {
-                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer)
+                if (moonSign == HoroCalc.Sign.Virgo || moonSign == HoroCalc.Sign.Libra || moonSign == HoroCalc.Sign.Sagittarius || moonSign == HoroCalc.Sign.Taurus || moonSign == HoroCalc.Sign.Gemini || moonSign == HoroCalc.Sign.Cancer)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Libra)
             {
-                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo)
+                if (moonSign == HoroCalc.Sign.Libra || moonSign == HoroCalc.Sign.Scorpio || moonSign == HoroCalc.Sign.Aquarius || moonSign == HoroCalc.Sign.Taurus || moonSign == HoroCalc.Sign.Gemini || moonSign == HoroCalc.Sign.Cancer || moonSign == HoroCalc.Sign.Leo)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Scorpio)
             {
-                if (lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo)
+                if (moonSign == HoroCalc.Sign.Scorpio || moonSign == HoroCalc.Sign.Sagittarius || moonSign == HoroCalc.Sign.Aquarius || moonSign == HoroCalc.Sign.Pisces || moonSign == HoroCalc.Sign.Gemini || moonSign == HoroCalc.Sign.Cancer || moonSign == HoroCalc.Sign.Leo || moonSign == HoroCalc.Sign.Virgo)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Sagittarius)
             {
-                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                if (moonSign == HoroCalc.Sign.Pisces || moonSign == HoroCalc.Sign.Cancer || moonSign == HoroCalc.Sign.Leo || moonSign == HoroCalc.Sign.Virgo || moonSign == HoroCalc.Sign.Libra)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Capricorn)
             {
-                if (lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio)
+                if (moonSign == HoroCalc.Sign.Aquarius || moonSign == HoroCalc.Sign.Taurus || moonSign == HoroCalc.Sign.Leo || moonSign == HoroCalc.Sign.Virgo || moonSign == HoroCalc.Sign.Libra || moonSign == HoroCalc.Sign.Scorpio)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Aquarius)
             {
-                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius)
+                if (moonSign == HoroCalc.Sign.Pisces || moonSign == HoroCalc.Sign.Taurus || moonSign == HoroCalc.Sign.Gemini || moonSign == HoroCalc.Sign.Virgo || moonSign == HoroCalc.Sign.Libra || moonSign == HoroCalc.Sign.Scorpio || moonSign == HoroCalc.Sign.Sagittarius)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Pisces)
             {
-                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius)
+                if (moonSign == HoroCalc.Sign.Pisces || moonSign == HoroCalc.Sign.Gemini || moonSign == HoroCalc.Sign.Cancer || moonSign == HoroCalc.Sign.Libra || moonSign == HoroCalc.Sign.Scorpio || moonSign == HoroCalc.Sign.Sagittarius)
                 {
                     res += 5;
                 }
@@ -1642,80 +1642,80 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
         {
             var res = 0;
             var bAstro = APer.BaseAstro;
-            var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+            var venusSign = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
             if (rashi == HoroCalc.Sign.Aries)
             {
-                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                if (venusSign == HoroCalc.Sign.Taurus || venusSign == HoroCalc.Sign.Sagittarius || venusSign == HoroCalc.Sign.Capricorn || venusSign == HoroCalc.Sign.Aquarius)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Taurus)
             {
-                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                if (venusSign == HoroCalc.Sign.Taurus || venusSign == HoroCalc.Sign.Gemini || venusSign == HoroCalc.Sign.Virgo || venusSign == HoroCalc.Sign.Sagittarius || venusSign == HoroCalc.Sign.Capricorn || venusSign == HoroCalc.Sign.Aquarius || venusSign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Gemini)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                if (venusSign == HoroCalc.Sign.Gemini || venusSign == HoroCalc.Sign.Virgo || venusSign == HoroCalc.Sign.Libra || venusSign == HoroCalc.Sign.Capricorn || venusSign == HoroCalc.Sign.Aquarius || venusSign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Cancer)
             {
-                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus)
+                if (venusSign == HoroCalc.Sign.Libra || venusSign == HoroCalc.Sign.Scorpio || venusSign == HoroCalc.Sign.Aquarius || venusSign == HoroCalc.Sign.Pisces || venusSign == HoroCalc.Sign.Taurus)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Leo)
             {
-                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                if (venusSign == HoroCalc.Sign.Virgo || venusSign == HoroCalc.Sign.Sagittarius || venusSign == HoroCalc.Sign.Pisces || venusSign == HoroCalc.Sign.Taurus || venusSign == HoroCalc.Sign.Gemini)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Virgo)
             {
-                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                if (venusSign == HoroCalc.Sign.Virgo || venusSign == HoroCalc.Sign.Libra || venusSign == HoroCalc.Sign.Sagittarius || venusSign == HoroCalc.Sign.Capricorn || venusSign == HoroCalc.Sign.Taurus || venusSign == HoroCalc.Sign.Gemini)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Libra)
             {
-                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                if (venusSign == HoroCalc.Sign.Libra || venusSign == HoroCalc.Sign.Capricorn || venusSign == HoroCalc.Sign.Aquarius || venusSign == HoroCalc.Sign.Taurus || venusSign == HoroCalc.Sign.Gemini)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Scorpio)
             {
-                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo)
+                if (venusSign == HoroCalc.Sign.Sagittarius || venusSign == HoroCalc.Sign.Aquarius || venusSign == HoroCalc.Sign.Pisces || venusSign == HoroCalc.Sign.Gemini || venusSign == HoroCalc.Sign.Virgo)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Sagittarius)
             {
-                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Virgo)
+                if (venusSign == HoroCalc.Sign.Sagittarius || venusSign == HoroCalc.Sign.Capricorn || venusSign == HoroCalc.Sign.Pisces || venusSign == HoroCalc.Sign.Virgo)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Capricorn)
             {
-                if (lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                if (venusSign == HoroCalc.Sign.Capricorn || venusSign == HoroCalc.Sign.Aquarius || venusSign == HoroCalc.Sign.Taurus || venusSign == HoroCalc.Sign.Virgo || venusSign == HoroCalc.Sign.Libra)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Aquarius)
             {
-                if (lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius)
+                if (venusSign == HoroCalc.Sign.Aquarius || venusSign == HoroCalc.Sign.Pisces || venusSign == HoroCalc.Sign.Taurus || venusSign == HoroCalc.Sign.Gemini || venusSign == HoroCalc.Sign.Virgo || venusSign == HoroCalc.Sign.Libra || venusSign == HoroCalc.Sign.Sagittarius)
                 {
                     res += 5;
                 }
@@ -1723,7 +1723,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             else if (rashi == HoroCalc.Sign.Pisces)
             {
                 // Pisces is listed twice; the duplicate has no effect.
-                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces)
+                if (venusSign == HoroCalc.Sign.Pisces || venusSign == HoroCalc.Sign.Gemini || venusSign == HoroCalc.Sign.Libra || venusSign == HoroCalc.Sign.Sagittarius || venusSign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
@@ -1735,87 +1735,87 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
         {
             var res = 0;
             var bAstro = APer.BaseAstro;
-            var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
+            var jupiterSign = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
             if (rashi == HoroCalc.Sign.Aries)
             {
-                if (lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                if (jupiterSign == HoroCalc.Sign.Aries || jupiterSign == HoroCalc.Sign.Taurus || jupiterSign == HoroCalc.Sign.Cancer || jupiterSign == HoroCalc.Sign.Leo || jupiterSign == HoroCalc.Sign.Scorpio || jupiterSign == HoroCalc.Sign.Sagittarius || jupiterSign == HoroCalc.Sign.Capricorn || jupiterSign == HoroCalc.Sign.Aquarius)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Taurus)
             {
-                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                if (jupiterSign == HoroCalc.Sign.Taurus || jupiterSign == HoroCalc.Sign.Gemini || jupiterSign == HoroCalc.Sign.Leo || jupiterSign == HoroCalc.Sign.Sagittarius || jupiterSign == HoroCalc.Sign.Capricorn || jupiterSign == HoroCalc.Sign.Aquarius || jupiterSign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Gemini)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries)
+                if (jupiterSign == HoroCalc.Sign.Gemini || jupiterSign == HoroCalc.Sign.Cancer || jupiterSign == HoroCalc.Sign.Virgo || jupiterSign == HoroCalc.Sign.Libra || jupiterSign == HoroCalc.Sign.Capricorn || jupiterSign == HoroCalc.Sign.Aquarius || jupiterSign == HoroCalc.Sign.Pisces || jupiterSign == HoroCalc.Sign.Aries)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Cancer)
             {
-                if (lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus)
+                if (jupiterSign == HoroCalc.Sign.Cancer || jupiterSign == HoroCalc.Sign.Leo || jupiterSign == HoroCalc.Sign.Libra || jupiterSign == HoroCalc.Sign.Scorpio || jupiterSign == HoroCalc.Sign.Aquarius || jupiterSign == HoroCalc.Sign.Pisces || jupiterSign == HoroCalc.Sign.Aries || jupiterSign == HoroCalc.Sign.Taurus)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Leo)
             {
-                if (lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                if (jupiterSign == HoroCalc.Sign.Leo || jupiterSign == HoroCalc.Sign.Virgo || jupiterSign == HoroCalc.Sign.Scorpio || jupiterSign == HoroCalc.Sign.Sagittarius || jupiterSign == HoroCalc.Sign.Pisces || jupiterSign == HoroCalc.Sign.Aries || jupiterSign == HoroCalc.Sign.Taurus || jupiterSign == HoroCalc.Sign.Gemini)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Virgo)
             {
-                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer)
+                if (jupiterSign == HoroCalc.Sign.Virgo || jupiterSign == HoroCalc.Sign.Libra || jupiterSign == HoroCalc.Sign.Sagittarius || jupiterSign == HoroCalc.Sign.Capricorn || jupiterSign == HoroCalc.Sign.Aries || jupiterSign == HoroCalc.Sign.Taurus || jupiterSign == HoroCalc.Sign.Gemini || jupiterSign == HoroCalc.Sign.Cancer)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Libra)
             {
-                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer)
+                if (jupiterSign == HoroCalc.Sign.Libra || jupiterSign == HoroCalc.Sign.Scorpio || jupiterSign == HoroCalc.Sign.Capricorn || jupiterSign == HoroCalc.Sign.Aquarius || jupiterSign == HoroCalc.Sign.Aries || jupiterSign == HoroCalc.Sign.Taurus || jupiterSign == HoroCalc.Sign.Gemini || jupiterSign == HoroCalc.Sign.Cancer)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Scorpio)
             {
-                if (lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo)
+                if (jupiterSign == HoroCalc.Sign.Scorpio || jupiterSign == HoroCalc.Sign.Sagittarius || jupiterSign == HoroCalc.Sign.Aquarius || jupiterSign == HoroCalc.Sign.Pisces || jupiterSign == HoroCalc.Sign.Gemini || jupiterSign == HoroCalc.Sign.Cancer || jupiterSign == HoroCalc.Sign.Leo || jupiterSign == HoroCalc.Sign.Virgo)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Sagittarius)
             {
-                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                if (jupiterSign == HoroCalc.Sign.Sagittarius || jupiterSign == HoroCalc.Sign.Capricorn || jupiterSign == HoroCalc.Sign.Pisces || jupiterSign == HoroCalc.Sign.Aries || jupiterSign == HoroCalc.Sign.Cancer || jupiterSign == HoroCalc.Sign.Leo || jupiterSign == HoroCalc.Sign.Virgo || jupiterSign == HoroCalc.Sign.Libra)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Capricorn)
             {
-                if (lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio)
+                if (jupiterSign == HoroCalc.Sign.Capricorn || jupiterSign == HoroCalc.Sign.Aquarius || jupiterSign == HoroCalc.Sign.Aries || jupiterSign == HoroCalc.Sign.Taurus || jupiterSign == HoroCalc.Sign.Leo || jupiterSign == HoroCalc.Sign.Virgo || jupiterSign == HoroCalc.Sign.Libra || jupiterSign == HoroCalc.Sign.Scorpio)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Aquarius)
             {
-                if (lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius)
+                if (jupiterSign == HoroCalc.Sign.Aquarius || jupiterSign == HoroCalc.Sign.Pisces || jupiterSign == HoroCalc.Sign.Taurus || jupiterSign == HoroCalc.Sign.Gemini || jupiterSign == HoroCalc.Sign.Virgo || jupiterSign == HoroCalc.Sign.Libra || jupiterSign == HoroCalc.Sign.Scorpio || jupiterSign == HoroCalc.Sign.Sagittarius)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Pisces)
             {
-                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces)
+                if (jupiterSign == HoroCalc.Sign.Pisces || jupiterSign == HoroCalc.Sign.Aries || jupiterSign == HoroCalc.Sign.Cancer || jupiterSign == HoroCalc.Sign.Libra || jupiterSign == HoroCalc.Sign.Scorpio || jupiterSign == HoroCalc.Sign.Sagittarius || jupiterSign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
@@ -1826,87 +1826,87 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
         {
             var res = 0;
             var bAstro = APer.BaseAstro;
-            var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+            var mercurySign = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
             if (rashi == HoroCalc.Sign.Aries)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Cancer)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Taurus || mercurySign == HoroCalc.Sign.Leo || mercurySign == HoroCalc.Sign.Sagittarius || mercurySign == HoroCalc.Sign.Capricorn || mercurySign == HoroCalc.Sign.Cancer)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Taurus)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Taurus || mercurySign == HoroCalc.Sign.Leo || mercurySign == HoroCalc.Sign.Sagittarius || mercurySign == HoroCalc.Sign.Capricorn || mercurySign == HoroCalc.Sign.Aquarius)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Gemini)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Libra || mercurySign == HoroCalc.Sign.Capricorn || mercurySign == HoroCalc.Sign.Aquarius || mercurySign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Cancer)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Leo || mercurySign == HoroCalc.Sign.Libra || mercurySign == HoroCalc.Sign.Aquarius || mercurySign == HoroCalc.Sign.Pisces || mercurySign == HoroCalc.Sign.Taurus)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Leo)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Scorpio)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Leo || mercurySign == HoroCalc.Sign.Pisces || mercurySign == HoroCalc.Sign.Taurus || mercurySign == HoroCalc.Sign.Scorpio)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Virgo)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Pisces)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Libra || mercurySign == HoroCalc.Sign.Sagittarius || mercurySign == HoroCalc.Sign.Capricorn || mercurySign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Libra)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Libra || mercurySign == HoroCalc.Sign.Taurus || mercurySign == HoroCalc.Sign.Capricorn || mercurySign == HoroCalc.Sign.Aquarius)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Scorpio)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Pisces || mercurySign == HoroCalc.Sign.Leo || mercurySign == HoroCalc.Sign.Sagittarius || mercurySign == HoroCalc.Sign.Aquarius)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Sagittarius)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Aries)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Libra || mercurySign == HoroCalc.Sign.Taurus || mercurySign == HoroCalc.Sign.Capricorn || mercurySign == HoroCalc.Sign.Leo || mercurySign == HoroCalc.Sign.Aquarius || mercurySign == HoroCalc.Sign.Aries)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Capricorn)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Libra)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Taurus || mercurySign == HoroCalc.Sign.Pisces || mercurySign == HoroCalc.Sign.Sagittarius || mercurySign == HoroCalc.Sign.Capricorn || mercurySign == HoroCalc.Sign.Aquarius || mercurySign == HoroCalc.Sign.Libra)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Aquarius)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Libra)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Taurus || mercurySign == HoroCalc.Sign.Pisces || mercurySign == HoroCalc.Sign.Sagittarius || mercurySign == HoroCalc.Sign.Capricorn || mercurySign == HoroCalc.Sign.Aquarius || mercurySign == HoroCalc.Sign.Libra)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Pisces)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Pisces || mercurySign == HoroCalc.Sign.Libra || mercurySign == HoroCalc.Sign.Sagittarius || mercurySign == HoroCalc.Sign.Capricorn)
                 {
                     res += 5;
                 }
