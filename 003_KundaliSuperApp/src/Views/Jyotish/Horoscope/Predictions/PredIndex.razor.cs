@@ -1915,20 +1915,20 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
         }
         /// <summary>
         /// The opening text comes from topic value 6 under the "SUNSIGNBASED" group, keyed by the
-        /// Sun's sign name. The variable named ASC holds the Sun's sign, not the ascendant.
+        /// Sun's sign name.
         /// </summary>
         private string GetHealth()
         {
             int pl = 6;
             string s = "SUNSIGNBASED";
-            string hsRes;
+            string healthText;
 
-            var ASC = APer.BaseAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
-            hsRes = Val((KundaliSuperApp.Langs.Preds.AstroTopic)pl, s, ASC.ToString());
+            var sunSign = APer.BaseAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+            healthText = Val((KundaliSuperApp.Langs.Preds.AstroTopic)pl, s, sunSign.ToString());
 
-            List<int> hA11 = new List<int>();
-            List<int> hA12 = new List<int>();
-            List<int> hA13 = new List<int>();
+            List<int> ascAspectPlanets = new List<int>();
+            List<int> moonAspectPlanets = new List<int>();
+            List<int> sunAspectPlanets = new List<int>();
             // This loop runs Sun through Ketu, so it includes the Ascendant only if the enum
             // places it in that range; the inequality guards skip self-comparisons. Each of the
             // three lists records the planets in the 2/12 or 6/8 aspects (SemiSextile, Quincunx) to the ascendant,
@@ -1940,7 +1940,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
                     var ast = APer.BaseAstro.GetPlanetAspectDegree(HoroCalc.PlanetEnu.Ascendant, p);
                     if (ast == HoroCalc.AspectDegree.SemiSextile || ast == HoroCalc.AspectDegree.Quincunx)
                     {
-                        hA11.Add((int)p);
+                        ascAspectPlanets.Add((int)p);
                     }
                 }
                 if (p != HoroCalc.PlanetEnu.Moon)
@@ -1948,7 +1948,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
                     var ast = APer.BaseAstro.GetPlanetAspectDegree(HoroCalc.PlanetEnu.Moon, p);
                     if (ast == HoroCalc.AspectDegree.SemiSextile || ast == HoroCalc.AspectDegree.Quincunx)
                     {
-                        hA12.Add((int)p);
+                        moonAspectPlanets.Add((int)p);
                     }
                 }
                 if (p != HoroCalc.PlanetEnu.Sun)
@@ -1956,37 +1956,37 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
                     var ast = APer.BaseAstro.GetPlanetAspectDegree(HoroCalc.PlanetEnu.Sun, p);
                     if (ast == HoroCalc.AspectDegree.SemiSextile || ast == HoroCalc.AspectDegree.Quincunx)
                     {
-                        hA13.Add((int)p);
+                        sunAspectPlanets.Add((int)p);
                     }
                 }
             }
 
             // "NA" is added only when all three lists are empty. Otherwise one paragraph is added
             // per listed planet, keyed by its enum number.
-            if (hA11.Count == 0 && hA12.Count == 0 && hA13.Count == 0)
+            if (ascAspectPlanets.Count == 0 && moonAspectPlanets.Count == 0 && sunAspectPlanets.Count == 0)
             {
-                hsRes = hsRes + (Functions.GetEnter(2)) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "NA"));
+                healthText = healthText + (Functions.GetEnter(2)) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "NA"));
             }
 
-            if (hA11.Count > 0)
+            if (ascAspectPlanets.Count > 0)
             {
-                foreach (int p in hA11)
+                foreach (int p in ascAspectPlanets)
                 {
-                    hsRes = hsRes + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "ASC" + p.ToString());
+                    healthText = healthText + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "ASC" + p.ToString());
                 }
             }
-            if (hA12.Count > 0)
+            if (moonAspectPlanets.Count > 0)
             {
-                foreach (int p in hA12)
+                foreach (int p in moonAspectPlanets)
                 {
-                    hsRes = hsRes + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "MOON" + p.ToString());
+                    healthText = healthText + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "MOON" + p.ToString());
                 }
             }
-            if (hA13.Count > 0)
+            if (sunAspectPlanets.Count > 0)
             {
-                foreach (int p in hA13)
+                foreach (int p in sunAspectPlanets)
                 {
-                    hsRes = hsRes + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "SUN" + p.ToString());
+                    healthText = healthText + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "SUN" + p.ToString());
                 }
             }
 
@@ -1996,11 +1996,11 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             {
                 if (APer.BaseAstro.IsPlanetAspecting(HoroCalc.PlanetEnu.Mars, p) && APer.BaseAstro.IsPlanetAspecting(HoroCalc.PlanetEnu.Saturn, p))
                 {
-                    hsRes = hsRes + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "SIGN" + ((int)p).ToString());
+                    healthText = healthText + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "SIGN" + ((int)p).ToString());
                 }
             }
 
-            return hsRes;
+            return healthText;
         }
 
     }
