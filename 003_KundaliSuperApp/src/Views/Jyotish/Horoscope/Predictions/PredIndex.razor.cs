@@ -1914,17 +1914,16 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             return res;
         }
         /// <summary>
-        /// The opening text comes from topic value 6 under the "SUNSIGNBASED" group, keyed by the
-        /// Sun's sign name.
+        /// The opening text comes from the Prediction topic under the "SUNSIGNBASED" group, keyed
+        /// by the Sun's sign name.
         /// </summary>
         private string GetHealth()
         {
-            int pl = 6;
             string s = "SUNSIGNBASED";
             string healthText;
 
             var sunSign = APer.BaseAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
-            healthText = Val((KundaliSuperApp.Langs.Preds.AstroTopic)pl, s, sunSign.ToString());
+            healthText = Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, s, sunSign.ToString());
 
             List<int> ascAspectPlanets = new List<int>();
             List<int> moonAspectPlanets = new List<int>();
