@@ -142,19 +142,19 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Horoscope
         {
             TripatakaPls = new string[12];
             TripatakaNums = new int[12];
-            int asc=(int)Varsha.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
-            TripatakaNums[0] = asc;
-            TripatakaNums[1] = (int)Functions.Expunger12<int>(asc+1);
-            TripatakaNums[2] = (int)Functions.Expunger12<int>(asc + 2);
-            TripatakaNums[3] = (int)Functions.Expunger12<int>(asc + 3);
-            TripatakaNums[4] = (int)Functions.Expunger12<int>(asc + 4);
-            TripatakaNums[5] = (int)Functions.Expunger12<int>(asc + 5);
-            TripatakaNums[6] = (int)Functions.Expunger12<int>(asc + 6);
-            TripatakaNums[7] = (int)Functions.Expunger12<int>(asc + 7);
-            TripatakaNums[8] = (int)Functions.Expunger12<int>(asc + 8);
-            TripatakaNums[9] = (int)Functions.Expunger12<int>(asc + 9);
-            TripatakaNums[10] = (int)Functions.Expunger12<int>(asc + 10);
-            TripatakaNums[11] = (int)Functions.Expunger12<int>(asc + 11);
+            int firstSign=(int)Varsha.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+            TripatakaNums[0] = firstSign;
+            TripatakaNums[1] = (int)Functions.Expunger12<int>(firstSign+1);
+            TripatakaNums[2] = (int)Functions.Expunger12<int>(firstSign + 2);
+            TripatakaNums[3] = (int)Functions.Expunger12<int>(firstSign + 3);
+            TripatakaNums[4] = (int)Functions.Expunger12<int>(firstSign + 4);
+            TripatakaNums[5] = (int)Functions.Expunger12<int>(firstSign + 5);
+            TripatakaNums[6] = (int)Functions.Expunger12<int>(firstSign + 6);
+            TripatakaNums[7] = (int)Functions.Expunger12<int>(firstSign + 7);
+            TripatakaNums[8] = (int)Functions.Expunger12<int>(firstSign + 8);
+            TripatakaNums[9] = (int)Functions.Expunger12<int>(firstSign + 9);
+            TripatakaNums[10] = (int)Functions.Expunger12<int>(firstSign + 10);
+            TripatakaNums[11] = (int)Functions.Expunger12<int>(firstSign + 11);
             // The Sun is always in house 0 by definition, so it is placed directly without any
             // year rule.
             TripatakaPls[0] += " " + Gen("PLNTABB", (int)HoroCalc.PlanetEnu.Sun);
@@ -163,67 +163,67 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Horoscope
 
             //GetMoon
             int moonSign = (int)Functions.Expunger<int>(_vYear%9,9);
-            int moonAdi = (int)APer.BaseAstro.Planets.Sign(HoroCalc.PlanetEnu.Moon);
-            moonSign=(int)Functions.Expunger12<int>(moonSign+moonAdi -1);
+            int natalMoonSign = (int)APer.BaseAstro.Planets.Sign(HoroCalc.PlanetEnu.Moon);
+            moonSign=(int)Functions.Expunger12<int>(moonSign+natalMoonSign -1);
             // This converts an absolute sign into a 0-based house index relative to the Sun's
             // sign.
-            moonSign=GetHouseIndex(asc, moonSign);
+            moonSign=GetHouseIndex(firstSign, moonSign);
             PlPosition[HoroCalc.PlanetEnu.Moon] = moonSign;
             TripatakaPls[moonSign] += " " + Gen("PLNTABB", "7");
             Houses[moonSign].Add(HoroCalc.PlanetEnu.Moon);
 
             //GetMercury
             int mercurySign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.Mercury);
-            mercurySign = GetHouseIndex(asc, mercurySign);
+            mercurySign = GetHouseIndex(firstSign, mercurySign);
             PlPosition[HoroCalc.PlanetEnu.Mercury] = mercurySign;
             TripatakaPls[mercurySign] += " " + Gen("PLNTABB", (int)HoroCalc.PlanetEnu.Mercury);
             Houses[mercurySign].Add(HoroCalc.PlanetEnu.Mercury);
 
             //GetVenus
             int venusSign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.Venus);
-            venusSign = GetHouseIndex(asc, venusSign);
+            venusSign = GetHouseIndex(firstSign, venusSign);
             PlPosition[HoroCalc.PlanetEnu.Venus] = venusSign;
             TripatakaPls[venusSign] += " " + Gen("PLNTABB", (int)HoroCalc.PlanetEnu.Venus);
             Houses[venusSign].Add(HoroCalc.PlanetEnu.Venus);
 
             //GetJupiter
             int jupiterSign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.Jupiter);
-            jupiterSign = GetHouseIndex(asc, jupiterSign);
+            jupiterSign = GetHouseIndex(firstSign, jupiterSign);
             PlPosition[HoroCalc.PlanetEnu.Jupiter] = jupiterSign;
             TripatakaPls[jupiterSign] += " " + Gen("PLNTABB", "5");
             Houses[jupiterSign].Add(HoroCalc.PlanetEnu.Jupiter);
 
             //GetSaturn
             int saturnSign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.Saturn);
-            saturnSign = GetHouseIndex(asc, saturnSign);
+            saturnSign = GetHouseIndex(firstSign, saturnSign);
             PlPosition[HoroCalc.PlanetEnu.Saturn] = saturnSign;
             TripatakaPls[saturnSign] += " " + Gen("PLNTABB", (int)HoroCalc.PlanetEnu.Saturn);
             Houses[saturnSign].Add(HoroCalc.PlanetEnu.Saturn);
 
             //GetUran
             int uranSign = GetTripatakaPlSunAadi(HoroCalc.PlanetEnu.Uranus);
-            uranSign = GetHouseIndex(asc, uranSign);
+            uranSign = GetHouseIndex(firstSign, uranSign);
             PlPosition[HoroCalc.PlanetEnu.Uranus] = uranSign;
             TripatakaPls[uranSign] += " " + Gen("PLNTABB", (int)HoroCalc.PlanetEnu.Uranus);
             Houses[uranSign].Add(HoroCalc.PlanetEnu.Uranus);
 
             //GetMars
             int marsSign = GetTripatakaPlMars();
-            marsSign = GetHouseIndex(asc, marsSign);
+            marsSign = GetHouseIndex(firstSign, marsSign);
             PlPosition[HoroCalc.PlanetEnu.Mars] = marsSign;
             TripatakaPls[marsSign] += " " + Gen("PLNTABB", "4");
             Houses[marsSign].Add(HoroCalc.PlanetEnu.Mars);
 
             //GetRahu
             int RahuSign = GetTripatakaPlRahuKetu(HoroCalc.PlanetEnu.Rahu);
-            RahuSign = GetHouseIndex(asc, RahuSign);
+            RahuSign = GetHouseIndex(firstSign, RahuSign);
             PlPosition[HoroCalc.PlanetEnu.Rahu] = RahuSign;
             TripatakaPls[RahuSign] += " " + Gen("PLNTABB", "8");
             Houses[RahuSign].Add(HoroCalc.PlanetEnu.Rahu);
 
             //GetKetu
             int KetuSign = GetTripatakaPlRahuKetu(HoroCalc.PlanetEnu.Ketu);
-            KetuSign = GetHouseIndex(asc, KetuSign);
+            KetuSign = GetHouseIndex(firstSign, KetuSign);
             PlPosition[HoroCalc.PlanetEnu.Ketu] = KetuSign;
             TripatakaPls[KetuSign] += " " + Gen("PLNTABB", "9");
             Houses[KetuSign].Add(HoroCalc.PlanetEnu.Ketu);
