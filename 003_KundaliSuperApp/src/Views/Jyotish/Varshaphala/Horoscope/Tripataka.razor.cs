@@ -235,11 +235,11 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Horoscope
         /// </summary>
         int GetHouseIndex(int ascSign,int plSign)
         {
-            int div=plSign - ascSign;
-            if (div < 0)
-                return div+12;
+            int offset=plSign - ascSign;
+            if (offset < 0)
+                return offset+12;
              
-            return div  ;
+            return offset  ;
         }
         /// <summary>
         /// Mercury, Venus, Jupiter, Saturn and Uranus share a 4-year cycle. The year's position in
@@ -248,18 +248,18 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Horoscope
         /// </summary>
         private int GetTripatakaPlSunAadi(HoroCalc.PlanetEnu pl)
         {
-            int sign = (int)Functions.Expunger<int>(_vYear % 4, 4);
+            int cycleStep = (int)Functions.Expunger<int>(_vYear % 4, 4);
             int plSign = (int)APer.BaseAstro.Planets.Sign(pl);
-            return (int)Functions.Expunger12<int>(sign + plSign - 1);
+            return (int)Functions.Expunger12<int>(cycleStep + plSign - 1);
         }
         /// <summary>
         /// Mars uses a 6-year cycle. The year's position in it moves the natal Mars sign forward.
         /// </summary>
         private int GetTripatakaPlMars()
         {
-            int sign = (int)Functions.Expunger<int>(_vYear % 6, 6);
+            int cycleStep = (int)Functions.Expunger<int>(_vYear % 6, 6);
             int plSign = (int)APer.BaseAstro.Planets.Sign(HoroCalc.PlanetEnu.Mars);
-            return (int)Functions.Expunger12<int>(sign + plSign - 1);
+            return (int)Functions.Expunger12<int>(cycleStep + plSign - 1);
         }
         /// <summary>
         /// Rahu and Ketu also use the 6-year cycle, but the natal sign is subtracted, so these two
@@ -267,9 +267,9 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Horoscope
         /// </summary>
         private int GetTripatakaPlRahuKetu(HoroCalc.PlanetEnu pl)
         {
-            int sign = (int)Functions.Expunger<int>(_vYear % 6, 6);
+            int cycleStep = (int)Functions.Expunger<int>(_vYear % 6, 6);
             int plSign = (int)APer.BaseAstro.Planets.Sign(pl);
-            return (int)Functions.Expunger12<int>(sign - plSign + 1);
+            return (int)Functions.Expunger12<int>(cycleStep - plSign + 1);
         }
 
 
