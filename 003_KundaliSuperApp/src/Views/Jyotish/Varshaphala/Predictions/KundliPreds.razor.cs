@@ -60,23 +60,23 @@ namespace KundaliSuperApp.Views.Jyotish.Varshaphala.Predictions
                 Yogas = new List<string>();
                 // The checks run in a fixed order, and the list keeps that order for display. Each
                 // entry is used both as a title key and as a text key.
-                HoroCalc202x2.Varshafala.Yogas varyog = new HoroCalc202x2.Varshafala.Yogas(APer.Varshafala);
+                HoroCalc202x2.Varshafala.Yogas varshaYogas = new HoroCalc202x2.Varshafala.Yogas(APer.Varshafala);
 
                 // Relations to other planets
 
-                if (varyog.DuppariKuta())
+                if (varshaYogas.DuppariKuta())
                 {
                     Yogas.Add("DupparikutaYoga");
                 }
-                if (varyog.Durupha())
+                if (varshaYogas.Durupha())
                 {
                     Yogas.Add("DuruphaYoga");
                 }
-                if (varyog.Induvara())
+                if (varshaYogas.Induvara())
                 {
                     Yogas.Add("InduvaraYoga");
                 }
-                if (varyog.Manahoo())
+                if (varshaYogas.Manahoo())
                 {
                     Yogas.Add("ManahooYoga");
                 }
