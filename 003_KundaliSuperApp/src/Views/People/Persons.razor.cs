@@ -77,12 +77,12 @@ namespace KundaliSuperApp.Views.People
 					HideCloseButton = true
 				};
 
-				var modalParasmeters = new ModalParameters();
-				modalParasmeters.Add("Person", person);
+				var modalParameters = new ModalParameters();
+				modalParameters.Add("Person", person);
 				// After the popup this reloads both lists from the database, which also drops any
 				// active search filter.
-				modalParasmeters.Add("Callback", EventCallback.Factory.Create(this, OnAdLoaded));
-				Modal.Show<DeletePopUp>(Gen("user", "delProfile"), modalParasmeters, modalOptions);
+				modalParameters.Add("Callback", EventCallback.Factory.Create(this, OnAdLoaded));
+				Modal.Show<DeletePopUp>(Gen("user", "delProfile"), modalParameters, modalOptions);
 			}
 			else
 			{
