@@ -81,7 +81,7 @@ namespace KundaliSuperApp.Views.People
 				modalParameters.Add("Person", person);
 				// After the popup this reloads both lists from the database, which also drops any
 				// active search filter.
-				modalParameters.Add("Callback", EventCallback.Factory.Create(this, OnAdLoaded));
+				modalParameters.Add("Callback", EventCallback.Factory.Create(this, ReloadPeople));
 				Modal.Show<DeletePopUp>(Gen("user", "delProfile"), modalParameters, modalOptions);
 			}
 			else
@@ -91,7 +91,7 @@ namespace KundaliSuperApp.Views.People
 				ErrorMsg = Gen("user","cantDeleteLast");
 			}
 		}
-		private void OnAdLoaded()
+		private void ReloadPeople()
 		{
 			Users = Db.PersonsMgr.GetAll();
 			this.People = new(Users);
