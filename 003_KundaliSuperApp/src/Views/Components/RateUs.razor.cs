@@ -69,7 +69,7 @@ namespace KundaliSuperApp.Views.Components
         /// <summary>
         /// Records the "never" choice without opening the store, then closes.
         /// </summary>
-        private async Task NaverClicked()
+        private async Task NeverClicked()
         {
             Global.NeverShowReviewRequest = true;
             await BlazoredModal.CloseAsync();
@@ -126,7 +126,7 @@ namespace KundaliSuperApp.Views.Components
             builder.OpenElement(27, "button");
             builder.AddAttribute(28, "type", "button");
             builder.AddAttribute(29, "class", "btn-review");
-            builder.AddAttribute(30, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, NaverClicked));
+            builder.AddAttribute(30, "onclick", EventCallback.Factory.Create<MouseEventArgs>(this, NeverClicked));
             builder.AddMarkupContent(31, "<img src=\"/img/never.png\" width=\"20\" class=\"me-1\" alt=\"imge\">");
             builder.AddContent(32, Gen("never"));
             builder.CloseElement();
