@@ -58,7 +58,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Houses
         /// This is recomputed on every read, including each read during render.
         /// </summary>
         public List<HoroCalc.PlanetEnu> PlanetsInHouse => APer.Planets.GetHousePlanets()[HoroCalc.House.Tenth]
-            .Where(pl => (int)pl >= (int)HoroCalc.PlanetEnu.Sun && (int)pl <= (int)HoroCalc.PlanetEnu.Ketu).ToList();
+            .Where(pl => pl >= HoroCalc.PlanetEnu.Sun && pl <= HoroCalc.PlanetEnu.Ketu).ToList();
 
         protected override void BuildRenderTree(RenderTreeBuilder builder)
         {

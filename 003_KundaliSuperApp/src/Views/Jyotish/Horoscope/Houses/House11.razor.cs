@@ -66,7 +66,7 @@ public class House11 : BaseComponent
     /// </summary>
     public List<HoroCalc.PlanetEnu> PlanetsInHouse =>
         APer.Planets.GetHousePlanets () [HoroCalc.House.Eleventh]
-            .Where (pl => (int)pl >= (int)HoroCalc.PlanetEnu.Sun && (int)pl <= (int)HoroCalc.PlanetEnu.Ketu)
+            .Where (pl => pl >= HoroCalc.PlanetEnu.Sun && pl <= HoroCalc.PlanetEnu.Ketu)
             .ToList ();
 
     /// <summary>

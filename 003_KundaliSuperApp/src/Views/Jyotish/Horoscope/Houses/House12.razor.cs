@@ -66,7 +66,7 @@ public class House12 : BaseComponent
     /// </summary>
     public List<HoroCalc.PlanetEnu> PlanetsInHouse =>
         APer.Planets.GetHousePlanets () [HoroCalc.House.Twelfth]
-            .Where (pl => (int)pl >= (int)HoroCalc.PlanetEnu.Sun && (int)pl <= (int)HoroCalc.PlanetEnu.Ketu)
+            .Where (pl => pl >= HoroCalc.PlanetEnu.Sun && pl <= HoroCalc.PlanetEnu.Ketu)
             .ToList ();
 
     /// <summary>

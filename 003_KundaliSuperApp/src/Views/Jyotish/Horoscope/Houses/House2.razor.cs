@@ -66,7 +66,7 @@ public class House2 : BaseComponent
     /// </summary>
     public List<HoroCalc.PlanetEnu> PlanetsInHouse =>
         APer.Planets.GetHousePlanets () [HoroCalc.House.Second]
-            .Where (pl => (int)pl >= (int)HoroCalc.PlanetEnu.Sun && (int)pl <= (int)HoroCalc.PlanetEnu.Ketu)
+            .Where (pl => pl >= HoroCalc.PlanetEnu.Sun && pl <= HoroCalc.PlanetEnu.Ketu)
             .ToList ();
 
     protected override void BuildRenderTree (RenderTreeBuilder builder)
