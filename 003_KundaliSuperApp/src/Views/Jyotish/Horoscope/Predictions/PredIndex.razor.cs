@@ -165,38 +165,39 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             return s;
         }
         /// <summary>
-        /// Counts the planets from Sun through Pluto by house type and by sign motion. count holds
-        /// angular, cadent and succeedent totals in that order. Spta[0] counts Moveable or DualMoveable,
-        /// Spta[1] counts Fixed or DualFixed, and Spta[2] counts DualFixed or DualMoveable, so a
+        /// Counts the planets from Sun through Pluto by house type and by sign motion.
+        /// houseTypeCounts holds angular, cadent and succeedent totals in that order.
+        /// signMotionCounts[0] counts Moveable or DualMoveable, signMotionCounts[1] counts Fixed or
+        /// DualFixed, and signMotionCounts[2] counts DualFixed or DualMoveable, so a
         /// dual planet is counted in two buckets.
         /// </summary>
         private string GetTravel()
         {
             var s = "";
 
-            int[] count = new int[3], Spta = new int[3];
+            int[] houseTypeCounts = new int[3], signMotionCounts = new int[3];
             // The loop relies on the enum being contiguous from Sun to Pluto; any member placed
             // between them in HoroCalc.PlanetEnu would also be counted.
             for (HoroCalc.PlanetEnu p = HoroCalc.PlanetEnu.Sun; p <= HoroCalc.PlanetEnu.Pluto; p++)
             {
                 HoroCalc.HouseTypes hType = APer.BaseAstro.GetHouseType(APer.BaseAstro.GetPlanetHouse(p));
-                if (hType == HoroCalc.HouseTypes.Angle) count[0]++; else if (hType == HoroCalc.HouseTypes.Cadent) count[1]++; else if (hType == HoroCalc.HouseTypes.Succedent) count[2]++;
+                if (hType == HoroCalc.HouseTypes.Angle) houseTypeCounts[0]++; else if (hType == HoroCalc.HouseTypes.Cadent) houseTypeCounts[1]++; else if (hType == HoroCalc.HouseTypes.Succedent) houseTypeCounts[2]++;
 
-                if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Moveable || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualMoveable) Spta[0]++;
-                else if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Fixed || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualFixed) Spta[1]++;
+                if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Moveable || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualMoveable) signMotionCounts[0]++;
+                else if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.Fixed || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualFixed) signMotionCounts[1]++;
 
-                if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualFixed || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualMoveable) Spta[2]++;
+                if (APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualFixed || APer.BaseAstro.GetPlanetSignMotion(p) == HoroCalc.SignMotion.DualMoveable) signMotionCounts[2]++;
             }
             // A tie between movable and fixed counts falls to the fixed text.
-            if (Spta[0] > Spta[1]) s += (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "Moveable"));
+            if (signMotionCounts[0] > signMotionCounts[1]) s += (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "Moveable"));
             else s += (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "Fixed"));
             // At most one extra paragraph is added. The checks run in order, so when several
             // combinations pass the threshold of five or more, the angular one wins. For example,
             // six angular and five movable gives "Ang+Move" even if the succeedent condition also
             // holds.
-            if (count[0] > 4 && Spta[0] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "Ang+Move"));
-            else if (count[2] > 4 && Spta[1] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "SUCC+FIXED"));
-            else if (count[1] > 4 && Spta[2] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "CAD+COM"));
+            if (houseTypeCounts[0] > 4 && signMotionCounts[0] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "Ang+Move"));
+            else if (houseTypeCounts[2] > 4 && signMotionCounts[1] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "SUCC+FIXED"));
+            else if (houseTypeCounts[1] > 4 && signMotionCounts[2] > 4) s = s + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Travel", "CAD+COM"));
 
 
 
@@ -204,104 +205,101 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
         }
 
         /// <summary>
-        /// Scores the marriage outlook from sign positions. The local names do not match the
-        /// planets they hold: rPosSun holds Jupiter, rPosMoon Venus, rPosMars Ketu, rPosMercury
-        /// Saturn, rPosJupiter the ascendant and rPosVenus the Moon. Each test below checks whether
-        /// a planet falls in the reference sign or in any sign an even number of signs away from
-        /// it.
+        /// Scores the marriage outlook from sign positions. Each test below checks whether a planet
+        /// falls in the reference sign or in any sign an even number of signs away from it.
         /// </summary>
         private string GetMarriage()
         {
             var bAstro = APer.BaseAstro;
-            var rPosSun = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
-            var rPosMoon = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
-            var rPosMars = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ketu);
-            var rPosMercury = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
-            var rPosJupiter = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
-            var rPosVenus = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+            var jupiterSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
+            var venusSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+            var ketuSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ketu);
+            var saturnSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+            var ascSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+            var moonSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
 
-            var malMars = false;
-            var malMercury = false;
-            var malJupiter = false;
-            var malVenus = false;
-            var malMoon_marriage = false;
+            var firstMaleficMatch = false;
+            var ketuMatchesAsc = false;
+            var saturnMatchesMoon = false;
+            var jupiterMatchesMoon = false;
+            var venusMatchesMoon = false;
             var ascScore = 0;
 
             // Each of these long tests is true when the two signs have the same parity, that is,
             // when their distance is 0, 2, 4, 6, 8 or 10. This assumes Expunger12 wraps values
             // back into 1..12.
-            if (rPosSun == rPosJupiter || rPosSun == Functions.Expunger12(rPosJupiter + 2) || rPosSun == Functions.Expunger12(rPosJupiter + 4) || rPosSun == Functions.Expunger12(rPosJupiter + 6) || rPosSun == Functions.Expunger12(rPosJupiter + 8) || rPosSun == Functions.Expunger12(rPosJupiter + 10))
+            if (jupiterSign == ascSign || jupiterSign == Functions.Expunger12(ascSign + 2) || jupiterSign == Functions.Expunger12(ascSign + 4) || jupiterSign == Functions.Expunger12(ascSign + 6) || jupiterSign == Functions.Expunger12(ascSign + 8) || jupiterSign == Functions.Expunger12(ascSign + 10))
             {
                 ascScore += 2;
             }
-            if (rPosMoon == rPosJupiter || rPosMoon == Functions.Expunger12(rPosJupiter + 2) || rPosMoon == Functions.Expunger12(rPosJupiter + 4) || rPosMoon == Functions.Expunger12(rPosJupiter + 6) || rPosMoon == Functions.Expunger12(rPosJupiter + 8) || rPosMoon == Functions.Expunger12(rPosJupiter + 10))
+            if (venusSign == ascSign || venusSign == Functions.Expunger12(ascSign + 2) || venusSign == Functions.Expunger12(ascSign + 4) || venusSign == Functions.Expunger12(ascSign + 6) || venusSign == Functions.Expunger12(ascSign + 8) || venusSign == Functions.Expunger12(ascSign + 10))
             {
                 // A second hit on the ascendant doubles the reward: 2 alone, 2 + 4 = 6 when both
                 // the first and second tests match.
                 if (ascScore == 2) ascScore += 4;
                 else ascScore += 2;
             }
-            if (rPosMercury == rPosJupiter || rPosMercury == Functions.Expunger12(rPosJupiter + 2) || rPosMercury == Functions.Expunger12(rPosJupiter + 4) || rPosMercury == Functions.Expunger12(rPosJupiter + 6) || rPosMercury == Functions.Expunger12(rPosJupiter + 8) || rPosMercury == Functions.Expunger12(rPosJupiter + 10))
+            if (saturnSign == ascSign || saturnSign == Functions.Expunger12(ascSign + 2) || saturnSign == Functions.Expunger12(ascSign + 4) || saturnSign == Functions.Expunger12(ascSign + 6) || saturnSign == Functions.Expunger12(ascSign + 8) || saturnSign == Functions.Expunger12(ascSign + 10))
             {
                 ascScore -= 2;
-                malMars = true;
+                firstMaleficMatch = true;
             }
-            if (rPosMars == rPosJupiter || rPosMars == Functions.Expunger12(rPosJupiter + 2) || rPosMars == Functions.Expunger12(rPosJupiter + 4) || rPosMars == Functions.Expunger12(rPosJupiter + 6) || rPosMars == Functions.Expunger12(rPosJupiter + 8) || rPosMars == Functions.Expunger12(rPosJupiter + 10))
+            if (ketuSign == ascSign || ketuSign == Functions.Expunger12(ascSign + 2) || ketuSign == Functions.Expunger12(ascSign + 4) || ketuSign == Functions.Expunger12(ascSign + 6) || ketuSign == Functions.Expunger12(ascSign + 8) || ketuSign == Functions.Expunger12(ascSign + 10))
             {
                 ascScore -= 2;
-                malMercury = true;
+                ketuMatchesAsc = true;
             }
             // When both penalising tests against the ascendant match, an extra −2 is added, for a
             // total of −6.
-            if (malMars && malMercury) ascScore -= 2;
+            if (firstMaleficMatch && ketuMatchesAsc) ascScore -= 2;
 
-            if (rPosSun == rPosVenus || rPosSun == Functions.Expunger12(rPosVenus + 2) || rPosSun == Functions.Expunger12(rPosVenus + 4) || rPosSun == Functions.Expunger12(rPosVenus + 6) || rPosSun == Functions.Expunger12(rPosVenus + 8) || rPosSun == Functions.Expunger12(rPosVenus + 10))
+            if (jupiterSign == moonSign || jupiterSign == Functions.Expunger12(moonSign + 2) || jupiterSign == Functions.Expunger12(moonSign + 4) || jupiterSign == Functions.Expunger12(moonSign + 6) || jupiterSign == Functions.Expunger12(moonSign + 8) || jupiterSign == Functions.Expunger12(moonSign + 10))
             {
                 ascScore++;
-                malVenus = true;
+                jupiterMatchesMoon = true;
             }
-            if (rPosMoon == rPosVenus || rPosMoon == Functions.Expunger12(rPosVenus + 2) || rPosMoon == Functions.Expunger12(rPosVenus + 4) || rPosMoon == Functions.Expunger12(rPosVenus + 6) || rPosMoon == Functions.Expunger12(rPosVenus + 8) || rPosMoon == Functions.Expunger12(rPosVenus + 10))
+            if (venusSign == moonSign || venusSign == Functions.Expunger12(moonSign + 2) || venusSign == Functions.Expunger12(moonSign + 4) || venusSign == Functions.Expunger12(moonSign + 6) || venusSign == Functions.Expunger12(moonSign + 8) || venusSign == Functions.Expunger12(moonSign + 10))
             {
                 ascScore++;
-                malMoon_marriage = true;
+                venusMatchesMoon = true;
             }
-            if (malVenus && malMoon_marriage) ascScore++;
-            // The flags are reset so the comparison against rPosVenus starts fresh. malMercury and
-            // malMoon_marriage are not reset, but they are not read again.
-            malMars = false;
-            malVenus = false;
+            if (jupiterMatchesMoon && venusMatchesMoon) ascScore++;
+            // The flags are reset so the comparison against moonSign starts fresh. ketuMatchesAsc and
+            // venusMatchesMoon are not reset, but they are not read again.
+            firstMaleficMatch = false;
+            jupiterMatchesMoon = false;
 
-            if (rPosMars == rPosVenus || rPosMars == Functions.Expunger12(rPosVenus + 2) || rPosMars == Functions.Expunger12(rPosVenus + 4) || rPosMars == Functions.Expunger12(rPosVenus + 6) || rPosMars == Functions.Expunger12(rPosVenus + 8) || rPosMars == Functions.Expunger12(rPosVenus + 10))
+            if (ketuSign == moonSign || ketuSign == Functions.Expunger12(moonSign + 2) || ketuSign == Functions.Expunger12(moonSign + 4) || ketuSign == Functions.Expunger12(moonSign + 6) || ketuSign == Functions.Expunger12(moonSign + 8) || ketuSign == Functions.Expunger12(moonSign + 10))
             {
                 ascScore--;
-                malMars = true;
+                firstMaleficMatch = true;
             }
 
-            if (rPosMercury == rPosVenus || rPosMercury == Functions.Expunger12(rPosVenus + 2) || rPosMercury == Functions.Expunger12(rPosVenus + 4) || rPosMercury == Functions.Expunger12(rPosVenus + 6) || rPosMercury == Functions.Expunger12(rPosVenus + 8) || rPosMercury == Functions.Expunger12(rPosVenus + 10))
+            if (saturnSign == moonSign || saturnSign == Functions.Expunger12(moonSign + 2) || saturnSign == Functions.Expunger12(moonSign + 4) || saturnSign == Functions.Expunger12(moonSign + 6) || saturnSign == Functions.Expunger12(moonSign + 8) || saturnSign == Functions.Expunger12(moonSign + 10))
             {
                 ascScore--;
-                malJupiter = true;
+                saturnMatchesMoon = true;
             }
-            if (malMars && malJupiter) ascScore--;
+            if (firstMaleficMatch && saturnMatchesMoon) ascScore--;
 
 
 
-            string hsG5 = "";
+            string scoreKey = "";
 
-            string antString = "";
+            string aspectKey = "";
 
 
-            string marP = "";
+            string marriageText = "";
 
             // Maps the score to a text key, each key the lowest score of its band; the bands
             // cover every value.
-            if (ascScore >= 4) hsG5 = "4";
-            else if (ascScore >= 2 && ascScore < 4) hsG5 = "2";
-            else if (ascScore >= -1 && ascScore < 2) hsG5 = "-1";
-            else if (ascScore < -1 && ascScore >= -3) hsG5 = "-3";
-            else if (ascScore < -3) hsG5 = "-6";
+            if (ascScore >= 4) scoreKey = "4";
+            else if (ascScore >= 2 && ascScore < 4) scoreKey = "2";
+            else if (ascScore >= -1 && ascScore < 2) scoreKey = "-1";
+            else if (ascScore < -1 && ascScore >= -3) scoreKey = "-3";
+            else if (ascScore < -3) scoreKey = "-6";
 
-            marP += (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", hsG5));
+            marriageText += (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", scoreKey));
 
 
             var lord1 = bAstro.GetHouseLord(HoroCalc.House.First);
@@ -327,76 +325,76 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
                 {
                     marPart = "M";
                 }
-                marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", marPart));
+                marriageText = marriageText + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", marPart));
             }
             else
             {
                 if (result != HoroCalc.AspectDegree.None)
                 {
-                    antString = bAstro.GetStringForAspectDegree(result);
-                    marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", antString));
+                    aspectKey = bAstro.GetStringForAspectDegree(result);
+                    marriageText = marriageText + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", aspectKey));
                 }
             }
             // The Moon-based fallback runs only when the lord-based step produced no aspect
             // string. This happens when that aspect was Quincunx or None.
             // Both paths can then add a paragraph.
-            if (string.IsNullOrEmpty(antString))
+            if (string.IsNullOrEmpty(aspectKey))
             {
-                var lord1Speacial = bAstro.GetSignLord(bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon));
+                var moonSignLord = bAstro.GetSignLord(bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon));
                 // This is the lord of the sign that is seventh when counted from the Moon, paired
                 // with the lord of the Moon's sign.
-                var lordCountingPositionSpeaical = bAstro.GetSignLord(bAstro.GetSignCountingHouseFromPlanet(HoroCalc.PlanetEnu.Moon, (int)HoroCalc.House.Seventh));
-                var resultSpecial = bAstro.GetPlanetAspectDegree(lord1Speacial, lordCountingPositionSpeaical);
-                if (bAstro.IsPlanetBenefic(lord1Speacial) != bAstro.IsPlanetBenefic(lordCountingPositionSpeaical))
+                var moonSeventhLord = bAstro.GetSignLord(bAstro.GetSignCountingHouseFromPlanet(HoroCalc.PlanetEnu.Moon, (int)HoroCalc.House.Seventh));
+                var resultSpecial = bAstro.GetPlanetAspectDegree(moonSignLord, moonSeventhLord);
+                if (bAstro.IsPlanetBenefic(moonSignLord) != bAstro.IsPlanetBenefic(moonSeventhLord))
                 {
                     if (resultSpecial == HoroCalc.AspectDegree.Quincunx)
                     {
-                        antString = bAstro.GetStringForAspectDegree(resultSpecial) + "N";
+                        aspectKey = bAstro.GetStringForAspectDegree(resultSpecial) + "N";
                     }
                     else
                     {
-                        antString = bAstro.GetStringForAspectDegree(resultSpecial);
+                        aspectKey = bAstro.GetStringForAspectDegree(resultSpecial);
                     }
                 }
-                else if (bAstro.IsPlanetBenefic(lord1Speacial) && bAstro.IsPlanetBenefic(lord1Speacial))
+                else if (bAstro.IsPlanetBenefic(moonSignLord) && bAstro.IsPlanetBenefic(moonSignLord))
                 {
                     if (resultSpecial == HoroCalc.AspectDegree.Quincunx)
                     {
-                        antString = bAstro.GetStringForAspectDegree(resultSpecial) + "B";
+                        aspectKey = bAstro.GetStringForAspectDegree(resultSpecial) + "B";
                     }
                     else
                     {
-                        antString = bAstro.GetStringForAspectDegree(resultSpecial);
+                        aspectKey = bAstro.GetStringForAspectDegree(resultSpecial);
                     }
                 }
-                else if (!bAstro.IsPlanetBenefic(lord1Speacial) && !bAstro.IsPlanetBenefic(lordCountingPositionSpeaical))
+                else if (!bAstro.IsPlanetBenefic(moonSignLord) && !bAstro.IsPlanetBenefic(moonSeventhLord))
                 {
                     if (resultSpecial == HoroCalc.AspectDegree.Quincunx)
                     {
-                        antString = bAstro.GetStringForAspectDegree(resultSpecial) + "M";
+                        aspectKey = bAstro.GetStringForAspectDegree(resultSpecial) + "M";
                     }
                     else
                     {
-                        antString = bAstro.GetStringForAspectDegree(resultSpecial);
+                        aspectKey = bAstro.GetStringForAspectDegree(resultSpecial);
                     }
                 }
 
                 // If GetStringForAspectDegree returns an empty string, the remaining branches pick
                 // a fallback. No aspect (None) ends in the neutral "N" paragraph.
-                if (!string.IsNullOrEmpty(antString))
+                if (!string.IsNullOrEmpty(aspectKey))
                 {
-                    marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", antString));
+                    marriageText = marriageText + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", aspectKey));
                 }
                 else if (resultSpecial != HoroCalc.AspectDegree.None)
                 {
-                    marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", bAstro.GetStringForAspectDegree(resultSpecial)));
+                    marriageText = marriageText + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", bAstro.GetStringForAspectDegree(resultSpecial)));
                 }
                 else if (resultSpecial == HoroCalc.AspectDegree.None)
                 {
-                    marP = marP + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", "N"));
+                    marriageText = marriageText + Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "MarP", "N"));
                 }
             }
-            return marP;
+            return marriageText;
         }
         /// <summary>
         /// Wealth text is three paragraphs, each keyed by the house that a lord occupies, counted
@@ -425,33 +423,32 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
         {
             int score = 0;
             string s = "";
-            // Despite the name, this holds the ascendant's sign. It is the key that every per-sign
-            // table below uses.
-            var rPosLord1 = APer.BaseAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+            // The ascendant's sign is the key that every per-sign table below uses.
+            var ascSign = APer.BaseAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
             var bAstro = APer.BaseAstro;
 
-            score += (GetAscLordScore(rPosLord1));
-            score += (GetAscLord2Score(rPosLord1));
-            score += (GetAscLord4Score(rPosLord1));
-            score += (GetAscLord5Score(rPosLord1));
-            score += (GetAscLord9Score(rPosLord1));
-            score += (GetAscLord10Score(rPosLord1));
-            score += (GetAscLord11Score(rPosLord1));
-            score += (GetMercuryScore(rPosLord1));
-            score += (GetJupiterScore(rPosLord1));
-            score += (GetVenusScore(rPosLord1));
-            score += (GetMoonScore(rPosLord1));
-            score += (GetNakLordScore(rPosLord1));
+            score += (GetAscLordScore(ascSign));
+            score += (GetAscLord2Score(ascSign));
+            score += (GetAscLord4Score(ascSign));
+            score += (GetAscLord5Score(ascSign));
+            score += (GetAscLord9Score(ascSign));
+            score += (GetAscLord10Score(ascSign));
+            score += (GetAscLord11Score(ascSign));
+            score += (GetMercuryScore(ascSign));
+            score += (GetJupiterScore(ascSign));
+            score += (GetVenusScore(ascSign));
+            score += (GetMoonScore(ascSign));
+            score += (GetNakLordScore(ascSign));
 
 
-            var rPosLord2 = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+            var mercurySign = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
             int carmesha, pos, saama;
 
             // Both branches compute the same carmesha value from the ascendant degree within its
             // sign, split into 1.25-degree parts. Only the offset differs: +4 for odd signs, +3
             // for even. Example: 17.5° gives 17.5 / 1.25 = 14, and 14 + 1 = 15 wraps to 3, so an
             // odd sign yields 7.
-            if ((int)rPosLord1 % 2 == 1)
+            if ((int)ascSign % 2 == 1)
             {
                 carmesha = (int)Functions.Expunger12((int)((Functions.Expunger(bAstro.GetPlanetPos(HoroCalc.PlanetEnu.Ascendant), 30)) / (1.25)) + 1);
                 pos = (int)Functions.Expunger12(carmesha + 4);
@@ -471,7 +468,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
 
 
             // Parity is taken from Mercury's sign here, and the lord is found from saama.
-            if ((int)rPosLord2 % 2 == 1)
+            if ((int)mercurySign % 2 == 1)
             {
                 saama = (int)Functions.Expunger12((int)Functions.Expunger(bAstro.GetPlanetPos(HoroCalc.PlanetEnu.Ascendant) / 1.25, 30) + 1);
                 pos = (int)Functions.Expunger12(saama + 4);
@@ -546,180 +543,180 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
 
 
             var bAstro = APer.BaseAstro;
-            var rPos1 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
-            var rPos4 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
-            var rPos7 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
-            var rPos8 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Rahu);
+            var sunSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+            var marsSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+            var moonSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+            var rahuSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Rahu);
 
-            var rPosLagna = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+            var ascSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
 
-            var hsG13 = 0;
-            var gName1 = "";
-            var gName3 = "";
-            var gName4 = "";
+            var placementScore = 0;
+            var houseMarker = "";
+            var nakshatraMarker = "";
+            var rangeMarker = "";
 
-            if (rPos1 == Functions.Expunger12(rPosLagna + 3) || rPos1 == Functions.Expunger12(rPosLagna + 4) || rPos1 == Functions.Expunger12(rPosLagna + 5))
+            if (sunSign == Functions.Expunger12(ascSign + 3) || sunSign == Functions.Expunger12(ascSign + 4) || sunSign == Functions.Expunger12(ascSign + 5))
             {
-                hsG13 = hsG13 + 2;
+                placementScore = placementScore + 2;
             }
-            if (rPos7 == Functions.Expunger12(rPosLagna + 3) || rPos7 == Functions.Expunger12(rPosLagna + 4) || rPos7 == Functions.Expunger12(rPosLagna + 5))
+            if (moonSign == Functions.Expunger12(ascSign + 3) || moonSign == Functions.Expunger12(ascSign + 4) || moonSign == Functions.Expunger12(ascSign + 5))
             {
-                hsG13 = hsG13 + 1;
+                placementScore = placementScore + 1;
             }
-            if (rPos4 == Functions.Expunger12(rPosLagna + 3) || rPos4 == Functions.Expunger12(rPosLagna + 4) || rPos4 == Functions.Expunger12(rPosLagna + 5))
+            if (marsSign == Functions.Expunger12(ascSign + 3) || marsSign == Functions.Expunger12(ascSign + 4) || marsSign == Functions.Expunger12(ascSign + 5))
             {
-                hsG13 = hsG13 + 1;
+                placementScore = placementScore + 1;
             }
-            if (rPos8 == Functions.Expunger12(rPosLagna + 3) || rPos8 == Functions.Expunger12(rPosLagna + 4) || rPos8 == Functions.Expunger12(rPosLagna + 5))
+            if (rahuSign == Functions.Expunger12(ascSign + 3) || rahuSign == Functions.Expunger12(ascSign + 4) || rahuSign == Functions.Expunger12(ascSign + 5))
             {
-                hsG13 = hsG13 + 1;
+                placementScore = placementScore + 1;
             }
 
-            if (hsG13 >= 2) gName1 = "S";
+            if (placementScore >= 2) houseMarker = "S";
 
-            hsG13 = 0;
+            placementScore = 0;
 
             // A pipe-separated list of nakshatra numbers. A match is tested as the number followed
             // by "|", so every entry, the last included, ends in "|". The "|" suffix does stop "2"
             // from matching inside "12" or "22", because those entries contain "2|" only at their end.
-            String hs2 = new string("3|12|21|4|13|22|5|14|23|6|15|24|");
+            String nakshatraList = new string("3|12|21|4|13|22|5|14|23|6|15|24|");
 
             var pCountNak7 = 0;
             for (HoroCalc.PlanetEnu p = HoroCalc.PlanetEnu.Sun; p <= HoroCalc.PlanetEnu.Pluto; p++)
             {
-                string hs3 = ((int)bAstro.GetPlanetNakshatra(p)).ToString();
-                if (hs2.Contains(hs3 + "|")) pCountNak7++;
+                string nakshatraNum = ((int)bAstro.GetPlanetNakshatra(p)).ToString();
+                if (nakshatraList.Contains(nakshatraNum + "|")) pCountNak7++;
             }
-            if (pCountNak7 <= 3) gName3 = "S";
-            if (pCountNak7 == 4) gName3 = "SB";
-            if (pCountNak7 > 4) gName3 = "B";
+            if (pCountNak7 <= 3) nakshatraMarker = "S";
+            if (pCountNak7 == 4) nakshatraMarker = "SB";
+            if (pCountNak7 > 4) nakshatraMarker = "B";
 
             // The range compares raw sign numbers after wrapping, so when the range crosses Pisces
             // back to Aries, the lower bound is larger than the upper and no sign passes.
-            if ((rPos1 >= Functions.Expunger12(rPosLagna + 6)) && (rPos1 <= Functions.Expunger12(rPosLagna + 11))) hsG13++;
-            if ((rPos7 >= Functions.Expunger12(rPosLagna + 6)) && (rPos7 <= Functions.Expunger12(rPosLagna + 11))) hsG13++;
-            if ((rPos4 >= Functions.Expunger12(rPosLagna + 6)) && (rPos4 <= Functions.Expunger12(rPosLagna + 11))) hsG13++;
-            if ((rPos8 >= Functions.Expunger12(rPosLagna + 6)) && (rPos8 <= Functions.Expunger12(rPosLagna + 11))) hsG13++;
-            if (hsG13 > 2) gName4 = "B";
+            if ((sunSign >= Functions.Expunger12(ascSign + 6)) && (sunSign <= Functions.Expunger12(ascSign + 11))) placementScore++;
+            if ((moonSign >= Functions.Expunger12(ascSign + 6)) && (moonSign <= Functions.Expunger12(ascSign + 11))) placementScore++;
+            if ((marsSign >= Functions.Expunger12(ascSign + 6)) && (marsSign <= Functions.Expunger12(ascSign + 11))) placementScore++;
+            if ((rahuSign >= Functions.Expunger12(ascSign + 6)) && (rahuSign <= Functions.Expunger12(ascSign + 11))) placementScore++;
+            if (placementScore > 2) rangeMarker = "B";
 
-            hsG13 = 0;
+            placementScore = 0;
             // Lagna + 9 wraps above Lagna + 2 for every ascendant except 1 to 3 (for example, 11
             // gives 8 and 1). In those cases the condition can never hold.
-            if ((rPos1 >= Functions.Expunger12(rPosLagna + 9)) && (rPos1 <= Functions.Expunger12(rPosLagna + 2))) hsG13++;
-            if ((rPos7 >= Functions.Expunger12(rPosLagna + 9)) && (rPos7 <= Functions.Expunger12(rPosLagna + 2))) hsG13++;
-            if ((rPos4 >= Functions.Expunger12(rPosLagna + 9)) && (rPos4 <= Functions.Expunger12(rPosLagna + 2))) hsG13++;
-            if ((rPos8 >= Functions.Expunger12(rPosLagna + 9)) && (rPos8 <= Functions.Expunger12(rPosLagna + 2))) hsG13++;
-            if (hsG13 >= 2) gName4 = "B";
-            string hsG14 = gName1 + gName3 + gName4;
+            if ((sunSign >= Functions.Expunger12(ascSign + 9)) && (sunSign <= Functions.Expunger12(ascSign + 2))) placementScore++;
+            if ((moonSign >= Functions.Expunger12(ascSign + 9)) && (moonSign <= Functions.Expunger12(ascSign + 2))) placementScore++;
+            if ((marsSign >= Functions.Expunger12(ascSign + 9)) && (marsSign <= Functions.Expunger12(ascSign + 2))) placementScore++;
+            if ((rahuSign >= Functions.Expunger12(ascSign + 9)) && (rahuSign <= Functions.Expunger12(ascSign + 2))) placementScore++;
+            if (placementScore >= 2) rangeMarker = "B";
+            string markers = houseMarker + nakshatraMarker + rangeMarker;
             string s = "";
-            if (hsG14.Contains("S") && hsG14.Contains("B")) s = Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Prof", "SB"));
-            else if (hsG14.Contains("B")) s = Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Prof", "B"));
-            else if (hsG14.Contains("S")) s = Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Prof", "S"));
+            if (markers.Contains("S") && markers.Contains("B")) s = Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Prof", "SB"));
+            else if (markers.Contains("B")) s = Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Prof", "B"));
+            else if (markers.Contains("S")) s = Functions.GetEnter(2) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Prof", "S"));
 
             return s;
         }
         /// <summary>
         /// Builds a pipe-joined list of subject tags, then looks each one up under "Education".
-        /// Because hs begins with "|", element 0 of the split is always empty and is skipped by
-        /// starting at 1. A tag can appear twice, as "Arts-Lit" and "Med" can be added from
-        /// different branches, and then its paragraph is repeated.
+        /// Because subjectTags begins with "|", element 0 of the split is always empty and is
+        /// skipped by starting at 1. A tag can appear twice, as "Arts-Lit" and "Med" can be added
+        /// from different branches, and then its paragraph is repeated.
         /// </summary>
         private string GetEduLine()
         {
             var bAstro = APer.BaseAstro;
-            var rPos1 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
-            var rPos4 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
-            var rPos6 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
-            var rPos7 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
-            var rPos3 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
-            var rPos8 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Rahu);
-            var rPos9 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ketu);
+            var sunSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+            var marsSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars);
+            var saturnSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn);
+            var moonSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+            var venusSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+            var rahuSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Rahu);
+            var ketuSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ketu);
 
-            var hs = "";
-            var hsG14 = "";
+            var subjectTags = "";
+            var educationText = "";
 
             var L4 = (int)bAstro.GetPlanetSign(bAstro.GetHouseLord(HoroCalc.House.Fourth));
             var L5 = (int)bAstro.GetPlanetSign(bAstro.GetHouseLord(HoroCalc.House.Fifth));
 
-            var rPosLagna = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+            var ascSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
 
-            if (L4 == Functions.Expunger12(rPosLagna + 1) || L4 == Functions.Expunger12(rPosLagna + 3) || L4 == Functions.Expunger12(rPosLagna + 4))
+            if (L4 == Functions.Expunger12(ascSign + 1) || L4 == Functions.Expunger12(ascSign + 3) || L4 == Functions.Expunger12(ascSign + 4))
             {
                 // Both Mercury and Jupiter have to share the fourth lord's sign.
                 if (L4 == (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury) && L4 == (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter))
                 {
-                    hs = hs + ("|Acc");
+                    subjectTags = subjectTags + ("|Acc");
                 }
             }
 
             // The literal 7 is compared as a raw sign number, not as a house counted from the
             // ascendant.
-            if (L4 == Functions.Expunger12(rPosLagna + 6) || L4 == 7 || L5 == Functions.Expunger12(rPosLagna + 6) || L5 == 7)
+            if (L4 == Functions.Expunger12(ascSign + 6) || L4 == 7 || L5 == Functions.Expunger12(ascSign + 6) || L5 == 7)
             {
-                hs = hs + ("|Law");
+                subjectTags = subjectTags + ("|Law");
             }
 
-            if (rPos1 == 1 || rPos1 == 5)
+            if (sunSign == 1 || sunSign == 5)
             {
-                if (rPos1 == rPosLagna || rPos1 == (int)Functions.Expunger12(rPosLagna + 9) || rPos1 == Functions.Expunger12(rPosLagna + 4))
+                if (sunSign == ascSign || sunSign == (int)Functions.Expunger12(ascSign + 9) || sunSign == Functions.Expunger12(ascSign + 4))
                 {
-                    hs = hs + ("|Mar");
+                    subjectTags = subjectTags + ("|Mar");
                 }
             }
 
-            if (L4 == Functions.Expunger12(rPosLagna + 4) || L5 == Functions.Expunger12(rPosLagna + 3) || L4 == L5)
+            if (L4 == Functions.Expunger12(ascSign + 4) || L5 == Functions.Expunger12(ascSign + 3) || L4 == L5)
             {
-                hs = hs + ("|App");
+                subjectTags = subjectTags + ("|App");
             }
 
 
             if (bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mars) == bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn))
             {
-                hs = hs + ("|Eng-Tech");
+                subjectTags = subjectTags + ("|Eng-Tech");
             }
-            if ((int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn) == (int)Functions.Expunger12(rPos4 + 3) || (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn) == (int)Functions.Expunger12(rPos4 + 6) || (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn) == (int)Functions.Expunger12(rPos4 + 7))
+            if ((int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn) == (int)Functions.Expunger12(marsSign + 3) || (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn) == (int)Functions.Expunger12(marsSign + 6) || (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Saturn) == (int)Functions.Expunger12(marsSign + 7))
             {
-                hs = hs + ("|Engg");
+                subjectTags = subjectTags + ("|Engg");
             }
-            if (rPos4 == Functions.Expunger12(rPos6 + 2) || rPos4 == Functions.Expunger12(rPos6 + 6) || rPos4 == Functions.Expunger12(rPos6 + 9))
+            if (marsSign == Functions.Expunger12(saturnSign + 2) || marsSign == Functions.Expunger12(saturnSign + 6) || marsSign == Functions.Expunger12(saturnSign + 9))
             {
-                hs = hs + ("|Tech");
+                subjectTags = subjectTags + ("|Tech");
             }
 
-            if ((rPos7 == 4 || rPos7 == 2) && (rPos7 == Functions.Expunger12(rPosLagna + 3) || rPos7 == Functions.Expunger12(rPosLagna + 4)))
+            if ((moonSign == 4 || moonSign == 2) && (moonSign == Functions.Expunger12(ascSign + 3) || moonSign == Functions.Expunger12(ascSign + 4)))
             {
-                hs = hs + ("|Arts-Lit");
+                subjectTags = subjectTags + ("|Arts-Lit");
             }
-            else if (rPos3 == 2 || rPos3 == 7 || rPos3 == 12)
+            else if (venusSign == 2 || venusSign == 7 || venusSign == 12)
             {
-                if (rPos3 == Functions.Expunger12(rPosLagna + 3) || rPos3 == Functions.Expunger12(rPosLagna + 4))
+                if (venusSign == Functions.Expunger12(ascSign + 3) || venusSign == Functions.Expunger12(ascSign + 4))
                 {
-                    hs = hs + ("|Arts-Lit");
+                    subjectTags = subjectTags + ("|Arts-Lit");
                 }
             }
-            if (rPos7 == Functions.Expunger12(rPosLagna + 3) || rPos7 == Functions.Expunger12(rPosLagna + 4) || rPos7 == Functions.Expunger12(rPosLagna + 8))
+            if (moonSign == Functions.Expunger12(ascSign + 3) || moonSign == Functions.Expunger12(ascSign + 4) || moonSign == Functions.Expunger12(ascSign + 8))
             {
-                if (rPos1 == 1 || rPos1 == 5 || rPos4 == 1 || rPos4 == 8 || rPos4 == 10 || rPos6 == 10 || rPos6 == 11 || rPos6 == 7 || rPos8 == 2 || rPos8 == 11)
+                if (sunSign == 1 || sunSign == 5 || marsSign == 1 || marsSign == 8 || marsSign == 10 || saturnSign == 10 || saturnSign == 11 || saturnSign == 7 || rahuSign == 2 || rahuSign == 11)
                 {
-                    hs = hs + ("|Med");
+                    subjectTags = subjectTags + ("|Med");
                 }
-                else if (rPos1 == rPos8 || rPos1 == rPos9 || rPos4 == rPos8 || rPos4 == rPos9 || rPos1 == Functions.Expunger12(rPos8 + 4) || rPos1 == Functions.Expunger12(rPos8 + 8) || rPos1 == Functions.Expunger12(rPos9 + 4) || rPos1 == Functions.Expunger12(rPos9 + 8) || rPos4 == Functions.Expunger12(rPos8 + 4) || rPos4 == Functions.Expunger12(rPos8 + 8) || rPos4 == Functions.Expunger12(rPos9 + 4) || rPos4 == Functions.Expunger12(rPos9 + 8) || rPos6 == Functions.Expunger12(rPos8 + 4) || rPos6 == Functions.Expunger12(rPos8 + 8))
+                else if (sunSign == rahuSign || sunSign == ketuSign || marsSign == rahuSign || marsSign == ketuSign || sunSign == Functions.Expunger12(rahuSign + 4) || sunSign == Functions.Expunger12(rahuSign + 8) || sunSign == Functions.Expunger12(ketuSign + 4) || sunSign == Functions.Expunger12(ketuSign + 8) || marsSign == Functions.Expunger12(rahuSign + 4) || marsSign == Functions.Expunger12(rahuSign + 8) || marsSign == Functions.Expunger12(ketuSign + 4) || marsSign == Functions.Expunger12(ketuSign + 8) || saturnSign == Functions.Expunger12(rahuSign + 4) || saturnSign == Functions.Expunger12(rahuSign + 8))
                 {
-                    hs = hs + ("|Med");
+                    subjectTags = subjectTags + ("|Med");
                 }
             }
-            // An empty hs still splits into one empty element, so the guard is always true. The
-            // loop then runs zero times and an empty string is returned.
-            string[] hA17 = hs.Split('|');
+            // An empty subjectTags still splits into one empty element, so the guard is always
+            // true. The loop then runs zero times and an empty string is returned.
+            string[] tags = subjectTags.Split('|');
 
-            if (Enumerable.Count<string>(hA17) > 0)
+            if (Enumerable.Count<string>(tags) > 0)
             {
-                for (int i = 1; i <= Enumerable.Count<string>(hA17) - 1; i++)
+                for (int i = 1; i <= Enumerable.Count<string>(tags) - 1; i++)
                 {
-                    hsG14 = hsG14 + (Functions.GetEnter(2)) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Education", hA17[i].Trim()));
+                    educationText = educationText + (Functions.GetEnter(2)) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Education", tags[i].Trim()));
                 }
             }
-            return hsG14;
+            return educationText;
         }
 
         /// <summary>
@@ -1536,9 +1533,9 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             var res = 0;
             var bAstro = APer.BaseAstro;
             var lord = bAstro.GetNakshatraLord(bAstro.GetPlanetNakshatra(HoroCalc.PlanetEnu.Mercury));
-            int rPos1 = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
-            int rPos2 = (int)bAstro.GetPlanetSign(lord);
-            if (rPos2 == Functions.Expunger12(rPos1 + 5) || rPos2 == Functions.Expunger12(rPos1 + 7) || rPos2 == Functions.Expunger12(rPos1 + 11))
+            int ascSign = (int)bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Ascendant);
+            int nakLordSign = (int)bAstro.GetPlanetSign(lord);
+            if (nakLordSign == Functions.Expunger12(ascSign + 5) || nakLordSign == Functions.Expunger12(ascSign + 7) || nakLordSign == Functions.Expunger12(ascSign + 11))
             {
                 res = 0;
             }
@@ -1554,87 +1551,87 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
         {
             var res = 0;
             var bAstro = APer.BaseAstro;
-            var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
+            var moonSign = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Moon);
             if (rashi == HoroCalc.Sign.Aries)
             {
-                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aries)
+                if (moonSign == HoroCalc.Sign.Taurus || moonSign == HoroCalc.Sign.Cancer || moonSign == HoroCalc.Sign.Leo || moonSign == HoroCalc.Sign.Scorpio || moonSign == HoroCalc.Sign.Sagittarius || moonSign == HoroCalc.Sign.Aries)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Taurus)
             {
-                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                if (moonSign == HoroCalc.Sign.Taurus || moonSign == HoroCalc.Sign.Gemini || moonSign == HoroCalc.Sign.Leo || moonSign == HoroCalc.Sign.Virgo || moonSign == HoroCalc.Sign.Sagittarius || moonSign == HoroCalc.Sign.Aquarius || moonSign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Gemini)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                if (moonSign == HoroCalc.Sign.Gemini || moonSign == HoroCalc.Sign.Cancer || moonSign == HoroCalc.Sign.Virgo || moonSign == HoroCalc.Sign.Libra || moonSign == HoroCalc.Sign.Aquarius || moonSign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Cancer)
             {
-                if (lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus)
+                if (moonSign == HoroCalc.Sign.Cancer || moonSign == HoroCalc.Sign.Leo || moonSign == HoroCalc.Sign.Libra || moonSign == HoroCalc.Sign.Scorpio || moonSign == HoroCalc.Sign.Aquarius || moonSign == HoroCalc.Sign.Pisces || moonSign == HoroCalc.Sign.Taurus)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Leo)
             {
-                if (lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                if (moonSign == HoroCalc.Sign.Leo || moonSign == HoroCalc.Sign.Virgo || moonSign == HoroCalc.Sign.Scorpio || moonSign == HoroCalc.Sign.Sagittarius || moonSign == HoroCalc.Sign.Pisces || moonSign == HoroCalc.Sign.Taurus || moonSign == HoroCalc.Sign.Gemini)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Virgo)
             {
-                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer)
+                if (moonSign == HoroCalc.Sign.Virgo || moonSign == HoroCalc.Sign.Libra || moonSign == HoroCalc.Sign.Sagittarius || moonSign == HoroCalc.Sign.Taurus || moonSign == HoroCalc.Sign.Gemini || moonSign == HoroCalc.Sign.Cancer)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Libra)
             {
-                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo)
+                if (moonSign == HoroCalc.Sign.Libra || moonSign == HoroCalc.Sign.Scorpio || moonSign == HoroCalc.Sign.Aquarius || moonSign == HoroCalc.Sign.Taurus || moonSign == HoroCalc.Sign.Gemini || moonSign == HoroCalc.Sign.Cancer || moonSign == HoroCalc.Sign.Leo)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Scorpio)
             {
-                if (lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo)
+                if (moonSign == HoroCalc.Sign.Scorpio || moonSign == HoroCalc.Sign.Sagittarius || moonSign == HoroCalc.Sign.Aquarius || moonSign == HoroCalc.Sign.Pisces || moonSign == HoroCalc.Sign.Gemini || moonSign == HoroCalc.Sign.Cancer || moonSign == HoroCalc.Sign.Leo || moonSign == HoroCalc.Sign.Virgo)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Sagittarius)
             {
-                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                if (moonSign == HoroCalc.Sign.Pisces || moonSign == HoroCalc.Sign.Cancer || moonSign == HoroCalc.Sign.Leo || moonSign == HoroCalc.Sign.Virgo || moonSign == HoroCalc.Sign.Libra)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Capricorn)
             {
-                if (lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio)
+                if (moonSign == HoroCalc.Sign.Aquarius || moonSign == HoroCalc.Sign.Taurus || moonSign == HoroCalc.Sign.Leo || moonSign == HoroCalc.Sign.Virgo || moonSign == HoroCalc.Sign.Libra || moonSign == HoroCalc.Sign.Scorpio)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Aquarius)
             {
-                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius)
+                if (moonSign == HoroCalc.Sign.Pisces || moonSign == HoroCalc.Sign.Taurus || moonSign == HoroCalc.Sign.Gemini || moonSign == HoroCalc.Sign.Virgo || moonSign == HoroCalc.Sign.Libra || moonSign == HoroCalc.Sign.Scorpio || moonSign == HoroCalc.Sign.Sagittarius)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Pisces)
             {
-                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius)
+                if (moonSign == HoroCalc.Sign.Pisces || moonSign == HoroCalc.Sign.Gemini || moonSign == HoroCalc.Sign.Cancer || moonSign == HoroCalc.Sign.Libra || moonSign == HoroCalc.Sign.Scorpio || moonSign == HoroCalc.Sign.Sagittarius)
                 {
                     res += 5;
                 }
@@ -1645,80 +1642,80 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
         {
             var res = 0;
             var bAstro = APer.BaseAstro;
-            var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
+            var venusSign = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Venus);
             if (rashi == HoroCalc.Sign.Aries)
             {
-                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                if (venusSign == HoroCalc.Sign.Taurus || venusSign == HoroCalc.Sign.Sagittarius || venusSign == HoroCalc.Sign.Capricorn || venusSign == HoroCalc.Sign.Aquarius)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Taurus)
             {
-                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                if (venusSign == HoroCalc.Sign.Taurus || venusSign == HoroCalc.Sign.Gemini || venusSign == HoroCalc.Sign.Virgo || venusSign == HoroCalc.Sign.Sagittarius || venusSign == HoroCalc.Sign.Capricorn || venusSign == HoroCalc.Sign.Aquarius || venusSign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Gemini)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                if (venusSign == HoroCalc.Sign.Gemini || venusSign == HoroCalc.Sign.Virgo || venusSign == HoroCalc.Sign.Libra || venusSign == HoroCalc.Sign.Capricorn || venusSign == HoroCalc.Sign.Aquarius || venusSign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Cancer)
             {
-                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus)
+                if (venusSign == HoroCalc.Sign.Libra || venusSign == HoroCalc.Sign.Scorpio || venusSign == HoroCalc.Sign.Aquarius || venusSign == HoroCalc.Sign.Pisces || venusSign == HoroCalc.Sign.Taurus)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Leo)
             {
-                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                if (venusSign == HoroCalc.Sign.Virgo || venusSign == HoroCalc.Sign.Sagittarius || venusSign == HoroCalc.Sign.Pisces || venusSign == HoroCalc.Sign.Taurus || venusSign == HoroCalc.Sign.Gemini)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Virgo)
             {
-                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                if (venusSign == HoroCalc.Sign.Virgo || venusSign == HoroCalc.Sign.Libra || venusSign == HoroCalc.Sign.Sagittarius || venusSign == HoroCalc.Sign.Capricorn || venusSign == HoroCalc.Sign.Taurus || venusSign == HoroCalc.Sign.Gemini)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Libra)
             {
-                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                if (venusSign == HoroCalc.Sign.Libra || venusSign == HoroCalc.Sign.Capricorn || venusSign == HoroCalc.Sign.Aquarius || venusSign == HoroCalc.Sign.Taurus || venusSign == HoroCalc.Sign.Gemini)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Scorpio)
             {
-                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo)
+                if (venusSign == HoroCalc.Sign.Sagittarius || venusSign == HoroCalc.Sign.Aquarius || venusSign == HoroCalc.Sign.Pisces || venusSign == HoroCalc.Sign.Gemini || venusSign == HoroCalc.Sign.Virgo)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Sagittarius)
             {
-                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Virgo)
+                if (venusSign == HoroCalc.Sign.Sagittarius || venusSign == HoroCalc.Sign.Capricorn || venusSign == HoroCalc.Sign.Pisces || venusSign == HoroCalc.Sign.Virgo)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Capricorn)
             {
-                if (lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                if (venusSign == HoroCalc.Sign.Capricorn || venusSign == HoroCalc.Sign.Aquarius || venusSign == HoroCalc.Sign.Taurus || venusSign == HoroCalc.Sign.Virgo || venusSign == HoroCalc.Sign.Libra)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Aquarius)
             {
-                if (lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius)
+                if (venusSign == HoroCalc.Sign.Aquarius || venusSign == HoroCalc.Sign.Pisces || venusSign == HoroCalc.Sign.Taurus || venusSign == HoroCalc.Sign.Gemini || venusSign == HoroCalc.Sign.Virgo || venusSign == HoroCalc.Sign.Libra || venusSign == HoroCalc.Sign.Sagittarius)
                 {
                     res += 5;
                 }
@@ -1726,7 +1723,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             else if (rashi == HoroCalc.Sign.Pisces)
             {
                 // Pisces is listed twice; the duplicate has no effect.
-                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces)
+                if (venusSign == HoroCalc.Sign.Pisces || venusSign == HoroCalc.Sign.Gemini || venusSign == HoroCalc.Sign.Libra || venusSign == HoroCalc.Sign.Sagittarius || venusSign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
@@ -1738,87 +1735,87 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
         {
             var res = 0;
             var bAstro = APer.BaseAstro;
-            var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
+            var jupiterSign = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Jupiter);
             if (rashi == HoroCalc.Sign.Aries)
             {
-                if (lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                if (jupiterSign == HoroCalc.Sign.Aries || jupiterSign == HoroCalc.Sign.Taurus || jupiterSign == HoroCalc.Sign.Cancer || jupiterSign == HoroCalc.Sign.Leo || jupiterSign == HoroCalc.Sign.Scorpio || jupiterSign == HoroCalc.Sign.Sagittarius || jupiterSign == HoroCalc.Sign.Capricorn || jupiterSign == HoroCalc.Sign.Aquarius)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Taurus)
             {
-                if (lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                if (jupiterSign == HoroCalc.Sign.Taurus || jupiterSign == HoroCalc.Sign.Gemini || jupiterSign == HoroCalc.Sign.Leo || jupiterSign == HoroCalc.Sign.Sagittarius || jupiterSign == HoroCalc.Sign.Capricorn || jupiterSign == HoroCalc.Sign.Aquarius || jupiterSign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Gemini)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries)
+                if (jupiterSign == HoroCalc.Sign.Gemini || jupiterSign == HoroCalc.Sign.Cancer || jupiterSign == HoroCalc.Sign.Virgo || jupiterSign == HoroCalc.Sign.Libra || jupiterSign == HoroCalc.Sign.Capricorn || jupiterSign == HoroCalc.Sign.Aquarius || jupiterSign == HoroCalc.Sign.Pisces || jupiterSign == HoroCalc.Sign.Aries)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Cancer)
             {
-                if (lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus)
+                if (jupiterSign == HoroCalc.Sign.Cancer || jupiterSign == HoroCalc.Sign.Leo || jupiterSign == HoroCalc.Sign.Libra || jupiterSign == HoroCalc.Sign.Scorpio || jupiterSign == HoroCalc.Sign.Aquarius || jupiterSign == HoroCalc.Sign.Pisces || jupiterSign == HoroCalc.Sign.Aries || jupiterSign == HoroCalc.Sign.Taurus)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Leo)
             {
-                if (lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini)
+                if (jupiterSign == HoroCalc.Sign.Leo || jupiterSign == HoroCalc.Sign.Virgo || jupiterSign == HoroCalc.Sign.Scorpio || jupiterSign == HoroCalc.Sign.Sagittarius || jupiterSign == HoroCalc.Sign.Pisces || jupiterSign == HoroCalc.Sign.Aries || jupiterSign == HoroCalc.Sign.Taurus || jupiterSign == HoroCalc.Sign.Gemini)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Virgo)
             {
-                if (lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer)
+                if (jupiterSign == HoroCalc.Sign.Virgo || jupiterSign == HoroCalc.Sign.Libra || jupiterSign == HoroCalc.Sign.Sagittarius || jupiterSign == HoroCalc.Sign.Capricorn || jupiterSign == HoroCalc.Sign.Aries || jupiterSign == HoroCalc.Sign.Taurus || jupiterSign == HoroCalc.Sign.Gemini || jupiterSign == HoroCalc.Sign.Cancer)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Libra)
             {
-                if (lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer)
+                if (jupiterSign == HoroCalc.Sign.Libra || jupiterSign == HoroCalc.Sign.Scorpio || jupiterSign == HoroCalc.Sign.Capricorn || jupiterSign == HoroCalc.Sign.Aquarius || jupiterSign == HoroCalc.Sign.Aries || jupiterSign == HoroCalc.Sign.Taurus || jupiterSign == HoroCalc.Sign.Gemini || jupiterSign == HoroCalc.Sign.Cancer)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Scorpio)
             {
-                if (lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo)
+                if (jupiterSign == HoroCalc.Sign.Scorpio || jupiterSign == HoroCalc.Sign.Sagittarius || jupiterSign == HoroCalc.Sign.Aquarius || jupiterSign == HoroCalc.Sign.Pisces || jupiterSign == HoroCalc.Sign.Gemini || jupiterSign == HoroCalc.Sign.Cancer || jupiterSign == HoroCalc.Sign.Leo || jupiterSign == HoroCalc.Sign.Virgo)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Sagittarius)
             {
-                if (lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra)
+                if (jupiterSign == HoroCalc.Sign.Sagittarius || jupiterSign == HoroCalc.Sign.Capricorn || jupiterSign == HoroCalc.Sign.Pisces || jupiterSign == HoroCalc.Sign.Aries || jupiterSign == HoroCalc.Sign.Cancer || jupiterSign == HoroCalc.Sign.Leo || jupiterSign == HoroCalc.Sign.Virgo || jupiterSign == HoroCalc.Sign.Libra)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Capricorn)
             {
-                if (lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio)
+                if (jupiterSign == HoroCalc.Sign.Capricorn || jupiterSign == HoroCalc.Sign.Aquarius || jupiterSign == HoroCalc.Sign.Aries || jupiterSign == HoroCalc.Sign.Taurus || jupiterSign == HoroCalc.Sign.Leo || jupiterSign == HoroCalc.Sign.Virgo || jupiterSign == HoroCalc.Sign.Libra || jupiterSign == HoroCalc.Sign.Scorpio)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Aquarius)
             {
-                if (lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius)
+                if (jupiterSign == HoroCalc.Sign.Aquarius || jupiterSign == HoroCalc.Sign.Pisces || jupiterSign == HoroCalc.Sign.Taurus || jupiterSign == HoroCalc.Sign.Gemini || jupiterSign == HoroCalc.Sign.Virgo || jupiterSign == HoroCalc.Sign.Libra || jupiterSign == HoroCalc.Sign.Scorpio || jupiterSign == HoroCalc.Sign.Sagittarius)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Pisces)
             {
-                if (lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Aries || lord == HoroCalc.Sign.Cancer || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Scorpio || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Pisces)
+                if (jupiterSign == HoroCalc.Sign.Pisces || jupiterSign == HoroCalc.Sign.Aries || jupiterSign == HoroCalc.Sign.Cancer || jupiterSign == HoroCalc.Sign.Libra || jupiterSign == HoroCalc.Sign.Scorpio || jupiterSign == HoroCalc.Sign.Sagittarius || jupiterSign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
@@ -1829,87 +1826,87 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
         {
             var res = 0;
             var bAstro = APer.BaseAstro;
-            var lord = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
+            var mercurySign = bAstro.GetPlanetSign(HoroCalc.PlanetEnu.Mercury);
             if (rashi == HoroCalc.Sign.Aries)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Cancer)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Taurus || mercurySign == HoroCalc.Sign.Leo || mercurySign == HoroCalc.Sign.Sagittarius || mercurySign == HoroCalc.Sign.Capricorn || mercurySign == HoroCalc.Sign.Cancer)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Taurus)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Taurus || mercurySign == HoroCalc.Sign.Leo || mercurySign == HoroCalc.Sign.Sagittarius || mercurySign == HoroCalc.Sign.Capricorn || mercurySign == HoroCalc.Sign.Aquarius)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Gemini)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Libra || mercurySign == HoroCalc.Sign.Capricorn || mercurySign == HoroCalc.Sign.Aquarius || mercurySign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Cancer)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Leo || mercurySign == HoroCalc.Sign.Libra || mercurySign == HoroCalc.Sign.Aquarius || mercurySign == HoroCalc.Sign.Pisces || mercurySign == HoroCalc.Sign.Taurus)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Leo)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Scorpio)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Leo || mercurySign == HoroCalc.Sign.Pisces || mercurySign == HoroCalc.Sign.Taurus || mercurySign == HoroCalc.Sign.Scorpio)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Virgo)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Pisces)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Libra || mercurySign == HoroCalc.Sign.Sagittarius || mercurySign == HoroCalc.Sign.Capricorn || mercurySign == HoroCalc.Sign.Pisces)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Libra)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Libra || mercurySign == HoroCalc.Sign.Taurus || mercurySign == HoroCalc.Sign.Capricorn || mercurySign == HoroCalc.Sign.Aquarius)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Scorpio)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Aquarius)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Pisces || mercurySign == HoroCalc.Sign.Leo || mercurySign == HoroCalc.Sign.Sagittarius || mercurySign == HoroCalc.Sign.Aquarius)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Sagittarius)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Leo || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Aries)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Libra || mercurySign == HoroCalc.Sign.Taurus || mercurySign == HoroCalc.Sign.Capricorn || mercurySign == HoroCalc.Sign.Leo || mercurySign == HoroCalc.Sign.Aquarius || mercurySign == HoroCalc.Sign.Aries)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Capricorn)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Libra)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Taurus || mercurySign == HoroCalc.Sign.Pisces || mercurySign == HoroCalc.Sign.Sagittarius || mercurySign == HoroCalc.Sign.Capricorn || mercurySign == HoroCalc.Sign.Aquarius || mercurySign == HoroCalc.Sign.Libra)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Aquarius)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Taurus || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn || lord == HoroCalc.Sign.Aquarius || lord == HoroCalc.Sign.Libra)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Taurus || mercurySign == HoroCalc.Sign.Pisces || mercurySign == HoroCalc.Sign.Sagittarius || mercurySign == HoroCalc.Sign.Capricorn || mercurySign == HoroCalc.Sign.Aquarius || mercurySign == HoroCalc.Sign.Libra)
                 {
                     res += 5;
                 }
             }
             else if (rashi == HoroCalc.Sign.Pisces)
             {
-                if (lord == HoroCalc.Sign.Gemini || lord == HoroCalc.Sign.Virgo || lord == HoroCalc.Sign.Pisces || lord == HoroCalc.Sign.Libra || lord == HoroCalc.Sign.Sagittarius || lord == HoroCalc.Sign.Capricorn)
+                if (mercurySign == HoroCalc.Sign.Gemini || mercurySign == HoroCalc.Sign.Virgo || mercurySign == HoroCalc.Sign.Pisces || mercurySign == HoroCalc.Sign.Libra || mercurySign == HoroCalc.Sign.Sagittarius || mercurySign == HoroCalc.Sign.Capricorn)
                 {
                     res += 5;
                 }
@@ -1917,21 +1914,20 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             return res;
         }
         /// <summary>
-        /// The opening text comes from topic value 6 under the "SUNSIGNBASED" group, keyed by the
-        /// Sun's sign name. The variable named ASC holds the Sun's sign, not the ascendant.
+        /// The opening text comes from the Prediction topic under the "SUNSIGNBASED" group, keyed
+        /// by the Sun's sign name.
         /// </summary>
         private string GetHealth()
         {
-            int pl = 6;
             string s = "SUNSIGNBASED";
-            string hsRes;
+            string healthText;
 
-            var ASC = APer.BaseAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
-            hsRes = Val((KundaliSuperApp.Langs.Preds.AstroTopic)pl, s, ASC.ToString());
+            var sunSign = APer.BaseAstro.GetPlanetSign(HoroCalc.PlanetEnu.Sun);
+            healthText = Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, s, sunSign.ToString());
 
-            List<int> hA11 = new List<int>();
-            List<int> hA12 = new List<int>();
-            List<int> hA13 = new List<int>();
+            List<int> ascAspectPlanets = new List<int>();
+            List<int> moonAspectPlanets = new List<int>();
+            List<int> sunAspectPlanets = new List<int>();
             // This loop runs Sun through Ketu, so it includes the Ascendant only if the enum
             // places it in that range; the inequality guards skip self-comparisons. Each of the
             // three lists records the planets in the 2/12 or 6/8 aspects (SemiSextile, Quincunx) to the ascendant,
@@ -1943,7 +1939,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
                     var ast = APer.BaseAstro.GetPlanetAspectDegree(HoroCalc.PlanetEnu.Ascendant, p);
                     if (ast == HoroCalc.AspectDegree.SemiSextile || ast == HoroCalc.AspectDegree.Quincunx)
                     {
-                        hA11.Add((int)p);
+                        ascAspectPlanets.Add((int)p);
                     }
                 }
                 if (p != HoroCalc.PlanetEnu.Moon)
@@ -1951,7 +1947,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
                     var ast = APer.BaseAstro.GetPlanetAspectDegree(HoroCalc.PlanetEnu.Moon, p);
                     if (ast == HoroCalc.AspectDegree.SemiSextile || ast == HoroCalc.AspectDegree.Quincunx)
                     {
-                        hA12.Add((int)p);
+                        moonAspectPlanets.Add((int)p);
                     }
                 }
                 if (p != HoroCalc.PlanetEnu.Sun)
@@ -1959,37 +1955,37 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
                     var ast = APer.BaseAstro.GetPlanetAspectDegree(HoroCalc.PlanetEnu.Sun, p);
                     if (ast == HoroCalc.AspectDegree.SemiSextile || ast == HoroCalc.AspectDegree.Quincunx)
                     {
-                        hA13.Add((int)p);
+                        sunAspectPlanets.Add((int)p);
                     }
                 }
             }
 
             // "NA" is added only when all three lists are empty. Otherwise one paragraph is added
             // per listed planet, keyed by its enum number.
-            if (hA11.Count == 0 && hA12.Count == 0 && hA13.Count == 0)
+            if (ascAspectPlanets.Count == 0 && moonAspectPlanets.Count == 0 && sunAspectPlanets.Count == 0)
             {
-                hsRes = hsRes + (Functions.GetEnter(2)) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "NA"));
+                healthText = healthText + (Functions.GetEnter(2)) + (Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "NA"));
             }
 
-            if (hA11.Count > 0)
+            if (ascAspectPlanets.Count > 0)
             {
-                foreach (int p in hA11)
+                foreach (int p in ascAspectPlanets)
                 {
-                    hsRes = hsRes + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "ASC" + p.ToString());
+                    healthText = healthText + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "ASC" + p.ToString());
                 }
             }
-            if (hA12.Count > 0)
+            if (moonAspectPlanets.Count > 0)
             {
-                foreach (int p in hA12)
+                foreach (int p in moonAspectPlanets)
                 {
-                    hsRes = hsRes + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "MOON" + p.ToString());
+                    healthText = healthText + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "MOON" + p.ToString());
                 }
             }
-            if (hA13.Count > 0)
+            if (sunAspectPlanets.Count > 0)
             {
-                foreach (int p in hA13)
+                foreach (int p in sunAspectPlanets)
                 {
-                    hsRes = hsRes + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "SUN" + p.ToString());
+                    healthText = healthText + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "SUN" + p.ToString());
                 }
             }
 
@@ -1999,11 +1995,11 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             {
                 if (APer.BaseAstro.IsPlanetAspecting(HoroCalc.PlanetEnu.Mars, p) && APer.BaseAstro.IsPlanetAspecting(HoroCalc.PlanetEnu.Saturn, p))
                 {
-                    hsRes = hsRes + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "SIGN" + ((int)p).ToString());
+                    healthText = healthText + Functions.GetEnter(2) + Val(KundaliSuperApp.Langs.Preds.AstroTopic.Prediction, "Health", "SIGN" + ((int)p).ToString());
                 }
             }
 
-            return hsRes;
+            return healthText;
         }
 
     }
