@@ -12,7 +12,7 @@ namespace KundaliSuperApp.Tests.App
 {
     /// <summary>
     /// A bUnit context whose services are built by Program.AddServices, the app's own registration,
-    /// with a new empty app data folder; package files come from 003's Resources/Raw. JS calls are
+    /// with a new empty app data folder; package files come from the app's Resources/Raw. JS calls are
     /// answered loosely (setDateRollers does nothing).
     /// </summary>
     public class AppTest : BunitContext
