@@ -211,7 +211,7 @@ namespace HoroCalc202x2
                     v = PlanetEnu.Ketu;
                 for (PlanetEnu cntr = PlanetEnu.Sun; cntr <= v; cntr++)
                 {
-                    if (IsPlanetInTrikha(cntr)) res.Add(cntr);
+                    if (IsPlanetInTrikona(cntr)) res.Add(cntr);
                 }
                 return res;
             }

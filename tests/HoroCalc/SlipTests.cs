@@ -215,4 +215,14 @@ public class SlipTests
     {
         Assert.Equal(new[] { false, true }, new[] { 6.30, 7.00 }.Select(time => new HoroCalc202x2.Muhurtha.Elements.VishGhatiDay(6.00, DayOfWeek.Monday, time).ConditionMet));
     }
+
+    /// <summary>The planets in trikonas are those in the 5th and 9th houses, not those in the 6th, 8th and 12th.</summary>
+    [Fact]
+    public void PlanetsInTrikonaStandInTheFifthAndNinthHouses()
+    {
+        var chart = Chart("2000-01-01 12:00").BaseAstro;
+        var inTrikona = chart.GetPlanetsInTrikona(false);
+        Assert.NotEmpty(inTrikona);
+        Assert.All(inTrikona, p => Assert.Contains(chart.GetPlanetHouse(p), new[] { House.Fifth, House.Ninth }));
+    }
 }
