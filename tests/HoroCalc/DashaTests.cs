@@ -80,5 +80,17 @@ namespace KundaliSuperApp.Tests.Library
             Assert.Equal(4 * 4 / 36.0, antar[0].Duration, 9);
             AssertFillsParent(maha[2].Duration, maha[2].Start, maha[2].End, antar.Select(e => (e.Start, e.End, e.Duration)));
         }
+
+        [Fact]
+        public void ShatTrimshaPeriodsKeepYearsAndTheirSubPeriodsFillThem()
+        {
+            var shat = new ShatTrimsha(Natal(), ShatTrimsha.YearOpt.Year365);
+            var maha = shat.ComputeDasha();
+
+            Assert.Equal(shat.Compute().Select(e => (e.Name, e.Start, e.End, e.Duration)), maha.Select(e => (e.Name, e.Start, e.End, e.Duration)));
+            var second = maha[1];
+            AssertFillsParent(second.Duration, second.Start, second.End, second.Children.Select(e => (e.Start, e.End, e.Duration)));
+            AssertFillsParent(second.Duration, second.Start, second.End, shat.Compute(second).Select(e => (e.Start, e.End, e.Duration)));
+        }
     }
 }

@@ -149,11 +149,9 @@ namespace HoroCalc202x2.Dashas {
             for (int i = 1; i <= 15; i++) {
                 moondasha = Next(moondasha);
 
-                // Durations of the later periods are stored in days here, while the first period
-                // keeps its value in years.
-                dur = Periods[(int)moondasha] * DaysInYear;
+                dur = Periods[(int)moondasha];
                 start = end;
-                end = start.AddDays(dur);
+                end = start.AddDays(dur * DaysInYear);
                 dashaLord = GetShatTrimshaLord(moondasha);
 
                 var el = new Element {
@@ -332,9 +330,8 @@ namespace HoroCalc202x2.Dashas {
         }
 
         /// <summary>
-        /// Splits a parent into eight sub-periods beginning with its own chakra. AddDays uses the
-        /// duration directly, so parent.Duration is treated as days here. The Children lists stay
-        /// null.
+        /// Splits a parent into eight sub-periods beginning with its own chakra. Durations are in
+        /// years, as in the parent. The Children lists stay null.
         /// </summary>
         public List<ShatTrimsha.Element> Compute(ShatTrimsha.Element parent) {
             var elements = new List<ShatTrimsha.Element>();
@@ -347,7 +344,7 @@ namespace HoroCalc202x2.Dashas {
             // The first sub-period takes the parent's Lord as is. The later sub-periods derive
             // their lord from the chakra.
             var dur = parent.Duration / FULLSPAN * Periods[(int)parentDasha];
-            var end = start.AddDays(dur);
+            var end = start.AddDays(dur * DaysInYear);
             var el1st = new ShatTrimsha.Element {
                 Depth = depth,
                 Duration = dur,
@@ -366,7 +363,7 @@ namespace HoroCalc202x2.Dashas {
                 dasha = GetShatTrimshaLord(parentDasha);
 
                 dur = parent.Duration / FULLSPAN * Periods[(int)parentDasha];
-                end = start.AddDays(dur);
+                end = start.AddDays(dur * DaysInYear);
 
                 var el = new Element {
                     Depth = depth,
