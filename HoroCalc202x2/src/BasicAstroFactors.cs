@@ -358,9 +358,9 @@ public partial class HoroCalc
             // Counts forward from the planet's house to hs inclusively. A planet in the 3rd and hs
             // the 5th give 5 - 3 + 1 = 3; a planet in the 5th and hs the 3rd give 3 + 12 - 5 + 1 =
             // 11.
-            if (house_h > planet_h)
+            if (house_h >= planet_h)
                 diff = house_h - planet_h + 1;
-            if (house_h <= planet_h) diff = house_h + 12 - planet_h + 1;
+            if (house_h < planet_h) diff = house_h + 12 - planet_h + 1;
             if (diff == count)
                 return true;
             return false;
@@ -374,9 +374,9 @@ public partial class HoroCalc
             int diff = 0;
             // Same count, from pl2's house forward to plfrom's house: pl2 in the 2nd and plfrom in
             // the 8th give 7.
-            if (house_h > planet_h)
+            if (house_h >= planet_h)
                 diff = house_h - planet_h + 1;
-            if (house_h <= planet_h) diff = house_h + 12 - planet_h + 1;
+            if (house_h < planet_h) diff = house_h + 12 - planet_h + 1;
             if (diff == count)
                 return true;
             return false;

@@ -216,6 +216,15 @@ public class SlipTests
         Assert.Equal(new[] { false, true }, new[] { 6.30, 7.00 }.Select(time => new HoroCalc202x2.Muhurtha.Elements.VishGhatiDay(6.00, DayOfWeek.Monday, time).ConditionMet));
     }
 
+    /// <summary>Counted inclusively, a planet's own house is the 1st from it: at noon on 1 Jan 2000 Saturn shares Jupiter's Aries.</summary>
+    [Fact]
+    public void APlanetsOwnHouseCountsAsTheFirstFromIt()
+    {
+        var chart = Chart("2000-01-01 12:00").BaseAstro;
+        Assert.True(chart.IsPlanetInHouseCountingFromHouse(chart.GetPlanetHouse(PlanetEnu.Jupiter), PlanetEnu.Jupiter, 1));
+        Assert.True(chart.IsPlanetInHouseCountingFromPlanet(PlanetEnu.Saturn, PlanetEnu.Jupiter, 1));
+    }
+
     /// <summary>The planets in trikonas are those in the 5th and 9th houses, not those in the 6th, 8th and 12th.</summary>
     [Fact]
     public void PlanetsInTrikonaStandInTheFifthAndNinthHouses()
