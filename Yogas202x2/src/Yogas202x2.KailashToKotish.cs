@@ -389,8 +389,7 @@ public Yoga Arvind()
         {
             bool yogaFound = false;
 
-            // Only Saturn and Rahu are tested; the Mars named in the Condition text is not.
-            if (this.ygSatHouse == HoroCalc.House.Seventh && this.ygRahuHouse == HoroCalc.House.Ninth)
+            if (this.ygSatHouse == HoroCalc.House.Seventh && this.ygMarsHouse == HoroCalc.House.Ninth && this.ygRahuHouse == HoroCalc.House.Ninth)
             {
                 yogaFound = true;
             }

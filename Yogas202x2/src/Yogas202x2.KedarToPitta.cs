@@ -592,10 +592,8 @@ namespace Yogas202x2;
             bool found = false;
 
             var h = Basics.GetPlanetHouse(yglord2);
-            // Offsets 8 and 10 are counted from the 2nd lord's house, while the rule text says the
-            // 8th and 12th.
             var h1 = Basics.GetHouseFrom(h, 8);
-            var h2 = Basics.GetHouseFrom(h, 10);
+            var h2 = Basics.GetHouseFrom(h, 12);
 
             if(Basics.IsHouseHavingBenefics(h1) || Basics.IsHouseHavingBenefics(h2))
             {

@@ -282,7 +282,7 @@ public partial class Yogas202x2 {
         HoroCalc.Sign ascSign = ygSignAscendant;
         if (yglord5hs == HoroCalc.House.Fifth) {
             isFound = true;
-        } else if (ascSign == HoroCalc.Sign.Leo || (ascSign == HoroCalc.Sign.Scorpio && Basics.GetPlanetStrength(HoroCalc.PlanetEnu.Sun) > 0)) {
+        } else if ((ascSign == HoroCalc.Sign.Leo || ascSign == HoroCalc.Sign.Scorpio) && Basics.GetPlanetStrength(HoroCalc.PlanetEnu.Sun) > 0) {
             isFound = true;
         }
         return new Yoga {

@@ -197,9 +197,9 @@ namespace Yogas202x2
                 }
             }
             // This second test runs only when the malefic test failed. It compares houses, so
-            // Saturn sharing the 2nd-lord's house counts even when that house is not the 2nd; when
-            // Saturn is itself the 2nd-lord, the houses match and Found is always true.
-            if (!isShwan && (ygSatHouse == yglord2hs || Basics.IsPlanetAspecting(lord2, PlanetEnu.Saturn)))
+            // Saturn sharing the 2nd-lord's house counts even when that house is not the 2nd. When
+            // Saturn is itself the 2nd-lord, it is not with itself.
+            if (!isShwan && ((lord2 != PlanetEnu.Saturn && ygSatHouse == yglord2hs) || Basics.IsPlanetAspecting(lord2, PlanetEnu.Saturn)))
             {
                 isShwan = true;
             }

@@ -101,6 +101,10 @@ namespace KundaliSuperApp.Tests.Yogas
         [InlineData("Hal2", "1962-01-26 01:00", 28.61, 77.21, 5.5, false, true)]        // six in the 4th, the Moon in the 12th
         [InlineData("Gol", "1962-02-04 12:00", 28.61, 77.21, 5.5, false, true)]         // the seven planets in Capricorn
         [InlineData("Gol", "1962-02-05 20:00", 28.61, 77.21, 5.5, false, false)]        // the Moon gone on to Aquarius
+        [InlineData("Hari", "1964-11-21 21:44", 28.61, 77.21, 5.5, false, true)]        // a benefic in the 12th from the 2nd lord, none in the 8th
+        [InlineData("Shwan", "1943-05-24 21:48", 28.61, 77.21, 5.5, false, false)]      // Saturn the 2nd lord, away from the 2nd
+        [InlineData("Suputra", "1966-02-10 18:21", 28.61, 77.21, 5.5, false, false)]    // Leo ascendant, weak Sun
+        [InlineData("Angheen", "1989-05-25 09:03", 28.61, 77.21, 5.5, false, false)]    // Saturn in the 7th, Rahu in the 9th, Mars elsewhere
         public void RuleAnswersAsItsTextInAChartBuiltForIt(string rule, string local, double lat, double lon, double gmt, bool female, bool found)
         {
             Assert.Equal(found, Rule(Chart(local, lat, lon, gmt, female), rule).Found);
