@@ -66,6 +66,22 @@ namespace KundaliSuperApp.Tests.App
             }
         }
 
+        /// <summary>
+        /// Enters Taiohae (8°54' S, 140°06' W, GMT -9:30) in a custom-place form: each whole part, then
+        /// its side, then its minutes.
+        /// </summary>
+        public static void EnterTaiohae<T>(IRenderedComponent<T> page) where T : Microsoft.AspNetCore.Components.IComponent
+        {
+            page.FindAll("input.form-control.mx-6")[0].Change("Taiohae");
+            page.FindAll("input.form-control.mx-6")[1].Change("French Polynesia");
+            foreach (var (box, whole, side, minutes) in new[] { (0, "8", "#lats", "54"), (2, "140", "#lngw", "6"), (4, "9", "#tzneg", "30") })
+            {
+                page.FindAll("input.form-control.mx-2")[box].Change(whole);
+                page.Find(side).Change("on");
+                page.FindAll("input.form-control.mx-2")[box + 1].Change(minutes);
+            }
+        }
+
         protected override void Dispose(bool disposing)
         {
             base.Dispose(disposing);

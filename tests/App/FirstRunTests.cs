@@ -107,7 +107,7 @@ namespace KundaliSuperApp.Tests.App
         }
 
         [Fact]
-        public void PlaceRejectsUnknownCity()
+        public void PlaceRejectsUnknownCityAndSavesACustomPlaceOnItsSides()
         {
             using var ctx = new AppTest(serverUrl);
             ctx.WritePack("en", Rows);
@@ -123,6 +123,14 @@ namespace KundaliSuperApp.Tests.App
             Assert.Equal("Unknown place", place.Find(".err-msg").TextContent);
             place.Find("input[value=Proceed]").Click();
             Assert.Empty(ctx.Db.PersonsMgr.GetAll());
+
+            place.Find(".advance-birth").Click();
+            AppTest.EnterTaiohae(place);
+            Assert.Equal("54", place.FindAll("input.form-control.mx-2")[1].GetAttribute("value"));
+            place.Find("input[value=Proceed]").Click();
+            place.Find("input[value=Proceed]").Click();
+            var person = Assert.Single(ctx.Db.PersonsMgr.GetAll());
+            Assert.Equal((-8.9m, -140.1m, -9.5m), (person.Latitude, person.Longitude, person.GmtDiff));
         }
     }
 }

@@ -71,6 +71,18 @@ namespace KundaliSuperApp.Tests.App
             var meera = Stored(ctx, "Meera");
             Assert.Equal((Gender.Woman, new DateTime(2000, 2, 1, 18, 15, 0), "Nepal", 5.75m),
                 (meera.Gender, meera.DateOfBirth, meera.Country, meera.GmtDiff));
+
+            // A place of one's own, south and west, with minutes.
+            page = ctx.Render<AddPerson>();
+            page.Find("input[placeholder=Name]").Change("Tama");
+            page.Find("#dtBirthDate").Change("01-02-2000");
+            page.Find("#dtBirthTime").Change("06:15:00 PM");
+            page.Find(".advance-birth").Click();
+            AppTest.EnterTaiohae(page);
+            page.Find("input[value=Proceed]").Click();
+            page.Find("input[value=Proceed]").Click();
+            var tama = Stored(ctx, "Tama");
+            Assert.Equal((-8.9m, -140.1m, -9.5m), (tama.Latitude, tama.Longitude, tama.GmtDiff));
         }
 
         [Fact]
@@ -96,7 +108,7 @@ namespace KundaliSuperApp.Tests.App
         }
 
         [Fact]
-        public void TypingTheWholePartOverAWesternOrSouthernValueKeepsItsSideAndFraction()
+        public void TypingTheWholePartOrMinutesOverAWesternOrSouthernValueKeepsItsSide()
         {
             using var ctx = WithPeople();
             ctx.Db.PersonsMgr.Insert(new Person { Name = "Lucia", Gender = Gender.Woman, DateOfBirth = new DateTime(1992, 3, 4, 9, 0, 0),
@@ -113,6 +125,19 @@ namespace KundaliSuperApp.Tests.App
             var lucia = Stored(ctx, "Lucia");
             Assert.Equal((-33.6m, -57.38m, -4.5m), (lucia.Latitude, lucia.Longitude, lucia.GmtDiff));
 
+            // Minutes typed over them: 30 over 33°36'S (shown as 36), 15 over 57.38 W, 45 over -4:30.
+            edit = ctx.Render<EditPerson>(p => p.Add(e => e.PersonId, lucia.Id));
+            edit.Find(".advance-birth").Click();
+            Assert.Equal("36", edit.FindAll("input.form-control.mx-2")[1].GetAttribute("value"));
+            foreach (var (box, typed) in new[] { (1, "30"), (3, "15"), (5, "45") })
+            {
+                edit.FindAll("input.form-control.mx-2")[box].Change(typed);
+            }
+            edit.Find("input[value=Proceed]").Click();
+            edit.Find("input[value=Proceed]").Click();
+            lucia = Stored(ctx, "Lucia");
+            Assert.Equal((-33.5m, -57.25m, -4.75m), (lucia.Latitude, lucia.Longitude, lucia.GmtDiff));
+
             // Daily place, New York picked (74.006 W): 73 typed over the longitude reads back as 73 degrees.
             var place = ctx.Render<DailyPlace>();
             place.Find("#country-select").Input("United St");
@@ -122,6 +147,10 @@ namespace KundaliSuperApp.Tests.App
             place.Find(".advance-birth").Click();
             place.FindAll("input.form-control.mx-2")[2].Change("73");
             Assert.Equal("73", place.FindAll("input.form-control.mx-2")[2].GetAttribute("value"));
+            // Then 30 minutes over the longitude and over the offset of -5 keep them west and behind GMT.
+            place.FindAll("input.form-control.mx-2")[3].Change("30");
+            place.FindAll("input.form-control.mx-2")[5].Change("30");
+            Assert.Equal((-73.5m, -5.5m), (place.Instance.Lng, place.Instance.Timezone));
         }
 
         [Fact]

@@ -219,10 +219,9 @@ namespace KundaliSuperApp.Views.People
             set
             {
                 // Stored to two decimal places, so 10 minutes becomes 0.17 and reads back as 10.
-                // The result is built from the unsigned hour, so it is zero or positive until
-                // CustomTzPosNeg sets the sign.
-                decimal roundMin = Math.Round((decimal)value / 60, 2);
-                Timezone = CustomTimezoneHour + roundMin;
+                // The minutes take the offset's sign.
+                decimal roundMin = Math.Round((decimal)(Timezone < 0 ? -value : value) / 60, 2);
+                Timezone = decimal.Truncate(Timezone) + roundMin;
             }
         }
 
@@ -241,17 +240,17 @@ namespace KundaliSuperApp.Views.People
             {
                 var currLat = Lat - decimal.Truncate(Lat);
                 currLat = 60 * currLat;
-                // Math.Round on a decimal rounds halves to the nearest even number.
-                return (int)Math.Round(currLat);
+                // Math.Round on a decimal rounds halves to the nearest even number. Unsigned, like
+                // the degrees.
+                return Math.Abs((int)Math.Round(currLat));
             }
             set
             {
                 // Five decimal places keep the round trip right for whole minutes: 20 becomes
                 // 0.33333, which reads back as 19.9998 and rounds to 20.
-                decimal roundMin = Math.Round((decimal)value / 60, 5);
-                // Built from the unsigned degree, so Lat is zero or positive here; the N/S radio
-                // applies the sign.
-                Lat = CustomLatDegree + roundMin;
+                decimal roundMin = Math.Round((decimal)(Lat < 0 ? -value : value) / 60, 5);
+                // Added to the whole degrees with the hemisphere's sign, which the N/S radio sets.
+                Lat = decimal.Truncate(Lat) + roundMin;
             }
         }
 
@@ -267,14 +266,13 @@ namespace KundaliSuperApp.Views.People
             {
                 var currLng = Lng - decimal.Truncate(Lng);
                 currLng = 60 * currLng;
-                return (int)Math.Round(currLng);
+                return Math.Abs((int)Math.Round(currLng));
             }
             set
             {
-                // Same rule as latitude: five places and unsigned degrees. The E/W radio applies
-                // the sign.
-                decimal roundMin = Math.Round((decimal)value / 60, 5);
-                Lng = CustomLngDegree + roundMin;
+                // Same rule as latitude: five places and the sign that the E/W radio sets.
+                decimal roundMin = Math.Round((decimal)(Lng < 0 ? -value : value) / 60, 5);
+                Lng = decimal.Truncate(Lng) + roundMin;
             }
         }
 

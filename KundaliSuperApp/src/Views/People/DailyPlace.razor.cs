@@ -76,8 +76,8 @@ public class DailyPlace: BaseComponent
         // drops any part after the point.
         get => (int)Math.Abs(Math.Round(60 * (Timezone - decimal.Truncate(Timezone)), 2));
         // Minutes are stored as a fraction of an hour rounded to two places and added to the
-        // unsigned hour, so hour 5 and minute 30 give 5 + 0.50 = 5.5.
-        set => Timezone = CustomTimezoneHour + Math.Round((value / 60m), 2);
+        // whole hours with the offset's sign, so hour 5 and minute 30 give 5 + 0.50 = 5.5, or -5.5.
+        set => Timezone = decimal.Truncate(Timezone) + Math.Round(((Timezone < 0 ? -value : value) / 60m), 2);
     }
 
     public int CustomLatDegree
@@ -92,8 +92,8 @@ public class DailyPlace: BaseComponent
     {
         get => (int)Math.Abs(Math.Round(60 * (Lat - decimal.Truncate(Lat))));
         // Latitude minutes become a fraction of a degree rounded to two places, so 27 degrees 42
-        // minutes gives 27 + 0.70 = 27.70, which reads back as 60 * 0.70 = 42.
-        set => Lat = CustomLatDegree + Math.Round((value / 60m), 2);
+        // minutes gives 27 + 0.70 = 27.70, which reads back as 60 * 0.70 = 42. South keeps its sign.
+        set => Lat = decimal.Truncate(Lat) + Math.Round(((Lat < 0 ? -value : value) / 60m), 2);
     }
 
     public int CustomLngDegree
@@ -105,7 +105,7 @@ public class DailyPlace: BaseComponent
     public int CustomLngMinute
     {
         get => (int)Math.Abs(Math.Round(60 * (Lng - decimal.Truncate(Lng))));
-        set => Lng = CustomLngDegree + Math.Round((value / 60m), 2);
+        set => Lng = decimal.Truncate(Lng) + Math.Round(((Lng < 0 ? -value : value) / 60m), 2);
     }
 
     public bool CustomLatN

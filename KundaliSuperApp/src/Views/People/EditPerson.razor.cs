@@ -275,10 +275,10 @@ namespace KundaliSuperApp.Views.People
 
             set
             {
-                // Rebuilds the offset from CustomTimezoneHour, which has no sign, so the result is
-                // never negative. The minutes become a fraction rounded to two places: 30 gives
-                // 0.5 and 45 gives 0.75.
-                Timezone = CustomTimezoneHour + Math.Round((decimal)value / 60, 2);
+                // Rebuilds the offset from its whole hours and the minutes with the offset's sign.
+                // The minutes become a fraction rounded to two places: 30 gives 0.5 and 45 gives
+                // 0.75.
+                Timezone = decimal.Truncate(Timezone) + Math.Round((decimal)(Timezone < 0 ? -value : value) / 60, 2);
             }
         }
 
@@ -313,19 +313,19 @@ namespace KundaliSuperApp.Views.People
         {
             get
             {
-                // The fraction times 60, rounded, so 28.5 gives 30 minutes.
+                // The fraction times 60, rounded and unsigned, so 28.5 and -28.5 give 30 minutes.
                 var temp1 = (this.Lat - decimal.Truncate(Lat));
                 temp1 *= 60;
-                return (int)Math.Round(temp1);
+                return Math.Abs((int)Math.Round(temp1));
             }
 
             set
             {
                 // Minutes become a fraction of a degree, rounded to five places: 15 gives 0.25 and
-                // 20 gives 0.33333. The fraction is added to the unsigned degree, so the latitude
-                // is non-negative until CustomLatN is applied.
-                decimal tmp = Math.Round((decimal)value / 60, 5);
-                this.Lat = CustomLatDegree + tmp;
+                // 20 gives 0.33333. The fraction takes the hemisphere's sign and is added to the
+                // whole degrees.
+                decimal tmp = Math.Round((decimal)(Lat < 0 ? -value : value) / 60, 5);
+                this.Lat = decimal.Truncate(Lat) + tmp;
             }
         }
 
@@ -360,15 +360,15 @@ namespace KundaliSuperApp.Views.People
             {
                 var temp1 = (this.Lng - decimal.Truncate(Lng));
                 temp1 *= 60;
-                return (int)Math.Round(temp1);
+                return Math.Abs((int)Math.Round(temp1));
             }
 
             set
             {
                 // Same rule as for latitude. For example, with 77 degrees set, 30 minutes makes
-                // the longitude 77.5, which is non-negative until CustomLngE is applied.
-                decimal tmp = Math.Round((decimal)value / 60, 5);
-                Lng = CustomLngDegree + tmp;
+                // the longitude 77.5, or -77.5 west.
+                decimal tmp = Math.Round((decimal)(Lng < 0 ? -value : value) / 60, 5);
+                Lng = decimal.Truncate(Lng) + tmp;
             }
         }
 

@@ -85,9 +85,9 @@ namespace KundaliSuperApp.Views.Welcome
         {
             // Reads the fractional hour as minutes, so 5.75 gives 45 and 5.5 gives 30.
             get => Math.Abs((int)Math.Round(60m * (Timezone - decimal.Truncate(Timezone)), 2));
-            // Rebuilds the offset from the unsigned hour plus minutes rounded to two decimals, so
-            // the result is never negative: 45 minutes with hour 5 gives 5.75.
-            set { Timezone = CustomTimezoneHour + Math.Round(((decimal)value) / 60m, 2); }
+            // Rebuilds the offset from the whole hours plus minutes rounded to two decimals, with
+            // the offset's sign: 45 minutes with hour 5 gives 5.75, or -5.75.
+            set { Timezone = decimal.Truncate(Timezone) + Math.Round(((decimal)(Timezone < 0 ? -value : value)) / 60m, 2); }
         }
 
         public int CustomLatDegree
@@ -102,18 +102,17 @@ namespace KundaliSuperApp.Views.Welcome
         {
             get
             {
-                // Unlike the degree getter, this keeps the sign of Lat, so a southern value reads
-                // as negative minutes.
+                // Unsigned, like the degree getter; the hemisphere is held by CustomLatN.
                 decimal myMin = Lat - decimal.Truncate(Lat);
                 myMin *= 60;
-                return (int)Math.Round(myMin);
+                return Math.Abs((int)Math.Round(myMin));
             }
             set
             {
-                // Minutes become a fraction rounded to five decimals on top of the unsigned
-                // degrees, so 30 minutes with 28 degrees gives 28.5.
-                decimal myMin = Math.Round(((decimal)value) / 60m, 5);
-                Lat = CustomLatDegree + myMin;
+                // Minutes become a fraction rounded to five decimals on top of the whole degrees,
+                // with the hemisphere's sign, so 30 minutes with 28 degrees gives 28.5, or -28.5.
+                decimal myMin = Math.Round(((decimal)(Lat < 0 ? -value : value)) / 60m, 5);
+                Lat = decimal.Truncate(Lat) + myMin;
             }
         }
 
@@ -129,13 +128,13 @@ namespace KundaliSuperApp.Views.Welcome
             {
                 decimal myMin = Lng - decimal.Truncate(Lng);
                 myMin *= 60;
-                return (int)Math.Round(myMin);
+                return Math.Abs((int)Math.Round(myMin));
             }
             set
             {
-                // Same conversion as latitude: 15 minutes with 77 degrees gives 77.25, unsigned.
-                decimal myMin = Math.Round(((decimal)value) / 60m, 5);
-                Lng = CustomLngDegree + myMin;
+                // Same conversion as latitude: 15 minutes with 77 degrees gives 77.25, or -77.25.
+                decimal myMin = Math.Round(((decimal)(Lng < 0 ? -value : value)) / 60m, 5);
+                Lng = decimal.Truncate(Lng) + myMin;
             }
         }
 
