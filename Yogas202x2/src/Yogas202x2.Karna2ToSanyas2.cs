@@ -174,8 +174,7 @@ namespace Yogas202x2
         public Yoga Kusuma2()
         {
             bool found = false;
-            // The Moon is tested for trikona even though the condition text says kendra.
-            if (Basics.GetSignMotion(ygSignAscendant) == SignMotion.Moveable && ygPlKendraVenus && Basics.IsPlanetInTrikona(PlanetEnu.Moon) && Basics.IsPlanetWithBenefic(PlanetEnu.Moon) && ygSatHouse == House.Tenth)
+            if (Basics.GetSignMotion(ygSignAscendant) == SignMotion.Moveable && ygPlKendraVenus && ygPlKendraMoon && Basics.IsPlanetWithBenefic(PlanetEnu.Moon) && ygSatHouse == House.Tenth)
             {
                 found = true;
             }
@@ -312,8 +311,7 @@ namespace Yogas202x2
         {
             bool found = false;
             House hs1 = Basics.GetHouseFrom(ygMoonHouse, 10);
-            // The second house tested is the 10th from the Sun, not from the Lagna.
-            House hs2 = Basics.GetHouseFrom(ygSunHouse, 10);
+            House hs2 = Basics.GetHouseFrom(House.First, 10);
             if (Basics.IsHouseHavingBenefics(hs1) || Basics.IsHouseHavingBenefics(hs2))
             {
                 found = true;

@@ -135,13 +135,12 @@ public partial class Yogas202x2 {
     public Yoga AnantKirti() {
         bool isFound = false;
         // A strength value of zero or below counts as weak and ends the check.
-        if (Basics.GetPlanetStrength(HoroCalc.PlanetEnu.Ascendant) > 0) {
+        if (Basics.GetPlanetStrength(yglord1) > 0) {
             HoroCalc.PlanetEnu lord11 = yglord11; HoroCalc.PlanetEnu lord9 = yglord9; HoroCalc.PlanetEnu lord2 = yglord2;
-            // Any one of the three lords in a kendra is enough. The Jupiter test that follows only
-            // asks whether Jupiter rules the 2nd, 5th or 11th. It does not test where Jupiter
-            // sits.
+            // Any one of the three lords in a kendra is enough. Jupiter must then rule the 2nd,
+            // 5th or 11th and sit in a kendra too.
             if (Basics.IsPlanetInKendra(lord11) || Basics.IsPlanetInKendra(lord9) || Basics.IsPlanetInKendra(lord2)) {
-                if (lord2 == HoroCalc.PlanetEnu.Jupiter || yglord5 == HoroCalc.PlanetEnu.Jupiter || lord11 == HoroCalc.PlanetEnu.Jupiter) {
+                if ((lord2 == HoroCalc.PlanetEnu.Jupiter || yglord5 == HoroCalc.PlanetEnu.Jupiter || lord11 == HoroCalc.PlanetEnu.Jupiter) && ygPlKendraJupiter) {
                     isFound = true;
                 }
             }
@@ -341,9 +340,8 @@ public partial class Yogas202x2 {
 
     public Yoga Vidyabhang() {
         bool isFound = false;
-        // Only the 5th lord's house is tested here. Nothing in this check looks at malefics.
         HoroCalc.House hs5 = yglord5hs;
-        if (hs5 == HoroCalc.House.Sixth || hs5 == HoroCalc.House.Eighth || hs5 == HoroCalc.House.Twelfth) {
+        if (hs5 == HoroCalc.House.Sixth || hs5 == HoroCalc.House.Eighth || hs5 == HoroCalc.House.Twelfth || Basics.IsPlanetWithMalefic(yglord5)) {
             isFound = true;
         }
         return new Yoga {

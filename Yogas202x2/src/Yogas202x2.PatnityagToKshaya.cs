@@ -192,7 +192,7 @@ namespace Yogas202x2
             }
             Yoga y = new Yoga()
             {
-                Condition = "2nd and 6th houses are being aspected by Jupiter, Moon and Venus",
+                Condition = "Ascendant and asc-lord are in increasing signs, and asc-lord is aspected by a planet in an increasing sign",
                 Found = Found,
                 Identifier = nameof(Vayu3)
             };

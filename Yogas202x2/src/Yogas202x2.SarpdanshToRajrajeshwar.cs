@@ -545,12 +545,10 @@ namespace Yogas202x2
             var house2 = yglord2hs;
             switch (house2)
             {
-                case House.Sixth:
-                case House.Eighth:
-                // The guard binds only to House12: a 2nd-lord in House6 or House8 sets the flag
-                // whatever the ascendant strength, and House12 counts only when
-                // GetPlanetStrength(Asc) is below zero.
-                case House.Twelfth when Basics.GetPlanetStrength(PlanetEnu.Ascendant) < 0:
+                // Each of the three houses counts only when the asc-lord's strength is below zero.
+                case House.Sixth when Basics.GetPlanetStrength(yglord1) < 0:
+                case House.Eighth when Basics.GetPlanetStrength(yglord1) < 0:
+                case House.Twelfth when Basics.GetPlanetStrength(yglord1) < 0:
                     isDhanbadha = true;
                     break;
                 default:
@@ -969,17 +967,14 @@ namespace Yogas202x2
         public Yoga Rajrajeshwar()
         {
             bool isRajrajeshwar = false;
-            // Rahu must be exalted and also be in one of the four listed signs; exaltation alone
-            // is not enough.
-            if (Basics.IsPlanetExalted(PlanetEnu.Rahu))
+            // Rahu in one of the four listed signs is enough, and so is an exalted Rahu.
+            if (Basics.IsPlanetExalted(PlanetEnu.Rahu) ||
+                ygSignRahu == Sign.Leo ||
+                ygSignRahu == Sign.Taurus ||
+                ygSignRahu == Sign.Virgo ||
+                ygSignRahu == Sign.Cancer)
             {
-                if (ygSignRahu == Sign.Leo ||
-                    ygSignRahu == Sign.Taurus ||
-                    ygSignRahu == Sign.Virgo ||
-                    ygSignRahu == Sign.Cancer)
-                {
-                    isRajrajeshwar = true;
-                }
+                isRajrajeshwar = true;
             }
             return new Yoga()
             {

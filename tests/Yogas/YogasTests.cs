@@ -105,6 +105,13 @@ namespace KundaliSuperApp.Tests.Yogas
         [InlineData("Shwan", "1943-05-24 21:48", 28.61, 77.21, 5.5, false, false)]      // Saturn the 2nd lord, away from the 2nd
         [InlineData("Suputra", "1966-02-10 18:21", 28.61, 77.21, 5.5, false, false)]    // Leo ascendant, weak Sun
         [InlineData("Angheen", "1989-05-25 09:03", 28.61, 77.21, 5.5, false, false)]    // Saturn in the 7th, Rahu in the 9th, Mars elsewhere
+        [InlineData("Dhanbadha", "1996-04-17 20:05", 28.61, 77.21, 5.5, false, false)]  // 2nd lord in the 6th or 8th, asc-lord not weak
+        [InlineData("AnantKirti", "1973-09-09 23:28", 19.07, 72.88, 5.5, false, false)] // Jupiter rules a listed house, out of the kendras
+        [InlineData("AnantKirti", "1995-12-06 00:27", 28.61, 77.21, 5.5, false, true)]  // a strong asc-lord on a weak ascendant
+        [InlineData("Kusuma2", "1940-03-14 15:12", 22.57, 88.36, 5.5, false, true)]     // the Moon with a benefic in a kendra
+        [InlineData("Rajrajeshwar", "1942-10-03 12:11", 22.57, 88.36, 5.5, false, true)] // Rahu in Leo, not exalted
+        [InlineData("Amla", "1964-11-21 21:44", 22.57, 88.36, 5.5, false, true)]        // a benefic in the 10th from the Lagna alone
+        [InlineData("Vidyabhang", "1994-10-17 14:51", 22.57, 88.36, 5.5, false, true)]  // 5th lord with a malefic, out of 6, 8, 12
         public void RuleAnswersAsItsTextInAChartBuiltForIt(string rule, string local, double lat, double lon, double gmt, bool female, bool found)
         {
             Assert.Equal(found, Rule(Chart(local, lat, lon, gmt, female), rule).Found);
