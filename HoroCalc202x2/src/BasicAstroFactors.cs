@@ -387,7 +387,7 @@ public partial class HoroCalc
             List<Sign> signs = new List<Sign>
             {
                 Sign.Aries, Sign.Leo, Sign.Virgo, Sign.Libra,
-                Sign.Scorpio, Sign.Sagittarius, Sign.Capricorn
+                Sign.Scorpio, Sign.Sagittarius
             };
             if (signs.Contains(sign))
                 return true;

@@ -55,7 +55,6 @@ namespace HoroCalc202x2
                 if (IsHouseAspectedByBenefics(house)) res += 2;
                 if (IsHouseAspectedByMalefics(house)) res -= 2;
                 if (IsHouseHavingRetroGradePlanet(house)) res -= 1;
-                if (IsHouseAspectedByBenefics(house)) res += 2;
                 var pls = GetPlanetsInAHouse(house);
                 // Each resident condition counts once however many planets in the house meet it.
                 if (pls.Exists(x => IsPlanetMoolTrikona(x))) res += 5;
@@ -530,9 +529,11 @@ namespace HoroCalc202x2
                 int tres;
                 // The day runs from the previous day's sunrise to this day's sunrise, both at the
                 // birth latitude and longitude with minutes scaled by 100 rather than 60 (30
-                // minutes adds 0.30).
+                // minutes adds 0.30); a birth after this day's sunrise takes the day from it to
+                // the next sunrise.
                 DateTime prevSunrise = CalcBase.GetPlanetRiseTime(CalcBase.BirthDetails.GetBirthDate().AddDays(-1), CalcBase.BirthDetails.LatDeg + (CalcBase.BirthDetails.LatMT / 100d), CalcBase.BirthDetails.LongDeg + (CalcBase.BirthDetails.LongMT / 100d), PlanetEnu.Sun);
                 DateTime sunrise = CalcBase.GetPlanetRiseTime(CalcBase.BirthDetails.GetBirthDate(), CalcBase.BirthDetails.LatDeg + (CalcBase.BirthDetails.LatMT / 100d), CalcBase.BirthDetails.LongDeg + (CalcBase.BirthDetails.LongMT / 100d), PlanetEnu.Sun);
+                if (CalcBase.BirthDetails.GetBirthDate() >= sunrise) (prevSunrise, sunrise) = (sunrise, CalcBase.GetSunriseTime(1));
 
                 double dayHours = (sunrise.Subtract(prevSunrise)).TotalHours;
                 double hoursSincePrevSunrise = CalcBase.BirthDetails.GetBirthDate().Subtract(prevSunrise).TotalHours;

@@ -212,8 +212,7 @@ namespace HoroCalc202x2
                 var spd = CalcBase.GetPlanetPos((PlanetEnu)((int)pl + 13)) - CalcBase.GetPlanetPos(pl);
                 // The Ascendant has no such companion slot, so its speed is measured by
                 // recalculating the chart one hour later and taking the difference in degrees per
-                // hour. That difference is not wrapped, so a crossing of 0/360 yields a large
-                // negative value.
+                // hour, wrapped so that a crossing of 0/360 still counts forward.
                 if (pl == PlanetEnu.Ascendant)
                 {
                     // A separate Calculation instance is built so that the whole chart is
@@ -222,7 +221,7 @@ namespace HoroCalc202x2
                     var c = new Calculation(CalcBase.BirthDetails, CalcBase.RahuKetuMode, CalcBase.AyanType);
                     c.BirthDetails.SetBirthDate(c.BirthDetails.GetBirthDate().AddHours(1));
                     c.Calculate();
-                    spd = c.GetPlanetPos(PlanetEnu.Ascendant) - CalcBase.GetPlanetPos(PlanetEnu.Ascendant);
+                    spd = Functions.Expunger360(c.GetPlanetPos(PlanetEnu.Ascendant) - CalcBase.GetPlanetPos(PlanetEnu.Ascendant));
                 }
 
                 return spd;

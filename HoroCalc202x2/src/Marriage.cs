@@ -1312,8 +1312,8 @@ namespace HoroCalc202x2
                 _Girl = BasicGirl.Nakshatra;
                 _Type = MarriageKutas.Vedha;
 
-                // Each entry is an ordered "boy-girl" pair of star numbers. The test string below
-                // is built in that same order, so "18-1" does not match the entry "1-18".
+                // Each entry is a pair of star numbers. Vedha afflicts both ways, so the pair is
+                // tested in both orders: "18-1" matches the entry "1-18" too.
                 string swarg = "1-18|2-17|3-16|4-15|6-22|7-21|8-20|9-19|10-27|11-26|12-25|13-24|5-23";
 
                 string test = ((int)Boy).ToString() + "-" + ((int)Girl).ToString();
@@ -1321,7 +1321,7 @@ namespace HoroCalc202x2
                 // Pipes are added around both strings so that only whole entries match. Without
                 // them, "2-17" would also be found inside "12-17". A pair found in the list scores
                 // 0 and any other pair scores 1.
-                if (!("|" + swarg + "|").Contains("|" + test + "|"))
+                if (!("|" + swarg + "|").Contains("|" + test + "|") && !("|" + swarg + "|").Contains("|" + ((int)Girl).ToString() + "-" + ((int)Boy).ToString() + "|"))
                 { _Score = 1; }
                 else { _Score = 0; }
             }

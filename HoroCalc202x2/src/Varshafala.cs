@@ -508,15 +508,14 @@ namespace HoroCalc202x2
                     Yogini=yogini
                 };
                 list.Add(entry);
-                // The next period starts one day after this period's End. The periods therefore do
-                // not meet, and each gap adds a day.
-                dt = dt.AddDays(span +1);
+                // The next period starts at this period's End.
+                dt = dt.AddDays(span);
             }
             return list;
         }
 
         /// <summary>
-        /// Patyayini periods: each of the eight points from the Ascendant through Saturn gets a
+        /// Patyayini periods: each of the eight points, the Ascendant and the seven planets, gets a
         /// share of the year. The share is the gap between its position within its sign and the
         /// next lower point's position.
         /// </summary>
@@ -526,7 +525,8 @@ namespace HoroCalc202x2
             List<MuddaStru> list = new List<MuddaStru>();
             dt = BasicsVarsha.CalcBase.BirthDetails.GetBirthDate();
             var dic = new Dictionary<PlanetEnu, double>();
-            for (PlanetEnu pl = PlanetEnu.Ascendant; pl <= PlanetEnu.Saturn; pl++)
+            // The enum runs Ascendant, Sun, Mercury, Venus, Mars, Jupiter, Saturn, Moon.
+            for (PlanetEnu pl = PlanetEnu.Ascendant; pl <= PlanetEnu.Moon; pl++)
             {
                 // Position within the sign, 0..30. Only this part is used for ordering the points.
                 dic.Add(pl, BasicsVarsha.GetPlanetPos(pl).Expunger(30));
@@ -563,8 +563,8 @@ namespace HoroCalc202x2
                     State = BasicsVarsha.GetPlanetPlacementState(degrees.ElementAt(i).Key)
                 };
                 list.Add(entry);
-                // As with the Yogini periods, each period starts one day after the previous End.
-                dt = dt.AddDays(span + 1);
+                // As with the Yogini periods, each period starts at the previous End.
+                dt = dt.AddDays(span);
             }
             return list;
         }

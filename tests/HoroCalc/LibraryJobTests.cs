@@ -74,17 +74,19 @@ public class LibraryJobTests
     /// Moons: 2000-01-01 12:00 Libra (lord Venus), 01-11 00:00 Aquarius (Saturn), 01-13 12:00 Pisces,
     /// 01-06 12:00 Purvashada (monkey), 01-17 12:00 Krittika (sheep). Bhakoot: Aquarius is the 5th
     /// from Libra (5/9, 0), a same-sign pair 7; Venus and Saturn are friends (5); monkey and sheep
-    /// are enemy yonis (0).
+    /// are enemy yonis (0). Jyeshtha (2001-10-21 04:35) and Ashwini (1948-07-01 05:38) pierce each
+    /// other (Vedha 0) whichever partner holds which.
     /// </summary>
     [Theory]
     [InlineData("2000-01-01 12:00", "2000-01-11 00:00", MarriageKutas.Rashi, 0)]
     [InlineData("2000-01-13 12:00", "2000-01-13 12:00", MarriageKutas.Rashi, 7)]
     [InlineData("2000-01-01 12:00", "2000-01-11 00:00", MarriageKutas.GrahaMaitri, 5)]
     [InlineData("2000-01-06 12:00", "2000-01-17 12:00", MarriageKutas.Yoni, 0)]
+    [InlineData("2001-10-21 04:35", "1948-07-01 05:38", MarriageKutas.Vedha, 0)]
     public void GunaTablesFollowTheirRules(string boy, string girl, MarriageKutas kuta, double score)
     {
         var m = new Marriage(Chart(boy).BaseAstro, Chart(girl).BaseAstro);
-        Assert.Equal(score, new Marriage.IGuna[] { m.RasiKuta, m.GrahaMaitriKuta, m.YoniKuta }.Single(g => g.Type == kuta).Score);
+        Assert.Equal(score, new Marriage.IGuna[] { m.RasiKuta, m.GrahaMaitriKuta, m.YoniKuta, m.VedhaKuta }.Single(g => g.Type == kuta).Score);
     }
 
     /// <summary>At 10:00 Mars rises in the first house, at 14:00 it is in the eleventh.</summary>

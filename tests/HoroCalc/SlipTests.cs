@@ -225,6 +225,20 @@ public class SlipTests
         Assert.True(chart.IsPlanetInHouseCountingFromPlanet(PlanetEnu.Saturn, PlanetEnu.Jupiter, 1));
     }
 
+    [Fact]
+    public void CapricornRisesHindFirstAndNotHeadFirst()
+    {
+        var chart = Chart("2000-01-01 12:00").BaseAstro;
+        Assert.Equal((false, true), (chart.IsSignHeadRising(Sign.Capricorn), chart.IsSignHindRising(Sign.Capricorn)));
+    }
+
+    /// <summary>At 01:10 the ascendant stands at 357.6° and passes 0° Aries within the hour.</summary>
+    [Fact]
+    public void AscendantSpeedCountsForwardOverZeroAries()
+    {
+        Assert.InRange(Chart("1993-06-25 01:10").BaseAstro.GetPlanetSpeed(PlanetEnu.Ascendant), 5, 40);
+    }
+
     /// <summary>The planets in trikonas are those in the 5th and 9th houses, not those in the 6th, 8th and 12th.</summary>
     [Fact]
     public void PlanetsInTrikonaStandInTheFifthAndNinthHouses()

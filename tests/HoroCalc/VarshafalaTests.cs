@@ -72,6 +72,18 @@ public class VarshafalaTests
     }
 
     /// <summary>Ikabala: the Sun to Saturn all in angles or succedent houses; Induvara: all cadent.</summary>
+    /// <summary>Mudda Yogini and Patyayini periods each start where the one before ends, and together fill the year.</summary>
+    [Fact]
+    public void MuddaPeriodsFollowOneAnotherAndFillTheYear()
+    {
+        var varsha = new Varshafala(Chart("2000-01-01 12:00").BaseAstro, 1);
+        foreach (var periods in new[] { varsha.GetMuddaYogini().Select(p => (p.Start, p.End)).ToList(), varsha.GetPatyayini().Select(p => (p.Start, p.End)).ToList() })
+        {
+            for (int i = 1; i < periods.Count; i++) Assert.Equal(periods[i - 1].End, periods[i].Start);
+            Assert.Equal(365.256, (periods[^1].End - periods[0].Start).TotalDays, 0.01);
+        }
+    }
+
     [Theory]
     [InlineData(1)]
     [InlineData(3)]
