@@ -122,6 +122,12 @@ namespace KundaliSuperApp.Tests.App
             place.Find("#city-select").Input("Atlantis");
             Assert.Equal("Unknown place", place.Find(".err-msg").TextContent);
             place.Find("input[value=Proceed]").Click();
+            // A city picked in India does not stay for Nepal.
+            place.Find("#city-select").Input("Del");
+            place.Find("li").Click();
+            place.Find("#country-select").Input("Nep");
+            place.Find("li").Click();
+            place.Find("input[value=Proceed]").Click();
             Assert.Empty(ctx.Db.PersonsMgr.GetAll());
 
             place.Find(".advance-birth").Click();

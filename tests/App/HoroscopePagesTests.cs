@@ -198,6 +198,7 @@ namespace KundaliSuperApp.Tests.App
         [InlineData("2005-11-25 17:11", "Prof", "B", "SB")]                 // a planet in the 24th nakshatra counts
         [InlineData("1988-09-27 14:04", "MarP", "-6", null)]                // a marriage score below -6 has its band
         [InlineData("1956-09-19 16:01", "EDUCATION", "SCORE40", "SCORE30")] // the lord found from saama scores
+        [InlineData("1971-06-22 00:00", "EDUCATION", "SCORE50", "SCORE60")] // a planet's part past the 12th wraps round and can match
         public void PredictionReportReadsTheParagraphTheChartEarns(string birth, string category, string head, string wrongHead)
         {
             using var ctx = WithPerson(b => [("fortune", category, head, "Earned paragraph"), ("fortune", category, wrongHead ?? "none", "Wrong paragraph")],

@@ -60,8 +60,14 @@ namespace KundaliSuperApp.Tests.App
             page.Find("#txtPlace").Click();
             page.Find("#country-select").Input("Zzz");
             Assert.Equal("No such country", page.Find(".err-msg").TextContent);
+            page.Find("#country-select").Input("Ind");
+            page.Find("li").Click();
+            page.Find("#city-select").Input("Del");
+            page.Find("li").Click();
+            // Another country drops the city picked for the first: it must be picked again.
             page.Find("#country-select").Input("Nep");
             page.Find("li").Click();
+            page.Find("input[value=Proceed]").Click();
             page.Find("#city-select").Input("Kath");
             page.Find("li").Click();
             page.Find("input[value=Proceed]").Click();
@@ -94,6 +100,14 @@ namespace KundaliSuperApp.Tests.App
             page.Find("input[placeholder=Name]").Change("Asha Rao");
             // The city box opens at once for the stored country, and finds its cities.
             page.Find("#txtPlace").Click();
+            page.Find("#city-select").Input("Mum");
+            page.Find("li").Click();
+            // Another country drops the city picked for the first: it must be picked again.
+            page.Find("#country-select").Input("Nep");
+            page.Find("li").Click();
+            page.Find("input[value=Proceed]").Click();
+            page.Find("#country-select").Input("Ind");
+            page.Find("li").Click();
             page.Find("#city-select").Input("Mum");
             page.Find("li").Click();
             page.Find("input[value=Proceed]").Click();

@@ -94,8 +94,8 @@ namespace KundaliSuperApp.Views.People
         public string City { get; set; }
 
         /// <summary>
-        /// Stays 0 until a city is picked from the list. IsCityCountryValid treats 0 as no city
-        /// chosen.
+        /// Stays 0 until a city is picked from the list, and is 0 again when the country box is
+        /// edited. IsCityCountryValid treats 0 as no city chosen.
         /// </summary>
         public int CityId { get; set; }
 
@@ -415,6 +415,8 @@ namespace KundaliSuperApp.Views.People
             ErrorMsg = string.Empty;
             GetCountries(e.Value.ToString());
             PlaceMode = CityCountryMode.CountryMode;
+            // The city picked for the earlier country is dropped, so a city must be picked again.
+            CityId = 0;
             isValidPlace = true;
         }
 

@@ -508,11 +508,13 @@ namespace KundaliSuperApp.Views.People
 
         /// <summary>
         /// Typing in the country box hides the city box until a country is picked again. That way
-        /// the city search is not shown beside a country that has not been selected.
+        /// the city search is not shown beside a country that has not been selected, and a city
+        /// picked for the earlier country is dropped.
         /// </summary>
         public void GetCountries(ChangeEventArgs e)
         {
             ShowCity = false;
+            CityId = 0;
             GetCountries(e.Value.ToString());
         }
         private void GetCountries(string country)

@@ -253,6 +253,8 @@ namespace KundaliSuperApp.Views.Welcome
         public void GetCountries(Microsoft.AspNetCore.Components.ChangeEventArgs e)
         {
             ErrorMsg = "";
+            // The city picked for the earlier country is dropped, so a city must be picked again.
+            City = "";
             GetCountries(e.Value.ToString());
         }
 

@@ -775,9 +775,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
 
         }
         /// <summary>
-        /// Gives 5 unless the planet's derived part falls at offset 2, 5 or 11 from cvl. Note that
-        /// GetCVP adds its offset after wrapping, so its result can reach 16 and then never matches
-        /// a wrapped value.
+        /// Gives 5 unless the planet's derived part falls at offset 2, 5 or 11 from cvl.
         /// </summary>
         public int GetCVLPosScore(int cvl, double pPos)
         {
@@ -791,7 +789,7 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
         }
         /// <summary>
         /// Divides the degree by 1.25, wraps it within 30, adds one and wraps to 1..12, then adds 4
-        /// for odd signs or 3 for even ones, with no final wrap. The range is therefore 4..16.
+        /// for odd signs or 3 for even ones and wraps to 1..12 again.
         /// </summary>
         private int GetCVP(double pPos)
         {
@@ -799,12 +797,12 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             if ((int)APer.BaseAstro.GetSign(pPos) % 2 == 1)
             {
                 s = (int)Functions.Expunger12((int)(Functions.Expunger(pPos / 1.25, 30)) + 1);
-                s += 4;
+                s = (int)Functions.Expunger12(s + 4);
             }
             else
             {
                 s = (int)Functions.Expunger12((int)(Functions.Expunger(pPos / 1.25, 30)) + 1);
-                s += 3;
+                s = (int)Functions.Expunger12(s + 3);
             }
             return s;
 
