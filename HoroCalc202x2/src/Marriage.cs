@@ -1317,11 +1317,12 @@ namespace HoroCalc202x2
                 string swarg = "1-18|2-17|3-16|4-15|6-22|7-21|8-20|9-19|10-27|11-26|12-25|13-24|5-23";
 
                 string test = ((int)Boy).ToString() + "-" + ((int)Girl).ToString();
+                string reversed = ((int)Girl).ToString() + "-" + ((int)Boy).ToString();
 
                 // Pipes are added around both strings so that only whole entries match. Without
                 // them, "2-17" would also be found inside "12-17". A pair found in the list scores
                 // 0 and any other pair scores 1.
-                if (!("|" + swarg + "|").Contains("|" + test + "|") && !("|" + swarg + "|").Contains("|" + ((int)Girl).ToString() + "-" + ((int)Boy).ToString() + "|"))
+                if (!("|" + swarg + "|").Contains("|" + test + "|") && !("|" + swarg + "|").Contains("|" + reversed + "|"))
                 { _Score = 1; }
                 else { _Score = 0; }
             }
