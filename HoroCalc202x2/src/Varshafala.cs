@@ -2150,7 +2150,7 @@ namespace HoroCalc202x2
                         }
                         else
                         {
-                            _shatru = Calc(_saturn, _mars, _mercury);
+                            _shatru = Calc(_saturn, _mars, _asc);
                         }
                     }
                     return _shatru;
@@ -2170,7 +2170,7 @@ namespace HoroCalc202x2
                         }
                         else
                         {
-                            _bandhana = Calc(_saturn, Punya, _mercury);
+                            _bandhana = Calc(_saturn, Punya, _asc);
                         }
                     }
                     return _bandhana;
@@ -2294,12 +2294,11 @@ namespace HoroCalc202x2
                         var varshesh = _basicsVarsha.GetHouseLord(House.First);
                         double var_orb = Orbs[varshesh];
                         double var_speed = Speeds[varshesh];
-                        double var_krish = _varPlanets.Krishamsha(varshesh);
-                        // result carries over between loop iterations. Once Rashyant is set it
-                        // stays for the later planets, and var_krish stays reset to 1.
-                        var result = ItthashalaTypes.Vartaman;
                         for (PlanetEnu pl = PlanetEnu.Sun; pl <= PlanetEnu.Saturn; pl++)
                         {
+                            // Each pair starts afresh from varshesh's own degree.
+                            double var_krish = _varPlanets.Krishamsha(varshesh);
+                            var result = ItthashalaTypes.Vartaman;
                             double pl_speed = Speeds[pl];
                             double pl_orb = Orbs[pl];
                             double meanOrb = (var_orb + pl_orb)/2;
@@ -2320,9 +2319,8 @@ namespace HoroCalc202x2
                             {
                                 if(Math.Abs(var_krish - pl_krish) <= meanOrb )
                                 {
-                                    // Because orbs here are at least 7, the averaged orb is never
-                                    // 1 or less. Any mutual-aspect pair within orb gets Vartaman.
-                                    if(meanOrb <= 1 && result != ItthashalaTypes.Rashyant)
+                                    // Within 1 degree of exact the pair is Poorna; else Vartaman.
+                                    if(Math.Abs(var_krish - pl_krish) <= 1 && result != ItthashalaTypes.Rashyant)
                                     {
                                         result = ItthashalaTypes.Poorna;
                                     }
@@ -2425,10 +2423,10 @@ namespace HoroCalc202x2
                     double pl1_orb = Orbs[pl];
                     double meanOrb = (var_orb + pl1_orb) / 2;
                     double pl1_krish = _varPlanets.Krishamsha(pl);
-                    // pl is within orb of varshesh. A third planet, faster than both, links them
-                    // through mutual aspect with each. The result lists varshesh, the linking
-                    // planet, then pl.
-                    if (Math.Abs(var_krish - pl1_krish) <= meanOrb)
+                    // pl, another planet, is within orb of varshesh. A third planet, faster than
+                    // both, links them through mutual aspect with each. The result lists varshesh,
+                    // the linking planet, then pl.
+                    if (pl != varshesh && Math.Abs(var_krish - pl1_krish) <= meanOrb)
                     {
                         for (PlanetEnu pl2 = PlanetEnu.Sun; pl2 <= PlanetEnu.Saturn; pl2++)
                         {
@@ -2439,7 +2437,6 @@ namespace HoroCalc202x2
                                 double pl2_krish = _varPlanets.Krishamsha(pl2);
                                 double meanOrb1 = (var_orb + pl2_orb)/2;
                                 double meanOrb2 = (pl1_orb + pl2_orb)/2;
-                                // pl itself can equal varshesh here.
                                 if(pl2_speed > var_speed &&  pl2_speed > pl1_speed)
                                 {
                                     if(_varPlanets.IsMutualAspect(pl2, varshesh) && _varPlanets.IsMutualAspect(pl2, pl ))
@@ -2470,7 +2467,7 @@ namespace HoroCalc202x2
                     double pl1_orb = Orbs[pl];
                     double meanOrb = (var_orb + pl1_orb) / 2;
                     double pl1_krish = _varPlanets.Krishamsha(pl);
-                    if (Math.Abs(var_krish - pl1_krish) <= meanOrb)
+                    if (pl != varshesh && Math.Abs(var_krish - pl1_krish) <= meanOrb)
                     {
                         for (PlanetEnu pl2 = PlanetEnu.Sun; pl2 <= PlanetEnu.Saturn; pl2++)
                         {

@@ -54,7 +54,7 @@ public class VarshafalaTests
     /// <summary>
     /// A saham is A - B + C, with 30° added when C does not lie between B and A counting from B:
     /// Punya is Moon - Sun + Ascendant by day (Sun - Moon + Ascendant by night), Roga Ascendant -
-    /// Moon + Ascendant.
+    /// Moon + Ascendant; Shatru and Bandhana swap A and B at night and keep the Ascendant.
     /// </summary>
     [Theory]
     [InlineData(1)]   // a night chart
@@ -64,14 +64,16 @@ public class VarshafalaTests
         var varsha = new Varshafala(Chart("2000-01-01 12:00").BaseAstro, year);
         var chart = varsha.BasicsVarsha;
         double sun = chart.GetPlanetPos(PlanetEnu.Sun), moon = chart.GetPlanetPos(PlanetEnu.Moon), asc = chart.GetPlanetPos(PlanetEnu.Ascendant);
+        double mars = chart.GetPlanetPos(PlanetEnu.Mars), saturn = chart.GetPlanetPos(PlanetEnu.Saturn);
         double Saham(double a, double b, double c) => ((a - b + c + ((c - b + 360) % 360 <= (a - b + 360) % 360 ? 0 : 30)) % 360 + 360) % 360;
         var sahams = new Varshafala.Sahams(varsha);
 
         Assert.Equal(chart.IsDayBirth() ? Saham(moon, sun, asc) : Saham(sun, moon, asc), sahams.Punya, 1e-6);
         Assert.Equal(Saham(asc, moon, asc), sahams.Roga, 1e-6);
+        Assert.Equal(chart.IsDayBirth() ? Saham(mars, saturn, asc) : Saham(saturn, mars, asc), sahams.Shatru, 1e-6);
+        Assert.Equal(chart.IsDayBirth() ? Saham(sahams.Punya, saturn, asc) : Saham(saturn, sahams.Punya, asc), sahams.Bhandana, 1e-6);
     }
 
-    /// <summary>Ikabala: the Sun to Saturn all in angles or succedent houses; Induvara: all cadent.</summary>
     /// <summary>Mudda Yogini and Patyayini periods each start where the one before ends, and together fill the year.</summary>
     [Fact]
     public void MuddaPeriodsFollowOneAnotherAndFillTheYear()
@@ -84,6 +86,7 @@ public class VarshafalaTests
         }
     }
 
+    /// <summary>Ikabala: the Sun to Saturn all in angles or succedent houses; Induvara: all cadent.</summary>
     [Theory]
     [InlineData(1)]
     [InlineData(3)]
@@ -95,5 +98,35 @@ public class VarshafalaTests
         var yogas = new Varshafala.Yogas(varsha);
         Assert.Equal(houses.All(h => h != 0), yogas.Ikabala());
         Assert.Equal(houses.All(h => h == 0), yogas.Induvara());
+    }
+
+    /// <summary>
+    /// An Itthasala pair is Poorna within 1° of exact, and Bhavishyat only when one of its own two
+    /// planets stands at 29° or more of its sign: an earlier pair's does not carry over.
+    /// </summary>
+    [Theory]
+    [InlineData("1940-01-21 18:39", 4)]    // Mars 1° or less from the varshesh
+    [InlineData("1947-02-23 23:41", 18)]   // a planet before Saturn at 29°, Saturn and the varshesh below it
+    public void ItthasalaTypesFollowTheDegreesOfEachPair(string birth, int year)
+    {
+        var varsha = new Varshafala(Chart(birth).BaseAstro, year);
+        var planets = varsha.BasicsVarsha.Planets;
+        foreach (var (varshesh, pl, type) in new Varshafala.Yogas(varsha).Itthasala)
+        {
+            double a = planets.Krishamsha(varshesh), b = planets.Krishamsha(pl);
+            bool signEnd = a >= 29 || b >= 29;
+            Assert.Equal(!signEnd && Math.Abs(a - b) <= 1, type == Varshafala.Yogas.ItthashalaTypes.Poorna);
+            Assert.True(signEnd || type != Varshafala.Yogas.ItthashalaTypes.Bhavishyat);
+        }
+    }
+
+    /// <summary>Nakta and Yamaya link the varshesh with another planet, never with itself.</summary>
+    [Theory]
+    [InlineData("1968-06-10 13:00", 1)]    // a faster planet aspects the varshesh
+    [InlineData("1954-05-23 14:27", 40)]   // a slower planet aspects the varshesh
+    public void NaktaAndYamayaLinkTheVarsheshWithAnotherPlanet(string birth, int year)
+    {
+        var yogas = new Varshafala.Yogas(new Varshafala(Chart(birth).BaseAstro, year));
+        Assert.DoesNotContain(yogas.Nakta().Concat(yogas.Yamaya()), t => t.Item3 == t.Item1);
     }
 }
