@@ -322,11 +322,9 @@ namespace Yogas202x2
         public Yoga Gouri()
         {
             bool found = false;
-            // Only the Moon's placement and sign are tested. Jupiter does not take part in the
-            // result.
             if (ygPlKendraMoon || Basics.IsPlanetInTrikona(PlanetEnu.Moon))
             {
-                if (ygSignMoon == Sign.Taurus || ygSignMoon == Sign.Cancer) { found = true; }
+                if ((ygSignMoon == Sign.Taurus || ygSignMoon == Sign.Cancer) && Basics.IsPlanetConjunctOrAspects(PlanetEnu.Jupiter, PlanetEnu.Moon)) { found = true; }
             }
 
             return new Yoga { Condition = "Moon is in Taurus/Cancer and is placed in Kendra or Trikona, Jupiter is with Moon or aspecting Moon", Found = found, Identifier = "Gouri" };
@@ -338,9 +336,8 @@ namespace Yogas202x2
             House hs = ygJupHouse;
             PlanetEnu lord4 = yglord4;
             PlanetEnu ascLord = yglord1;
-            // The ascendant lord must share Jupiter's house. An aspect alone does not satisfy this
-            // check.
-            if (Basics.IsPlanetInKendraFromHouse(hs, lord4) && Basics.GetPlanetStrengthRating(ascLord) > 0 && hs == Basics.GetPlanetHouse(ascLord))
+            // The ascendant lord shares Jupiter's house or aspects Jupiter.
+            if (Basics.IsPlanetInKendraFromHouse(hs, lord4) && Basics.GetPlanetStrengthRating(ascLord) > 0 && (hs == Basics.GetPlanetHouse(ascLord) || Basics.IsPlanetAspecting(ascLord, PlanetEnu.Jupiter)))
             {
                 found = true;
             }
@@ -440,9 +437,9 @@ namespace Yogas202x2
         public Yoga Matsya()
         {
             bool found = false;
-            // The 5th house must have both benefics and malefics. The 4th and 8th are only
-            // required to contain malefics; they are not checked for the absence of benefics.
-            if (Basics.IsHouseHavingBenefics(House.First) && !Basics.IsHouseHavingMalefics(House.First) && Basics.IsHouseHavingBenefics(House.Ninth) && !Basics.IsHouseHavingMalefics(House.Ninth) && Basics.IsHouseHavingBenefics(House.Fifth) && Basics.IsHouseHavingMalefics(House.Fifth) && Basics.IsHouseHavingMalefics(House.Eighth) && Basics.IsHouseHavingMalefics(House.Fourth))
+            // The 5th house must have both benefics and malefics. The 4th and 8th must hold
+            // malefics and no benefics.
+            if (Basics.IsHouseHavingBenefics(House.First) && !Basics.IsHouseHavingMalefics(House.First) && Basics.IsHouseHavingBenefics(House.Ninth) && !Basics.IsHouseHavingMalefics(House.Ninth) && Basics.IsHouseHavingBenefics(House.Fifth) && Basics.IsHouseHavingMalefics(House.Fifth) && Basics.IsHouseHavingMalefics(House.Eighth) && !Basics.IsHouseHavingBenefics(House.Eighth) && Basics.IsHouseHavingMalefics(House.Fourth) && !Basics.IsHouseHavingBenefics(House.Fourth))
             {
                 found = true;
             }

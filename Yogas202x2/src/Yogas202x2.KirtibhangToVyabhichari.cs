@@ -562,7 +562,7 @@ public partial class Yogas202x2 {
         HoroCalc.PlanetEnu lord7 = yglord7;
         if (Basics.GetPlanetDirection(lord7) == HoroCalc.DirRetro.Retrograde && Basics.IsPlanetInHouse(HoroCalc.PlanetEnu.Mars, HoroCalc.House.Eighth)) {
             isFound = true;
-        } else if (Basics.GetSignMotion(ygSignAscendant) == HoroCalc.SignMotion.Fixed && (ygSignMoon == HoroCalc.Sign.Cancer || ygSignMoon == HoroCalc.Sign.Libra || ygSignMoon == HoroCalc.Sign.Capricorn)) {
+        } else if (Basics.GetSignMotion(ygSignAscendant) == HoroCalc.SignMotion.Fixed && Basics.GetPlanetSignMotion(lord7) == HoroCalc.SignMotion.Fixed && Basics.GetPlanetSignMotion(HoroCalc.PlanetEnu.Venus) == HoroCalc.SignMotion.Fixed && (ygSignMoon == HoroCalc.Sign.Cancer || ygSignMoon == HoroCalc.Sign.Libra || ygSignMoon == HoroCalc.Sign.Capricorn)) {
             isFound = true;
         } else if (Basics.IsPlanetInHouseCountingFromHouse(HoroCalc.House.Seventh, lord7, 6)
             || Basics.IsPlanetInHouseCountingFromHouse(HoroCalc.House.Seventh, lord7, 8)

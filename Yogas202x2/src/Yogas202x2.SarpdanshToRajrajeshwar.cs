@@ -368,9 +368,7 @@ namespace Yogas202x2
         {
             bool isNetraRog = false;
 
-            // The branches are exclusive: when the Moon or Rahu is in the 12th but the Saturn/Sun
-            // test fails, the 8th/12th Moon branch below is never tried, even for a Moon in the
-            // 12th.
+            // Either branch is enough: a Moon in the 12th is tried against both.
             if (ygMoonHouse == House.Twelfth || ygRahuHouse == House.Twelfth)
             {
                 if (Basics.IsPlanetInTrikona(PlanetEnu.Saturn) && 
@@ -379,7 +377,7 @@ namespace Yogas202x2
                     isNetraRog = true;
                 }
             }
-            else if (Basics.IsPlanetInHouse(PlanetEnu.Moon, House.Eighth) || 
+            if (Basics.IsPlanetInHouse(PlanetEnu.Moon, House.Eighth) || 
             Basics.IsPlanetInHouse(PlanetEnu.Moon, House.Twelfth))
             {
                 if (Basics.IsHouseHavingMalefics(House.Fourth) && Basics.IsHouseHavingMalefics(House.Fifth))
@@ -687,9 +685,9 @@ namespace Yogas202x2
         public Yoga Vishwapalak()
         {
             bool isVishwapalak = false;
-            // Only five sign placements are tested; Mars is not compared here.
             if (ygSignJupiter == Sign.Taurus && 
                 ygSignMoon == Sign.Gemini && 
+                ygSignMars == Sign.Capricorn && 
                 ygSignSaturn == Sign.Leo && 
                 ygSignMercury == Sign.Virgo && 
                 ygSignVenus == Sign.Libra)
@@ -911,7 +909,7 @@ namespace Yogas202x2
             // The ascendant's lord is taken from the house that Asc occupies.
             PlanetEnu ascsignlord = Basics.GetHouseLord(Basics.GetPlanetHouse(PlanetEnu.Ascendant));
 
-            if ((Basics.GetPlanetHouse(moonhouselord) == Basics.GetPlanetHouse(ascsignlord)) && ygPlKendraMoon && Basics.IsPlanetWithEnemy(PlanetEnu.Moon))
+            if ((Basics.GetPlanetHouse(moonhouselord) == Basics.GetPlanetHouse(ascsignlord)) && ygPlKendraMoon && Basics.IsPlanetWithFriend(PlanetEnu.Moon))
             {
                 // One aspecting planet with strength above zero is enough.
                 var aspecting = Basics.GetPlanetsAspectingPlanet(PlanetEnu.Ascendant);

@@ -112,6 +112,11 @@ namespace KundaliSuperApp.Tests.Yogas
         [InlineData("Rajrajeshwar", "1942-10-03 12:11", 22.57, 88.36, 5.5, false, true)] // Rahu in Leo, not exalted
         [InlineData("Amla", "1964-11-21 21:44", 22.57, 88.36, 5.5, false, true)]        // a benefic in the 10th from the Lagna alone
         [InlineData("Vidyabhang", "1994-10-17 14:51", 22.57, 88.36, 5.5, false, true)]  // 5th lord with a malefic, out of 6, 8, 12
+        [InlineData("Gouri", "1977-06-19 15:50", 28.61, 77.21, 5.5, false, false)]     // Moon in Taurus in a kendra, Jupiter neither with it nor aspecting it
+        [InlineData("VivahVilamb", "1958-09-23 16:57", 28.61, 77.21, 5.5, false, false)] // fixed ascendant, Moon in Libra, 7th lord and Venus out of fixed signs
+        [InlineData("Kahal", "1996-03-17 03:42", 28.61, 77.21, 5.5, false, true)]       // the strong asc-lord aspects Jupiter from another house
+        [InlineData("Pushkal", "1977-06-15 17:55", 28.61, 77.21, 5.5, false, true)]     // the Moon with a friend
+        [InlineData("NetraRog", "1977-06-29 19:40", 28.61, 77.21, 5.5, false, true)]    // Moon in the 12th, malefics in the 4th and 5th, no Saturn/Sun match
         public void RuleAnswersAsItsTextInAChartBuiltForIt(string rule, string local, double lat, double lon, double gmt, bool female, bool found)
         {
             Assert.Equal(found, Rule(Chart(local, lat, lon, gmt, female), rule).Found);
