@@ -196,6 +196,8 @@ namespace KundaliSuperApp.Tests.App
         [Theory]
         [InlineData("1956-09-03 10:37", "Travel", "SUCC+FIXED", null)]      // five succedent planets in fixed signs
         [InlineData("2005-11-25 17:11", "Prof", "B", "SB")]                 // a planet in the 24th nakshatra counts
+        [InlineData("1960-04-23 13:47", "Prof", "SB", "S")]                 // three planets in houses 7 to 12, counted over Pisces
+        [InlineData("1960-04-05 06:12", "Prof", "SB", "S")]                 // two planets in houses 10 to 3
         [InlineData("1988-09-27 14:04", "MarP", "-6", null)]                // a marriage score below -6 has its band
         [InlineData("1956-09-19 16:01", "EDUCATION", "SCORE40", "SCORE30")] // the lord found from saama scores
         [InlineData("1971-06-22 00:00", "EDUCATION", "SCORE50", "SCORE60")] // a planet's part past the 12th wraps round and can match

@@ -591,21 +591,20 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             if (pCountNak7 == 4) nakshatraMarker = "SB";
             if (pCountNak7 > 4) nakshatraMarker = "B";
 
-            // The range compares raw sign numbers after wrapping, so when the range crosses Pisces
-            // back to Aries, the lower bound is larger than the upper and no sign passes.
-            if ((sunSign >= Functions.Expunger12(ascSign + 6)) && (sunSign <= Functions.Expunger12(ascSign + 11))) placementScore++;
-            if ((moonSign >= Functions.Expunger12(ascSign + 6)) && (moonSign <= Functions.Expunger12(ascSign + 11))) placementScore++;
-            if ((marsSign >= Functions.Expunger12(ascSign + 6)) && (marsSign <= Functions.Expunger12(ascSign + 11))) placementScore++;
-            if ((rahuSign >= Functions.Expunger12(ascSign + 6)) && (rahuSign <= Functions.Expunger12(ascSign + 11))) placementScore++;
+            // Houses are counted from the Lagna's sign, 1 to 12, so a range may cross Pisces to
+            // Aries: here the 7th to the 12th.
+            if (Functions.Expunger12(sunSign - ascSign + 1) >= 7) placementScore++;
+            if (Functions.Expunger12(moonSign - ascSign + 1) >= 7) placementScore++;
+            if (Functions.Expunger12(marsSign - ascSign + 1) >= 7) placementScore++;
+            if (Functions.Expunger12(rahuSign - ascSign + 1) >= 7) placementScore++;
             if (placementScore > 2) rangeMarker = "B";
 
             placementScore = 0;
-            // Lagna + 9 wraps above Lagna + 2 for every ascendant except 1 to 3 (for example, 11
-            // gives 8 and 1). In those cases the condition can never hold.
-            if ((sunSign >= Functions.Expunger12(ascSign + 9)) && (sunSign <= Functions.Expunger12(ascSign + 2))) placementScore++;
-            if ((moonSign >= Functions.Expunger12(ascSign + 9)) && (moonSign <= Functions.Expunger12(ascSign + 2))) placementScore++;
-            if ((marsSign >= Functions.Expunger12(ascSign + 9)) && (marsSign <= Functions.Expunger12(ascSign + 2))) placementScore++;
-            if ((rahuSign >= Functions.Expunger12(ascSign + 9)) && (rahuSign <= Functions.Expunger12(ascSign + 2))) placementScore++;
+            // The 10th to the 3rd house.
+            if (Functions.Expunger12(sunSign - ascSign + 1) >= 10 || Functions.Expunger12(sunSign - ascSign + 1) <= 3) placementScore++;
+            if (Functions.Expunger12(moonSign - ascSign + 1) >= 10 || Functions.Expunger12(moonSign - ascSign + 1) <= 3) placementScore++;
+            if (Functions.Expunger12(marsSign - ascSign + 1) >= 10 || Functions.Expunger12(marsSign - ascSign + 1) <= 3) placementScore++;
+            if (Functions.Expunger12(rahuSign - ascSign + 1) >= 10 || Functions.Expunger12(rahuSign - ascSign + 1) <= 3) placementScore++;
             if (placementScore >= 2) rangeMarker = "B";
             string markers = houseMarker + nakshatraMarker + rangeMarker;
             string s = "";
