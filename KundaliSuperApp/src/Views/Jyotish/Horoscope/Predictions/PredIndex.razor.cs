@@ -591,20 +591,24 @@ namespace KundaliSuperApp.Views.Jyotish.Horoscope.Predictions
             if (pCountNak7 == 4) nakshatraMarker = "SB";
             if (pCountNak7 > 4) nakshatraMarker = "B";
 
-            // Houses are counted from the Lagna's sign, 1 to 12, so a range may cross Pisces to
-            // Aries: here the 7th to the 12th.
-            if (Functions.Expunger12(sunSign - ascSign + 1) >= 7) placementScore++;
-            if (Functions.Expunger12(moonSign - ascSign + 1) >= 7) placementScore++;
-            if (Functions.Expunger12(marsSign - ascSign + 1) >= 7) placementScore++;
-            if (Functions.Expunger12(rahuSign - ascSign + 1) >= 7) placementScore++;
+            // Houses are counted from the Lagna's sign, so a range may cross Pisces to Aries:
+            // here the 7th to the 12th.
+            var sunHouse = bAstro.GetPlanetHouse(HoroCalc.PlanetEnu.Sun);
+            var moonHouse = bAstro.GetPlanetHouse(HoroCalc.PlanetEnu.Moon);
+            var marsHouse = bAstro.GetPlanetHouse(HoroCalc.PlanetEnu.Mars);
+            var rahuHouse = bAstro.GetPlanetHouse(HoroCalc.PlanetEnu.Rahu);
+            if (sunHouse >= HoroCalc.House.Seventh) placementScore++;
+            if (moonHouse >= HoroCalc.House.Seventh) placementScore++;
+            if (marsHouse >= HoroCalc.House.Seventh) placementScore++;
+            if (rahuHouse >= HoroCalc.House.Seventh) placementScore++;
             if (placementScore > 2) rangeMarker = "B";
 
             placementScore = 0;
             // The 10th to the 3rd house.
-            if (Functions.Expunger12(sunSign - ascSign + 1) >= 10 || Functions.Expunger12(sunSign - ascSign + 1) <= 3) placementScore++;
-            if (Functions.Expunger12(moonSign - ascSign + 1) >= 10 || Functions.Expunger12(moonSign - ascSign + 1) <= 3) placementScore++;
-            if (Functions.Expunger12(marsSign - ascSign + 1) >= 10 || Functions.Expunger12(marsSign - ascSign + 1) <= 3) placementScore++;
-            if (Functions.Expunger12(rahuSign - ascSign + 1) >= 10 || Functions.Expunger12(rahuSign - ascSign + 1) <= 3) placementScore++;
+            if (sunHouse >= HoroCalc.House.Tenth || sunHouse <= HoroCalc.House.Third) placementScore++;
+            if (moonHouse >= HoroCalc.House.Tenth || moonHouse <= HoroCalc.House.Third) placementScore++;
+            if (marsHouse >= HoroCalc.House.Tenth || marsHouse <= HoroCalc.House.Third) placementScore++;
+            if (rahuHouse >= HoroCalc.House.Tenth || rahuHouse <= HoroCalc.House.Third) placementScore++;
             if (placementScore >= 2) rangeMarker = "B";
             string markers = houseMarker + nakshatraMarker + rangeMarker;
             string s = "";
